@@ -1,0 +1,915 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using System.Threading;
+using System.Diagnostics;
+using DuplicateScan;
+
+
+namespace BRIVOTO
+{
+    public sealed partial class DeepCleaner : UserControl
+    {
+        private KryptonCheckBox AppViewerCheck;
+
+        #region "METHODS"
+        
+        private void ApplyDefaultSelection()
+        {
+            SysFontCacheCheck.Checked = true;
+            SysDnsCheck.Checked = true;
+            SysWinErrorCheck.Checked = true;
+            SysLogCheck.Checked = true;
+            SysChkCheck.Checked = true;
+            AppNotepadCheck.Checked = true;
+
+            AppMediaPlayerCheck.Checked = false;
+            this.AppMediaPlayerCheck.StateCommon.ShortText.Color1 = Color.Gray;
+            this.AppMediaPlayerCheck.Images.UncheckedNormal = ImageResources.bfo();
+            this.AppMediaPlayerCheck.Images.UncheckedTracking = ImageResources.bfo();
+            this.AppMediaPlayerCheck.Images.UncheckedPressed = ImageResources.bfo();
+            AppViewerCheck.Checked = false;
+            this.AppViewerCheck.StateCommon.ShortText.Color1 = Color.Gray;
+            this.AppViewerCheck.Images.UncheckedNormal = ImageResources.bfo();
+            this.AppViewerCheck.Images.UncheckedTracking = ImageResources.bfo();
+            this.AppViewerCheck.Images.UncheckedPressed = ImageResources.bfo();
+            AppReaderCheck.Checked = false;
+            this.AppReaderCheck.StateCommon.ShortText.Color1 = Color.Gray;
+            this.AppReaderCheck.Images.UncheckedNormal = ImageResources.bfo();
+            this.AppReaderCheck.Images.UncheckedTracking = ImageResources.bfo();
+            this.AppReaderCheck.Images.UncheckedPressed = ImageResources.bfo();
+        }
+
+        private void SelectAdvancedOptions()
+        {
+            OptionDownloadCheck.Checked = true;
+            OptionHistoryCheck.Checked = true;
+            OptionCookieCheck.Checked = true;
+            OptionCacheCheck.Checked = true;
+        }
+
+        private void SelectRecentOptions()
+        {
+            CleanLogOption.Checked = true;
+            CleanTempOption.Checked = true;
+            CleanRecycleOption.Checked = true;
+        }
+
+        private void StartCleaning(bool txt)
+        {
+            IsAnalyzing = false;
+            // Check if a process is already running
+            bool is_running = CleanWorker2.IsBusy;
+            if (is_running)
+            {
+                if (!(CleanWorker2.CancellationPending))
+                {
+                    string msg = string.Format(StringTable.ul(1015279749), TextResources.btz(), Environment.NewLine, TextResources.byt());
+                    ProgressState = new ChoiceDialog(msg, GetHost(), true, false);
+                    if (ProgressState.ShowDialog() != DialogResult.No)
+                    {
+                        this.Cursor = Cursors.WaitCursor;
+                        IsAnalyzing = true;
+                        CleanWorker2.CancelAsync();
+
+                        // give it some time to hault...
+                        while (CleanWorker2.IsBusy == true)
+                        {
+                            try
+                            {
+                                Application.DoEvents();
+                                Thread.Sleep(50);
+                            }
+                            catch (Exception ex)
+                            {
+                                Setup.Logger.WriteErrorLog(ex.StackTrace);
+                            }
+                        }
+
+                        IsAnalyzing = false;
+                        this.Cursor = Cursors.Default;
+                    }
+                }
+            }
+            else
+            {
+                ResetScanners();
+                ResultList.Items.Clear();
+                DetailList.Items.Clear();
+                ActiveScanners.Clear();
+                // Controls
+                ProgressHelper.ij(0);
+                ((KryptonContextMenuItemBase)MenuItems).Visible = false;
+                // Change visibility of stuff
+                CheckPicture.Visible = false;
+                ArrowPicture.Visible = false;
+                SpinnerPicture.Visible = false;
+                NoteLabel.Visible = false;
+                RecentLabel.Visible = false;
+                RunLabel.Visible = false;
+                EmptyNoticeLabel.Visible = false;
+                MruLabel.Visible = false;
+                ThumbLabel.Visible = false;
+                NetworkLabel.Visible = false;
+                ApplicationsLabel.Visible = true;
+                StatusWrapLabel.Visible = false;
+                ProgressHelper.Visible = true;
+                InfoPicture.Visible = true;
+                InfoPicture.BringToFront();
+                ResultList.Visible = true;
+                DetailList.Visible = false;
+
+                StatusLabel.Text = TextResources.btk();
+                HintLabel.Visible = false;
+
+                SelectAllCheck.Enabled = false;
+                DetailLabelTwo.Enabled = false;
+
+                DisableCheckBoxes();
+
+                DescriptionLabel.Enabled = false;
+                DetailLabelOne.Enabled = false;
+                ResultList.ItemActivate -= new System.EventHandler(this.OnRefreshRequested);
+
+                StartTime = EndTime = DateTime.Now;
+
+                KryptonWrapLabel wl = CleanContextMenu.Caller as KryptonWrapLabel;
+                KryptonCheckBox cb = CleanContextMenu.Caller as KryptonCheckBox;
+                FeatureFlags NCQ = null;
+
+                if (!txt)
+                {
+                    if (wl != null)
+                    {
+                        SelectedTag = wl.Name;
+                        NCQ = ParseOptions(SelectedTag);
+                    }
+                    if (cb != null)
+                    {
+                        SelectedTag = cb.Name;
+                        NCQ = ParseOptions(SelectedTag);
+                    }
+                }
+                else
+                {
+                    NCQ = ParseOptions(null);
+                }
+
+                SelectScanners(NCQ);
+                CleanWorker2.RunWorkerAsync(NCQ);
+                Initialize();
+            }
+        }
+
+        private void OnCleanMenuClick(object sender, EventArgs e)
+        {
+
+            if (!SettingsStore.GetRegged())
+            {
+                RunCleanupDialog();
+            }
+            else
+            {
+                if (ActiveScanners.Count == 0 && ResultList.Items.Count == 0)
+                {
+                    ShowMessageDialog(ExpandAllItem, string.Empty);
+                    return;
+                }
+
+                var sender1 = CleanContextMenu.Caller as KryptonWrapLabel;
+                var sender2 = CleanContextMenu.Caller as KryptonCheckBox;
+                if (sender1 != null)
+                {
+                    StartScan(false, null);
+                }
+                else if (sender2 != null)
+                {
+                    StartScan(false, null);
+                }
+            }
+
+
+        }
+
+        private void OnCleanButtonClick(object sender, EventArgs e)
+        {
+            if (!SettingsStore.GetRegged())
+            {
+                RunCleanupDialog();
+            }
+            else
+            {
+                if (ActiveScanners.Count == 0 && ResultList.Items.Count == 0)
+                {
+                    ShowMessageDialog(DescriptionLabel, string.Empty);
+                    return;
+                }
+
+                StartScan(true, DescriptionLabel);
+            }
+        }
+
+        private void CleanWorkerDoWork(object sender, DoWorkEventArgs ev)
+        {
+            var worker = sender as BackgroundWorker;
+
+            List<Scanner> items_requiring_closing = new List<Scanner>();
+            AdvancedWipeFreeSpace free_space_wiper = null;
+
+            foreach (Scanner current_scanner in CompletedScanners)
+            {
+
+                if (worker != null && worker.CancellationPending)
+                {
+                    return;
+                }
+
+                try
+                {
+                    if (current_scanner.RequireClosing)
+                    {
+                        items_requiring_closing.Add(current_scanner);
+                        continue;
+                    }
+
+                    if (current_scanner is AdvancedWipeFreeSpace)
+                    {
+                        free_space_wiper = (AdvancedWipeFreeSpace)current_scanner;
+                        continue;
+                    }
+                    else
+                    {
+                        current_scanner.DeleteTargets(false, worker, null, true);
+                        if (GetHost().ta(current_scanner))
+                        {
+                            foreach (IItem item in current_scanner.Items)
+                            {
+                                FileItem file = (FileItem)item;
+                                Setup.Mutual.OnoStoJePocisceno(Setup.Mutual.TipOcisceneStavke.Datoteka, file.FullFileName, null, null);
+                            }
+                        }
+                    }
+
+                }
+                catch (Exception ex)
+                {
+                    Setup.Logger.WriteErrorLog(String.Format(StringTable.ul(1015281977), current_scanner.GetType(), ex.StackTrace));
+                    continue;
+                }
+            }
+
+            if (worker != null && worker.CancellationPending)
+            {
+                return;
+            }
+
+            if (items_requiring_closing.Count > 0)
+            {
+                List<String> already_consented = new List<String>();
+                List<string> denied_apps = new List<String>();
+                foreach (Scanner current_scanner in items_requiring_closing)
+                {
+                    if (!already_consented.Contains(current_scanner.AppName))
+                    {
+                        if (denied_apps.Contains(current_scanner.AppName))
+                        {
+                            continue;
+                        }
+
+                        DialogResult dr = ProcessHelper.CloseProcessesWithPrompt(current_scanner.ProcessToClose, current_scanner.AppName, GetHost());
+
+                        if (dr == DialogResult.OK)
+                        {
+                            current_scanner.DeleteTargets(false, worker, ev, true);
+                        }
+                        else
+                        {
+                            if (dr == DialogResult.Yes)
+                            {
+                                already_consented.Add(current_scanner.AppName);
+                            }
+                            else
+                            {
+                                if (!denied_apps.Contains(current_scanner.AppName))
+                                {
+                                    denied_apps.Add(current_scanner.AppName);
+                                }
+                            }
+                        }
+                    }
+
+                }
+
+                foreach (Scanner current_scanner in items_requiring_closing)
+                {
+                    if (!already_consented.Contains(current_scanner.AppName))
+                    {
+                        continue;
+                    }
+
+                    current_scanner.Reset();
+
+                    current_scanner.Found -= new Scanner.FoundEventHandler(this.OnItemFound);
+
+                    try
+                    {
+                        current_scanner.Analyse(worker, ev);
+
+
+                        current_scanner.DeleteTargets(false, worker, ev, true);
+                    }
+                    catch (Exception ex)
+                    {
+                        Setup.Logger.WriteErrorLog(current_scanner.GetType() + StringTable.ul(1015281961) + ex.StackTrace);
+                        continue;
+                    }
+
+                }
+            }
+
+            // delete free space (if any was in query)
+            if (free_space_wiper == null)
+            {
+                return;
+            }
+            try
+            {
+                this.Invoke(new Action(this.ShowLoadingLabel));
+
+                foreach (var c in free_space_wiper.Items)
+                {
+                    var item = (WipeItem)c;
+                    if (worker.CancellationPending)
+                    {
+                        return;
+                    }
+
+                    this.Invoke(new Action<int, int, int>(this.UpdateProgressBar), 0, item.StepsToDo, 0);
+                    this.Invoke(new Action(delegate
+                    {
+                        this.ProgressHelper.Cursor = Cursors.WaitCursor;
+                    }));
+                    item.OnStepDone += new WipeItem.StepDoneDelegate(this.IncrementProgressOnUi);
+                    item.WipeFreeSpace(worker);
+                }
+            }
+            finally
+            {
+                this.Invoke(new Action(this.HideLoadingLabel));
+            }
+
+        }
+
+
+        private void StartScan(bool txt, object sender)
+        {
+            IsCancelling = false;
+            // Check if a process is already running
+            bool is_running = ProgressWorker.IsBusy;
+            if (is_running)
+            {
+                string msg = string.Format(StringTable.ul(1015279749), TextResources.byl(), Environment.NewLine, TextResources.byn());
+                ProgressState = new ChoiceDialog(msg, GetHost(), true, false);
+                if (ProgressState.ShowDialog() != DialogResult.No)
+                {
+                    ProgressWorker.CancelAsync();
+                    IsCancelling = true;
+
+                    // give it some time to hault...
+                    while (ProgressWorker.IsBusy == true)
+                    {
+                        try
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(50);
+                        }
+                        catch (Exception ex)
+                        {
+                            Setup.Logger.WriteErrorLog(ex.StackTrace);
+                        }
+                    }
+                }
+            }
+            else
+            {
+
+                var sender1 = CleanContextMenu.Caller as KryptonWrapLabel;
+                var sender2 = CleanContextMenu.Caller as KryptonCheckBox;
+
+                FeatureFlags NCQ = null;
+
+                if (!txt)
+                {
+                    if (sender2 != null)
+                    {
+                        SelectedTag = sender2.Name;
+                        NCQ = ParseOptions(SelectedTag);
+                        SelectIdleScanners(NCQ);
+                        CompletedScanners = this.ActiveScanners.Except(this.PendingScanners).ToList<Scanner>();
+                    }
+                }
+                else
+                {
+                    NCQ = ParseOptions(null);
+                    SelectIdleScanners(NCQ);
+                    CompletedScanners = this.ActiveScanners.Except(this.PendingScanners).ToList<Scanner>();
+                }
+
+                if (DescriptionLabel != null && sender == DescriptionLabel && CompletedScanners.Count == 0)
+                {
+                    EmptyText = string.Format(TextResources.byo(), new object[] { });
+                    CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
+                    CleanOptionsState.ShowDialog();
+                }
+                else if(CompletedScanners.Count > 0 && ResultList.Items.Count == 0)
+                {
+
+                    EmptyText = string.Format(StringTable.ul(1015279749), TextResources.bym(), Environment.NewLine, TextResources.byk());
+                    CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
+                    CleanOptionsState.ShowDialog();
+                }
+                else
+                {
+                    if (sender2 != null)
+                    {
+                        if (CompletedScanners.Any(new Func<Scanner, bool>(DelegateCache.Instance.IsEmptyScan)) && CompletedScanners.Count == 1)
+                        {
+                            EmptyText = string.Format(TextResources.bym(), new object[] { });
+                            CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
+                            CleanOptionsState.ShowDialog();
+                            return;
+                        }
+                        else if (sender2.Checked == false && sender != DescriptionLabel)
+                        {
+                            EmptyText = string.Format(TextResources.byo(), new object[] { });
+                            CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
+                            CleanOptionsState.ShowDialog();
+                            return;
+                        }
+                    }
+                    if (DescriptionLabel == null && sender1 != null)
+                    {
+                        CompletedScanners.Clear();
+                        SelectPanelForLabel(sender1);
+
+                        if (HeaderPanel != null)
+                        {
+                            foreach (Control control in HeaderPanel.Controls)
+                            {
+                                if (control.GetType() == typeof(KryptonCheckBox))
+                                {
+                                    if (((KryptonCheckBox)control).Checked == true)
+                                    {
+                                        NCQ = ReadPanelCheckStates(HeaderPanel, control);
+                                        SelectIdleScanners(NCQ);
+                                        CompletedScanners = this.ActiveScanners.Except(this.PendingScanners).ToList<Scanner>();
+                                    }
+                                }
+                            }
+                        }
+
+                        if (HeaderPanel != null && NCQ == null)
+                        {
+                            EmptyText = string.Format(TextResources.byp(), new object[] { });
+                            CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
+                            CleanOptionsState.ShowDialog();
+                            return;
+                        }
+
+                    }
+                    DisableCheckBoxes();
+                    DetailLabelOne.Enabled = false;
+
+                    // controls
+                    ((KryptonContextMenuItemBase)MenuItems).Visible = false;
+                    SelectAllCheck.Enabled = false;
+                    DetailLabelTwo.Enabled = false;
+
+                    StartTime = EndTime = DateTime.Now;
+                    MruLabel.Visible = false;
+                    HintLabel.Visible = false;
+                    RecentLabel.Visible = false;
+                    RunLabel.Visible = false;
+                    EmptyNoticeLabel.Visible = false;
+
+                    ProgressHelper.Visible = true;
+                    InfoPicture.Visible = true;
+                    InfoPicture.BringToFront();
+
+                    StatusLabel.Enabled = false;
+
+                    UpdateProgressBar(0, GetFoundItemCount(), 0);
+
+                    if (DescriptionLabel != null)
+                    {
+                        DescriptionLabel.Text = TextResources.btk();
+                    }
+
+                    ResultList.ItemActivate -= new System.EventHandler(this.OnRefreshRequested);
+
+                    ProgressWorker.RunWorkerAsync(NCQ);
+                }
+            }
+        }
+
+        private void UpdateProgressBar(int minimum, int maximum, int value)
+        {
+            if (ProgressHelper != null)
+            {
+                ProgressHelper.ih(minimum);
+                ProgressHelper.ij(value);
+                ProgressHelper.ii(maximum);
+            }
+        }
+
+        private void OnScanCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // Close Confirmation DIALOG
+            if (ProgressState != null)
+            {
+                ProgressState.Close();
+            }
+
+            ResultList.ItemActivate += new EventHandler(this.OnRefreshRequested);
+
+            // Cleanup finished:
+            DetailLabelOne.Enabled = true;
+
+            // controls
+            ((KryptonContextMenuItemBase)MenuItems).Visible = true;
+            StatusLabel.Enabled = true;
+            DescriptionLabel.Text = TextResources.bxi();
+
+            ProgressHelper.Visible = false;
+            InfoPicture.Visible = false;
+            InfoPicture.SendToBack();
+
+            if (IsCancelling)
+            {
+                MruLabel.Visible = true;
+                MruLabel.Text = TextResources.bum();
+                HintLabel.Visible = true;
+                HintLabel.Text = TextResources.buo();
+            }
+            else
+            {
+                MruLabel.Visible = true;
+                MruLabel.Text = TextResources.bun();
+                HintLabel.Visible = false;
+            }
+
+
+
+            // Stats
+            EndTime = DateTime.Now;
+            Elapsed = EndTime - StartTime;
+            ElapsedText = FormatElapsedTime();
+            ThumbLabel.Text = string.Format(StringTable.ul(1015282129), ElapsedText);
+            NetworkLabel.Text = string.Format(TextResources.bul(), GetWipeSize().Dynamic(1));
+
+            RecentLabel.Visible = true;
+            RecentLabel.Text = TextResources.bup();
+
+            RunLabel.Visible = true;
+            RunLabel.Text = string.Format(TextResources.buk(), GetWipeItemCount());
+
+            EmptyNoticeLabel.Visible = true;
+
+            HintLabel.Visible = true;
+            HintLabel.Text = TextResources.buq();
+            HintLabel.StateCommon.TextColor = Color.DarkOrange;
+
+            // Standardize controls
+            SelectAllCheck.Enabled = true;
+            DetailLabelTwo.Enabled = true;
+            EnableCheckBoxes();
+
+            foreach (Scanner current_scanner in CompletedScanners)
+            {
+                if (current_scanner.Count > 0)
+                {
+                    ResultList.RemoveObject(current_scanner);
+                }
+            }
+
+            // Update view:
+            if (DetailList != null && DetailList.Visible == true)
+            {
+                if (ResultList.SelectedObject == null)
+                {
+                    DetailList.Items.Clear();
+                }
+            }
+
+            return;
+        }
+
+        private void ScanWorkerDoWork(object sender, DoWorkEventArgs e)
+        {
+            var worker = sender as BackgroundWorker;
+
+            int i = 0;
+            while (i < ActiveScanners.Count)
+            {
+
+                if (worker.CancellationPending)
+                {
+                    break;
+                }
+
+                Scanner current_scanner = ActiveScanners[i];
+
+                if (ActiveScanners.Count < 10)
+                {
+                    current_scanner.Found += new Scanner.FoundEventHandler(this.OnItemFound);
+                }
+
+                current_scanner.Delete += new Scanner.DeleteEventHandler(this.OnProgressChanged);
+
+                if (GetHost().ta(current_scanner))
+                {
+                    FileScanner log_scanner = current_scanner as FileScanner;
+                    if (log_scanner != null)
+                    {
+                        log_scanner.Analyse(worker, e, false);
+                    }
+                }
+                else
+                {
+                    current_scanner.Analyse(worker, e);
+                }
+
+                if (current_scanner.Count > 0)
+                {
+                    ResultList.AddObject(current_scanner);
+                }
+
+                if (AdvWipeFreeSpaceItem != null)
+                {
+                    ResultList.RemoveObject(AdvWipeFreeSpaceItem);
+                }
+
+                ReportProgress((float)((i + 1) / (float)ActiveScanners.Count), current_scanner.Items.Count > 0 ? current_scanner.Items[0].Description : current_scanner.ToString());
+
+                i++;
+            }
+        }
+
+        private void ReportProgress(float perc, string s)
+        {
+            if (ProgressHelper != null && this.IsHandleCreated && !this.IsDisposed)
+            {
+                ProgressHelper.Invoke(new Action<float, string>(delegate(float ratio, string text)
+                {
+                    ProgressHelper.ij(Convert.ToInt32(perc * 100));
+                    ProgressHelper.CommonText = text;
+                }), new object[] { perc, s });
+            }
+        }
+
+        private void OnItemFound(object sender, FoundEventArgs e)
+        {
+            if (ProgressHelper != null && this.IsHandleCreated && !this.IsDisposed)
+            {
+                ProgressHelper.Invoke(new FileFoundHandler(this.ShowFoundItem), new object[] { sender, e });
+            }
+
+            if (ApplicationsLabel != null && this.IsHandleCreated && !this.IsDisposed)
+            {
+                ApplicationsLabel.Invoke(new FileFoundHandler(this.ShowFoundItem), new object[] { sender, e });
+            }
+        }
+
+        private void ShowFoundItem(object sender, FoundEventArgs e)
+        {
+            ApplicationsLabel.Text = e.Item.Description;
+            AdvanceProgressBar(false);
+        }
+
+        private void OnProgressChanged(object sender, float Perc)
+        {
+            if (ProgressHelper != null && this.IsHandleCreated && !this.IsDisposed)
+            {
+                ProgressHelper.Invoke(new AdvanceProgressCallback(this.AdvanceProgress), new object[] { sender, Perc });
+            }
+        }
+
+        private void AdvanceProgress(object sender, float Perc)
+        {
+            ProgressHelper.ij(ProgressHelper.ij() + 1);
+        }
+
+        private void AdvanceProgressBar(bool deleting)
+        {
+            if (deleting)
+            {
+                ProgressHelper.ij(ProgressHelper.ii());
+            }
+            else
+            {
+                ProgressHelper.ij(ProgressHelper.ij() + 1);
+                if (ProgressHelper.ij() == ProgressHelper.ii())
+                {
+                    ProgressHelper.ij(0);
+                }
+            }
+        }
+
+        private void OnCleanCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // Close Confirmation DIALOG
+            if (ProgressState != null)
+            {
+                ProgressState.Close();
+            }
+
+            ResultList.ItemActivate += new EventHandler(this.OnRefreshRequested);
+
+            // Reset buttons enable
+            DetailLabelOne.Enabled = true;
+
+            // controls
+            ((KryptonContextMenuItemBase)MenuItems).Visible = true;
+            AdvanceProgressBar(true);
+
+            RecentLabel.Visible = true;
+            RunLabel.Visible = true;
+            EmptyNoticeLabel.Visible = true;
+            MruLabel.Visible = true;
+            ThumbLabel.Visible = true;
+            NetworkLabel.Visible = true;
+            ApplicationsLabel.Visible = false;
+            StatusLabel.Text = TextResources.bvi();
+
+            // Cleanup finished:
+            InfoPicture.Visible = false;
+            InfoPicture.SendToBack();
+
+            ProgressHelper.Cursor = Cursors.Default;
+
+            // Now we can refresh
+            DescriptionLabel.Enabled = true;
+
+            RecentLabel.Text = TextResources.bvw();
+            RunLabel.Text = TextResources.bww();
+
+            // Stats
+            if (IsAnalyzing)
+            {
+                MruLabel.Text = TextResources.buh();
+                HintLabel.Visible = true;
+                HintLabel.Text = TextResources.bui();
+            }
+            else
+            {
+                MruLabel.Text = TextResources.bvj();
+            }
+
+            EndTime = DateTime.Now;
+            Elapsed = EndTime - StartTime;
+            ElapsedText = FormatElapsedTime();
+            ThumbLabel.Text = string.Format(StringTable.ul(1015282129), ElapsedText);
+            NetworkLabel.Text = string.Format(TextResources.bvd(), GetFoundSize().Dynamic(1));
+
+            // Standardize controls
+            SelectAllCheck.Enabled = true;
+            DetailLabelTwo.Enabled = true;
+            EnableCheckBoxes();
+
+            WriteErrorLog(GetFoundItemCount(), GetFoundSize());
+        }
+
+        private void OnRefreshRequested(object sender, EventArgs e)
+        {
+            if (CleanWorker.IsBusy)
+            {
+                return;
+            }
+            CleanWorker.RunWorkerAsync();
+        }
+
+        private void RefreshWorkerDoWork(object sender, DoWorkEventArgs e)
+        {
+            var worker = sender as BackgroundWorker;
+
+            if (worker != null && worker.CancellationPending)
+            {
+                e.Cancel = true;
+            }
+            else
+            {
+                this.Invoke(new Action(this.UpdateDetailView));
+            }
+        }
+
+        private void OnRefreshCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            StatusWrapLabel.Visible = true;
+            ResultList.Visible = false;
+            DetailList.Visible = true;
+        }
+
+        private void ShowResultList(object sender, EventArgs e)
+        {
+            ResultList.Visible = true;
+            DetailList.Visible = false;
+            StatusWrapLabel.Visible = false;
+        }
+
+        private void OnScanButtonClick(object sender, EventArgs e)
+        {
+            if (IsAnalyzing)
+            {
+                return;
+            }
+
+            if (!SettingsStore.GetRegged())
+            {
+                RunCleanupDialog();
+            }
+            else
+            {
+                IsCleanupRunning = false;
+                HasCheckedGroup();
+
+                if (IsCleanupRunning == true)
+                {
+                    StartCleaning(true);
+                    return;
+                }
+                ShowMessageDialog(StatusLabel, string.Empty);
+            }
+        }
+
+        private void OnContextMenuClick(object sender, EventArgs e)
+        {
+            if (!SettingsStore.GetRegged())
+            {
+                RunCleanupDialog();
+            }
+            else
+            {
+                IsCleanupRunning = false;
+
+                var sender1 = CleanContextMenu.Caller as KryptonWrapLabel;
+                var sender2 = CleanContextMenu.Caller as KryptonCheckBox;
+
+                if (sender1 != null)
+                {
+                    CheckHeaderSelection(sender1);
+                }
+
+                if (sender2 != null)
+                {
+                    if (sender2.Checked == true)
+                    {
+                        IsCleanupRunning = true;
+                    }
+                }
+
+                if (IsCleanupRunning == true)
+                {
+                    StartCleaning(false);
+                }
+                else
+                {
+                    ShowMessageDialog(InvertSelectionItem, string.Empty);
+                }
+
+            }
+
+        }
+
+        private DuplicateScan.Size GetFoundSize()
+        {
+            long total = ActiveScanners.Aggregate(0L, new Func<long, Scanner, long>(DelegateCache.Instance.AddSize));
+            DuplicateScan.Size size = new DuplicateScan.Size(total);
+            return size;
+        }
+
+        private DuplicateScan.Size GetWipeSize()
+        {
+            long total = ActiveScanners.Aggregate(0L, new Func<long, Scanner, long>(DelegateCache.Instance.AddSizeFreed));
+            DuplicateScan.Size size = new DuplicateScan.Size(total);
+            return size;
+        }
+
+        private int GetFoundItemCount()
+        {
+            int count = ActiveScanners.Sum(new Func<Scanner, int>(DelegateCache.Instance.GetItemCount));
+            return count;
+        }
+
+        private int GetWipeItemCount()
+        {
+            int count = ActiveScanners.Sum(new Func<Scanner, int>(DelegateCache.Instance.GetDeletedCount));
+            return count;
+        }
+
+        #endregion
+    }
+}

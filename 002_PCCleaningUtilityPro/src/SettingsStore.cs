@@ -1,0 +1,711 @@
+using Microsoft.Win32;
+using System;
+using System.Data;
+using System.Linq;
+using DuplicateScan;
+using Papirkurv;
+using BRIVOTO;
+using BRIVOTO.Properties;
+using Setup;
+
+public static class SettingsStore
+{
+	public static DateTime GetFirstRunDate()
+	{
+	  DateTime result = Settings.Default.FirstRunDate;
+	  return result;
+	}
+
+	public static void SetFirstRunDate(DateTime d)
+	{
+	  Settings.Default.FirstRunDate = d;
+	  Settings.Default.Save();
+	  WriteFirstRunStamp(Settings.Default.FirstRunDate);
+	}
+
+	public static bool GetShowOffer()
+	{
+	  bool result = Settings.Default.ShowOffer;
+	  return result;
+	}
+
+	public static void SetShowOffer(bool value)
+	{
+	  Settings.Default.ShowOffer = value;
+	  Settings.Default.Save();
+	  WriteShowOfferFlag(Settings.Default.ShowOffer);
+	}
+
+	public static bool GetRecycle()
+	{
+	  bool result = Settings.Default.Recycle;
+	  return result;
+	}
+
+	public static void SetRecycle(bool value)
+	{
+	  Settings.Default.Recycle = value;
+	  Settings.Default.Save();
+	}
+
+	public static DateTime GetLastScan()
+	{
+	  DateTime result = Settings.Default.LastScan;
+	  return result;
+	}
+
+	public static void SetLastScan(DateTime value)
+	{
+	  Settings.Default.LastScan = value;
+	  Settings.Default.Save();
+	  WriteScanStamp(Settings.Default.LastScan, false);
+	}
+
+	public static DateTime GetLastClean()
+	{
+	  DateTime result = Settings.Default.LastClean;
+	  return result;
+	}
+
+	public static void SetLastClean(DateTime value)
+	{
+	  Settings.Default.LastClean = value;
+	  Settings.Default.Save();
+	  WriteScanStamp(Settings.Default.LastClean, true);
+	}
+
+	public static DateTime GetLastRun()
+	{
+	  DateTime result = Settings.Default.LastRun;
+	  return result;
+	}
+
+	public static void SetLastRun(DateTime value)
+	{
+	  Settings.Default.LastRun = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetCreateRestore()
+	{
+	  bool result = Settings.Default.CreateRestore;
+	  return result;
+	}
+
+	public static void SetCreateRestore(bool value)
+	{
+	  Settings.Default.CreateRestore = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetWriteLog()
+	{
+	  bool result = Settings.Default.WriteLog;
+	  return result;
+	}
+
+	public static void SetWriteLog(bool value)
+	{
+	  Settings.Default.WriteLog = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetVirtualDevices()
+	{
+	  bool result = Settings.Default.VirtualDevices;
+	  return result;
+	}
+
+	public static void SetVirtualDevices(bool value)
+	{
+	  Settings.Default.VirtualDevices = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetDeepSystem()
+	{
+	  bool result = Settings.Default.DeepSystem;
+	  return result;
+	}
+
+	public static void SetDeepSystem(bool value)
+	{
+	  Settings.Default.DeepSystem = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetSystemFonts()
+	{
+	  bool result = Settings.Default.SystemFonts;
+	  return result;
+	}
+
+	public static void SetSystemFonts(bool value)
+	{
+	  Settings.Default.SystemFonts = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetSystemHelp()
+	{
+	  bool result = Settings.Default.SystemHelp;
+	  return result;
+	}
+
+	public static void SetSystemHelp(bool value)
+	{
+	  Settings.Default.SystemHelp = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetControlScan()
+	{
+	  bool result = Settings.Default.ControlScan;
+	  return result;
+	}
+
+	public static void SetControlScan(bool value)
+	{
+	  Settings.Default.ControlScan = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetHistoryStart()
+	{
+	  bool result = Settings.Default.HistoryStart;
+	  return result;
+	}
+
+	public static void SetHistoryStart(bool value)
+	{
+	  Settings.Default.HistoryStart = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetInstallationStrings()
+	{
+	  bool result = Settings.Default.InstallationStrings;
+	  return result;
+	}
+
+	public static void SetInstallationStrings(bool value)
+	{
+	  Settings.Default.InstallationStrings = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetUserScan()
+	{
+	  bool result = Settings.Default.UserScan;
+	  return result;
+	}
+
+	public static void SetUserScan(bool value)
+	{
+	  Settings.Default.UserScan = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetSystemSoft()
+	{
+	  bool result = Settings.Default.SystemSoft;
+	  return result;
+	}
+
+	public static void SetSystemSoft(bool value)
+	{
+	  Settings.Default.SystemSoft = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetStartupEnt()
+	{
+	  bool result = true;
+	  return result;
+	}
+
+	public static void SetStartupEnt(bool value)
+	{
+	  Settings.Default.StartupEnt = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetMru()
+	{
+	  bool result = true;
+	  return result;
+	}
+
+	public static void SetMru(bool value)
+	{
+	  Settings.Default.MRU = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetTemporaryFiles()
+	{
+	  bool result = Settings.Default.TemporaryFiles;
+	  return result;
+	}
+
+	public static void SetTemporaryFiles(bool value)
+	{
+	  Settings.Default.TemporaryFiles = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetTemporaryInternetFiles()
+	{
+	  bool result = Settings.Default.TemporaryInternetFiles;
+	  return result;
+	}
+
+	public static void SetTemporaryInternetFiles(bool value)
+	{
+	  Settings.Default.TemporaryInternetFiles = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetWindowsLogFiles()
+	{
+	  bool result = Settings.Default.WindowsLogFiles;
+	  return result;
+	}
+
+	public static void SetWindowsLogFiles(bool value)
+	{
+	  Settings.Default.WindowsLogFiles = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetMemoryDumps()
+	{
+	  bool result = Settings.Default.MemoryDumps;
+	  return result;
+	}
+
+	public static void SetMemoryDumps(bool value)
+	{
+	  Settings.Default.MemoryDumps = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetMsSearch()
+	{
+	  bool result = Settings.Default.MSSearch;
+	  return result;
+	}
+
+	public static void SetMsSearch(bool value)
+	{
+	  Settings.Default.MSSearch = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetThumbnailCaches()
+	{
+	  bool result = Settings.Default.ThumbnailCaches;
+	  return result;
+	}
+
+	public static void SetThumbnailCaches(bool value)
+	{
+	  Settings.Default.ThumbnailCaches = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetCookiesChrome()
+	{
+	  bool result = Settings.Default.CookiesChrome;
+	  return result;
+	}
+
+	public static void SetCookiesChrome(bool value)
+	{
+	  Settings.Default.CookiesChrome = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetCookiesFirefox()
+	{
+	  bool result = Settings.Default.CookiesFirefox;
+	  return result;
+	}
+
+	public static void SetCookiesFirefox(bool value)
+	{
+	  Settings.Default.CookiesFirefox = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetCookiesEdgeIe()
+	{
+	  bool result = Settings.Default.CookiesEdgeIe;
+	  return result;
+	}
+
+	public static void SetCookiesEdgeIe(bool value)
+	{
+	  Settings.Default.CookiesEdgeIe = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetRegged()
+	{
+	  bool result = Settings.Default.Regged;
+	  return result;
+	}
+
+	public static void SetRegged(bool value)
+	{
+	  Settings.Default.Regged = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetCloseButtonExit()
+	{
+	  bool result = Settings.Default.CloseButtonExit;
+	  return result;
+	}
+
+	public static void SetCloseButtonExit(bool value)
+	{
+	  Settings.Default.CloseButtonExit = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetLaunchAtStartup()
+	{
+	  bool result = Settings.Default.LaunchAtStartup;
+	  return result;
+	}
+
+	public static void SetLaunchAtStartup(bool value)
+	{
+	  Settings.Default.LaunchAtStartup = value;
+	  Settings.Default.Save();
+	}
+
+	internal static void AddExclusion(string value)
+	{
+	  Settings @default = Settings.Default;
+	  @default.ExclusionList = @default.ExclusionList + value + ExclusionSeparator();
+	  Settings.Default.Save();
+	}
+
+	public static string ExclusionSeparator()
+	{
+	  string result = StringTable.ul(1015264143);
+	  return result;
+	}
+
+	public static string GetExclusionList()
+	{
+	  string result = Settings.Default.ExclusionList;
+	  return result;
+	}
+
+	public static void SetExclusionList(string value)
+	{
+	  Settings.Default.ExclusionList = value;
+	  Settings.Default.Save();
+	}
+
+	internal static void RemoveExclusion(string value)
+	{
+	  Settings.Default.ExclusionList = Settings.Default.ExclusionList.Replace(value + ExclusionSeparator(), string.Empty);
+	  Settings.Default.Save();
+	}
+
+	internal static void ClearExclusions()
+	{
+	  SetExclusionList(string.Empty);
+	}
+
+	public static bool GetApplicationInfo()
+	{
+	  bool result = Settings.Default.ApplicationInfo;
+	  return result;
+	}
+
+	public static void SetApplicationInfo(bool value)
+	{
+	  Settings.Default.ApplicationInfo = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetApplicationPaths()
+	{
+	  bool result = Settings.Default.ApplicationPaths;
+	  return result;
+	}
+
+	public static void SetApplicationPaths(bool value)
+	{
+	  Settings.Default.ApplicationPaths = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetActiveX()
+	{
+	  bool result = Settings.Default.ActiveX;
+	  return result;
+	}
+
+	public static void SetActiveX(bool value)
+	{
+	  Settings.Default.ActiveX = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetDrivers()
+	{
+	  bool result = Settings.Default.Drivers;
+	  return result;
+	}
+
+	public static void SetDrivers(bool value)
+	{
+	  Settings.Default.Drivers = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetSounds()
+	{
+	  bool result = Settings.Default.Sounds;
+	  return result;
+	}
+
+	public static void SetSounds(bool value)
+	{
+	  Settings.Default.Sounds = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetAppSettings()
+	{
+	  bool result = Settings.Default.AppSettings;
+	  return result;
+	}
+
+	public static void SetAppSettings(bool value)
+	{
+	  Settings.Default.AppSettings = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetScanRemovableMedia()
+	{
+	  bool result = Settings.Default.ScanRemovableMedia;
+	  return result;
+	}
+
+	public static void SetScanRemovableMedia(bool value)
+	{
+	  Settings.Default.ScanRemovableMedia = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetPlaySound()
+	{
+	  bool result = Settings.Default.PlaySound;
+	  return result;
+	}
+
+	public static void SetPlaySound(bool value)
+	{
+	  Settings.Default.PlaySound = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetSkipEmpty()
+	{
+	  bool result = Settings.Default.SkipEmpty;
+	  return result;
+	}
+
+	public static void SetSkipEmpty(bool value)
+	{
+	  Settings.Default.SkipEmpty = value;
+	  Settings.Default.Save();
+	}
+
+	public static DateTime GetPushUpdate()
+	{
+	  DateTime result = Settings.Default.PushUpdate;
+	  return result;
+	}
+
+	public static void SetPushUpdate(DateTime value)
+	{
+	  Settings.Default.PushUpdate = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetFirstRun()
+	{
+	  bool result = Settings.Default.FirstRun;
+	  return result;
+	}
+
+	public static void SetFirstRun(bool value)
+	{
+	  Settings.Default.FirstRun = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetShowSplash()
+	{
+	  bool result = Settings.Default.ShowSplash;
+	  return result;
+	}
+
+	public static void SetShowSplash(bool value)
+	{
+	  Settings.Default.ShowSplash = value;
+	  Settings.Default.Save();
+	}
+
+	public static bool GetFirstClean()
+	{
+	  bool result = Settings.Default.FirstClean;
+	  return result;
+	}
+
+	public static void SetFirstClean(bool value)
+	{
+	  Settings.Default.FirstClean = value;
+	  Settings.Default.Save();
+	}
+
+	public static DateTime GetInstallDate()
+	{
+	  DateTime result = Settings.Default.InstallDate;
+	  return result;
+	}
+
+	public static void SetInstallDate(DateTime value)
+	{
+	  Settings.Default.InstallDate = value;
+	  Settings.Default.Save();
+	}
+
+
+	public static int CountNodeChildren(DrvoUzor Tree)
+	{
+	  int num = 0;
+	  foreach (Node n in Tree.Nodes)
+	  {
+		num += n.Nodes.Count;
+	  }
+	  int result = num;
+	  return result;
+	}
+
+	public static int TotalScanCount(RecycleQuick recycle, SysTempScanner temp, IeTmpInternetFileScanner internet, SysLogScanner syslog, SysMemoryDumpScanner sysdump, ExplorerThumbCacheScanner thumbs, WinSearchScanner search)
+	{
+	  int num = ((recycle == null) ? 0 : recycle.Count);
+	  int num2 = ((temp == null) ? 0 : temp.Count);
+	  int num3 = ((internet == null) ? 0 : internet.Count);
+	  int num4 = ((syslog == null) ? 0 : syslog.Count);
+	  int num5 = ((sysdump == null) ? 0 : sysdump.Count);
+	  int num6 = ((thumbs == null) ? 0 : thumbs.Count);
+	  int num7 = ((search == null) ? 0 : search.Count);
+	  int result = num + num2 + num3 + num4 + num5 + num6 + num7;
+	  return result;
+	}
+
+	internal static void GetSizeSummary(DataTable ds, out string cacheString, out string sLogString, out string sMemString)
+	{
+	  long num = 0L;
+	  long num2 = 0L;
+	  long num3 = 0L;
+	  foreach (DataRow row in ds.Rows)
+	  {
+		bool flag = row[StringTable.ul(1015280367)].ToString() == StringTable.ul(1015280281);
+		if (flag)
+		{
+		  num3 += Convert.ToInt64(row[StringTable.ul(1015255969)]);
+		}
+		else
+		{
+		  bool flag2 = row[StringTable.ul(1015280367)].ToString() == StringTable.ul(1015280296) || row[StringTable.ul(1015280367)].ToString() == StringTable.ul(1015280478) || row[StringTable.ul(1015280367)].ToString() == StringTable.ul(1015280460) || row[StringTable.ul(1015280367)].ToString() == StringTable.ul(1015280508);
+		  if (flag2)
+		  {
+			num2 += Convert.ToInt64(row[StringTable.ul(1015255969)]);
+		  }
+		  else
+		  {
+			bool flag3 = row[StringTable.ul(1015280367)].ToString() == StringTable.ul(1015280267) || row[StringTable.ul(1015280367)].ToString() == StringTable.ul(1015280315);
+			if (flag3)
+			{
+			  num += Convert.ToInt64(row[StringTable.ul(1015255969)]);
+			}
+		  }
+		}
+	  }
+	  bool flag4 = !GetRegged();
+	  if (flag4)
+	  {
+		cacheString = Mutual.StrFormatByteSize(ReducedSize(num3));
+		sLogString = Mutual.StrFormatByteSize(ReducedSize(num));
+		sMemString = Mutual.StrFormatByteSize(ReducedSize(num2));
+	  }
+	  else
+	  {
+		cacheString = Mutual.StrFormatByteSize(num3);
+		sLogString = Mutual.StrFormatByteSize(num);
+		sMemString = Mutual.StrFormatByteSize(num2);
+	  }
+	}
+
+	private static long ReducedSize(long filesize)
+	{
+	  long result = (long)Math.Round((double)filesize * 0.1);
+	  return result;
+	}
+
+	private static void WriteScanStamp(DateTime time, bool scanormyl)
+	{
+	  try
+	  {
+		long value = ToUnixSeconds(time);
+		Registry.SetValue(string.Format(StringTable.ul(1015264187), LabelSetup.LabelNameNoSpace), scanormyl ? StringTable.ul(1015263345) : StringTable.ul(1015263296), value);
+	  }
+	  catch (Exception)
+	  {
+	  }
+	}
+
+	private static void WriteFirstRunStamp(DateTime time)
+	{
+	  try
+	  {
+		long value = ToUnixSeconds(time);
+		Registry.SetValue(string.Format(StringTable.ul(1015264187), LabelSetup.LabelNameNoSpace), StringTable.ul(1015263329), value);
+	  }
+	  catch (Exception)
+	  {
+	  }
+	}
+
+	private static void WriteShowOfferFlag(bool regged)
+	{
+	  try
+	  {
+		string value = regged ? StringTable.ul(1015263234) : StringTable.ul(1015263254);
+		Registry.SetValue(string.Format(StringTable.ul(1015264187), LabelSetup.LabelNameNoSpace), StringTable.ul(1015263247), value);
+	  }
+	  catch (Exception)
+	  {
+	  }
+	}
+
+	public static long ToUnixSeconds(DateTime timestamp)
+	{
+	  DateTime d = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+	  TimeSpan timeSpan = timestamp - d;
+	  long result = (long)timeSpan.TotalSeconds;
+	  return result;
+	}
+}

@@ -1,0 +1,84 @@
+using Microsoft.Win32;
+using Microsoft.Win32.SafeHandles;
+using System;
+using System.ComponentModel;
+using System.Reflection;
+using System.Runtime.InteropServices;
+
+public static partial class NativeRegistry
+{
+	[DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx", CharSet = CharSet.Auto)]
+	public static extern int RegOpenKeyEx(IntPtr hKey, string subKey, int options, int samDesired, out int result);
+
+	public static RegistryKey OpenSubKeyHandle(RegistryKey rk, string subKeyName, bool writable, NativeRegistry.RegistryAccess access)
+	{
+		bool flag = rk == null || NativeRegistry.GetKeyHandle(rk) == IntPtr.Zero;
+		checked
+		{
+			RegistryKey result;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				int num = 131097;
+				bool flag2 = writable;
+				if (flag2)
+				{
+					num = 131078;
+				}
+				int num2;
+				int num3 = NativeRegistry.RegOpenKeyEx(NativeRegistry.GetKeyHandle(rk), subKeyName, 0, num | (int)access, out num2);
+				bool flag3 = num3 != 0;
+				if (flag3)
+				{
+					throw new Exception(StringTable.ul(1015272748), new Win32Exception(num3));
+				}
+				RegistryKey registryKey = NativeRegistry.WrapKeyHandle((IntPtr)num2, writable, true);
+				result = registryKey;
+			}
+			return result;
+		}
+	}
+
+	public static IntPtr GetKeyHandle(RegistryKey rk)
+	{
+		Type typeFromHandle = typeof(RegistryKey);
+		FieldInfo field = typeFromHandle.GetField(StringTable.ul(1015272930), BindingFlags.Instance | BindingFlags.NonPublic);
+		SafeHandle safeHandle = (SafeHandle)field.GetValue(rk);
+		IntPtr result = safeHandle.DangerousGetHandle();
+		return result;
+	}
+
+	public static RegistryKey WrapKeyHandle(IntPtr handle, bool writable, bool ownsHandle)
+	{
+		BindingFlags bindingFlags = BindingFlags.Instance | BindingFlags.NonPublic;
+		Type type = typeof(SafeHandleZeroOrMinusOneIsInvalid).Assembly.GetType(StringTable.ul(1015272943));
+		Type[] typeArray = new Type[]
+		{
+			typeof(IntPtr),
+			typeof(bool)
+		};
+		ConstructorInfo constructor = type.GetConstructor(bindingFlags, null, typeArray, null);
+		object safeHandle = constructor.Invoke(new object[]
+		{
+			handle,
+			ownsHandle
+		});
+		Type typeFromHandle = typeof(RegistryKey);
+		Type[] array = new Type[]
+		{
+			type,
+			typeof(bool)
+		};
+		ConstructorInfo constructor2 = typeFromHandle.GetConstructor(bindingFlags, null, array, null);
+		object[] parameters = new object[]
+		{
+			safeHandle,
+			writable
+		};
+		RegistryKey result = (RegistryKey)constructor2.Invoke(parameters);
+		return result;
+	}
+}

@@ -1,0 +1,184 @@
+using Microsoft.Win32;
+using Setup;
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Security;
+
+public sealed class RegistryTreeScanner : AppState
+{
+	public delegate void KeyVisitedHandler(string keyPath);
+
+	public delegate bool SuspiciousEntryHandler(string description, string location, string valueName, CleanCategory category);
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private RegistryTreeScanner.KeyVisitedHandler keyVisited;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private RegistryTreeScanner.SuspiciousEntryHandler suspiciousEntry;
+
+	public RegistryTreeScanner()
+	{
+	}
+
+	public void AddKeyVisited(RegistryTreeScanner.KeyVisitedHandler handler)
+	{
+		RegistryTreeScanner.KeyVisitedHandler current = keyVisited;
+		RegistryTreeScanner.KeyVisitedHandler previous;
+		do
+		{
+			previous = current;
+			RegistryTreeScanner.KeyVisitedHandler combined = (RegistryTreeScanner.KeyVisitedHandler)Delegate.Combine(previous, handler);
+			current = System.Threading.Interlocked.CompareExchange<RegistryTreeScanner.KeyVisitedHandler>(ref keyVisited, combined, previous);
+		}
+		while (current != previous);
+	}
+
+	public void RemoveKeyVisited(RegistryTreeScanner.KeyVisitedHandler handler)
+	{
+		RegistryTreeScanner.KeyVisitedHandler current = keyVisited;
+		RegistryTreeScanner.KeyVisitedHandler previous;
+		do
+		{
+			previous = current;
+			RegistryTreeScanner.KeyVisitedHandler remaining = (RegistryTreeScanner.KeyVisitedHandler)Delegate.Remove(previous, handler);
+			current = System.Threading.Interlocked.CompareExchange<RegistryTreeScanner.KeyVisitedHandler>(ref keyVisited, remaining, previous);
+		}
+		while (current != previous);
+	}
+
+	public void AddSuspiciousEntry(RegistryTreeScanner.SuspiciousEntryHandler handler)
+	{
+		RegistryTreeScanner.SuspiciousEntryHandler current = suspiciousEntry;
+		RegistryTreeScanner.SuspiciousEntryHandler previous;
+		do
+		{
+			previous = current;
+			RegistryTreeScanner.SuspiciousEntryHandler combined = (RegistryTreeScanner.SuspiciousEntryHandler)Delegate.Combine(previous, handler);
+			current = System.Threading.Interlocked.CompareExchange<RegistryTreeScanner.SuspiciousEntryHandler>(ref suspiciousEntry, combined, previous);
+		}
+		while (current != previous);
+	}
+
+	public void RemoveSuspiciousEntry(RegistryTreeScanner.SuspiciousEntryHandler handler)
+	{
+		RegistryTreeScanner.SuspiciousEntryHandler current = suspiciousEntry;
+		RegistryTreeScanner.SuspiciousEntryHandler previous;
+		do
+		{
+			previous = current;
+			RegistryTreeScanner.SuspiciousEntryHandler remaining = (RegistryTreeScanner.SuspiciousEntryHandler)Delegate.Remove(previous, handler);
+			current = System.Threading.Interlocked.CompareExchange<RegistryTreeScanner.SuspiciousEntryHandler>(ref suspiciousEntry, remaining, previous);
+		}
+		while (current != previous);
+	}
+
+	[SpecialName]
+	public override string Title()
+	{
+		string text = TextResources.ckp();
+		return text;
+	}
+
+	[SpecialName]
+	public override string Description()
+	{
+		string text = StringTable.ul(1015279538);
+		return text;
+	}
+
+	public override void ScanRegistryTree()
+	{
+		try
+		{
+			RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(StringTable.ul(1015279525));
+			using (registryKey)
+			{
+				bool flag = registryKey != null;
+				if (flag)
+				{
+					this.jn().WriteLogLine(StringTable.ul(1015278656));
+					this.ScanKey(registryKey);
+				}
+			}
+		}
+		catch (SecurityException ex)
+		{
+			Logger.WriteErrorLog(string.Format(StringTable.ul(1015278696), ex.Message), 0);
+			Console.WriteLine(ex.Message);
+		}
+		catch (Exception ex2)
+		{
+			Logger.WriteErrorLog(string.Format(StringTable.ul(1015278696), ex2.Message), 0);
+			Console.WriteLine(ex2.Message);
+		}
+	}
+
+	private void ScanKey(RegistryKey parentKey)
+	{
+		try
+		{
+			string[] subKeyNames = parentKey.GetSubKeyNames();
+			checked
+			{
+				for (int i = 0; i < subKeyNames.Length; i++)
+				{
+					string text = subKeyNames[i];
+					try
+					{
+						bool flag = text.CompareTo(StringTable.ul(1015278623)) == 0 || text.CompareTo(StringTable.ul(1015278600)) == 0;
+						if (flag)
+						{
+							RegistryKey registryKey = parentKey.OpenSubKey(text);
+							bool flag2 = registryKey != null;
+							if (flag2)
+							{
+								string text2 = registryKey.ToString();
+								bool flag3 = jl.Count <= 100;
+								if (flag3)
+								{
+									jl.Add(text2);
+								}
+								this.keyVisited(text2);
+								string text3 = registryKey.GetValue(string.Empty) as string;
+								bool flag4 = !string.IsNullOrEmpty(text3);
+								if (flag4)
+								{
+									bool flag5 = !Mutual.FileExists(text3, this.dbd(), this.dbe());
+									if (flag5)
+									{
+										this.suspiciousEntry(TextResources.bru(), registryKey.Name, StringTable.ul(1015278648), CleanCategory.System);
+									}
+								}
+							}
+						}
+						else
+						{
+							bool flag6 = !string.IsNullOrEmpty(text);
+							if (flag6)
+							{
+								RegistryKey registryKey2 = parentKey.OpenSubKey(text);
+								bool flag7 = registryKey2 != null;
+								if (flag7)
+								{
+									this.keyVisited(registryKey2.ToString());
+									this.ScanKey(registryKey2);
+								}
+							}
+						}
+					}
+					catch (Exception ex)
+					{
+						Logger.WriteErrorLog(string.Format(StringTable.ul(1015278696), ex.Message), 0);
+						Console.WriteLine(ex.Message);
+					}
+				}
+			}
+		}
+		catch (Exception ex2)
+		{
+			Logger.WriteErrorLog(string.Format(StringTable.ul(1015278696), ex2.Message), 0);
+			Console.WriteLine(ex2.Message);
+		}
+	}
+}

@@ -1,0 +1,175 @@
+using Microsoft.Win32;
+using Setup;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Security;
+
+public sealed class StartupValueScanner : AppState
+{
+	public delegate void ValueScannedHandler(string value);
+
+	public delegate bool SuspiciousValueHandler(string description, string location, string valueName, CleanCategory category);
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private StartupValueScanner.ValueScannedHandler valueScanned;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private StartupValueScanner.SuspiciousValueHandler suspiciousValue;
+
+	public StartupValueScanner()
+	{
+	}
+
+	public void AddValueScanned(StartupValueScanner.ValueScannedHandler handler)
+	{
+		StartupValueScanner.ValueScannedHandler current = valueScanned;
+		StartupValueScanner.ValueScannedHandler previous;
+		do
+		{
+			previous = current;
+			StartupValueScanner.ValueScannedHandler combined = (StartupValueScanner.ValueScannedHandler)Delegate.Combine(previous, handler);
+			current = System.Threading.Interlocked.CompareExchange<StartupValueScanner.ValueScannedHandler>(ref valueScanned, combined, previous);
+		}
+		while (current != previous);
+	}
+
+	public void RemoveValueScanned(StartupValueScanner.ValueScannedHandler handler)
+	{
+		StartupValueScanner.ValueScannedHandler current = valueScanned;
+		StartupValueScanner.ValueScannedHandler previous;
+		do
+		{
+			previous = current;
+			StartupValueScanner.ValueScannedHandler remaining = (StartupValueScanner.ValueScannedHandler)Delegate.Remove(previous, handler);
+			current = System.Threading.Interlocked.CompareExchange<StartupValueScanner.ValueScannedHandler>(ref valueScanned, remaining, previous);
+		}
+		while (current != previous);
+	}
+
+	public void AddSuspiciousValue(StartupValueScanner.SuspiciousValueHandler handler)
+	{
+		StartupValueScanner.SuspiciousValueHandler current = suspiciousValue;
+		StartupValueScanner.SuspiciousValueHandler previous;
+		do
+		{
+			previous = current;
+			StartupValueScanner.SuspiciousValueHandler combined = (StartupValueScanner.SuspiciousValueHandler)Delegate.Combine(previous, handler);
+			current = System.Threading.Interlocked.CompareExchange<StartupValueScanner.SuspiciousValueHandler>(ref suspiciousValue, combined, previous);
+		}
+		while (current != previous);
+	}
+
+	public void RemoveSuspiciousValue(StartupValueScanner.SuspiciousValueHandler handler)
+	{
+		StartupValueScanner.SuspiciousValueHandler current = suspiciousValue;
+		StartupValueScanner.SuspiciousValueHandler previous;
+		do
+		{
+			previous = current;
+			StartupValueScanner.SuspiciousValueHandler remaining = (StartupValueScanner.SuspiciousValueHandler)Delegate.Remove(previous, handler);
+			current = System.Threading.Interlocked.CompareExchange<StartupValueScanner.SuspiciousValueHandler>(ref suspiciousValue, remaining, previous);
+		}
+		while (current != previous);
+	}
+
+	[SpecialName]
+	public override string Title()
+	{
+		string text = TextResources.cko();
+		return text;
+	}
+
+	[SpecialName]
+	public override string Description()
+	{
+		string text = StringTable.ul(1015279467);
+		return text;
+	}
+
+	public override void ScanStartupValues()
+	{
+		try
+		{
+			this.ScanRunKey(Registry.LocalMachine.OpenSubKey(StringTable.ul(1015279362)));
+			this.ScanRunKey(Registry.LocalMachine.OpenSubKey(StringTable.ul(1015279407)));
+		}
+		catch (SecurityException ex)
+		{
+			Logger.WriteErrorLog(string.Format(StringTable.ul(1015279601), ex.Message), 0);
+		}
+		catch (Exception ex2)
+		{
+			Logger.WriteErrorLog(string.Format(StringTable.ul(1015279601), ex2.Message), 0);
+		}
+	}
+
+	private void ScanRunKey(RegistryKey key)
+	{
+		bool flag = key == null;
+		if (!flag)
+		{
+			this.jn().WriteLogLine(StringTable.ul(1015279588) + key.Name);
+			string[] valueNames = key.GetValueNames();
+			for (int i = 0; i < valueNames.Length; i++)
+			{
+				string text = valueNames[i];
+				string text2 = key.GetValue(text) as string;
+				bool flag2 = jl.Count <= 100;
+				if (flag2)
+				{
+					jl.Add(text2);
+				}
+				this.valueScanned(text2);
+				bool flag3 = !this.TargetExists(text, text2);
+				if (flag3)
+				{
+					this.suspiciousValue(TextResources.bru(), key.ToString(), text, CleanCategory.System);
+				}
+			}
+		}
+	}
+
+	private bool TargetExists(string valueName, string valueData)
+	{
+		bool flag = string.IsNullOrEmpty(valueName) || string.IsNullOrEmpty(valueData);
+		checked
+		{
+			bool result;
+			if (flag)
+			{
+				result = true;
+			}
+			else
+			{
+				bool flag2 = Mutual.FileExists(valueData, this.dbd(), this.dbe());
+				if (flag2)
+				{
+					result = true;
+				}
+				else
+				{
+					bool flag3 = Mutual.FileExists(valueName, this.dbd(), this.dbe());
+					if (flag3)
+					{
+						result = true;
+					}
+					else
+					{
+						bool flag4 = Mutual.FileExists(Path.Combine(valueData, valueName), this.dbd(), this.dbe());
+						if (flag4)
+						{
+							result = true;
+						}
+						else
+						{
+							result = false;
+						}
+					}
+				}
+			}
+			return result;
+		}
+	}
+}

@@ -1,0 +1,174 @@
+using Microsoft.Win32;
+using Setup;
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Security;
+
+public sealed class UninstallKeyScanner : AppState
+{
+	public delegate void KeyScannedHandler(string keyPath);
+
+	public delegate bool SuspiciousKeyHandler(string description, string location, string valueName, CleanCategory category);
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private UninstallKeyScanner.KeyScannedHandler keyScanned;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private UninstallKeyScanner.SuspiciousKeyHandler suspiciousKey;
+
+	public UninstallKeyScanner()
+	{
+	}
+
+	public void AddKeyScanned(UninstallKeyScanner.KeyScannedHandler handler)
+	{
+		UninstallKeyScanner.KeyScannedHandler current = keyScanned;
+		UninstallKeyScanner.KeyScannedHandler previous;
+		do
+		{
+			previous = current;
+			UninstallKeyScanner.KeyScannedHandler combined = (UninstallKeyScanner.KeyScannedHandler)Delegate.Combine(previous, handler);
+			current = System.Threading.Interlocked.CompareExchange<UninstallKeyScanner.KeyScannedHandler>(ref keyScanned, combined, previous);
+		}
+		while (current != previous);
+	}
+
+	public void RemoveKeyScanned(UninstallKeyScanner.KeyScannedHandler handler)
+	{
+		UninstallKeyScanner.KeyScannedHandler current = keyScanned;
+		UninstallKeyScanner.KeyScannedHandler previous;
+		do
+		{
+			previous = current;
+			UninstallKeyScanner.KeyScannedHandler remaining = (UninstallKeyScanner.KeyScannedHandler)Delegate.Remove(previous, handler);
+			current = System.Threading.Interlocked.CompareExchange<UninstallKeyScanner.KeyScannedHandler>(ref keyScanned, remaining, previous);
+		}
+		while (current != previous);
+	}
+
+	public void AddSuspiciousKey(UninstallKeyScanner.SuspiciousKeyHandler handler)
+	{
+		UninstallKeyScanner.SuspiciousKeyHandler current = suspiciousKey;
+		UninstallKeyScanner.SuspiciousKeyHandler previous;
+		do
+		{
+			previous = current;
+			UninstallKeyScanner.SuspiciousKeyHandler combined = (UninstallKeyScanner.SuspiciousKeyHandler)Delegate.Combine(previous, handler);
+			current = System.Threading.Interlocked.CompareExchange<UninstallKeyScanner.SuspiciousKeyHandler>(ref suspiciousKey, combined, previous);
+		}
+		while (current != previous);
+	}
+
+	public void RemoveSuspiciousKey(UninstallKeyScanner.SuspiciousKeyHandler handler)
+	{
+		UninstallKeyScanner.SuspiciousKeyHandler current = suspiciousKey;
+		UninstallKeyScanner.SuspiciousKeyHandler previous;
+		do
+		{
+			previous = current;
+			UninstallKeyScanner.SuspiciousKeyHandler remaining = (UninstallKeyScanner.SuspiciousKeyHandler)Delegate.Remove(previous, handler);
+			current = System.Threading.Interlocked.CompareExchange<UninstallKeyScanner.SuspiciousKeyHandler>(ref suspiciousKey, remaining, previous);
+		}
+		while (current != previous);
+	}
+
+	[SpecialName]
+	public override string Title()
+	{
+		string text = TextResources.brz();
+		return text;
+	}
+
+	[SpecialName]
+	public override string Description()
+	{
+		string text = StringTable.ul(1015273033);
+		return text;
+	}
+
+	public override void ScanUninstallEntries()
+	{
+		try
+		{
+			this.ScanUninstallKey(Registry.LocalMachine.OpenSubKey(StringTable.ul(1015273062)));
+			this.ScanUninstallKey(Registry.CurrentUser.OpenSubKey(StringTable.ul(1015273062)));
+			bool is64BitOS = Mutual.Is64BitOS;
+			if (is64BitOS)
+			{
+				this.ScanUninstallKey(Registry.LocalMachine.OpenSubKey(StringTable.ul(1015272983)));
+				this.ScanUninstallKey(Registry.CurrentUser.OpenSubKey(StringTable.ul(1015272983)));
+			}
+		}
+		catch (SecurityException ex)
+		{
+			Logger.WriteErrorLog(string.Format(StringTable.ul(1015272972), ex.Message), 0);
+			Console.WriteLine(ex.Message);
+		}
+		catch (Exception ex2)
+		{
+			Logger.WriteErrorLog(string.Format(StringTable.ul(1015272972), ex2.Message), 0);
+			Console.WriteLine(ex2.Message);
+		}
+	}
+
+	private void ScanUninstallKey(RegistryKey key)
+	{
+		bool flag = key == null;
+		if (!flag)
+		{
+			this.jn().WriteLogLine(StringTable.ul(1015268091) + key.Name + StringTable.ul(1015272997));
+			string[] subKeyNames = key.GetSubKeyNames();
+			for (int i = 0; i < subKeyNames.Length; i++)
+			{
+				string text = subKeyNames[i];
+				bool flag2 = text == StringTable.ul(1015273158) || text == StringTable.ul(1015273206) || text == StringTable.ul(1015273191) || text == StringTable.ul(1015273105) || text == StringTable.ul(1015268781) || text == StringTable.ul(1015273090) || text == StringTable.ul(1015273141) || text == string.Format(StringTable.ul(1015273129), LabelSetup.LabelNameNoSpace);
+				if (!flag2)
+				{
+					bool flag3 = this.IsEmptyKey(key.OpenSubKey(text, true));
+					if (flag3)
+					{
+						this.suspiciousKey(TextResources.bsa(), key.Name + StringTable.ul(1015273311) + text, string.Empty, CleanCategory.System);
+					}
+				}
+			}
+			key.Close();
+		}
+	}
+
+	private bool IsEmptyKey(RegistryKey key)
+	{
+		bool flag = key == null;
+		checked
+		{
+			bool result;
+			if (flag)
+			{
+				result = false;
+			}
+			else
+			{
+				string text = key.ToString();
+				bool flag2 = jl.Count <= 100;
+				if (flag2)
+				{
+					jl.Add(text);
+				}
+				this.keyScanned(text);
+				int num = key.ValueCount;
+				int subKeyCount = key.SubKeyCount;
+				bool flag3 = num == 0;
+				if (flag3)
+				{
+					bool flag4 = key.GetValue(string.Empty) != null;
+					if (flag4)
+					{
+						num = 1;
+					}
+				}
+				result = (num == 0 && subKeyCount == 0);
+			}
+			return result;
+		}
+	}
+}
