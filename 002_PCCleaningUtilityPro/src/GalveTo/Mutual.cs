@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using DuplicateScan;
 using Microsoft.Win32;
+using Size = System.Drawing.Size;
 
 public sealed class MainForm : Form
 {

@@ -10,7 +10,7 @@ using System.Xml;
 using Setup;
 using Util;
 
-namespace RALNEZO
+namespace DuplicateScan
 {
 	public class KolaciciEdgium : EdgiumKolaciciScanner
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace RALNEZO {
+namespace DuplicateScan {
     /// <summary>
     /// 子文件扫描器类
     /// </summary>

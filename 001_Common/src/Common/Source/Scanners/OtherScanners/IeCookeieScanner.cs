@@ -4,7 +4,7 @@ using System.ComponentModel;
 using Setup;
 using Util;
 
-namespace RALNEZO {
+namespace DuplicateScan {
     /// <summary>
     /// 扫描I.E.的Cookies计算机
     /// </summary>

@@ -5,7 +5,7 @@ using System.Threading;
 using Setup;
 using Util;
 
-namespace RALNEZO {
+namespace DuplicateScan {
     /// <summary>
     /// 扫描I.E.的浏览历史计算机
     /// </summary>

@@ -1,0 +1,51 @@
+// SCAFFOLD (step 5): Deep Clean scanners.
+namespace DuplicateScan
+{
+    public class IeRecentlyTypedUrlScanner : Scanner { }
+    public class IeIndexFilesScanner : Scanner { }
+    public class IeDownloadScanner : Scanner { }
+    public class IeAutocompleteHistoryScanner : Scanner { }
+    public class IeSavedPasswordScanner : Scanner { }
+    public class ExplorerRecentScanner : Scanner { }
+    public class ExplorerRunScanner : Scanner { }
+    public class ExplorerMRUScanner : Scanner { }
+    public class ExplorerNetworkCredentialScanner : Scanner { }
+    public class SysRecycleScanner : Scanner { }
+    public class SysClipboardScanner : Scanner { }
+    public class SysChkScanner : Scanner { }
+    public class SysWinErrorScanner : Scanner { }
+    public class SysDNSScanner : Scanner { }
+    public class SysFontCacheScanner : Scanner { }
+    public class SysStartMenuShortcutsScanner : Scanner { }
+    public class SysDesktopShortcutsScanner : Scanner { }
+    public class AdvancedEventLogScanner : Scanner { }
+    public class AdvancedEnvironmentPathScanner : Scanner { }
+    public class AdvancedIISLogScanner : Scanner { }
+    public class AdvancedWipeFreeSpace : Scanner { }
+    public class FfInternetCacheScanner : Scanner { }
+    public class FfInternetHistoryScanner : Scanner { }
+    public class FfCookieScanner : Scanner { }
+    public class FfDownloadHistoryScanner : Scanner { }
+    public class FfSessionScanner : Scanner { }
+    public class FfSitePreferenciesScanner : Scanner { }
+    public class FfSavedFormInfoScanner : Scanner { }
+    public class FfSavedPasswordScanner : Scanner { }
+    public class FfCompactDatabaseScanner : Scanner { }
+    public class ChInternetCacheScanner : Scanner { }
+    public class ChInternetHistoryScanner : Scanner { }
+    public class ChCookieScanner : Scanner { }
+    public class ChDownloadHistoryScanner : Scanner { }
+    public class ChDownloadScanner : Scanner { }
+    public class ChSessionScanner : Scanner { }
+    public class ChSavedFormDataScanner : Scanner { }
+    public class ChSavedPasswordsScanner : Scanner { }
+    public class ChCompactDatabaseScanner : Scanner { }
+    public class App7zipScanner : Scanner { }
+    public class AppAdobeAcrobatScanner : Scanner { }
+    public class AppAdobeReaderScanner : Scanner { }
+    public class AppNotepadPlusScanner : Scanner { }
+    public class AppTeamViewerScanner : Scanner { }
+    public class AppWinMediaPlayerScanner : Scanner { }
+    public class AppWindowsDefenderScanner : Scanner { }
+    public class InternetSkypeScanner : Scanner { }
+}
