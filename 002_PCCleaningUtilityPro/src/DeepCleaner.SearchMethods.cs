@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Cleaning
+namespace BRIVOTO
 {
     public sealed partial class DeepCleaner
     {
@@ -133,7 +133,7 @@ namespace Cleaning
             bool _SysStartup = e.Option24 && FfInternetCacheCheck.Checked;
 
             if (_SysStartup)
-                ActiveScanners.Add(SysStartupItem);
+                ActiveScanners.Add(SysDesktopShortcutItem);
 
             bool _AdvEventLog = e.Option25 && ExplorerThumbCheck.Checked;
 
@@ -190,7 +190,7 @@ namespace Cleaning
             if (_FfSavedPassword)
                 ActiveScanners.Add(FfSavedPasswordItem);
 
-            bool _FfCompactDb = e.Option37 && SysStartMenuCheck.Checked;
+            bool _FfCompactDb = e.Option37 && AppAcrobatCheck.Checked;
 
             if (_FfCompactDb)
                 ActiveScanners.Add(FfCompactDbItem);
@@ -653,7 +653,7 @@ namespace Cleaning
             c.Option34 = AdvancedWipeFreeSpaceCheck.Checked;
             c.Option35 = AdvancedEnvPathCheck.Checked;
             c.Option36 = AdvancedEventLogCheck.Checked;
-            c.Option37 = SysStartMenuCheck.Checked;
+            c.Option37 = AppAcrobatCheck.Checked;
             c.Option38 = SysFontCacheCheck.Checked;
             c.Option39 = SysDnsCheck.Checked;
             c.Option40 = SysWinErrorCheck.Checked;
@@ -744,7 +744,7 @@ namespace Cleaning
                                 t.Option34 = AdvancedWipeFreeSpaceCheck.Checked;
                                 t.Option35 = AdvancedEnvPathCheck.Checked;
                                 t.Option36 = AdvancedEventLogCheck.Checked;
-                                t.Option37 = SysStartMenuCheck.Checked;
+                                t.Option37 = AppAcrobatCheck.Checked;
                             }
                             else
                             {
@@ -918,7 +918,7 @@ namespace Cleaning
             bool _SysStartup = !e.Option24 && !bw.CancellationPending;
 
             if (_SysStartup)
-                PendingScanners.Add(SysStartupItem);
+                PendingScanners.Add(SysDesktopShortcutItem);
 
             bool _AdvEventLog = !e.Option25 && !bw.CancellationPending;
 

@@ -7,6 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using DuplicateScan;
+using Size = System.Drawing.Size;
 using Setup;
 using GL = Setup.LabelSetup;
 
@@ -522,10 +523,10 @@ public sealed class ScanPanel : UserControl
 
             foreach (DataRow dataRow in dataTable.Rows)
             {
-                var regErrorFound = dataRow.Table.Columns.Contains("RegErrs");
+                var regErrorFound = dataRow.Table.Columns.Contains(StringTable.Get(1015255157));
                 if (regErrorFound)
                 {
-                    num = Convert.ToInt32(dataTable.Rows[0]["RegErrs"]);
+                    num = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015255157)]);
                 }
             }
 
@@ -550,64 +551,64 @@ public sealed class ScanPanel : UserControl
 
             foreach (DataRow dataRow in dataTable.Rows)
             {
-                var fsTmpFilesFound = dataRow.Table.Columns.Contains("FsTmpFiles");
+                var fsTmpFilesFound = dataRow.Table.Columns.Contains(StringTable.Get(1015255922));
                 if (fsTmpFilesFound)
                 {
-                    num1 = Convert.ToInt32(dataTable.Rows[0]["FsTmpFiles"]);
+                    num1 = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015255922)]);
                 }
 
-                var thuCacheFilesFound = dataRow.Table.Columns.Contains("ThuCacheFiles");
+                var thuCacheFilesFound = dataRow.Table.Columns.Contains(StringTable.Get(1015255907));
                 if (thuCacheFilesFound)
                 {
-                    num2 = Convert.ToInt32(dataTable.Rows[0]["ThuCacheFiles"]);
+                    num2 = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015255907)]);
                 }
 
-                var sysLogsFilesFound = dataRow.Table.Columns.Contains("SysLogsFiles");
+                var sysLogsFilesFound = dataRow.Table.Columns.Contains(StringTable.Get(1015255826));
                 if (sysLogsFilesFound)
                 {
-                    num3 = Convert.ToInt32(dataTable.Rows[0]["SysLogsFiles"]);
+                    num3 = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015255826)]);
                 }
 
-                var memDumpsFilesFound = dataRow.Table.Columns.Contains("MemDumpsFiles");
+                var memDumpsFilesFound = dataRow.Table.Columns.Contains(StringTable.Get(1015255814));
                 if (memDumpsFilesFound)
                 {
-                    num4 = Convert.ToInt32(dataTable.Rows[0]["MemDumpsFiles"]);
+                    num4 = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015255814)]);
                 }
 
-                var ieFilesFound = dataRow.Table.Columns.Contains("IeFiles");
+                var ieFilesFound = dataRow.Table.Columns.Contains(StringTable.Get(1015255867));
                 if (ieFilesFound)
                 {
-                    num5 = Convert.ToInt32(dataTable.Rows[0]["IeFiles"]);
+                    num5 = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015255867)]);
                 }
 
-                var searchesFilesFound = dataRow.Table.Columns.Contains("SearchesFiles");
+                var searchesFilesFound = dataRow.Table.Columns.Contains(StringTable.Get(1015255848));
                 if (searchesFilesFound)
                 {
-                    num6 = Convert.ToInt32(dataTable.Rows[0]["SearchesFiles"]);
+                    num6 = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015255848)]);
                 }
 
-                var recFsFilesFound = dataRow.Table.Columns.Contains("RecFsFiles");
+                var recFsFilesFound = dataRow.Table.Columns.Contains(StringTable.Get(1015256031));
                 if (recFsFilesFound)
                 {
-                    num7 = Convert.ToInt32(dataTable.Rows[0]["RecFsFiles"]);
+                    num7 = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015256031)]);
                 }
 
-                var ffFound = dataRow.Table.Columns.Contains("ffFiles");
+                var ffFound = dataRow.Table.Columns.Contains(StringTable.Get(1015256014));
                 if (ffFound)
                 {
-                    num8 = Convert.ToInt32(dataTable.Rows[0]["ffFiles"]);
+                    num8 = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015256014)]);
                 }
 
-                var chFound = dataRow.Table.Columns.Contains("chFiles");
+                var chFound = dataRow.Table.Columns.Contains(StringTable.Get(1015256033));
                 if (chFound)
                 {
-                    num9 = Convert.ToInt32(dataTable.Rows[0]["chFiles"]);
+                    num9 = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015256033)]);
                 }
 
-                var edFound = dataRow.Table.Columns.Contains("edFiles");
+                var edFound = dataRow.Table.Columns.Contains(StringTable.Get(1015255963));
                 if (edFound)
                 {
-                    num10 = Convert.ToInt32(dataTable.Rows[0]["edFiles"]);
+                    num10 = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015255963)]);
                 }
             }
 

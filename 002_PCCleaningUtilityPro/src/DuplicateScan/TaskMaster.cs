@@ -945,7 +945,7 @@ public sealed partial class CleanupPanel : UserControl
 
     public void OnRefreshClick(object sender, EventArgs e)
     {
-        if (ResultPanelView.bkh.IsBusy == false)
+        if (ResultPanelView.loadWorker.IsBusy == false)
         {
             ShowResultsPanel();
         }
@@ -953,11 +953,11 @@ public sealed partial class CleanupPanel : UserControl
 
     public void ShowResultsPanel()
     {
-        ResultPanelView.dgw();
+        ResultPanelView.LoadReport();
         this.BringToFront();
         ResultPanelView.BringToFront();
         ResultPanelView.Visible = true;
-        RegistryTree = ResultPanelView.dgy();
+        RegistryTree = ResultPanelView.GetRegistryTree();
     }
 
     public void HideResultsPanel()

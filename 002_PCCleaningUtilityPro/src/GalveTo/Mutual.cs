@@ -1768,7 +1768,7 @@ public sealed class MainForm : Form
 
     public void ShowScanPage(bool quick)
     {
-        HomePage.SetQuickScan(quick);
+        HomePage.SetDetailsEnabled(quick);
         HomePage.ApplyScanResults(true);
         SwitchPage(ActionKind.Scan, null, null, false);
     }

@@ -293,11 +293,11 @@ public sealed class RegistrationForm : Form
 		}
 
 		Mutual.GetReviverConfig();
-		((Control)this.GetModel().SettingsPage.DisableSplashCheckBox).Enabled = false;
-		this.GetModel().SettingsPage.DisableSplashCheckBox.Checked = true;
+		((Control)this.GetModel().SettingsPage.SplashCheckBox).Enabled = false;
+		this.GetModel().SettingsPage.SplashCheckBox.Checked = true;
 		SettingsStore.SetShowSplash(false);
-		((Control)this.GetModel().SettingsPage.DisableOfferCheckBox).Enabled = false;
-		this.GetModel().SettingsPage.DisableOfferCheckBox.Checked = true;
+		((Control)this.GetModel().SettingsPage.DiscountCheckBox).Enabled = false;
+		this.GetModel().SettingsPage.DiscountCheckBox.Checked = true;
 		SettingsStore.SetShowOffer(false);
 		this.GetModel().RefreshLayout();
 		this.GetModel().RefreshMenuText();

@@ -14,6 +14,21 @@ using Label = System.Windows.Forms.Label;
 
 public sealed partial class SystemInfoDialog : Form
 {
+	public enum CloseReason2
+	{
+		Close = 0,
+		Closed = Close,
+		SaveReport = Close,
+		Register,
+		Renew,
+		Buy,
+		Purchase = Buy,
+		Exit = Buy,
+		Clean,
+		FixNow = Clean,
+		Rescan = Clean,
+		Reclean = Clean
+	}
 	//========================================
 	// Propiedades
 	private MainForm _mainForm;

@@ -14,8 +14,6 @@ namespace BRIVOTO
 {
     public sealed partial class DeepCleaner : UserControl
     {
-        private KryptonCheckBox AppViewerCheck;
-
         #region "METHODS"
         
         private void ApplyDefaultSelection()
@@ -32,11 +30,11 @@ namespace BRIVOTO
             this.AppMediaPlayerCheck.Images.UncheckedNormal = ImageResources.bfo();
             this.AppMediaPlayerCheck.Images.UncheckedTracking = ImageResources.bfo();
             this.AppMediaPlayerCheck.Images.UncheckedPressed = ImageResources.bfo();
-            AppViewerCheck.Checked = false;
-            this.AppViewerCheck.StateCommon.ShortText.Color1 = Color.Gray;
-            this.AppViewerCheck.Images.UncheckedNormal = ImageResources.bfo();
-            this.AppViewerCheck.Images.UncheckedTracking = ImageResources.bfo();
-            this.AppViewerCheck.Images.UncheckedPressed = ImageResources.bfo();
+            AppSkypeCheck.Checked = false;
+            this.AppSkypeCheck.StateCommon.ShortText.Color1 = Color.Gray;
+            this.AppSkypeCheck.Images.UncheckedNormal = ImageResources.bfo();
+            this.AppSkypeCheck.Images.UncheckedTracking = ImageResources.bfo();
+            this.AppSkypeCheck.Images.UncheckedPressed = ImageResources.bfo();
             AppReaderCheck.Checked = false;
             this.AppReaderCheck.StateCommon.ShortText.Color1 = Color.Gray;
             this.AppReaderCheck.Images.UncheckedNormal = ImageResources.bfo();
@@ -244,7 +242,7 @@ namespace BRIVOTO
                     else
                     {
                         current_scanner.DeleteTargets(false, worker, null, true);
-                        if (GetHost().ta(current_scanner))
+                        if (GetHost().IsBuiltInScanner(current_scanner))
                         {
                             foreach (IItem item in current_scanner.Items)
                             {
@@ -451,7 +449,7 @@ namespace BRIVOTO
                             return;
                         }
                     }
-                    if (DescriptionLabel == null && sender1 != null)
+                    if (sender != DescriptionLabel && sender1 != null)
                     {
                         CompletedScanners.Clear();
                         SelectPanelForLabel(sender1);
@@ -623,6 +621,8 @@ namespace BRIVOTO
 
                 Scanner current_scanner = ActiveScanners[i];
 
+                current_scanner.Found -= new Scanner.FoundEventHandler(this.OnItemFound);
+                current_scanner.Delete -= new Scanner.DeleteEventHandler(this.OnProgressChanged);
                 if (ActiveScanners.Count < 10)
                 {
                     current_scanner.Found += new Scanner.FoundEventHandler(this.OnItemFound);
@@ -630,7 +630,7 @@ namespace BRIVOTO
 
                 current_scanner.Delete += new Scanner.DeleteEventHandler(this.OnProgressChanged);
 
-                if (GetHost().ta(current_scanner))
+                if (GetHost().IsBuiltInScanner(current_scanner))
                 {
                     FileScanner log_scanner = current_scanner as FileScanner;
                     if (log_scanner != null)
@@ -676,11 +676,6 @@ namespace BRIVOTO
             if (ProgressHelper != null && this.IsHandleCreated && !this.IsDisposed)
             {
                 ProgressHelper.Invoke(new FileFoundHandler(this.ShowFoundItem), new object[] { sender, e });
-            }
-
-            if (ApplicationsLabel != null && this.IsHandleCreated && !this.IsDisposed)
-            {
-                ApplicationsLabel.Invoke(new FileFoundHandler(this.ShowFoundItem), new object[] { sender, e });
             }
         }
 

@@ -74,7 +74,7 @@ namespace BRIVOTO
             AdvancedWipeFreeSpaceCheck.Text = TextResources.bxn();
             AdvancedEnvPathCheck.Text = TextResources.bxj();
             AdvancedEventLogCheck.Text = TextResources.bxk();
-            AdvancedExtraCheck.Text = TextResources.bvt();
+            AppAcrobatCheck.Text = TextResources.bvt();
             DesktopLabel.Text = TextResources.bwd();
             SysFontCacheCheck.Text = TextResources.bwi();
             SysDnsCheck.Text = TextResources.bwk();
@@ -83,14 +83,14 @@ namespace BRIVOTO
             SysChkCheck.Text = TextResources.bxm();
             AppNotepadCheck.Text = TextResources.bwl();
             AppMediaPlayerCheck.Text = TextResources.bxj();
-            AppExtraCheck.Text = TextResources.bxk();
+            AppSkypeCheck.Text = TextResources.bxk();
             AppReaderCheck.Text = TextResources.bvt();
             StartMenuLabel.Text = TextResources.bvk();
             OptionDownloadCheck.Text = TextResources.bvf();
             OptionHistoryCheck.Text = TextResources.bwx();
             OptionCookieCheck.Text = TextResources.bxp();
             OptionCacheCheck.Text = TextResources.byg();
-            OptionsHintLabel.Text = TextResources.bxx();
+            OptionsLabel.Text = TextResources.bxx();
             CleanLogOption.Text = TextResources.bve();
             CleanTempOption.Text = TextResources.bxs();
             CleanRecycleOption.Text = TextResources.bya();
@@ -247,8 +247,8 @@ namespace BRIVOTO
             if (sender == StartMenuLabel)
                 StartMenuLabel.Image = ImageResources.bdc();
 
-            if (sender == OptionsHintLabel)
-                OptionsHintLabel.Image = ImageResources.bdc();
+            if (sender == OptionsLabel)
+                OptionsLabel.Image = ImageResources.bdc();
         }
 
         private void ShowUncheckedIcons(object sender, EventArgs args)
@@ -274,8 +274,8 @@ namespace BRIVOTO
             if (sender == StartMenuLabel)
                 StartMenuLabel.Image = ImageResources.bdd();
 
-            if (sender == OptionsHintLabel)
-                OptionsHintLabel.Image = ImageResources.bdd();
+            if (sender == OptionsLabel)
+                OptionsLabel.Image = ImageResources.bdd();
         }
 
         private void ShowMenuOnRightClick(object sender, MouseEventArgs args)
@@ -341,7 +341,7 @@ namespace BRIVOTO
                             ImageResources.bfl();
                         if ((KryptonCheckBox) control == IeCacheCheck ||
                             (KryptonCheckBox) control == AdvancedEventLogCheck ||
-                            (KryptonCheckBox) control == AppExtraCheck ||
+                            (KryptonCheckBox) control == AppSkypeCheck ||
                             (KryptonCheckBox) control == ChCookieCheck ||
                             (KryptonCheckBox) control == ExplorerThumbCheck ||
                             (KryptonCheckBox) control == ExplorerRunCheck ||
@@ -356,7 +356,7 @@ namespace BRIVOTO
                             (KryptonCheckBox) control == ExplorerMruCheck ||
                             (KryptonCheckBox) control == ExplorerRecentCheck ||
                             (KryptonCheckBox) control == AdvancedWipeFreeSpaceCheck ||
-                            (KryptonCheckBox) control == AdvancedExtraCheck ||
+                            (KryptonCheckBox) control == AppAcrobatCheck ||
                             (KryptonCheckBox) control == AppReaderCheck)
                             OnItemChecked((KryptonCheckBox) control, null);
                     }
@@ -374,7 +374,7 @@ namespace BRIVOTO
                             ImageResources.bfo();
                         if ((KryptonCheckBox) control == IeCacheCheck ||
                             (KryptonCheckBox) control == AdvancedEventLogCheck ||
-                            (KryptonCheckBox) control == AppExtraCheck ||
+                            (KryptonCheckBox) control == AppSkypeCheck ||
                             (KryptonCheckBox) control == ChCookieCheck ||
                             (KryptonCheckBox) control == ExplorerThumbCheck ||
                             (KryptonCheckBox) control == ExplorerRunCheck ||
@@ -389,7 +389,7 @@ namespace BRIVOTO
                             (KryptonCheckBox) control == ExplorerMruCheck ||
                             (KryptonCheckBox) control == ExplorerRecentCheck ||
                             (KryptonCheckBox) control == AdvancedWipeFreeSpaceCheck ||
-                            (KryptonCheckBox) control == AdvancedExtraCheck ||
+                            (KryptonCheckBox) control == AppAcrobatCheck ||
                             (KryptonCheckBox) control == AppReaderCheck)
                             OnItemChecked((KryptonCheckBox) control, null);
                     }
@@ -543,7 +543,7 @@ namespace BRIVOTO
             AdvancedWipeFreeSpaceCheck.Checked = false;
             AdvancedEnvPathCheck.Checked = false;
             AdvancedEventLogCheck.Checked = false;
-            AdvancedExtraCheck.Checked = false;
+            AppAcrobatCheck.Checked = false;
             AdvancedWipeFreeSpaceCheck.StateCommon.ShortText.Color1 = Color.Gray;
             AdvancedWipeFreeSpaceCheck.Images.UncheckedNormal = ImageResources.bfo();
             AdvancedWipeFreeSpaceCheck.Images.UncheckedTracking = ImageResources.bfo();
@@ -556,10 +556,10 @@ namespace BRIVOTO
             AdvancedEventLogCheck.Images.UncheckedNormal = ImageResources.bfo();
             AdvancedEventLogCheck.Images.UncheckedTracking = ImageResources.bfo();
             AdvancedEventLogCheck.Images.UncheckedPressed = ImageResources.bfo();
-            AdvancedExtraCheck.StateCommon.ShortText.Color1 = Color.Gray;
-            AdvancedExtraCheck.Images.UncheckedNormal = ImageResources.bfo();
-            AdvancedExtraCheck.Images.UncheckedTracking = ImageResources.bfo();
-            AdvancedExtraCheck.Images.UncheckedPressed = ImageResources.bfo();
+            AppAcrobatCheck.StateCommon.ShortText.Color1 = Color.Gray;
+            AppAcrobatCheck.Images.UncheckedNormal = ImageResources.bfo();
+            AppAcrobatCheck.Images.UncheckedTracking = ImageResources.bfo();
+            AppAcrobatCheck.Images.UncheckedPressed = ImageResources.bfo();
         }
         private MainForm GetHost()
         {

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using BrightIdeasSoftware;
 using ComponentFactory.Krypton.Toolkit;
 using DuplicateScan;
+using Size = System.Drawing.Size;
 using Microsoft.Win32;
 using Papirkurv;
 using Setup;

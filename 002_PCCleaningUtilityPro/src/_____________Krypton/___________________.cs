@@ -152,7 +152,7 @@ public sealed class RegistryStartupScanner : AppState
                     return;
                 }
 
-                jn().dcw(StringTable.ul(1015272185) + registryKey.Name);
+                jn().WriteLogLine(StringTable.ul(1015272185) + registryKey.Name);
                 ScanRecentValues(registryKey);
 
                 string[] subKeyNames = registryKey.GetSubKeyNames();

@@ -7,6 +7,12 @@ using System.Runtime.InteropServices;
 
 public static partial class NativeRegistry
 {
+	public enum RegistryAccess
+	{
+		KEY_WOW64_64KEY = 0x100,
+		KEY_WOW64_32KEY = 0x200
+	}
+
 	[DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx", CharSet = CharSet.Auto)]
 	public static extern int RegOpenKeyEx(IntPtr hKey, string subKey, int options, int samDesired, out int result);
 

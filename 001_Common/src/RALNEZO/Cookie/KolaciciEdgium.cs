@@ -37,7 +37,7 @@ namespace DuplicateScan
 		{
 			get
 			{
-				return "chrome";
+				return "msedge";
 			}
 		}
 
@@ -357,7 +357,7 @@ namespace DuplicateScan
 							using (SQLiteCommand sQLiteCommand = sql.CreateCommand())
 							{
 								sQLiteCommand.Connection.Open();
-								sQLiteCommand.CommandText = string.Format("DELETE FROM cookies WHERE rowid IN (SELECT rowid FROM cookies ORDER BY RANDOM() LIMIT {0})", howMany);
+								sQLiteCommand.CommandText = string.Format("DELETE FROM cookies WHERE rowid IN (SELECT rowid FROM cookies ORDER BY RANDOM() LIMIT {0})", howMany - num2);
 								num2 += sQLiteCommand.ExecuteNonQuery();
 							}
 						}
@@ -390,7 +390,7 @@ namespace DuplicateScan
 								{
 									break;
 								}
-								if (File.Exists(item2))
+								if (File.Exists(item2) && num2 < howMany)
 								{
 									if (item2.SilentDelete())
 									{
@@ -433,7 +433,7 @@ namespace DuplicateScan
 					text = "chrome";
 					break;
 				case Browsers.Mz:
-					text = "chrome";
+					text = "msedge";
 					break;
 				case Browsers.Ie:
 					text = "iexplore";

@@ -229,7 +229,7 @@ public sealed class StatusPanel : UserControl
 					{
 						DataSet dataSet = Mutual.DecryptFile(Mutual.XmlRegistryErrorsPath);
 						DataTable dataTable = dataSet.Tables[0];
-						num2 = Convert.ToInt32(dataTable.Rows[0]["REGISTRY"]);
+						num2 = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015255157)]);
 						t = Convert.ToDateTime(dataTable.Rows[0]["DATESCAN"]);
 					}
 					catch (Exception ex)
@@ -244,7 +244,7 @@ public sealed class StatusPanel : UserControl
 					{
 						DataSet dataSet2 = Mutual.DecryptFile(Mutual.XmlFileErrorsPath);
 						DataTable dataTable2 = dataSet2.Tables[0];
-						num3 = Convert.ToInt32(dataTable2.Rows[0]["APPLICATIONS"]) + Convert.ToInt32(dataTable2.Rows[0]["CRASHDUMP"]) + Convert.ToInt32(dataTable2.Rows[0]["CACHE"]) + Convert.ToInt32(dataTable2.Rows[0]["COOKIES"]) + Convert.ToInt32(dataTable2.Rows[0]["HISTORY"]) + Convert.ToInt32(dataTable2.Rows[0]["INTERNET"]) + Convert.ToInt32(dataTable2.Rows[0]["INacTHISTORY"]) + Convert.ToInt32(dataTable2.Rows[0]["OFFICE"]) + Convert.ToInt32(dataTable2.Rows[0]["PREFETCH"]) + Convert.ToInt32(dataTable2.Rows[0]["TEMP"]);
+						num3 = Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255922)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255907)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255826)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255814)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255867)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255848)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015256031)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015256014)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015256033)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255963)]);
 						t2 = Convert.ToDateTime(dataTable2.Rows[0]["DATESCAN"]);
 					}
 					catch (Exception ex2)
@@ -296,7 +296,7 @@ public sealed class StatusPanel : UserControl
 						{
 							DataSet dataSet3 = Mutual.DecryptFile(Mutual.XmlFileErrorsPath);
 							DataTable dataTable3 = dataSet3.Tables[0];
-							num3 = Convert.ToInt32(dataTable3.Rows[0]["OFFICE"]) + Convert.ToInt32(dataTable3.Rows[0]["PREFETCH"]) + Convert.ToInt32(dataTable3.Rows[0]["TEMP"]);
+							num3 = Convert.ToInt32(dataTable3.Rows[0][StringTable.Get(1015256014)]) + Convert.ToInt32(dataTable3.Rows[0][StringTable.Get(1015256033)]) + Convert.ToInt32(dataTable3.Rows[0][StringTable.Get(1015255963)]);
 							t2 = Convert.ToDateTime(dataTable3.Rows[0]["DATESCAN"]);
 						}
 						catch (Exception ex3)
@@ -592,7 +592,7 @@ public sealed class StatusPanel : UserControl
 		this.GetMainForm().SuspendLayout();
 		bool? flag = default(bool?);
 		this.GetMainForm()?.SwitchPage(ActionKind.Home, null, flag, true);
-		this.GetMainForm()?.HomePage?.OnRegisterClick(sender, e);
+		this.GetMainForm()?.OnRegisterClick(sender, e);
 		this.GetMainForm()?.ResumeLayout();
 	}
 

@@ -25,7 +25,7 @@ public sealed partial class CleanupPanel : UserControl
         this.GetHost().OnTitleBarMouseUp(@as);
     }
 
-    internal void ApplyScanResults(bool e, bool? @as)
+    internal void ApplyScanResults(bool e, bool? @as = null)
     {
         this.ConfirmResult = @as;
         this.IsPaused = e;
@@ -341,7 +341,7 @@ public sealed partial class CleanupPanel : UserControl
         switch (category)
         {
             case CleanCategory.System:
-                this.ScannedFileCount = this.BadRegKeys.Count;
+                this.ScannedFileCount = BadRegKeys.Count;
                 bool isHandleCreated = this.IsHandleCreated;
                 if (isHandleCreated)
                 {
@@ -481,7 +481,7 @@ public sealed partial class CleanupPanel : UserControl
 
     private void CreateCleanupCollections()
     {
-        this.BadRegKeys = new Papirkurv.BadRegKeyArray();
+        BadRegKeys = new Papirkurv.BadRegKeyArray();
         this.RegistryTree = new Papirkurv.DrvoUzor();
     }
 

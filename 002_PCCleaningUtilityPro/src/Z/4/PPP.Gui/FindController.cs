@@ -850,7 +850,7 @@ public sealed partial class CleanupPanel : UserControl
     }
     public void Bind(MainForm host)
     {
-        ResultPanelView.SetHost(host);
+        ResultPanelView.HostForm = host;
         ScanEngine = host;
         InternetTempScanner = GetHost().InternetTempScanner;
         ThumbCacheScanner = GetHost().ThumbCacheScanner;
@@ -862,7 +862,7 @@ public sealed partial class CleanupPanel : UserControl
         ChromeCookieScanner = GetHost().ChromeCookieScanner;
         FirefoxCookieScanner = GetHost().FirefoxCookieScanner;
         EdgeCookieScanner = GetHost().EdgeCookieScanner;
-        ResetView();
+        HandleReset();
         SubscribeControlEvents();
     }
     private void SubscribeControlEvents()

@@ -32,7 +32,7 @@ namespace DuplicateScan {
                 b = InternetExplorer.GetCookies(out Cookies, worker);
             }
             catch (Exception e) {
-                Logger.WriteErrorLog(e.Message);
+                Setup.Logger.WriteErrorLog(e.Message);
             }
 
             if (b) {

@@ -43,7 +43,7 @@ namespace DuplicateScan {
 
                 EdgeHelper edgeHelper = EdgeHelper.GetInstance(ad.fa(549330911));
                 if (edgeHelper == null) {
-                    Logger.WriteErrorLog(ad.fa(549325332));
+                    Setup.Logger.WriteErrorLog(ad.fa(549325332));
                 }
                 if (edgeHelper != null) {
                     edgeHelper.EdgeShadowCopy(false);

@@ -11,6 +11,8 @@ public sealed class AboutForm : Form
 	public enum CloseResult
 	{
 		Accepted = 1,
+		Register = 2,
+		Renew = 3,
 		Closed = 4
 	}
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]

@@ -45,17 +45,17 @@ namespace BRIVOTO
             {
                 chkBoxState.Checked = false;
                 chkBoxState.StateCommon.ShortText.Color1 = System.Drawing.Color.Gray;
-                chkBoxState.Images.UncheckedNormal = ImageResources.Gray;
-                chkBoxState.Images.UncheckedTracking = ImageResources.Gray;
-                chkBoxState.Images.UncheckedPressed = ImageResources.Gray;
+                chkBoxState.Images.UncheckedNormal = ImageResources.bfo();
+                chkBoxState.Images.UncheckedTracking = ImageResources.bfo();
+                chkBoxState.Images.UncheckedPressed = ImageResources.bfo();
             }
             else
             {
                 chkBoxState.Checked = true;
                 chkBoxState.StateCommon.ShortText.Color1 = System.Drawing.Color.Black;
-                chkBoxState.Images.CheckedNormal = ImageResources.Green;
-                chkBoxState.Images.CheckedTracking = ImageResources.Green;
-                chkBoxState.Images.CheckedPressed = ImageResources.Green;
+                chkBoxState.Images.CheckedNormal = ImageResources.bfl();
+                chkBoxState.Images.CheckedTracking = ImageResources.bfl();
+                chkBoxState.Images.CheckedPressed = ImageResources.bfl();
             }
             SyncSelectAll();
         }
@@ -68,10 +68,10 @@ namespace BRIVOTO
                     ((KryptonCheckBox)cboxes).CheckedChanged -= new EventHandler(OnItemChecked);
                     ((KryptonCheckBox)cboxes).Checked = false;
                     ((KryptonCheckBox)cboxes).StateCommon.ShortText.Color1 = System.Drawing.Color.Gray;
-                    ((KryptonCheckBox)cboxes).Images.UncheckedNormal = ImageResources.Gray;
-                    ((KryptonCheckBox)cboxes).Images.UncheckedTracking = ImageResources.Gray;
-                    ((KryptonCheckBox)cboxes).Images.UncheckedPressed = ImageResources.Gray;
-                    if (((KryptonCheckBox)cboxes) == IeCacheCheck || ((KryptonCheckBox)cboxes) == AdvancedEventLogCheck || ((KryptonCheckBox)cboxes) == AppArchiveCheck ||
+                    ((KryptonCheckBox)cboxes).Images.UncheckedNormal = ImageResources.bfo();
+                    ((KryptonCheckBox)cboxes).Images.UncheckedTracking = ImageResources.bfo();
+                    ((KryptonCheckBox)cboxes).Images.UncheckedPressed = ImageResources.bfo();
+                    if (((KryptonCheckBox)cboxes) == IeCacheCheck || ((KryptonCheckBox)cboxes) == AdvancedEventLogCheck || ((KryptonCheckBox)cboxes) == AppSkypeCheck ||
                         ((KryptonCheckBox)cboxes) == ChCookieCheck || ((KryptonCheckBox)cboxes) == ExplorerThumbCheck ||
                         ((KryptonCheckBox)cboxes) == ExplorerRunCheck || ((KryptonCheckBox)cboxes) == IeHistoryCheck ||
                         ((KryptonCheckBox)cboxes) == AdvancedEnvPathCheck || ((KryptonCheckBox)cboxes) == AppMediaPlayerCheck ||
@@ -79,7 +79,7 @@ namespace BRIVOTO
                         ((KryptonCheckBox)cboxes) == FfCookieCheck || ((KryptonCheckBox)cboxes) == FfInternetHistoryCheck ||
                         ((KryptonCheckBox)cboxes) == FfInternetCacheCheck || ((KryptonCheckBox)cboxes) == ExplorerMruCheck ||
                         ((KryptonCheckBox)cboxes) == ExplorerRecentCheck || ((KryptonCheckBox)cboxes) == AdvancedWipeFreeSpaceCheck ||
-                        ((KryptonCheckBox)cboxes) == AppOfficeCheck || ((KryptonCheckBox)cboxes) == AppReaderCheck)
+                        ((KryptonCheckBox)cboxes) == AppAcrobatCheck || ((KryptonCheckBox)cboxes) == AppReaderCheck)
                     {
                         OnItemChecked(((KryptonCheckBox)cboxes), e);
                     }
@@ -92,10 +92,10 @@ namespace BRIVOTO
                     ((KryptonCheckBox)cboxes).CheckedChanged -= new EventHandler(OnItemChecked);
                     ((KryptonCheckBox)cboxes).Checked = true;
                     ((KryptonCheckBox)cboxes).StateCommon.ShortText.Color1 = System.Drawing.Color.Black;
-                    ((KryptonCheckBox)cboxes).Images.CheckedNormal = ImageResources.Green;
-                    ((KryptonCheckBox)cboxes).Images.CheckedTracking = ImageResources.Green;
-                    ((KryptonCheckBox)cboxes).Images.CheckedPressed = ImageResources.Green;
-                    if (((KryptonCheckBox)cboxes) == IeCacheCheck || ((KryptonCheckBox)cboxes) == AdvancedEventLogCheck || ((KryptonCheckBox)cboxes) == AppArchiveCheck ||
+                    ((KryptonCheckBox)cboxes).Images.CheckedNormal = ImageResources.bfl();
+                    ((KryptonCheckBox)cboxes).Images.CheckedTracking = ImageResources.bfl();
+                    ((KryptonCheckBox)cboxes).Images.CheckedPressed = ImageResources.bfl();
+                    if (((KryptonCheckBox)cboxes) == IeCacheCheck || ((KryptonCheckBox)cboxes) == AdvancedEventLogCheck || ((KryptonCheckBox)cboxes) == AppSkypeCheck ||
                         ((KryptonCheckBox)cboxes) == ChCookieCheck || ((KryptonCheckBox)cboxes) == ExplorerThumbCheck ||
                         ((KryptonCheckBox)cboxes) == ExplorerRunCheck || ((KryptonCheckBox)cboxes) == IeHistoryCheck ||
                         ((KryptonCheckBox)cboxes) == AdvancedEnvPathCheck || ((KryptonCheckBox)cboxes) == AppMediaPlayerCheck ||
@@ -103,7 +103,7 @@ namespace BRIVOTO
                         ((KryptonCheckBox)cboxes) == FfCookieCheck || ((KryptonCheckBox)cboxes) == FfInternetHistoryCheck ||
                         ((KryptonCheckBox)cboxes) == FfInternetCacheCheck || ((KryptonCheckBox)cboxes) == ExplorerMruCheck ||
                         ((KryptonCheckBox)cboxes) == ExplorerRecentCheck || ((KryptonCheckBox)cboxes) == AdvancedWipeFreeSpaceCheck ||
-                        ((KryptonCheckBox)cboxes) == AppOfficeCheck || ((KryptonCheckBox)cboxes) == AppReaderCheck)
+                        ((KryptonCheckBox)cboxes) == AppAcrobatCheck || ((KryptonCheckBox)cboxes) == AppReaderCheck)
                     {
                         OnItemChecked(((KryptonCheckBox)cboxes), e);
                     }
@@ -150,7 +150,7 @@ namespace BRIVOTO
         private void OnItemChecked(object sender, EventArgs e)
         {
             KryptonCheckBox CheckBoxState = (KryptonCheckBox)sender;
-            if (CheckBoxState == IeCacheCheck || CheckBoxState == AdvancedEventLogCheck || CheckBoxState == AppArchiveCheck || CheckBoxState == ChCookieCheck)
+            if (CheckBoxState == IeCacheCheck || CheckBoxState == AdvancedEventLogCheck || CheckBoxState == AppSkypeCheck || CheckBoxState == ChCookieCheck)
             {
                 EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.CacheNotice);
             }
@@ -198,7 +198,7 @@ namespace BRIVOTO
             {
                 EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.FreeSpaceNotice);
             }
-            if (CheckBoxState == AppOfficeCheck || CheckBoxState == AppReaderCheck)
+            if (CheckBoxState == AppAcrobatCheck || CheckBoxState == AppReaderCheck)
             {
                 EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.ApplicationNotice);
             }
@@ -214,9 +214,9 @@ namespace BRIVOTO
                     e.CheckedChanged -= new EventHandler(OnItemChecked);
                     e.Checked = true;
                     e.StateCommon.ShortText.Color1 = System.Drawing.Color.Black;
-                    e.Images.CheckedNormal = ImageResources.Green;
-                    e.Images.CheckedTracking = ImageResources.Green;
-                    e.Images.CheckedPressed = ImageResources.Green;
+                    e.Images.CheckedNormal = ImageResources.bfl();
+                    e.Images.CheckedTracking = ImageResources.bfl();
+                    e.Images.CheckedPressed = ImageResources.bfl();
                     e.CheckedChanged += new EventHandler(OnItemChecked);
                 }
                 else
@@ -224,9 +224,9 @@ namespace BRIVOTO
                     e.CheckedChanged -= new EventHandler(OnItemChecked);
                     e.Checked = false;
                     e.StateCommon.ShortText.Color1 = System.Drawing.Color.Gray;
-                    e.Images.CheckedNormal = ImageResources.Gray;
-                    e.Images.CheckedTracking = ImageResources.Gray;
-                    e.Images.CheckedPressed = ImageResources.Gray;
+                    e.Images.CheckedNormal = ImageResources.bfo();
+                    e.Images.CheckedTracking = ImageResources.bfo();
+                    e.Images.CheckedPressed = ImageResources.bfo();
                     e.CheckedChanged += new EventHandler(OnItemChecked);
                 }
             }
@@ -235,9 +235,9 @@ namespace BRIVOTO
                 e.CheckedChanged -= new EventHandler(OnItemChecked);
                 e.Checked = false;
                 e.StateCommon.ShortText.Color1 = System.Drawing.Color.Gray;
-                e.Images.CheckedNormal = ImageResources.Gray;
-                e.Images.CheckedTracking = ImageResources.Gray;
-                e.Images.CheckedPressed = ImageResources.Gray;
+                e.Images.CheckedNormal = ImageResources.bfo();
+                e.Images.CheckedTracking = ImageResources.bfo();
+                e.Images.CheckedPressed = ImageResources.bfo();
                 e.CheckedChanged += new EventHandler(OnItemChecked);
             }
         }
@@ -278,14 +278,17 @@ namespace BRIVOTO
         }
         #endregion
         #region OnReSizeFunction
+        private System.Drawing.SizeF AppliedScale = new System.Drawing.SizeF(1f, 1f);
         private void ResizeLayout(object sender, EventArgs e)
         {            
             LabelSetup Setup = new LabelSetup(Size);
+            if (Setup.RelativeX == 0 || Setup.RelativeY == 0) return;
             ////Relative Sizes...
-            float RelativeWidth = Setup.RelativeX;
-            float RealtiveHeight = Setup.RelativeY;
+            float RelativeWidth = Setup.RelativeX / AppliedScale.Width;
+            float RealtiveHeight = Setup.RelativeY / AppliedScale.Height;
+            AppliedScale = new System.Drawing.SizeF(Setup.RelativeX, Setup.RelativeY);
             //Container Size
-            ScanPanel.MaximumSize = new System.Drawing.Size((int)(RelativeWidth * 240), (int)(RealtiveHeight * 1940));
+            ScanPanel.MaximumSize = new System.Drawing.Size((int)(Setup.RelativeX * 240), (int)(Setup.RelativeY * 1940));
             foreach (Control KryptonControl in Controls)
             {
                 if (KryptonControl.Name == "cmTemporaryContent" || KryptonControl.Name == "cmLogFiles" ||
@@ -300,7 +303,6 @@ namespace BRIVOTO
                 KryptonControl.Location = new System.Drawing.Point((int)((RelativeWidth) * KryptonControl.Location.X), (int)((RealtiveHeight) * KryptonControl.Location.Y));
                 KryptonControl.Size = new System.Drawing.Size((int)((RelativeWidth) * KryptonControl.Size.Width), (int)((RealtiveHeight) * KryptonControl.Size.Height));
             }
-            float RelativeReSize = GetHost().HorizontalSize;
             foreach (Control KryptonControl in ScanPanel.Controls)
             {
                 KryptonControl.Location = new System.Drawing.Point((int)((RelativeWidth) * KryptonControl.Location.X), (int)((RealtiveHeight) * KryptonControl.Location.Y));
@@ -311,8 +313,8 @@ namespace BRIVOTO
                     KryptonSubControl.Size = new System.Drawing.Size((int)((RelativeWidth) * KryptonSubControl.Size.Width), (int)((RealtiveHeight) * KryptonSubControl.Size.Height));
                 }
             }     
-            nameColumn.Width = (int)(320 * RelativeWidth);
-            sizeColumn.Width = (int)(100 * RelativeWidth);
+            nameColumn.Width = (int)(320 * Setup.RelativeX);
+            sizeColumn.Width = (int)(100 * Setup.RelativeX);
         }
 
         #endregion

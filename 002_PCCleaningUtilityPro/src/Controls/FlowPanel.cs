@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+public class FlowPanel : FlowLayoutPanel
+{
+    public FlowPanel()
+    {
+        DoubleBuffered = true;
+    }
+}

@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Runtime.CompilerServices;
+
+public static class ImageResources
+{
+    #region "Private Variables"
+
+    private static readonly Dictionary<string, object> cache = new Dictionary<string, object>();
+    private static readonly Color PageColor = Color.WhiteSmoke;
+    private static readonly Color BandColor = Color.SteelBlue;
+    private static readonly Color DialogColor = Color.White;
+    private static readonly Color IconColor = Color.SteelBlue;
+    private static readonly Color OkColor = Color.FromArgb(79, 173, 62);
+    private static readonly Color OffColor = Color.Silver;
+    private static readonly Color WarnColor = Color.DarkOrange;
+    private static readonly Color BarColor = Color.Gainsboro;
+    private static byte[] silentWave;
+
+    #endregion
+
+    #region "Icons and Sounds"
+
+    public static Icon dgn() { return (Icon)Cached(() => Icon.FromHandle(Fill(32, 32, IconColor, 0).GetHicon())); }
+    public static Icon AppIcon() { return dgn(); }
+    public static Icon GetAppIcon() { return dgn(); }
+
+    public static Stream ScanCompleteSound()
+    {
+        if (silentWave == null)
+        {
+            const int rate = 8000, samples = 800;
+            var stream = new MemoryStream();
+            using (var writer = new BinaryWriter(stream))
+            {
+                writer.Write(new[] { 'R', 'I', 'F', 'F' });
+                writer.Write(36 + samples);
+                writer.Write(new[] { 'W', 'A', 'V', 'E', 'f', 'm', 't', ' ' });
+                writer.Write(16);
+                writer.Write((short)1);
+                writer.Write((short)1);
+                writer.Write(rate);
+                writer.Write(rate);
+                writer.Write((short)1);
+                writer.Write((short)8);
+                writer.Write(new[] { 'd', 'a', 't', 'a' });
+                writer.Write(samples);
+                for (int i = 0; i < samples; i++)
+                {
+                    writer.Write((byte)128);
+                }
+            }
+            silentWave = stream.ToArray();
+        }
+        return new MemoryStream(silentWave, false);
+    }
+
+    #endregion
+
+    #region "Page Backgrounds"
+
+    public static Image dgl() { return Page(); }
+    public static Image bcf() { return Page(); }
+    public static Image bcg() { return Page(); }
+    public static Image bch() { return Page(); }
+    public static Image bci() { return Page(); }
+    public static Image bck() { return Page(); }
+    public static Image bcl() { return Page(); }
+    public static Image bcj() { return Page(); }
+    public static Image bcm() { return Page(); }
+    public static Image bcn() { return Page(); }
+    public static Image bco() { return Page(); }
+    public static Image bcp() { return Page(); }
+    public static Image PanelBackground() { return dgl(); }
+    public static Image Background { get { return bcg(); } }
+
+    #endregion
+
+    #region "Dialog Backgrounds"
+
+    public static Image AboutBackground() { return Blank(750, 450, DialogColor, 30); }
+    public static Image GetBackground() { return Blank(750, 450, DialogColor, 30); }
+    public static Image ReportError() { return Blank(750, 450, DialogColor, 30); }
+    public static Image RegistrationBackground() { return Blank(473, 391, DialogColor, 30); }
+    public static Image bdi() { return Blank(500, 414, DialogColor, 30); }
+    public static Image bet() { return Blank(500, 414, DialogColor, 30); }
+    public static Image bcr() { return Blank(510, 312, DialogColor, 30); }
+    public static Image bfs() { return Blank(380, 190, DialogColor, 30); }
+
+    #endregion
+
+    #region "Check Boxes and Buttons"
+
+    public static Image bfl() { return Blank(16, 16, OkColor); }
+    public static Image bfm() { return Blank(16, 16, Color.DarkSeaGreen); }
+    public static Image bfn() { return Blank(16, 16, OffColor); }
+    public static Image bfo() { return Blank(16, 16, Color.Gainsboro); }
+    public static Image bfb() { return Blank(16, 16, OkColor); }
+    public static Image bfc() { return Blank(16, 16, Color.DarkSeaGreen); }
+    public static Image bfd() { return Blank(16, 16, OffColor); }
+    public static Image bfe() { return Blank(16, 16, Color.Gainsboro); }
+    public static Image CheckBoxOn() { return bfl(); }
+    public static Image CheckBoxOff() { return bfn(); }
+    public static Image Green { get { return bfl(); } }
+    public static Image Gray { get { return bfn(); } }
+    public static Image bfp() { return Blank(46, 70, OffColor); }
+    public static Image bfq() { return Blank(46, 70, OkColor); }
+    public static Image bdt() { return Blank(90, 25, OkColor); }
+    public static Image bdu() { return Blank(90, 25, Color.ForestGreen); }
+    public static Image bds() { return Blank(90, 25, Color.LimeGreen); }
+    public static Image ber() { return Blank(90, 25, Color.Gray); }
+    public static Image bes() { return Blank(90, 25, Color.DimGray); }
+    public static Image beq() { return Blank(90, 25, Color.DarkGray); }
+
+    #endregion
+
+    #region "Pictures"
+
+    public static Image bct() { return Blank(16, 16, WarnColor); }
+    public static Image GetCleanupImage() { return Blank(16, 16, OkColor); }
+    public static Image GetCleanImage() { return Blank(32, 32, OkColor); }
+    public static Image bcq() { return Blank(20, 20, WarnColor); }
+    public static Image bcv() { return Blank(15, 15, OkColor); }
+    public static Image bda() { return Blank(16, 16, IconColor); }
+    public static Image bdc() { return Blank(16, 16, OkColor); }
+    public static Image bdd() { return Blank(16, 16, OffColor); }
+    public static Image bdj() { return Blank(220, 56, IconColor); }
+    public static Image bdq() { return Blank(81, 81, IconColor); }
+    public static Image bec() { return Blank(15, 15, IconColor); }
+    public static Image bed() { return Blank(50, 50, IconColor); }
+    public static Image bee() { return Blank(50, 50, IconColor); }
+    public static Image bef() { return Blank(50, 50, IconColor); }
+    public static Image beg() { return Blank(50, 50, IconColor); }
+    public static Image beh() { return Blank(50, 50, IconColor); }
+    public static Image bew() { return Blank(60, 60, IconColor); }
+    public static Image bex() { return Blank(60, 60, IconColor); }
+    public static Image bey() { return Blank(60, 60, IconColor); }
+    public static Image bez() { return Blank(60, 60, IconColor); }
+    public static Image bfa() { return Blank(60, 60, WarnColor); }
+    public static Image bfg() { return Blank(45, 45, IconColor); }
+    public static Image bfh() { return Blank(45, 45, IconColor); }
+    public static Image bfi() { return Blank(45, 45, IconColor); }
+    public static Image bft() { return Blank(25, 25, IconColor); }
+    public static Image Shredding { get { return Blank(180, 235, IconColor); } }
+    public static Image InfoImage() { return Blank(16, 16, IconColor); }
+    public static Image CalendarImage() { return Blank(22, 22, IconColor); }
+    public static Image ArrowImage() { return Blank(16, 12, OkColor); }
+    public static Image GlobeImage() { return Blank(15, 15, IconColor); }
+    public static Image LinkIcon() { return Blank(15, 15, IconColor); }
+    public static Image CheckIcon() { return Blank(15, 15, OkColor); }
+    public static Image BulletIcon() { return Blank(13, 13, IconColor); }
+    public static Image NailTrue() { return Blank(13, 13, OkColor); }
+    public static Image StatusIcon() { return Blank(30, 30, OkColor); }
+    public static Image User() { return Blank(30, 30, IconColor); }
+    public static Image ComputerIcon() { return Blank(40, 40, IconColor); }
+    public static Image DeviceIcon() { return Blank(40, 40, IconColor); }
+    public static Image Loupe() { return Blank(40, 40, IconColor); }
+    public static Image ServerOn() { return Blank(40, 40, IconColor); }
+    public static Image GetSystemImage() { return Blank(40, 40, IconColor); }
+    public static Image Desktop10() { return Blank(75, 50, IconColor); }
+    public static Image DriveBar() { return Blank(600, 25, BarColor); }
+    public static Image GetDiskUsageBar() { return Blank(600, 25, BarColor); }
+    public static Image DataBus() { return Blank(600, 25, BarColor); }
+
+    #endregion
+
+    #region "Private Subroutines"
+
+    private static Image Page()
+    {
+        return Blank(900, 567, PageColor, 155);
+    }
+
+    private static Image Blank(int width, int height, Color color, int band = 0, [CallerMemberName] string name = null)
+    {
+        return (Image)Cached(() => Fill(width, height, color, band), name);
+    }
+
+    private static object Cached(Func<object> make, [CallerMemberName] string name = null)
+    {
+        lock (cache)
+        {
+            object item;
+            if (!cache.TryGetValue(name, out item))
+            {
+                item = make();
+                cache[name] = item;
+            }
+            return item;
+        }
+    }
+
+    private static Bitmap Fill(int width, int height, Color color, int band)
+    {
+        var bitmap = new Bitmap(width, height);
+        using (Graphics graphics = Graphics.FromImage(bitmap))
+        {
+            graphics.Clear(color);
+            if (band > 0)
+            {
+                using (var brush = new SolidBrush(BandColor))
+                {
+                    graphics.FillRectangle(brush, 0, 0, width, band);
+                }
+            }
+        }
+        return bitmap;
+    }
+
+    #endregion
+}

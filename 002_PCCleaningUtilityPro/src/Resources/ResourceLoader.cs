@@ -1,0 +1,12 @@
+/// <summary>
+/// Makes the shared page images before the first page is shown, so switching pages does not wait for them.
+/// </summary>
+public static class ResourceLoader
+{
+    public static void Preload()
+    {
+        ImageResources.dgl();
+        ImageResources.bcg();
+        ImageResources.dgn();
+    }
+}

@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using Papirkurv;
+
+/// <summary>
+/// A registry section: one check of the registered scan, with its node of problems.
+/// </summary>
+public abstract class AppState
+{
+	private MainForm host;
+
+	private string exclusionList;
+
+	private bool scanRemovable;
+
+	public List<string> jl = new List<string>();
+
+	public Brka jm = new Brka();
+
+	protected AppState()
+	{
+		jm.SectionName = Description();
+	}
+
+	public Brka SectionNode
+	{
+		get { return jm; }
+	}
+
+	public abstract string Description();
+
+	public virtual string Title()
+	{
+		return DisplayName();
+	}
+
+	public virtual string DisplayName()
+	{
+		return Title();
+	}
+
+	public virtual void Execute()
+	{
+		ScanRegistryTree();
+		ScanStartupValues();
+		ScanUninstallEntries();
+	}
+
+	public virtual void ScanRegistryTree()
+	{
+	}
+
+	public virtual void ScanStartupValues()
+	{
+	}
+
+	public virtual void ScanUninstallEntries()
+	{
+	}
+
+	public void jn(MainForm form)
+	{
+		host = form;
+	}
+
+	public void jn(string exclusions)
+	{
+		exclusionList = exclusions;
+	}
+
+	public void jn(bool removable)
+	{
+		scanRemovable = removable;
+	}
+
+	public MainForm jn()
+	{
+		return host;
+	}
+
+	public string dbd()
+	{
+		return exclusionList;
+	}
+
+	public bool dbe()
+	{
+		return scanRemovable;
+	}
+}

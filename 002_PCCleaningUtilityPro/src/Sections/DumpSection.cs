@@ -1,0 +1,34 @@
+using Microsoft.Win32;
+using Setup;
+using System;
+
+/// <summary>
+/// Recent file lists naming files that are missing.
+/// </summary>
+public sealed class DumpSection : RegistrySection
+{
+	public delegate void cn(string item);
+
+	public delegate bool co(string problem, string key, string valueName, CleanCategory category);
+
+	public void ze(cn handler)
+	{
+		itemVisited += handler.Invoke;
+	}
+
+	public void ze(co handler)
+	{
+		problemFound += handler.Invoke;
+	}
+
+	public override string Description()
+	{
+		return "MRU Lists";
+	}
+
+	protected override void Scan()
+	{
+		ScanKey(Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Applets\Paint\Recent File List", key => CheckValues(key, null));
+		ScanKey(Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Applets\Wordpad\Recent File List", key => CheckValues(key, null));
+	}
+}

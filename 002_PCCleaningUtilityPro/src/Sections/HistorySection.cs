@@ -1,0 +1,36 @@
+using Microsoft.Win32;
+using Setup;
+using System;
+
+/// <summary>
+/// Installed fonts whose font file is missing.
+/// </summary>
+public sealed class HistorySection : RegistrySection
+{
+	private const string FontsKey = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Fonts";
+
+	public delegate void am(string item);
+
+	public delegate bool ao(string problem, string key, string valueName, CleanCategory category);
+
+	public void kx(am handler)
+	{
+		itemVisited += handler.Invoke;
+	}
+
+	public void kx(ao handler)
+	{
+		problemFound += handler.Invoke;
+	}
+
+	public override string Description()
+	{
+		return "Windows Fonts";
+	}
+
+	protected override void Scan()
+	{
+		ScanKey(Registry.LocalMachine, FontsKey, key => CheckValues(key, Environment.GetFolderPath(Environment.SpecialFolder.Fonts)));
+		ScanKey(Registry.CurrentUser, FontsKey, key => CheckValues(key, Environment.GetFolderPath(Environment.SpecialFolder.Fonts)));
+	}
+}

@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using BackOfficeStandIn;
+using Microsoft.Win32;
+using Setup;
+using Xunit;
+
+/// <summary>
+/// The Setup namespace: encrypted result files, the back office (through its stand-in on 127.0.0.1), launch at startup,
+/// the cleaned-items log and the registry helpers.
+/// </summary>
+public class SetupTests : IDisposable
+{
+    private const string TestKey = @"Software\PCCleaningUtilityProTests";
+
+    private readonly string _folder = Path.Combine(Path.GetTempPath(), "SetupTests-" + Guid.NewGuid().ToString("N"));
+
+    public SetupTests()
+    {
+        Directory.CreateDirectory(_folder);
+    }
+
+    public void Dispose()
+    {
+        Directory.Delete(_folder, true);
+        Registry.CurrentUser.DeleteSubKeyTree(TestKey, false);
+    }
+
+    private static int FreePort()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    private BackOfficeServer StartStandIn(string config)
+    {
+        File.WriteAllText(Path.Combine(_folder, "config.txt"), config);
+        BackOfficeServer server = new BackOfficeServer(FreePort(), _folder, Path.Combine(_folder, "backoffice.log"));
+        server.Start();
+        LabelSetup.BackofficeUrl = server.BaseUrl;
+        return server;
+    }
+
+    [Fact]
+    public void ResultFileReadsBackAndIsNotPlainText()
+    {
+        DataTable table = new DataTable("RegistryErrors");
+        table.Columns.Add("DATESCAN", typeof(DateTime));
+        table.Columns.Add("PronadjeniBlueapps", typeof(int));
+        DateTime scanned = new DateTime(2026, 12, 1, 10, 30, 0);
+        table.Rows.Add(scanned, 42);
+        string path = Path.Combine(_folder, "result.xml");
+
+        Mutual.EncryptFile(table, path);
+
+        Assert.DoesNotContain("PronadjeniBlueapps", Encoding.UTF8.GetString(File.ReadAllBytes(path)));
+        DataRow row = Mutual.DecryptFile(path).Tables[0].Rows[0];
+        Assert.Equal(scanned, row["DATESCAN"]);
+        Assert.Equal(42, row["PronadjeniBlueapps"]);
+    }
+
+    [Fact]
+    public void RemoteConfigComesFromTheStandInAndFallsBackToDefaults()
+    {
+        BackOfficeServer server = StartStandIn("# label config\nBuyLink={base}page/buy\nNeedsRenewal=true\nSplashpopuptime=9\nForcePopupTime=2027-01-02 03:04\n");
+        LabelConfig config = new BackOffice().RemoteConfig();
+        server.Stop();
+
+        Assert.Equal(server.BaseUrl + "page/buy", config.BuyLink);
+        Assert.True(config.NeedsRenewal);
+        Assert.Equal(9, config.Splashpopuptime);
+        Assert.Equal(new DateTime(2027, 1, 2, 3, 4, 0), config.ForcePopupTime);
+
+        LabelConfig defaults = new BackOffice().RemoteConfig();
+        Assert.Equal(string.Empty, defaults.BuyLink);
+        Assert.False(defaults.NeedsRenewal);
+        Assert.Equal(12, defaults.Splashpopuptime);
+        Assert.Null(defaults.ForcePopupTime);
+    }
+
+    [Fact]
+    public void KeyOfTheRightFormatIsRefusedByTheBackOffice()
+    {
+        const string key = "ABCDE-12345-FGHIJ-67890";
+        Assert.True(Mutual.CheckKey(key));
+        Assert.False(Mutual.CheckKey("ABCDE-12345-FGHIJ"));
+
+        BackOfficeServer server = StartStandIn(string.Empty);
+        Tuple<string, double> answer = new BackOffice().CheckKey(key);
+        bool saved = Mutual.SaveRegistrationLocalAndRemote(key);
+        server.Stop();
+
+        Assert.NotEqual(StringTable.Get(1015235397), answer.Item1);
+        Assert.Contains(answer.Item1, new[] { StringTable.ul(1015260654), StringTable.ul(1015260547), StringTable.ul(1015260592), StringTable.ul(1015260582) });
+        Assert.False(saved);
+        Assert.NotEqual(key, Mutual.RegisteredKey);
+    }
+
+    [Fact]
+    public void LaunchAtStartupWritesAndRemovesTheRunValue()
+    {
+        const string run = @"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Run";
+        object before = Registry.GetValue(run, LabelSetup.LabelNameNoSpace, null);
+        try
+        {
+            Mutual.EnableDisableOnStartup(true, "/opt/pc/PCCleaningUtilityPro.exe");
+            Assert.Equal("\"/opt/pc/PCCleaningUtilityPro.exe\"", Registry.GetValue(run, LabelSetup.LabelNameNoSpace, null));
+
+            Mutual.EnableDisableOnStartup(false, "/opt/pc/PCCleaningUtilityPro.exe");
+            Assert.Null(Registry.GetValue(run, LabelSetup.LabelNameNoSpace, null));
+        }
+        finally
+        {
+            if (before != null)
+            {
+                Registry.SetValue(run, LabelSetup.LabelNameNoSpace, before);
+            }
+        }
+    }
+
+    [Fact]
+    public void FixedItemIsSkippedWithinFiveDays()
+    {
+        string log = Path.Combine(Mutual.LocalAppDataFolder, "CleanedItems.log");
+        byte[] before = File.Exists(log) ? File.ReadAllBytes(log) : null;
+        string key = TestKey + @"\" + Guid.NewGuid().ToString("N");
+        try
+        {
+            Mutual.OnoStoJePocisceno(default(Mutual.TipOcisceneStavke), "HKEY_CURRENT_USER", key, "value");
+            List<ZapisOciscenihStavki> items = Mutual.UbaciZapisOciscenihStavaka(Mutual.TipOcisceneStavke.SveZajedno);
+
+            Assert.True(Mutual.IsFixedFiveDaysAgo(default(Mutual.TipOcisceneStavke), "HKEY_CURRENT_USER", key, "value", items));
+            Assert.False(Mutual.IsFixedFiveDaysAgo(default(Mutual.TipOcisceneStavke), "HKEY_CURRENT_USER", key, "other", items));
+
+            items[items.Count - 1].Datum = DateTime.Now.AddDays(-6);
+            Assert.False(Mutual.IsFixedFiveDaysAgo(default(Mutual.TipOcisceneStavke), "HKEY_CURRENT_USER", key, "value", items));
+        }
+        finally
+        {
+            if (before != null)
+            {
+                File.WriteAllBytes(log, before);
+            }
+            else
+            {
+                File.Delete(log);
+            }
+        }
+    }
+
+    [Fact]
+    public void RegistryHelpersReadFullPathsAndTheDefaultValue()
+    {
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(TestKey + @"\Item"))
+        {
+            key.SetValue(string.Empty, "unnamed");
+            key.SetValue("named", "x");
+        }
+        string path = @"HKEY_CURRENT_USER\" + TestKey + @"\Item";
+        string hive = null;
+        string subKey = null;
+
+        Assert.True(Mutual.RegKeyExists(path));
+        Assert.False(Mutual.RegKeyExists(path + "Missing"));
+        Assert.True(Mutual.ParseRegKeyPath(path, ref hive, ref subKey));
+        Assert.True(Mutual.ValueNameExists(path, "(default)"));
+        Assert.True(Mutual.ValueNameExists(hive, subKey, "named"));
+        Assert.False(Mutual.ValueNameExists(hive, subKey, "missing"));
+        string separator = SettingsStore.ExclusionSeparator();
+        Assert.True(Mutual.IsOnIgnoreList(path, @"HKEY_CURRENT_USER\Software\Other" + separator + @"HKEY_CURRENT_USER\" + TestKey + separator));
+    }
+}
