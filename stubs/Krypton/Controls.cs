@@ -1,5 +1,6 @@
 // Stand-in for the Krypton Toolkit (ComponentFactory.Krypton.Toolkit), which no package registry here serves: its controls, each on the Windows Forms control it extends.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -248,9 +249,12 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteTriple StateCommon { get; }
     }
 
-    public class KryptonComboBox : ComboBox
+    public class KryptonComboBox : ComboBox, ISupportInitialize
     {
         public KryptonComboBox() { StateCommon = new PaletteComboBox(() => PaletteApply.Triple(this, StateCommon.ComboBox, StateCommon.Item)); }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public PaletteMode PaletteMode { get; set; }
         public PaletteComboBox StateCommon { get; }

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace BrightIdeasSoftware
 {
-    public class ObjectListView : ListView
+    public class ObjectListView : ListView, ISupportInitialize
     {
         public enum ColumnSelectBehaviour { None, InlineMenu }
 
@@ -20,6 +20,10 @@ namespace BrightIdeasSoftware
         {
             View = View.Details;
         }
+
+        public void BeginInit() { }
+
+        public void EndInit() { }
 
         /// <summary>Every column of the list, shown or not.</summary>
         public List<OLVColumn> AllColumns { get; } = new List<OLVColumn>();

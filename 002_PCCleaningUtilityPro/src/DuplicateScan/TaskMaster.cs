@@ -1001,15 +1001,15 @@ public sealed partial class CleanupPanel : UserControl
 
                         switch (s.GetResult())
                         {
-                            case SystemInfoDialog.CloseReason2.DoNothing:
-                            case SystemInfoDialog.CloseReason2.Close:
+                            case SystemInfoDialog.CloseReason2.Register:
+                            case SystemInfoDialog.CloseReason2.Buy:
                                 ert = new RegistrationForm(GetHost().LabelConfig.NeedsRenewal);
                                 ert.SetModel(GetHost());
                                 ert.ShowDialog(GetHost());
                                 GetHost().HideWaitDialog();
 
                                 break;
-                            case SystemInfoDialog.CloseReason2.Rescan:
+                            case SystemInfoDialog.CloseReason2.Renew:
                                 ert = new RegistrationForm(GetHost().LabelConfig.NeedsRenewal);
                                 ert.SetModel(GetHost());
                                 ert.ShowDialog(GetHost());

@@ -2145,9 +2145,9 @@ public sealed class MainForm : Form
 
         if (!Setup.Mutual.IsXp)
         {
-            var computerSearcher = new ManagementObjectSearcher(StringTable.Get(1015283452), StringTable.Get(1015283347));
             try
             {
+                var computerSearcher = new ManagementObjectSearcher(StringTable.Get(1015283452), StringTable.Get(1015283347));
                 foreach (ManagementBaseObject item in computerSearcher.Get())
                 {
                     LabelConfig.CompName = item[StringTable.Get(1015280023)].ToString();

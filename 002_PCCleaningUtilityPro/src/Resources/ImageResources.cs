@@ -195,6 +195,7 @@ public static class ImageResources
     private static Bitmap Fill(int width, int height, Color color, int band)
     {
         var bitmap = new Bitmap(width, height);
+        bitmap.SetResolution(96, 96);
         using (Graphics graphics = Graphics.FromImage(bitmap))
         {
             graphics.Clear(color);

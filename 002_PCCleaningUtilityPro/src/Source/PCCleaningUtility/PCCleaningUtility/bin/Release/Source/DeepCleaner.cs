@@ -278,17 +278,15 @@ namespace BRIVOTO
         }
         #endregion
         #region OnReSizeFunction
-        private System.Drawing.SizeF AppliedScale = new System.Drawing.SizeF(1f, 1f);
+        private readonly Dictionary<Control, System.Drawing.Rectangle> DesignBounds = new Dictionary<Control, System.Drawing.Rectangle>();
         private void ResizeLayout(object sender, EventArgs e)
         {            
             LabelSetup Setup = new LabelSetup(Size);
-            if (Setup.RelativeX == 0 || Setup.RelativeY == 0) return;
             ////Relative Sizes...
-            float RelativeWidth = Setup.RelativeX / AppliedScale.Width;
-            float RealtiveHeight = Setup.RelativeY / AppliedScale.Height;
-            AppliedScale = new System.Drawing.SizeF(Setup.RelativeX, Setup.RelativeY);
+            float RelativeWidth = Setup.RelativeX;
+            float RealtiveHeight = Setup.RelativeY;
             //Container Size
-            ScanPanel.MaximumSize = new System.Drawing.Size((int)(Setup.RelativeX * 240), (int)(Setup.RelativeY * 1940));
+            ScanPanel.MaximumSize = System.Drawing.Size.Empty;
             foreach (Control KryptonControl in Controls)
             {
                 if (KryptonControl.Name == "cmTemporaryContent" || KryptonControl.Name == "cmLogFiles" ||
@@ -300,21 +298,27 @@ namespace BRIVOTO
                 {
                     continue;///Ignore This Control on Resize Event
                 }
-                KryptonControl.Location = new System.Drawing.Point((int)((RelativeWidth) * KryptonControl.Location.X), (int)((RealtiveHeight) * KryptonControl.Location.Y));
-                KryptonControl.Size = new System.Drawing.Size((int)((RelativeWidth) * KryptonControl.Size.Width), (int)((RealtiveHeight) * KryptonControl.Size.Height));
+                ScaleFromDesign(KryptonControl, RelativeWidth, RealtiveHeight);
             }
             foreach (Control KryptonControl in ScanPanel.Controls)
             {
-                KryptonControl.Location = new System.Drawing.Point((int)((RelativeWidth) * KryptonControl.Location.X), (int)((RealtiveHeight) * KryptonControl.Location.Y));
-                KryptonControl.Size = new System.Drawing.Size((int)((RelativeWidth) * KryptonControl.Size.Width), (int)((RealtiveHeight) * KryptonControl.Size.Height));
+                ScaleFromDesign(KryptonControl, RelativeWidth, RealtiveHeight);
                 foreach (Control KryptonSubControl in KryptonControl.Controls)
                 {
-                    KryptonSubControl.Location = new System.Drawing.Point((int)((RelativeWidth) * KryptonSubControl.Location.X), (int)((RealtiveHeight) * KryptonSubControl.Location.Y));
-                    KryptonSubControl.Size = new System.Drawing.Size((int)((RelativeWidth) * KryptonSubControl.Size.Width), (int)((RealtiveHeight) * KryptonSubControl.Size.Height));
+                    ScaleFromDesign(KryptonSubControl, RelativeWidth, RealtiveHeight);
                 }
             }     
-            nameColumn.Width = (int)(320 * Setup.RelativeX);
-            sizeColumn.Width = (int)(100 * Setup.RelativeX);
+            ScanPanel.MaximumSize = new System.Drawing.Size((int)(RelativeWidth * 240), (int)(RealtiveHeight * 1940));
+            nameColumn.Width = (int)(320 * RelativeWidth);
+            sizeColumn.Width = (int)(100 * RelativeWidth);
+        }
+
+        private void ScaleFromDesign(Control control, float relativeWidth, float relativeHeight)
+        {
+            System.Drawing.Rectangle design;
+            if (!DesignBounds.TryGetValue(control, out design))
+                DesignBounds[control] = design = control.Bounds;
+            control.Bounds = new System.Drawing.Rectangle((int)(relativeWidth * design.X), (int)(relativeHeight * design.Y), (int)(relativeWidth * design.Width), (int)(relativeHeight * design.Height));
         }
 
         #endregion
