@@ -170,7 +170,17 @@ public static class ImageResources
 
     private static Image Page()
     {
-        return Blank(900, 567, PageColor, 155);
+        return (Image)Cached(() =>
+        {
+            var bitmap = Fill(900, 567, PageColor, 155);
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            using (var brush = new SolidBrush(BandColor))
+            {
+                graphics.FillRectangle(brush, 0, 0, 240, 567);
+                graphics.FillRectangle(brush, 0, 528, 900, 39);
+            }
+            return bitmap;
+        });
     }
 
     private static Image Blank(int width, int height, Color color, int band = 0, [CallerMemberName] string name = null)
