@@ -37,15 +37,12 @@ public class RegistrySectionTests : IDisposable
     {
         foreach (string[] entry in planted)
         {
-            RegistryKey hive = Hive(entry[0]);
-            int cut = entry[1].IndexOf(tag);
-            if (cut >= 0)
+            if (entry[2] == null)
             {
-                int end = entry[1].IndexOf('\\', cut);
-                hive.DeleteSubKeyTree(end < 0 ? entry[1] : entry[1].Substring(0, end), false);
+                Hive(entry[0]).DeleteSubKeyTree(entry[1], false);
                 continue;
             }
-            using (RegistryKey key = hive.OpenSubKey(entry[1], true))
+            using (RegistryKey key = Hive(entry[0]).OpenSubKey(entry[1], true))
             {
                 key?.DeleteValue(entry[2], false);
             }
@@ -77,12 +74,15 @@ public class RegistrySectionTests : IDisposable
         return name == "HKLM" ? Registry.LocalMachine : Registry.CurrentUser;
     }
 
-    // Plants the entry and returns how the section reports it, as "key|value".
+    // Plants the entry, noting the key of its own (removed afterwards) or else its value, and returns how the section reports it, as "key|value".
     private string Plant(string hive, string key, string value, string data, string reportKey, string reportValue, string suffix, string file)
     {
         string entryTag = tag + suffix;
         key = string.Format(key, entryTag, file);
         value = string.Format(value, entryTag, file);
+        int cut = key.IndexOf(entryTag);
+        int end = cut < 0 ? -1 : key.IndexOf('\\', cut);
+        planted.Add(cut < 0 ? new[] { hive, key, value } : new[] { hive, end < 0 ? key : key.Substring(0, end), null });
         using (RegistryKey created = Hive(hive).CreateSubKey(key))
         {
             if (data != null)
@@ -90,7 +90,6 @@ public class RegistrySectionTests : IDisposable
                 created.SetValue(value, string.Format(data, entryTag, file));
             }
         }
-        planted.Add(new[] { hive, key, value });
         string name = hive == "HKLM" ? "HKEY_LOCAL_MACHINE" : "HKEY_CURRENT_USER";
         return (name + "\\" + string.Format(reportKey, entryTag, file) + "|" + string.Format(reportValue, entryTag, file)).ToLowerInvariant();
     }

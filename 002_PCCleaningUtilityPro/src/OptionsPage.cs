@@ -118,7 +118,7 @@ public sealed class OptionsPage : UserControl {
         SettingsStore.SetSystemFonts(SystemHelpCheckBox.Checked);
         SettingsStore.SetSystemHelp(SystemHelpCheckBox.Checked);
         SettingsStore.SetControlScan(ControlScanCheckBox.Checked);
-        SettingsStore.SetHistoryStart(ControlScanCheckBox.Checked);
+        SettingsStore.SetHistoryStart(SystemSoftCheckBox.Checked);
         SettingsStore.SetInstallationStrings(SystemSoftCheckBox.Checked);
         SettingsStore.SetUserScan(SystemSoftCheckBox.Checked);
         SettingsStore.SetSystemSoft(SystemSoftCheckBox.Checked);

@@ -1704,6 +1704,14 @@ public sealed class MainForm : Form
         HighlightMenu(kind);
     }
 
+    public void ShowRestorePage()
+    {
+        ResetChildState();
+        _restorePage.RefreshRestorePoints();
+        _restorePage.BringToFront();
+        HighlightMenu(ActionKind.Restore);
+    }
+
     private void HighlightMenu(ActionKind kind)
     {
         var renewColor = !SettingsStore.GetRegged() ? Color.Yellow : Color.White;

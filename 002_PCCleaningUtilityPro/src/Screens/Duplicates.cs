@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using ComponentFactory.Krypton.Toolkit;
@@ -30,10 +34,12 @@ namespace BRIVOTO
         private ObjectListView lvFiles;
         private OLVColumn colName;
         private OLVColumn colSize;
-        private OLVColumn colFolder;
+        private OLVColumn colModified;
         private ActionButton3 btnDelete;
         public BackgroundWorker slimBg;
         private IContainer components = null;
+
+        private DsDuplicates dsFound;
 
         public Duplicates()
         {
@@ -89,18 +95,174 @@ namespace BRIVOTO
 
         private void btnRestore_Click(object sender, EventArgs e)
         {
-            BaseFrm.SwitchPage(ActionKind.Restore, null, null, false);
+            BaseFrm.ShowRestorePage();
         }
 
         private void btnFolder_Click(object sender, EventArgs e)
         {
+            if (slimBg.IsBusy)
+            {
+                return;
+            }
             using (var dialog = new FolderBrowserDialog())
             {
-                if (dialog.ShowDialog(BaseFrm) == DialogResult.OK)
+                if (dialog.ShowDialog(BaseFrm) != DialogResult.OK)
                 {
-                    lbFolder.Text = dialog.SelectedPath;
+                    return;
+                }
+                lbFolder.Text = string.Format("Searching {0} ...", dialog.SelectedPath);
+                lvFiles.Items.Clear();
+                lvFiles.Groups.Clear();
+                btnFolder.Enabled = false;
+                btnDelete.Enabled = false;
+                Cursor = Cursors.WaitCursor;
+                slimBg.RunWorkerAsync(dialog.SelectedPath);
+            }
+        }
+
+        private void slimBg_DoWork(object sender, DoWorkEventArgs e)
+        {
+            FileScanner2 scanner = new FileScanner2();
+            scanner.Scan(0, (string)e.Argument, slimBg, null, null, null);
+
+            // the files come sorted by size: files of one size with the same content form a group
+            Dictionary<int, FileEntry> originals = new Dictionary<int, FileEntry>();
+            List<KeyValuePair<int, FileEntry>> copies = new List<KeyValuePair<int, FileEntry>>();
+            foreach (IGrouping<long, FileEntry> sameSize in scanner.GetFiles().Where(f => f.FileSize > 0).GroupBy(f => f.FileSize).Where(g => g.Count() > 1))
+            {
+                foreach (IGrouping<string, FileEntry> sameContent in sameSize.GroupBy(f => GetChecksum(f.FileName)).Where(g => g.Count() > 1))
+                {
+                    if (slimBg.CancellationPending)
+                    {
+                        return;
+                    }
+                    List<FileEntry> files = sameContent.OrderBy(f => File.GetCreationTime(f.FileName)).ThenBy(f => f.FileName).ToList();
+                    int key = originals.Count;
+                    originals.Add(key, files[0]);
+                    copies.AddRange(files.Skip(1).Select(f => new KeyValuePair<int, FileEntry>(key, f)));
                 }
             }
+
+            DsDuplicates found = new DsDuplicates();
+            uint id = 0, parentId = 0;
+            foreach (KeyValuePair<int, FileEntry> item in new FileScanner2.EntryPairs(originals, copies).Items)
+            {
+                bool isDuplicate = item.Key == 1;
+                string path = item.Value.FileName;
+                found.ParentFiles.AddParentFilesRow(++id, isDuplicate ? parentId : 0, path, item.Value.FileSize,
+                    File.GetCreationTime(path), File.GetLastWriteTime(path), isDuplicate, isDuplicate);
+                if (!isDuplicate)
+                {
+                    parentId = id;
+                }
+            }
+            e.Result = found;
+        }
+
+        private static string GetChecksum(string path)
+        {
+            try
+            {
+                using (MD5 md5 = MD5.Create())
+                using (FileStream stream = File.OpenRead(path))
+                {
+                    return Convert.ToBase64String(md5.ComputeHash(stream));
+                }
+            }
+            catch (Exception)
+            {
+                return path;
+            }
+        }
+
+        private void slimBg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            Cursor = Cursors.Default;
+            btnFolder.Enabled = true;
+            btnDelete.Enabled = true;
+            if (e.Error != null)
+            {
+                Logger.WriteErrorLog(e.Error.StackTrace);
+                lbFolder.Text = e.Error.Message;
+                return;
+            }
+            dsFound = e.Result as DsDuplicates;
+            ShowDuplicates();
+        }
+
+        private void ShowDuplicates()
+        {
+            lvFiles.BeginUpdate();
+            lvFiles.Items.Clear();
+            lvFiles.Groups.Clear();
+            if (dsFound != null)
+            {
+                lvFiles.AddObjects(dsFound.ParentFiles.Rows.Cast<DsDuplicates.ParentFilesRow>().Select(r => new ParentFileRecord(r)).ToList());
+            }
+            ListViewGroup group = null;
+            foreach (OLVListItem item in lvFiles.Items)
+            {
+                ParentFileRecord record = (ParentFileRecord)item.RowObject;
+                if (!record.IsDuplicate)
+                {
+                    group = new ListViewGroup(Path.GetFileName(record.Path));
+                    lvFiles.Groups.Add(group);
+                    item.Font = new Font(lvFiles.Font, FontStyle.Bold);
+                }
+                item.Group = group;
+                item.Checked = record.IsChecked;
+            }
+            lvFiles.EndUpdate();
+            lbFolder.Text = string.Format("{0} duplicate files found.", lvFiles.Items.Cast<OLVListItem>().Count(i => ((ParentFileRecord)i.RowObject).IsDuplicate));
+        }
+
+        private void lvFiles_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            ParentFileRecord record = ((OLVListItem)lvFiles.Items[e.Index]).RowObject as ParentFileRecord;
+            if (record != null && !record.IsDuplicate)
+            {
+                e.NewValue = CheckState.Unchecked;
+            }
+        }
+
+        private void btnDelete_Click(object sender, EventArgs e)
+        {
+            List<ParentFileRecord> records = lvFiles.CheckedItems.Cast<OLVListItem>().Select(i => (ParentFileRecord)i.RowObject).Where(r => r.IsDuplicate).ToList();
+            if (records.Count == 0)
+            {
+                new ConfirmDialog("Please check the duplicate files to delete.", BaseFrm, false).ShowDialog();
+                return;
+            }
+
+            string message = string.Format(StringTable.ul(1015269007), string.Format("{0} duplicate files will be deleted.", records.Count),
+              Environment.NewLine, TextResources.bsm());
+            if (new ChoiceDialog(message, BaseFrm, true, false).ShowDialog() != DialogResult.Yes)
+            {
+                return;
+            }
+
+            foreach (ParentFileRecord record in records)
+            {
+                try
+                {
+                    File.Delete(record.Path);
+                    dsFound.ParentFiles.Rows.Cast<DsDuplicates.ParentFilesRow>().First(r => r.Id == record.Id).Delete();
+                }
+                catch (Exception ex)
+                {
+                    Logger.WriteErrorLog(ex.StackTrace);
+                }
+            }
+            // an original whose duplicates are all gone is no group any more
+            foreach (DsDuplicates.ParentFilesRow row in dsFound.ParentFiles.Rows.Cast<DsDuplicates.ParentFilesRow>().Where(r => r.RowState != DataRowState.Deleted && !r.IsDuplicate).ToList())
+            {
+                if (!dsFound.ParentFiles.Rows.Cast<DsDuplicates.ParentFilesRow>().Any(r => r.RowState != DataRowState.Deleted && r.ParentId == row.Id))
+                {
+                    row.Delete();
+                }
+            }
+            dsFound.AcceptChanges();
+            ShowDuplicates();
         }
 
         private void Duplicates_Load(object sender, EventArgs e)
@@ -159,7 +321,7 @@ namespace BRIVOTO
             this.lvFiles = new ObjectListView();
             this.colName = new OLVColumn();
             this.colSize = new OLVColumn();
-            this.colFolder = new OLVColumn();
+            this.colModified = new OLVColumn();
             this.btnDelete = new ActionButton3();
             this.slimBg = new BackgroundWorker();
             ((ISupportInitialize)(this.pbHelp)).BeginInit();
@@ -302,13 +464,14 @@ namespace BRIVOTO
             //
             this.lvFiles.AllColumns.Add(this.colName);
             this.lvFiles.AllColumns.Add(this.colSize);
-            this.lvFiles.AllColumns.Add(this.colFolder);
+            this.lvFiles.AllColumns.Add(this.colModified);
             this.lvFiles.BorderStyle = BorderStyle.FixedSingle;
             this.lvFiles.CheckBoxes = true;
+            this.lvFiles.ItemCheck += new ItemCheckEventHandler(this.lvFiles_ItemCheck);
             this.lvFiles.Columns.AddRange(new ColumnHeader[] {
                 this.colName,
                 this.colSize,
-                this.colFolder});
+                this.colModified});
             this.lvFiles.Font = new Font(StringTable.ul(1015268514), 8.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
             this.lvFiles.ForeColor = Color.Black;
             this.lvFiles.FullRowSelect = true;
@@ -323,18 +486,21 @@ namespace BRIVOTO
             //
             // colName
             //
+            this.colName.AspectName = "Path";
             this.colName.Text = "File";
-            this.colName.Width = 200;
+            this.colName.Width = 430;
             //
             // colSize
             //
+            this.colSize.AspectName = "Size";
             this.colSize.Text = "Size";
             this.colSize.Width = 90;
             //
-            // colFolder
+            // colModified
             //
-            this.colFolder.Text = "Folder";
-            this.colFolder.Width = 355;
+            this.colModified.AspectName = "Modified";
+            this.colModified.Text = "Modified";
+            this.colModified.Width = 125;
             //
             // btnDelete
             //
@@ -347,10 +513,13 @@ namespace BRIVOTO
             this.btnDelete.Size = new Size(124, 30);
             this.btnDelete.TabIndex = 129;
             this.btnDelete.yw(Color.White);
+            this.btnDelete.yw(new EventHandler(this.btnDelete_Click));
             //
             // slimBg
             //
             this.slimBg.WorkerSupportsCancellation = true;
+            this.slimBg.DoWork += new DoWorkEventHandler(this.slimBg_DoWork);
+            this.slimBg.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.slimBg_RunWorkerCompleted);
             //
             // Duplicates
             //

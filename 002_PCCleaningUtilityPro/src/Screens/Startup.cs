@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using ComponentFactory.Krypton.Toolkit;
+using Microsoft.Win32;
 using Setup;
 
 namespace BRIVOTO
@@ -14,6 +17,10 @@ namespace BRIVOTO
     /// </summary>
     public sealed class Startup : UserControl
     {
+        private const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
+
+        private const string RunKey32 = @"Software\WOW6432Node\Microsoft\Windows\CurrentVersion\Run";
+
         private MainForm _host;
 
         public KryptonLabel FooterLabel;
@@ -74,7 +81,79 @@ namespace BRIVOTO
 
         public void RefreshItems()
         {
+            List<StartupEntry> entries = new List<StartupEntry>();
+            RegistryView view = Setup.Mutual.Is64BitOS ? RegistryView.Registry64 : RegistryView.Default;
+            AddRunValues(entries, RegistryHive.CurrentUser, view, RunKey);
+            AddRunValues(entries, RegistryHive.LocalMachine, view, RunKey);
+            if (Setup.Mutual.Is64BitOS)
+            {
+                AddRunValues(entries, RegistryHive.LocalMachine, view, RunKey32);
+            }
+            AddFolderFiles(entries, Environment.GetFolderPath(Environment.SpecialFolder.Startup));
+            AddFolderFiles(entries, Environment.GetFolderPath(Environment.SpecialFolder.CommonStartup));
+
             _itemList.Items.Clear();
+            _itemList.AddObjects(entries);
+        }
+
+        private static void AddRunValues(List<StartupEntry> entries, RegistryHive hive, RegistryView view, string keyName)
+        {
+            string location = (hive == RegistryHive.CurrentUser ? "HKCU\\" : "HKLM\\") + keyName;
+            using (RegistryKey root = RegistryKey.OpenBaseKey(hive, view))
+            using (RegistryKey key = root.OpenSubKey(keyName))
+            {
+                if (key == null)
+                {
+                    return;
+                }
+                foreach (string name in key.GetValueNames())
+                {
+                    entries.Add(new StartupEntry(name, Convert.ToString(key.GetValue(name)), location, hive, view, keyName, null));
+                }
+            }
+        }
+
+        private static void AddFolderFiles(List<StartupEntry> entries, string folder)
+        {
+            if (folder.Length == 0 || !Directory.Exists(folder))
+            {
+                return;
+            }
+            foreach (string file in Directory.GetFiles(folder))
+            {
+                if ((File.GetAttributes(file) & FileAttributes.Hidden) == 0)
+                {
+                    entries.Add(new StartupEntry(Path.GetFileNameWithoutExtension(file), file, folder, 0, 0, null, file));
+                }
+            }
+        }
+
+        private void RemoveButton_Click(object sender, EventArgs eargs)
+        {
+            StartupEntry entry = _itemList.SelectedObject as StartupEntry;
+            if (entry == null)
+            {
+                new ConfirmDialog("Please select a startup entry.", GetHost(), false).ShowDialog();
+                return;
+            }
+
+            string message = string.Format(StringTable.ul(1015269007), string.Format("\"{0}\" will no longer start with Windows.", entry.Name),
+              Environment.NewLine, TextResources.bsm());
+            if (new ChoiceDialog(message, GetHost(), true, false).ShowDialog() != DialogResult.Yes)
+            {
+                return;
+            }
+
+            try
+            {
+                entry.Remove();
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteErrorLog(ex.StackTrace);
+                new ConfirmDialog("The startup entry could not be removed.", GetHost(), false).ShowDialog();
+            }
+            RefreshItems();
         }
 
         private void Startup_MouseDown(object sender, MouseEventArgs eargs)
@@ -99,7 +178,7 @@ namespace BRIVOTO
 
         private void RestoreTabButton_Click(object sender, EventArgs eargs)
         {
-            GetHost().SwitchPage(ActionKind.Restore, null, null, false);
+            GetHost().ShowRestorePage();
         }
 
         private void Startup_Load(object sender, EventArgs e)
@@ -275,7 +354,7 @@ namespace BRIVOTO
             this._itemList.AllColumns.Add(this._commandColumn);
             this._itemList.AllColumns.Add(this._locationColumn);
             this._itemList.BorderStyle = BorderStyle.FixedSingle;
-            this._itemList.CheckBoxes = true;
+            this._itemList.CheckBoxes = false;
             this._itemList.Columns.AddRange(new ColumnHeader[] {
                 this._nameColumn,
                 this._commandColumn,
@@ -294,16 +373,19 @@ namespace BRIVOTO
             //
             // _nameColumn
             //
+            this._nameColumn.AspectName = "Name";
             this._nameColumn.Text = "Name";
             this._nameColumn.Width = 160;
             //
             // _commandColumn
             //
+            this._commandColumn.AspectName = "Command";
             this._commandColumn.Text = "Command";
             this._commandColumn.Width = 330;
             //
             // _locationColumn
             //
+            this._locationColumn.AspectName = "Location";
             this._locationColumn.Text = "Location";
             this._locationColumn.Width = 155;
             //
@@ -318,6 +400,7 @@ namespace BRIVOTO
             this._removeButton.Size = new Size(124, 30);
             this._removeButton.TabIndex = 129;
             this._removeButton.yw(Color.White);
+            this._removeButton.yw(new EventHandler(this.RemoveButton_Click));
             //
             // Startup
             //
@@ -344,6 +427,48 @@ namespace BRIVOTO
             ((ISupportInitialize)(this._itemList)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
+        }
+
+        /// <summary>
+        /// A program that starts with Windows: a value of a Run key or a file in a Startup folder.
+        /// </summary>
+        private sealed class StartupEntry
+        {
+            private readonly RegistryHive _hive;
+            private readonly RegistryView _view;
+            private readonly string _keyName;
+            private readonly string _file;
+
+            public StartupEntry(string name, string command, string location, RegistryHive hive, RegistryView view, string keyName, string file)
+            {
+                Name = name;
+                Command = command;
+                Location = location;
+                _hive = hive;
+                _view = view;
+                _keyName = keyName;
+                _file = file;
+            }
+
+            public string Name { get; private set; }
+
+            public string Command { get; private set; }
+
+            public string Location { get; private set; }
+
+            public void Remove()
+            {
+                if (_file != null)
+                {
+                    File.Delete(_file);
+                    return;
+                }
+                using (RegistryKey root = RegistryKey.OpenBaseKey(_hive, _view))
+                using (RegistryKey key = root.OpenSubKey(_keyName, true))
+                {
+                    key.DeleteValue(Name);
+                }
+            }
         }
     }
 }

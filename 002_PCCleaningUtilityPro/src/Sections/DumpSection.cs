@@ -1,6 +1,4 @@
 using Microsoft.Win32;
-using Setup;
-using System;
 
 /// <summary>
 /// Recent file lists naming files that are missing.

@@ -1,6 +1,4 @@
 using Microsoft.Win32;
-using Setup;
-using System;
 
 /// <summary>
 /// Application paths and installer folders that no longer exist.

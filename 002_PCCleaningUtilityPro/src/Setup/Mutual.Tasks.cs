@@ -8,6 +8,7 @@ namespace Setup
     public static partial class Mutual
     {
         private const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
+        private const string DiscountTaskValue = "PCCleanerRun";
 
         public static void EnableDisableOnStartup(bool enable, string exePath)
         {
@@ -47,6 +48,14 @@ namespace Setup
         {
             ScheduleTask(LabelSetup.LabelNameNoSpace + "Discount", showOffer && !regged, installDate.AddDays(7), false,
                 Assembly.GetExecutingAssembly().Location, StringTable.Get(1015283490), null);
+            try
+            {
+                Registry.SetValue(ProductKey, DiscountTaskValue, (showOffer && !regged).ToString());
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteErrorLog(ex.Message);
+            }
         }
 
         public static void CreatePushPopupTask(DateTime time, string guid, string image, string link)

@@ -631,15 +631,14 @@ public sealed class RestorePointView : UserControl
                                                     sysRestorePath, sysRestoreOptions);
                 ManagementBaseObject pdwRestorePointParams =
                   sysRestoreClass.GetMethodParameters("Enable");
-                pdwRestorePointParams["KeepCurrent"] = true;
-                pdwRestorePointParams["RootDrive"] = driveName;
+                pdwRestorePointParams["Drive"] = driveName;
                 // ReSharper disable once UnusedVariable
                 ManagementBaseObject pdwRestorePointOut =
                   sysRestoreClass.InvokeMethod("Enable",
                                                pdwRestorePointParams,
                                                null);
             }
-            catch (ManagementException e)
+            catch (Exception e) when (e is ManagementException || e is NotImplementedException)
             {
                 MessageBox.Show("An unexpected error occurred: " + e.Message);
             }
@@ -657,14 +656,14 @@ public sealed class RestorePointView : UserControl
                                                     sysRestorePath, sysRestoreOptions);
                 ManagementBaseObject pdwRestorePointParams =
                   sysRestoreClass.GetMethodParameters("Disable");
-                pdwRestorePointParams["RootDrive"] = driveName;
+                pdwRestorePointParams["Drive"] = driveName;
                 // ReSharper disable once UnusedVariable
                 ManagementBaseObject pdwRestorePointOut =
                   sysRestoreClass.InvokeMethod("Disable",
                                                pdwRestorePointParams,
                                                null);
             }
-            catch (ManagementException e)
+            catch (Exception e) when (e is ManagementException || e is NotImplementedException)
             {
                 MessageBox.Show("An unexpected error occurred: " + e.Message);
             }

@@ -436,10 +436,10 @@ public sealed class OptionsPanel : UserControl
 
         foreach (Control control in Controls)
         {
-            if (control.Name == "szb" || control.Name == "p8z" || control.Name == "leapfrac" ||
-                control.Name == "Btsz" || control.Name == "Conditionsz" || control.Name == StringTable.ul(1015278751) ||
-                control.Name == "privacysz" || control.Name == "tNewVer" || control.Name == "optSz" ||
-                control.Name == "tDesUp" || control.Name == "originalsz")
+            if (control.Name == StringTable.ul(1015278796) || control.Name == StringTable.ul(1015278843) || control.Name == StringTable.ul(1015278818) ||
+                control.Name == StringTable.ul(1015278825) || control.Name == StringTable.ul(1015278736) || control.Name == StringTable.ul(1015278751) ||
+                control.Name == StringTable.ul(1015278733) || control.Name == StringTable.ul(1015278754) || control.Name == StringTable.ul(1015278935) ||
+                control.Name == StringTable.ul(1015278919) || control.Name == StringTable.ul(1015278970))
             {
                 continue;
             }

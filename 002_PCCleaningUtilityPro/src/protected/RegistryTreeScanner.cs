@@ -126,7 +126,7 @@ public sealed class RegistryTreeScanner : AppState
 					string text = subKeyNames[i];
 					try
 					{
-						bool flag = text.CompareTo(StringTable.ul(1015278623)) == 0 || text.CompareTo(StringTable.ul(1015278600)) == 0;
+						bool flag = string.Equals(text, StringTable.ul(1015278623), StringComparison.OrdinalIgnoreCase) || string.Equals(text, StringTable.ul(1015278600), StringComparison.OrdinalIgnoreCase);
 						if (flag)
 						{
 							RegistryKey registryKey = parentKey.OpenSubKey(text);

@@ -174,7 +174,7 @@ public sealed class FileScanner2
         fileCount = 0;
         dirCount = 0;
         NativeMethods.FindData win32FindData;
-        IntPtr findHandle = NativeMethods.FindFirstFile(StringTable.ul(1015273287) + currentDir + "\\*", out win32FindData);
+        IntPtr findHandle = NativeMethods.FindFirstFile(StringTable.ul(1015273287) + Path.Combine(currentDir, "*"), out win32FindData);
         if (findHandle == intPtr)
         {
             return num;
@@ -208,7 +208,7 @@ public sealed class FileScanner2
                 if (flag6)
                 {
                     dirCount++;
-                    string text = currentDir + ((!currentDir.EndsWith("\\")) ? "\\" : string.Empty) + win32FindData.FileName;
+                    string text = Path.Combine(currentDir, win32FindData.FileName);
                     bool flag7 = depth != 0;
                     if (flag7)
                     {
@@ -347,7 +347,7 @@ public sealed class FileScanner2
 
     private static int CompareFilelengths(FileEntry x, FileEntry y)
     {
-        return x.FileSize >= y.FileSize ? 0 : -1;
+        return x.FileSize.CompareTo(y.FileSize);
     }
 
     public bool IsAccessible(string myDir)
@@ -378,7 +378,7 @@ public sealed class FileScanner2
         fileCount = 0;
         dirCount = 0;
         NativeMethods.FindData win32FindData;
-        IntPtr findHandle = NativeMethods.FindFirstFile(StringTable.ul(1015273287) + currentDir + "\\*", out win32FindData);
+        IntPtr findHandle = NativeMethods.FindFirstFile(StringTable.ul(1015273287) + Path.Combine(currentDir, "*"), out win32FindData);
         if (findHandle == intPtr)
         {
             return num;
@@ -404,7 +404,7 @@ public sealed class FileScanner2
                 {
                     continue;
                 }
-                bool flag6 = exDirNames != null && exDirNames.Contains(Path.GetDirectoryName(currentDir));
+                bool flag6 = exDirNames != null && exDirNames.Contains(Path.Combine(currentDir, win32FindData.FileName));
                 if (flag6)
                 {
                     continue;
@@ -413,7 +413,7 @@ public sealed class FileScanner2
                 if (flag7)
                 {
                     dirCount++;
-                    string text = currentDir + ((!currentDir.EndsWith("\\")) ? "\\" : string.Empty) + win32FindData.FileName;
+                    string text = Path.Combine(currentDir, win32FindData.FileName);
                     if (depth != 0)
                     {
                         int num2;
@@ -754,13 +754,104 @@ public sealed class FileScanner2
     internal static class NativeMethods
     {
         [DllImport("kernel32", EntryPoint = "FindFirstFile", CharSet = CharSet.Unicode)]
-        public static extern IntPtr FindFirstFile(string fileName, out FindData data);
+        private static extern IntPtr FindFirstFileW(string fileName, out FindData data);
 
         [DllImport("kernel32", EntryPoint = "FindNextFile", CharSet = CharSet.Unicode)]
-        public static extern bool FindNextFile(IntPtr hndFindFile, out FindData lpFindFileData);
+        private static extern bool FindNextFileW(IntPtr hndFindFile, out FindData lpFindFileData);
 
         [DllImport("kernel32.dll", EntryPoint = "FindClose", SetLastError = true)]
-        public static extern bool FindClose(IntPtr hFindFile);
+        private static extern bool FindCloseW(IntPtr hFindFile);
+
+        private static readonly bool HasKernel32 = Environment.OSVersion.Platform == PlatformID.Win32NT;
+
+        // Searches opened without kernel32 (Mono outside Windows): the entries of the folder through System.IO.
+        private static readonly Dictionary<IntPtr, IEnumerator<FileSystemInfo>> Searches = new Dictionary<IntPtr, IEnumerator<FileSystemInfo>>();
+
+        private static int lastSearch;
+
+        public static IntPtr FindFirstFile(string fileName, out FindData data)
+        {
+            if (HasKernel32)
+            {
+                return FindFirstFileW(fileName, out data);
+            }
+            data = new FindData();
+            IEnumerator<FileSystemInfo> entries;
+            try
+            {
+                entries = new DirectoryInfo(Path.GetDirectoryName(fileName.Substring(StringTable.ul(1015273287).Length))).EnumerateFileSystemInfos().GetEnumerator();
+                if (!Next(entries, ref data))
+                {
+                    return new IntPtr(-1);
+                }
+            }
+            catch (Exception)
+            {
+                return new IntPtr(-1);
+            }
+            lock (Searches)
+            {
+                IntPtr handle = new IntPtr(++lastSearch);
+                Searches.Add(handle, entries);
+                return handle;
+            }
+        }
+
+        public static bool FindNextFile(IntPtr hndFindFile, out FindData lpFindFileData)
+        {
+            if (HasKernel32)
+            {
+                return FindNextFileW(hndFindFile, out lpFindFileData);
+            }
+            lpFindFileData = new FindData();
+            IEnumerator<FileSystemInfo> entries;
+            lock (Searches)
+            {
+                Searches.TryGetValue(hndFindFile, out entries);
+            }
+            try
+            {
+                return entries != null && Next(entries, ref lpFindFileData);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public static bool FindClose(IntPtr hFindFile)
+        {
+            if (HasKernel32)
+            {
+                return FindCloseW(hFindFile);
+            }
+            IEnumerator<FileSystemInfo> entries;
+            lock (Searches)
+            {
+                if (!Searches.TryGetValue(hFindFile, out entries))
+                {
+                    return false;
+                }
+                Searches.Remove(hFindFile);
+            }
+            entries.Dispose();
+            return true;
+        }
+
+        private static bool Next(IEnumerator<FileSystemInfo> entries, ref FindData data)
+        {
+            if (!entries.MoveNext())
+            {
+                return false;
+            }
+            FileSystemInfo entry = entries.Current;
+            long size = entry is FileInfo ? ((FileInfo)entry).Length : 0L;
+            data.Attributes = entry.Attributes;
+            data.FileSizeHigh = (uint)(size >> 32);
+            data.FileSizeLow = (uint)(size & 0xFFFFFFFF);
+            data.FileName = entry.Name;
+            return true;
+        }
 
         public struct FileTime
         {
