@@ -100,7 +100,7 @@ namespace BRIVOTO
                 DetailList.Items.Clear();
                 ActiveScanners.Clear();
                 // Controls
-                ProgressHelper.ij(0);
+                UpdateProgressBar(0, 100, 0);
                 ((KryptonContextMenuItemBase)MenuItems).Visible = false;
                 // Change visibility of stuff
                 CheckPicture.Visible = false;
