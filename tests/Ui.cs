@@ -2,25 +2,44 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Runs a test body on its own STA thread with a message loop, the way Program runs the window,
-/// and answers dialogs the body expects.
+/// Runs test bodies on one STA thread with a message loop, the way Program runs the window,
+/// and answers dialogs the bodies expect.
 /// </summary>
 public static class Ui
 {
-    /// <summary>Runs <paramref name="body"/> on a new STA thread and rethrows what it threw.</summary>
+    private static readonly System.Collections.Concurrent.BlockingCollection<Action> work = new System.Collections.Concurrent.BlockingCollection<Action>();
+    private static Thread uiThread;
+
+    /// <summary>
+    /// Runs <paramref name="body"/> on the one STA thread all window tests share (worker completions are posted
+    /// to the first UI thread of the process) and rethrows what it threw.
+    /// </summary>
     public static void Run(Action body)
     {
+        lock (work)
+        {
+            if (uiThread == null)
+            {
+                uiThread = new Thread(() => { foreach (var action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
+                uiThread.SetApartmentState(ApartmentState.STA);
+                uiThread.Start();
+            }
+        }
         Exception error = null;
-        var thread = new Thread(() =>
+        var done = new ManualResetEventSlim();
+        work.Add(() =>
         {
             try { body(); }
             catch (Exception e) { error = e; }
+            finally { done.Set(); }
         });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
+        if (!done.Wait(TimeSpan.FromMinutes(2)))
+            throw new TimeoutException("The window test did not finish: a dialog may be waiting for an answer.");
         if (error != null)
             throw new Exception("UI thread failed: " + error.Message, error);
     }

@@ -474,7 +474,7 @@ public sealed class ScanPanel : UserControl
         bool yes = this.m_RegTree != null && this.m_RegTree.Nodes.Count > 0;
         if (yes)
         {
-            var path = string.Format(@"{0}\XML\{1:dd-M-yyyy-H-mm-ss}.xml.cs", Mutual.BackupDir, DateTime.Now);
+            var path = Path.Combine(Mutual.BackupDir, "XML", string.Format(@"{0:dd-M-yyyy-H-mm-ss}.xml.cs", DateTime.Now));
 
             int regErrorsSelected = 0;
 
@@ -490,7 +490,7 @@ public sealed class ScanPanel : UserControl
                 {
                     if (child.Checked == System.Windows.Forms.CheckState.Checked)
                     {
-                        if ((i != -1) && (regErrorsSelected > i))
+                        if ((i != -1) && (regErrorsSelected >= i))
                         {
                             registryFilesCountWipedOut = true;
                             break;
@@ -712,9 +712,9 @@ public sealed class ScanPanel : UserControl
 
         foreach (Control control in this.Controls)
         {
-            if (control.Name == "Label_Available1" || control.Name == "Label_Available3" || control.Name == "Label_Available5" || control.Name == "Label_Available7" || control.Name == "Label_Available2" || control.Name == "Label_Available4" || control.Name == "kryptonWrapLabel6"
-             || control.Name == "kryptonWrapLabel12"
-             || control.Name == "label3" || control.Name == "label1" || control.Name == "label2")
+            if (control.Name == "Label_Available1" || control.Name == "Label_Available3" || control.Name == "Label_Available5" || control.Name == "Label_Available7" || control.Name == "Label_Available2" || control.Name == "Label_Available4" || control.Name == StringTable.Get(1015278733)
+             || control.Name == StringTable.Get(1015278754)
+             || control.Name == StringTable.Get(1015278935) || control.Name == StringTable.Get(1015278919) || control.Name == StringTable.Get(1015278970))
             {
                 continue;
             }

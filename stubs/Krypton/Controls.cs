@@ -23,6 +23,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonLabel()
         {
             AutoSize = true;
+            BackColor = Color.Transparent;
             Values = new ContentValues(this);
             StateCommon = new PaletteContent(ApplyPalette);
         }
@@ -38,6 +39,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonWrapLabel()
         {
             AutoSize = true;
+            BackColor = Color.Transparent;
             StateCommon = new PaletteWrapLabel(ApplyPalette);
             StateNormal = new PaletteWrapLabel(ApplyPalette);
             StateDisabled = new PaletteWrapLabel(ApplyPalette);
@@ -205,6 +207,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonCheckBox()
         {
             AutoSize = true;
+            BackColor = Color.Transparent;
             Values = new ContentValues(this);
             StateCommon = new PaletteContent(ApplyPalette);
             StateDisabled = new PaletteContent(ApplyPalette);

@@ -55,6 +55,8 @@ namespace BrightIdeasSoftware
 
         public void AddObjects(ICollection modelObjects)
         {
+            if (modelObjects == null)
+                return;
             if (InvokeRequired)
             {
                 Invoke((MethodInvoker)(() => AddObjects(modelObjects)));

@@ -63,6 +63,8 @@ public sealed partial class CleanupPanel : UserControl
                 {
                     ScanWorker = new BackgroundWorker();
 
+                    scanner.Found -= OnItemFound;
+                    scanner.ScanStarted -= UpdateButtonStates;
                     scanner.Found += OnItemFound;
                     scanner.ScanStarted += UpdateButtonStates;
                     scanner.Analyse(ScanWorker, null);
@@ -360,6 +362,8 @@ public sealed partial class CleanupPanel : UserControl
                 {
                     ScanWorker = new BackgroundWorker();
 
+                    scanner.Found -= OnItemFound;
+                    scanner.ScanStarted -= UpdateButtonStates;
                     scanner.Found += OnItemFound;
                     scanner.ScanStarted += UpdateButtonStates;
                     scanner.Analyse(ScanWorker, null);
@@ -1032,6 +1036,8 @@ public sealed partial class CleanupPanel : UserControl
                                 throw new ArgumentOutOfRangeException();
                         }
                     }
+
+                    GetHost().HideWaitDialog();
                 }
                 catch (Exception ex)
                 {

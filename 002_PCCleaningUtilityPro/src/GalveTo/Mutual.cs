@@ -1512,8 +1512,22 @@ public sealed class MainForm : Form
     {
         if (e.Button == MouseButtons.Left && e.Y < 55 && e.X < 722)
         {
-            ReleaseCapture();
-            SendMessage(Handle, WmNcLButtonDown, HtCaption, 0);
+            try
+            {
+                ReleaseCapture();
+                SendMessage(Handle, WmNcLButtonDown, HtCaption, 0);
+            }
+            catch (TypeLoadException)
+            {
+                // No user32 (Mono): move the window with the mouse until the button is released
+                var grab = new Point(MousePosition.X - Left, MousePosition.Y - Top);
+                while (MouseButtons == MouseButtons.Left)
+                {
+                    Location = new Point(MousePosition.X - grab.X, MousePosition.Y - grab.Y);
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }
         }
     }
 
@@ -2481,8 +2495,8 @@ public sealed class MainForm : Form
         //
         // MainForm
         //
-        AutoScaleDimensions = new SizeF(6F, 13F);
-        AutoScaleMode = AutoScaleMode.Font;
+        AutoScaleDimensions = new SizeF(96F, 96F);
+        AutoScaleMode = AutoScaleMode.Dpi;
         ClientSize = new Size(900, 567);
         ControlBox = false;
         DoubleBuffered = true;

@@ -624,7 +624,7 @@ public static class StringTable
         { 1015273129, "{0}_is1" },
         { 1015273311, @"\" },
         { 1015272866, "Recent Documents" },
-        { 1015272027, @"Software\Classes\Local Settings\Software\Microsoft\Windows\Shell\MuiCache" },
+        { 1015272027, @"Software\Microsoft\Windows\ShellNoRoam\MUICache" },
         { 1015272045, "@" },
         { 1015271957, "LangID" },
         { 1015271989, @"Software\Microsoft\Windows\CurrentVersion\Explorer\RecentDocs" },

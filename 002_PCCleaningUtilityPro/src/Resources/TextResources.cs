@@ -106,8 +106,8 @@ public static class TextResources
     public static string chu() => "Language:";
     public static string chv() => "General";
     public static string cil() => "Start automatically when Windows starts";
-    public static string cic() => "Show reminder pop-ups";
-    public static string bzc() => "Show special offers";
+    public static string cic() => "Do not show reminder pop-ups";
+    public static string bzc() => "Do not show special offers";
     public static string cht() => "When I click the close button:";
     public static string chs() => "Exit {0}";
     public static string chw() => "Minimize to the system tray";

@@ -213,7 +213,7 @@ namespace BRIVOTO
                 item.Checked = record.IsChecked;
             }
             lvFiles.EndUpdate();
-            lbFolder.Text = string.Format("{0} duplicate files found.", lvFiles.Items.Cast<OLVListItem>().Count(i => ((ParentFileRecord)i.RowObject).IsDuplicate));
+            lbFolder.Text = string.Format("Duplicate files found: {0}", lvFiles.Items.Cast<OLVListItem>().Count(i => ((ParentFileRecord)i.RowObject).IsDuplicate));
         }
 
         private void lvFiles_ItemCheck(object sender, ItemCheckEventArgs e)
@@ -234,7 +234,7 @@ namespace BRIVOTO
                 return;
             }
 
-            string message = string.Format(StringTable.ul(1015269007), string.Format("{0} duplicate files will be deleted.", records.Count),
+            string message = string.Format(StringTable.ul(1015269007), string.Format("Duplicate files to delete: {0}", records.Count),
               Environment.NewLine, TextResources.bsm());
             if (new ChoiceDialog(message, BaseFrm, true, false).ShowDialog() != DialogResult.Yes)
             {

@@ -131,7 +131,7 @@ public sealed class UpdatePromptForm : ComponentFactory.Krypton.Toolkit.KryptonF
         Name = "UpdatePromptForm";
         PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.ProfessionalOffice2003;
         ShowInTaskbar = false;
-        StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+        StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         ResumeLayout(false);
     }
 }

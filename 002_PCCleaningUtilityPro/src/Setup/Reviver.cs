@@ -33,7 +33,7 @@ namespace Setup
             }
             catch (Exception ex)
             {
-                Logger.WriteErrorLog(ex.Message);
+                Logger.WriteErrorLog(url + ": " + ex.Message);
             }
         }
     }

@@ -616,12 +616,11 @@ public sealed class RestorePointView : UserControl
 
     private void DeleteXp(bool enable)
     {
-        string driveName = Path.GetPathRoot(Environment.SystemDirectory);
-
         if (enable)
         {
             try
             {
+                string driveName = Path.GetPathRoot(Environment.SystemDirectory);
                 ManagementScope sysRestoreScope =
                   new ManagementScope(@"root\default");
                 ManagementPath sysRestorePath =
@@ -638,7 +637,7 @@ public sealed class RestorePointView : UserControl
                                                pdwRestorePointParams,
                                                null);
             }
-            catch (Exception e) when (e is ManagementException || e is NotImplementedException)
+            catch (Exception e)
             {
                 MessageBox.Show("An unexpected error occurred: " + e.Message);
             }
@@ -647,6 +646,7 @@ public sealed class RestorePointView : UserControl
         {
             try
             {
+                string driveName = Path.GetPathRoot(Environment.SystemDirectory);
                 ManagementScope sysRestoreScope =
                   new ManagementScope(@"root\default");
                 ManagementPath sysRestorePath =
@@ -663,7 +663,7 @@ public sealed class RestorePointView : UserControl
                                                pdwRestorePointParams,
                                                null);
             }
-            catch (Exception e) when (e is ManagementException || e is NotImplementedException)
+            catch (Exception e)
             {
                 MessageBox.Show("An unexpected error occurred: " + e.Message);
             }

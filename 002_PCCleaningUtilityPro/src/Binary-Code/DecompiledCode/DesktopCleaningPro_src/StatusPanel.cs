@@ -273,15 +273,15 @@ public sealed class StatusPanel : UserControl
 						}
 						else
 						{
-							((Control)this.lastScanDateLabel).Text = TextResources.NoScanDateText();
-							((Control)this.errorCountLabel).Text = TextResources.NeverScannedText();
+							((Control)this.errorCountLabel).Text = TextResources.NoScanDateText();
+							((Control)this.lastScanDateLabel).Text = TextResources.NeverScannedText();
 							this.UpdateStatusDisplay(num);
 							return;
 						}
 					}
 				}
-				((Control)this.errorCountLabel).Text = num.ToString();
-				((Control)this.lastScanDateLabel).Text = (DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText();
+				((Control)this.lastScanDateLabel).Text = num.ToString();
+				((Control)this.errorCountLabel).Text = (DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText();
 				this.UpdateStatusDisplay(num);
 			}
 			else
@@ -311,21 +311,21 @@ public sealed class StatusPanel : UserControl
 					}
 					else
 					{
-						((Control)this.lastScanDateLabel).Text = TextResources.NoScanDateText();
-						((Control)this.errorCountLabel).Text = TextResources.NeverScannedText();
+						((Control)this.errorCountLabel).Text = TextResources.NoScanDateText();
+						((Control)this.lastScanDateLabel).Text = TextResources.NeverScannedText();
 						this.UpdateStatusDisplay(num);
 						return;
 					}
-					((Control)this.errorCountLabel).Text = num.ToString();
-					((Control)this.lastScanDateLabel).Text = (DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText();
+					((Control)this.lastScanDateLabel).Text = num.ToString();
+					((Control)this.errorCountLabel).Text = (DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText();
 					this.UpdateStatusDisplay(num);
 				}
 			}
 		}
 		else
 		{
-			((Control)this.lastScanDateLabel).Text = ((DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText());
-			((Control)this.errorCountLabel).Text = TextResources.NeverScannedText();
+			((Control)this.errorCountLabel).Text = ((DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText());
+			((Control)this.lastScanDateLabel).Text = TextResources.NeverScannedText();
 			this.UpdateStatusDisplay(num);
 		}
 	}
@@ -569,7 +569,7 @@ public sealed class StatusPanel : UserControl
 		foreach (object obj in this.Controls)
 		{
 			Control control = (Control)obj;
-			bool flag = control.Name == "clc_2017lr" || control.Name == "clc_cividadesignalreal" || control.Name == "clc_2eb662lb" || control.Name == "clc_131112z" || control.Name == "axg" || control.Name == "axq" || control.Name == "axt" || control.Name == "axv" || control.Name == "axi" || control.Name == "axj" || control.Name == "clc_2t1eefl2";
+			bool flag = control.Name == StringTable.Get(1015278796) || control.Name == StringTable.Get(1015278843) || control.Name == StringTable.Get(1015278818) || control.Name == StringTable.Get(1015278825) || control.Name == StringTable.Get(1015278736) || control.Name == StringTable.Get(1015278751) || control.Name == StringTable.Get(1015278733) || control.Name == StringTable.Get(1015278754) || control.Name == StringTable.Get(1015278935) || control.Name == StringTable.Get(1015278919) || control.Name == StringTable.Get(1015278970) || control.Name == "clc_2t1eefl2";
 			if (!flag)
 			{
 				control.Location = new Point((int)(relativeX * control.Location.X), (int)(relativeY * control.Location.Y));

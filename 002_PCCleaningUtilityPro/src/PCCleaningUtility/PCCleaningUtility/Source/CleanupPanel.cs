@@ -196,7 +196,7 @@ public sealed partial class CleanupPanel : UserControl
             this.CategoryTitleLabel.Text = TextResources.GetCleanupTitle();
             num2 = this.TotalItemCount;
             text = this.FormatSize(num2);
-            this.SubtitleLabel.Text = string.Format("- Clipboard è icona ({0})", text);
+            this.SubtitleLabel.Text = string.Format(StringTable.Get(1015282437), text);
             this.FontLabel.Enabled = true;
         }
         else
