@@ -19,8 +19,6 @@ using Xunit;
 [Collection("Environment")]
 public class ScanJobTests : IDisposable
 {
-    private static readonly string[] Variables = { "LOCALAPPDATA", "APPDATA" };
-
     private readonly Dictionary<string, string> saved = new Dictionary<string, string>();
 
     private readonly string root = Path.Combine(Path.GetTempPath(), "scanjob-" + Guid.NewGuid().ToString("N"));
@@ -37,8 +35,10 @@ public class ScanJobTests : IDisposable
 
     public ScanJobTests()
     {
-        saved["LOCALAPPDATA"] = Environment.GetEnvironmentVariable("LOCALAPPDATA");
-        saved["APPDATA"] = Environment.GetEnvironmentVariable("APPDATA");
+        foreach (string variable in new[] { "LOCALAPPDATA", "APPDATA" })
+        {
+            saved[variable] = Environment.GetEnvironmentVariable(variable);
+        }
         Environment.SetEnvironmentVariable("LOCALAPPDATA", Path.Combine(root, "local"));
         Environment.SetEnvironmentVariable("APPDATA", Path.Combine(root, "roaming"));
         chrome = Database(@"local/Google/Chrome/User Data/Default/Network/Cookies", ChromeTable, ChromeRow, 12);
@@ -90,9 +90,6 @@ public class ScanJobTests : IDisposable
         }
     }
 
-    private static string Dbg = "";
-    static ScanJobTests() { Application.ThreadException += (s, e) => Dbg += e.Exception.ToString(); }
-
     private static Control FrontPage(Form form)
     {
         return form.Controls.Cast<Control>().First(c => c is UserControl && c.Visible);
@@ -106,6 +103,22 @@ public class ScanJobTests : IDisposable
     private static void Press(Form dialog, string name)
     {
         ((Button)dialog.Controls.Find(name, true).Single()).PerformClick();
+    }
+
+    /// <summary>
+    /// Runs the body as Ui.Run does, after moving Mono's process-wide marshaling control of
+    /// WindowsFormsSynchronizationContext (made on the first UI thread of the process) to this UI thread,
+    /// so that the completion of a BackgroundWorker reaches it.
+    /// </summary>
+    private static void OnUi(Action body)
+    {
+        Ui.Run(() =>
+        {
+            Control marshal = new Control();
+            marshal.CreateControl();
+            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, marshal);
+            body();
+        });
     }
 
     /// <summary>Opens the Scan page and waits until the trial scan has saved its results.</summary>
@@ -174,7 +187,7 @@ public class ScanJobTests : IDisposable
         Process running = Process.Start(browser, "60");
         try
         {
-            Ui.Run(() =>
+            OnUi(() =>
             {
                 MainForm form = Ui.ShowMainForm();
                 Scan(form);
@@ -191,7 +204,7 @@ public class ScanJobTests : IDisposable
                 });
                 ((Button)form.HomePage.Controls.Find("FontLabel", true).Single()).PerformClick();
 
-                Assert.True(Ui.PumpUntil(() => FrontPage(form) is FixPanel), "DBG " + Dbg + " busy=" + ((System.ComponentModel.BackgroundWorker)typeof(ScanPanel).GetField("worker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(FrontPage(form))).IsBusy + " " + FrontPage(form).GetType().Name + " " + System.Threading.SynchronizationContext.Current + " " + string.Join(",", form.Controls.Cast<Control>().Select(c => c.GetType().Name + c.Visible)));
+                Assert.True(Ui.PumpUntil(() => FrontPage(form) is FixPanel));
                 Assert.True(asked);
                 Assert.True(running.HasExited);
                 Assert.Equal(7, Sql(chrome, "SELECT COUNT(*) FROM cookies"));
@@ -241,14 +254,14 @@ public class ScanJobTests : IDisposable
             }
             Mutual.EncryptFile(rows, Mutual.XmlRegistryErrorsDataPath);
 
-            Ui.Run(() =>
+            OnUi(() =>
             {
                 MainForm form = Ui.ShowMainForm();
                 form.RefreshScanResults(MainForm.BuildRegistryTree(), form.RecycleBinScanner, form.SystemTempScanner, form.InternetTempScanner,
                     form.SystemLogScanner, form.MemoryDumpScanner, form.ThumbCacheScanner, form.WinSearchScanner,
                     form.ChromeCookieScanner, form.FirefoxCookieScanner, form.EdgeCookieScanner, false);
 
-                Assert.True(Ui.PumpUntil(() => FrontPage(form) is FixPanel), "DBG " + Dbg + " busy=" + ((System.ComponentModel.BackgroundWorker)typeof(ScanPanel).GetField("worker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(FrontPage(form))).IsBusy + " " + FrontPage(form).GetType().Name + " " + System.Threading.SynchronizationContext.Current + " " + string.Join(",", form.Controls.Cast<Control>().Select(c => c.GetType().Name + c.Visible)));
+                Assert.True(Ui.PumpUntil(() => FrontPage(form) is FixPanel));
                 form.Dispose();
             });
 

@@ -221,7 +221,7 @@ namespace BRIVOTO
             DetailLabelOne.Name = "DetailLabelOne";
             DetailLabelOne.Size = new Size(102, 22);
             DetailLabelOne.StateCommon.Font = DetailLabelOne.Font = new Font(StringTable.ul(1015269184), 8.25f, FontStyle.Underline, GraphicsUnit.Point, 204);
-            DetailLabelOne.StateCommon.TextColor = Color.SteelBlue;
+            DetailLabelOne.StateCommon.TextColor = Color.White;
             DetailLabelOne.TextAlign = ContentAlignment.MiddleRight;
             DetailLabelOne.MouseClick += ResetAll;
             DetailLabelThree.AutoEllipsis = true;

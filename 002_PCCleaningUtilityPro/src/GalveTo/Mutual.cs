@@ -2398,6 +2398,8 @@ public sealed class MainForm : Form
         if (disposing && components != null)
         {
             components.Dispose();
+            // Mono's NotifyIcon does not join the container it is given
+            _trayIcon.Dispose();
         }
 
         base.Dispose(disposing);
