@@ -105,22 +105,6 @@ public class ScanJobTests : IDisposable
         ((Button)dialog.Controls.Find(name, true).Single()).PerformClick();
     }
 
-    /// <summary>
-    /// Runs the body as Ui.Run does, after moving Mono's process-wide marshaling control of
-    /// WindowsFormsSynchronizationContext (made on the first UI thread of the process) to this UI thread,
-    /// so that the completion of a BackgroundWorker reaches it.
-    /// </summary>
-    private static void OnUi(Action body)
-    {
-        Ui.Run(() =>
-        {
-            Control marshal = new Control();
-            marshal.CreateControl();
-            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, marshal);
-            body();
-        });
-    }
-
     /// <summary>Opens the Scan page and waits until the trial scan has saved its results.</summary>
     private static void Scan(MainForm form)
     {
@@ -187,7 +171,7 @@ public class ScanJobTests : IDisposable
         Process running = Process.Start(browser, "60");
         try
         {
-            OnUi(() =>
+            Ui.Run(() =>
             {
                 MainForm form = Ui.ShowMainForm();
                 Scan(form);
@@ -254,7 +238,7 @@ public class ScanJobTests : IDisposable
             }
             Mutual.EncryptFile(rows, Mutual.XmlRegistryErrorsDataPath);
 
-            OnUi(() =>
+            Ui.Run(() =>
             {
                 MainForm form = Ui.ShowMainForm();
                 form.RefreshScanResults(MainForm.BuildRegistryTree(), form.RecycleBinScanner, form.SystemTempScanner, form.InternetTempScanner,

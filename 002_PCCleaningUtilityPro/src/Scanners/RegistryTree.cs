@@ -204,6 +204,7 @@ namespace Papirkurv
                             }
                         }
                     }
+                    Setup.Mutual.OnoStoJePocisceno(Setup.Mutual.TipOcisceneStavke.Registar, problem.baseRegKey, problem.subRegKey, problem.ValueName);
                 }
                 catch (Exception ex)
                 {
