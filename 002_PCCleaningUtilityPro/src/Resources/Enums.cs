@@ -70,10 +70,3 @@ public enum ScanCategory
     FirefoxCookies,
     EdgeCookies
 }
-
-public enum DialogChoice
-{
-    Closed = 0,
-    Primary,
-    Action
-}

@@ -103,8 +103,6 @@ public static class ImageResources
     public static Image bfe() { return Blank(16, 16, Color.Gainsboro); }
     public static Image CheckBoxOn() { return bfl(); }
     public static Image CheckBoxOff() { return bfn(); }
-    public static Image Green { get { return bfl(); } }
-    public static Image Gray { get { return bfn(); } }
     public static Image bfp() { return Blank(46, 70, OffColor); }
     public static Image bfq() { return Blank(46, 70, OkColor); }
     public static Image bdt() { return Blank(90, 25, OkColor); }
