@@ -13,68 +13,16 @@ using Xunit;
 /// The Deep Clean scanners on fixtures: browser profiles, registry lists under a test key, folders the environment points at.
 /// </summary>
 [Collection("Environment")]
-public class DeepCleanScannerTests : IDisposable
+public class DeepCleanScannerTests : FixtureFolders
 {
-    private static readonly string[] Variables = { "LOCALAPPDATA", "APPDATA", "USERPROFILE", "ProgramData", "WINDIR", "SystemDrive", "ProgramFiles", "ProgramFiles(x86)" };
-
-    private static readonly string[] Folders = { "local", "roaming", "home", "data", "win", "drive", "progs", "progs" };
-
     private const string Chrome = "local/Google/Chrome/User Data/Default/";
 
     private const string Firefox = "roaming/Mozilla/Firefox/Profiles/ab12.default-release/";
 
-    private readonly Dictionary<string, string> saved = new Dictionary<string, string>();
-
-    private readonly string root = Path.Combine(Path.GetTempPath(), "deepclean-" + Guid.NewGuid().ToString("N"));
-
     public DeepCleanScannerTests()
+        : base(new[] { "LOCALAPPDATA", "APPDATA", "USERPROFILE", "ProgramData", "WINDIR", "SystemDrive", "ProgramFiles", "ProgramFiles(x86)" },
+            new[] { "local", "roaming", "home", "data", "win", "drive", "progs", "progs" })
     {
-        for (int i = 0; i < Variables.Length; i++)
-        {
-            saved[Variables[i]] = Environment.GetEnvironmentVariable(Variables[i]);
-            Environment.SetEnvironmentVariable(Variables[i], Path.Combine(root, Folders[i]));
-        }
-    }
-
-    public void Dispose()
-    {
-        foreach (KeyValuePair<string, string> pair in saved)
-        {
-            Environment.SetEnvironmentVariable(pair.Key, pair.Value);
-        }
-        if (Directory.Exists(root))
-        {
-            Directory.Delete(root, true);
-        }
-    }
-
-    /// <summary>
-    /// Writes the files; a ".lnk" becomes a shortcut to the same path + ".target".
-    /// </summary>
-    private string[] Make(params string[] files)
-    {
-        return files.Select(f =>
-        {
-            string path = Path.GetFullPath(Path.Combine(root, f));
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllBytes(path, path.EndsWith(".lnk") ? Link(path + ".target") : Encoding.UTF8.GetBytes(f));
-            return path;
-        }).ToArray();
-    }
-
-    private static byte[] Link(string target)
-    {
-        byte[] path = Encoding.Default.GetBytes(target + "\0");
-        byte[] data = new byte[76 + 28 + path.Length + 1];
-        BitConverter.GetBytes(76).CopyTo(data, 0);
-        BitConverter.GetBytes(2).CopyTo(data, 20);
-        BitConverter.GetBytes(28 + path.Length + 1).CopyTo(data, 76);
-        BitConverter.GetBytes(28).CopyTo(data, 80);
-        BitConverter.GetBytes(1).CopyTo(data, 84);
-        BitConverter.GetBytes(28).CopyTo(data, 92);
-        BitConverter.GetBytes(28 + path.Length).CopyTo(data, 100);
-        path.CopyTo(data, 104);
-        return data;
     }
 
     private void Sql(string database, string text)

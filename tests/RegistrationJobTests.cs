@@ -14,7 +14,7 @@ using Xunit;
 
 /// <summary>
 /// Registration, the palette menu, window and tray, updates, the crash report and autostart, as MainForm and Program
-/// join them, against the back-office stand-in on 127.0.0.1.
+/// join them, against the back-office server on 127.0.0.1.
 /// </summary>
 public class RegistrationJobTests : IDisposable
 {

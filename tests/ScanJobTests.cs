@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.Diagnostics;
@@ -17,12 +16,8 @@ using Xunit;
 /// databases; and the rules they rest on: the trial keep rule, the saved count as the delete limit, the registry backup.
 /// </summary>
 [Collection("Environment")]
-public class ScanJobTests : IDisposable
+public class ScanJobTests : FixtureFolders
 {
-    private readonly Dictionary<string, string> saved = new Dictionary<string, string>();
-
-    private readonly string root = Path.Combine(Path.GetTempPath(), "scanjob-" + Guid.NewGuid().ToString("N"));
-
     private readonly string chrome, firefox, edge;
 
     private const string ChromeTable = "CREATE TABLE cookies(creation_utc INTEGER NOT NULL, host_key TEXT NOT NULL, top_frame_site_key TEXT NOT NULL, name TEXT NOT NULL, value TEXT NOT NULL, encrypted_value BLOB NOT NULL, path TEXT NOT NULL, expires_utc INTEGER NOT NULL, is_secure INTEGER NOT NULL, is_httponly INTEGER NOT NULL, last_access_utc INTEGER NOT NULL, has_expires INTEGER NOT NULL, is_persistent INTEGER NOT NULL, priority INTEGER NOT NULL, samesite INTEGER NOT NULL, source_scheme INTEGER NOT NULL, source_port INTEGER NOT NULL, last_update_utc INTEGER NOT NULL, UNIQUE (host_key, top_frame_site_key, name, path, source_scheme, source_port))";
@@ -34,27 +29,18 @@ public class ScanJobTests : IDisposable
     private const string FirefoxRow = "INSERT INTO moz_cookies(id, name, value, host, path, expiry) VALUES({0}, 'id', 'v', '.site{0}.com', '/', 0)";
 
     public ScanJobTests()
+        : base(new[] { "LOCALAPPDATA", "APPDATA" }, new[] { "local", "roaming" })
     {
-        foreach (string variable in new[] { "LOCALAPPDATA", "APPDATA" })
-        {
-            saved[variable] = Environment.GetEnvironmentVariable(variable);
-        }
-        Environment.SetEnvironmentVariable("LOCALAPPDATA", Path.Combine(root, "local"));
-        Environment.SetEnvironmentVariable("APPDATA", Path.Combine(root, "roaming"));
         chrome = Database(@"local/Google/Chrome/User Data/Default/Network/Cookies", ChromeTable, ChromeRow, 12);
         firefox = Database(@"roaming/Mozilla/Firefox/Profiles/ab12.default-release/cookies.sqlite", FirefoxTable, FirefoxRow, 9);
         edge = Database(@"local/Microsoft/Edge/User Data/Default/Cookies", ChromeTable, ChromeRow, 8);
         DeleteResultFiles();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         DeleteResultFiles();
-        foreach (KeyValuePair<string, string> pair in saved)
-        {
-            Environment.SetEnvironmentVariable(pair.Key, pair.Value);
-        }
-        Directory.Delete(root, true);
+        base.Dispose();
     }
 
     private static void DeleteResultFiles()
@@ -123,6 +109,7 @@ public class ScanJobTests : IDisposable
 
             Assert.Same(form.HomePage, FrontPage(form));
             Assert.Equal("29", Text(form.HomePage, "ActionLabelA"));
+            Assert.DoesNotContain(StringTable.Get(1015256014), File.ReadAllText(Mutual.XmlFileErrorsPath));
             DataRow summary = MainForm.ReadFileErrors().Rows[0];
             Assert.Equal(new[] { 12, 9, 8 }, new[] { 1015256014, 1015256033, 1015255963 }.Select(id => Convert.ToInt32(summary[StringTable.Get(id)])));
             Assert.Equal(29, MainForm.ReadCookieErrors().Rows.Count);

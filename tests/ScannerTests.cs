@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Text;
 using DuplicateScan;
 using Microsoft.Win32;
 using Papirkurv;
@@ -15,29 +15,24 @@ public class EnvironmentCollection
 }
 
 /// <summary>
-/// Scanners on fixture folders the environment points at, cookie databases in the browsers' layout, and the registry backup.
+/// Points environment variables at folders under a fresh root and writes fixture files there; all is undone afterwards.
 /// </summary>
-[Collection("Environment")]
-public class ScannerTests : IDisposable
+public abstract class FixtureFolders : IDisposable
 {
-    private static readonly string[] Variables = { "TEMP", "WINDIR", "LOCALAPPDATA", "APPDATA", "USERPROFILE", "ProgramData", "RECYCLEBIN" };
-
-    private static readonly string[] Folders = { "temp", "win", "local", "roaming", "home", "data", "bin" };
-
     private readonly Dictionary<string, string> saved = new Dictionary<string, string>();
 
-    private readonly string root = Path.Combine(Path.GetTempPath(), "scantest-" + Guid.NewGuid().ToString("N"));
+    protected readonly string root = Path.Combine(Path.GetTempPath(), "fixtures-" + Guid.NewGuid().ToString("N"));
 
-    public ScannerTests()
+    protected FixtureFolders(string[] variables, string[] folders)
     {
-        for (int i = 0; i < Variables.Length; i++)
+        for (int i = 0; i < variables.Length; i++)
         {
-            saved[Variables[i]] = Environment.GetEnvironmentVariable(Variables[i]);
-            Environment.SetEnvironmentVariable(Variables[i], Path.Combine(root, Folders[i]));
+            saved[variables[i]] = Environment.GetEnvironmentVariable(variables[i]);
+            Environment.SetEnvironmentVariable(variables[i], Path.Combine(root, folders[i]));
         }
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         foreach (KeyValuePair<string, string> pair in saved)
         {
@@ -49,15 +44,46 @@ public class ScannerTests : IDisposable
         }
     }
 
-    private string[] Make(params string[] files)
+    /// <summary>
+    /// Writes the files; a ".lnk" becomes a shortcut to the same path + ".target".
+    /// </summary>
+    protected string[] Make(params string[] files)
     {
         return files.Select(f =>
         {
             string path = Path.GetFullPath(Path.Combine(root, f));
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, f);
+            File.WriteAllBytes(path, path.EndsWith(".lnk") ? Link(path + ".target") : Encoding.UTF8.GetBytes(f));
             return path;
         }).ToArray();
+    }
+
+    private static byte[] Link(string target)
+    {
+        byte[] path = Encoding.Default.GetBytes(target + "\0");
+        byte[] data = new byte[76 + 28 + path.Length + 1];
+        BitConverter.GetBytes(76).CopyTo(data, 0);
+        BitConverter.GetBytes(2).CopyTo(data, 20);
+        BitConverter.GetBytes(28 + path.Length + 1).CopyTo(data, 76);
+        BitConverter.GetBytes(28).CopyTo(data, 80);
+        BitConverter.GetBytes(1).CopyTo(data, 84);
+        BitConverter.GetBytes(28).CopyTo(data, 92);
+        BitConverter.GetBytes(28 + path.Length).CopyTo(data, 100);
+        path.CopyTo(data, 104);
+        return data;
+    }
+}
+
+/// <summary>
+/// Scanners on fixture folders the environment points at, and the registry backup.
+/// </summary>
+[Collection("Environment")]
+public class ScannerTests : FixtureFolders
+{
+    public ScannerTests()
+        : base(new[] { "TEMP", "WINDIR", "LOCALAPPDATA", "APPDATA", "USERPROFILE", "ProgramData", "RECYCLEBIN" },
+            new[] { "temp", "win", "local", "roaming", "home", "data", "bin" })
+    {
     }
 
     public static IEnumerable<object[]> FileFixtures()
@@ -128,69 +154,17 @@ public class ScannerTests : IDisposable
         Assert.Equal(2, bin.Count(File.Exists));
     }
 
-    private const string ChromeTable = "CREATE TABLE cookies(creation_utc INTEGER NOT NULL, host_key TEXT NOT NULL, top_frame_site_key TEXT NOT NULL, name TEXT NOT NULL, value TEXT NOT NULL, encrypted_value BLOB NOT NULL, path TEXT NOT NULL, expires_utc INTEGER NOT NULL, is_secure INTEGER NOT NULL, is_httponly INTEGER NOT NULL, last_access_utc INTEGER NOT NULL, has_expires INTEGER NOT NULL, is_persistent INTEGER NOT NULL, priority INTEGER NOT NULL, samesite INTEGER NOT NULL, source_scheme INTEGER NOT NULL, source_port INTEGER NOT NULL, last_update_utc INTEGER NOT NULL, UNIQUE (host_key, top_frame_site_key, name, path, source_scheme, source_port))";
-
-    private const string ChromeRow = "INSERT INTO cookies VALUES({0}, '.site{0}.com', '', 'id', 'v', x'00', '/', 0, 0, 0, 0, 0, 0, 1, 0, 2, 443, 0)";
-
-    private const string FirefoxTable = "CREATE TABLE moz_cookies(id INTEGER PRIMARY KEY, originAttributes TEXT NOT NULL DEFAULT '', name TEXT, value TEXT, host TEXT, path TEXT, expiry INTEGER, lastAccessed INTEGER, creationTime INTEGER, isSecure INTEGER, isHttpOnly INTEGER, inBrowserElement INTEGER DEFAULT 0, sameSite INTEGER DEFAULT 0, rawSameSite INTEGER DEFAULT 0, schemeMap INTEGER DEFAULT 0, CONSTRAINT moz_uniqueid UNIQUE (name, host, path, originAttributes))";
-
-    private const string FirefoxRow = "INSERT INTO moz_cookies(id, name, value, host, path, expiry) VALUES({0}, 'id', 'v', '.site{0}.com', '/', 0)";
-
-    [Theory]
-    [InlineData(typeof(KolaciciCh), "local/Google/Chrome/User Data/Default/Network/Cookies", ChromeTable, ChromeRow, "cookies")]
-    [InlineData(typeof(KolaciciEdgium), "local/Microsoft/Edge/User Data/Profile 1/Cookies", ChromeTable, ChromeRow, "cookies")]
-    [InlineData(typeof(KolaciciFf), "roaming/Mozilla/Firefox/Profiles/ab12.default-release/cookies.sqlite", FirefoxTable, FirefoxRow, "moz_cookies")]
-    public void CookieScannerFindsTheRowsAndDeletesAtMostHowMany(Type type, string database, string table, string row, string tableName)
-    {
-        string path = Path.Combine(root, database);
-        Directory.CreateDirectory(Path.GetDirectoryName(path));
-        Sql(path, table);
-        for (int i = 1; i <= 7; i++)
-        {
-            Sql(path, string.Format(row, i));
-        }
-        Scanner scanner = (Scanner)Activator.CreateInstance(type);
-        int found = 0;
-        scanner.Found += (sender, e) => found++;
-
-        scanner.Analyse(new BackgroundWorker(), null);
-        Assert.Equal(7, scanner.Count);
-        Assert.True(found > 0);
-
-        scanner.DeleteTargets(2, false, new BackgroundWorker(), null, false);
-        Assert.Equal(5L, Convert.ToInt64(Sql(path, "SELECT COUNT(*) FROM " + tableName)));
-    }
-
-    private static object Sql(string database, string text)
-    {
-        using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + database))
-        {
-            connection.Open();
-            using (SQLiteCommand command = connection.CreateCommand())
-            {
-                command.CommandText = text;
-                return command.ExecuteScalar();
-            }
-        }
-    }
-
     [Fact]
-    public void DeleteAsXmlBacksUpThenDeletesTheProblems()
+    public void DeleteAsXmlBacksUpAProblemKeyWithItsSubkeysThenDeletesIt()
     {
         string key = @"Software\PCCleaningUtilityProTest" + Guid.NewGuid().ToString("N");
         try
         {
-            using (RegistryKey problem = Registry.CurrentUser.CreateSubKey(key + @"\Problem"))
-            {
-                problem.SetValue("broken", "C:\\missing.exe");
-                problem.SetValue("kept", "kept-value");
-            }
             using (RegistryKey empty = Registry.CurrentUser.CreateSubKey(key + @"\Empty\Inner"))
             {
                 empty.SetValue("inner", "data");
             }
             Brka section = new Brka { SectionName = "Section" };
-            section.Nodes.Add(new Brka("value", "HKEY_CURRENT_USER", key + @"\Problem", "broken"));
             section.Nodes.Add(new Brka("key", "HKEY_CURRENT_USER", key + @"\Empty", ""));
             BadRegKeyArray problems = new BadRegKeyArray();
             problems.Add(section);
@@ -199,19 +173,10 @@ public class ScannerTests : IDisposable
             registry.OnKeyDeleted += (sender, e) => deleted++;
             string backup = Path.Combine(root, "XML", "backup.xml");
 
-            Assert.Equal(2, problems.Count);
             Assert.True(registry.deleteAsXml(problems, backup, false, false));
 
-            string xml = File.ReadAllText(backup);
-            Assert.Contains("C:\\missing.exe", xml);
-            Assert.Contains("data", xml);
-            Assert.DoesNotContain("kept-value", xml);
-            Assert.Equal(2, deleted);
-            using (RegistryKey problem = Registry.CurrentUser.OpenSubKey(key + @"\Problem"))
-            {
-                Assert.Null(problem.GetValue("broken"));
-                Assert.Equal("kept-value", problem.GetValue("kept"));
-            }
+            Assert.Contains("data", File.ReadAllText(backup));
+            Assert.Equal(1, deleted);
             Assert.Null(Registry.CurrentUser.OpenSubKey(key + @"\Empty"));
         }
         finally

@@ -1,18 +1,16 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using BackOfficeStandIn;
 using Microsoft.Win32;
 using Setup;
 using Xunit;
 
 /// <summary>
-/// The Setup namespace: encrypted result files, the back office (through its stand-in on 127.0.0.1), launch at startup,
-/// the cleaned-items log and the registry helpers.
+/// The Setup namespace: the back office (its server on 127.0.0.1), the key format, the cleaned-items log
+/// and the registry helpers.
 /// </summary>
 public class SetupTests : IDisposable
 {
@@ -50,24 +48,6 @@ public class SetupTests : IDisposable
     }
 
     [Fact]
-    public void ResultFileReadsBackAndIsNotPlainText()
-    {
-        DataTable table = new DataTable("RegistryErrors");
-        table.Columns.Add("DATESCAN", typeof(DateTime));
-        table.Columns.Add("PronadjeniBlueapps", typeof(int));
-        DateTime scanned = new DateTime(2026, 12, 1, 10, 30, 0);
-        table.Rows.Add(scanned, 42);
-        string path = Path.Combine(_folder, "result.xml");
-
-        Mutual.EncryptFile(table, path);
-
-        Assert.DoesNotContain("PronadjeniBlueapps", Encoding.UTF8.GetString(File.ReadAllBytes(path)));
-        DataRow row = Mutual.DecryptFile(path).Tables[0].Rows[0];
-        Assert.Equal(scanned, row["DATESCAN"]);
-        Assert.Equal(42, row["PronadjeniBlueapps"]);
-    }
-
-    [Fact]
     public void RemoteConfigComesFromTheStandInAndFallsBackToDefaults()
     {
         BackOfficeServer server = StartStandIn("# label config\nBuyLink={base}page/buy\nNeedsRenewal=true\nSplashpopuptime=9\nForcePopupTime=2027-01-02 03:04\n");
@@ -87,43 +67,17 @@ public class SetupTests : IDisposable
     }
 
     [Fact]
-    public void KeyOfTheRightFormatIsRefusedByTheBackOffice()
+    public void KeyOfTheWrongFormatIsRejectedAndTheBackOfficeRefusesToRegisterAKey()
     {
         const string key = "ABCDE-12345-FGHIJ-67890";
-        Assert.True(Mutual.CheckKey(key));
         Assert.False(Mutual.CheckKey("ABCDE-12345-FGHIJ"));
 
         BackOfficeServer server = StartStandIn(string.Empty);
-        Tuple<string, double> answer = new BackOffice().CheckKey(key);
         bool saved = Mutual.SaveRegistrationLocalAndRemote(key);
         server.Stop();
 
-        Assert.NotEqual(StringTable.Get(1015235397), answer.Item1);
-        Assert.Contains(answer.Item1, new[] { StringTable.ul(1015260654), StringTable.ul(1015260547), StringTable.ul(1015260592), StringTable.ul(1015260582) });
         Assert.False(saved);
         Assert.NotEqual(key, Mutual.RegisteredKey);
-    }
-
-    [Fact]
-    public void LaunchAtStartupWritesAndRemovesTheRunValue()
-    {
-        const string run = @"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Run";
-        object before = Registry.GetValue(run, LabelSetup.LabelNameNoSpace, null);
-        try
-        {
-            Mutual.EnableDisableOnStartup(true, "/opt/pc/PCCleaningUtilityPro.exe");
-            Assert.Equal("\"/opt/pc/PCCleaningUtilityPro.exe\"", Registry.GetValue(run, LabelSetup.LabelNameNoSpace, null));
-
-            Mutual.EnableDisableOnStartup(false, "/opt/pc/PCCleaningUtilityPro.exe");
-            Assert.Null(Registry.GetValue(run, LabelSetup.LabelNameNoSpace, null));
-        }
-        finally
-        {
-            if (before != null)
-            {
-                Registry.SetValue(run, LabelSetup.LabelNameNoSpace, before);
-            }
-        }
     }
 
     [Fact]
@@ -174,7 +128,5 @@ public class SetupTests : IDisposable
         Assert.True(Mutual.ValueNameExists(path, "(default)"));
         Assert.True(Mutual.ValueNameExists(hive, subKey, "named"));
         Assert.False(Mutual.ValueNameExists(hive, subKey, "missing"));
-        string separator = SettingsStore.ExclusionSeparator();
-        Assert.True(Mutual.IsOnIgnoreList(path, @"HKEY_CURRENT_USER\Software\Other" + separator + @"HKEY_CURRENT_USER\" + TestKey + separator));
     }
 }

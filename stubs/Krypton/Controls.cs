@@ -173,8 +173,6 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteTriple StateNormal => _states.Normal;
         public PaletteTriple StatePressed => _states.Pressed;
         public PaletteTriple StateTracking => _states.Tracking;
-        public PaletteTriple OverrideDefault => _states.Default;
-        public PaletteTriple OverrideFocus => _states.Focus;
     }
 
     public class KryptonCheckButton : CheckBox
@@ -239,7 +237,7 @@ namespace ComponentFactory.Krypton.Toolkit
             FlatAppearance.BorderSize = 0;
             FlatAppearance.CheckedBackColor = FlatAppearance.MouseOverBackColor = FlatAppearance.MouseDownBackColor = Color.Transparent;
             TextImageRelation = TextImageRelation.ImageBeforeText;
-            ImageAlign = PaletteApply.Align(StateCommon.Image.ImageH, StateCommon.Image.ImageV);
+            ImageAlign = PaletteApply.Align(PaletteRelativeAlign.Inherit, StateCommon.Image.ImageV);
             Image = image;
         }
     }
@@ -276,7 +274,7 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         public KryptonListItem(string shortText) { ShortText = shortText; }
 
-        public string ShortText { get; set; }
+        public string ShortText { get; }
         public string GetShortText() => ShortText;
         public override string ToString() => ShortText;
     }

@@ -13,18 +13,17 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public enum PaletteMode { Global, ProfessionalSystem, ProfessionalOffice2003, SparklePurple }
 
-    public enum RendererMode { Inherit, Professional }
+    public enum RendererMode { Professional }
 
     public enum LabelStyle { NormalControl }
 
-    public enum PaletteRelativeAlign { Inherit, Near, Center, Far }
+    public enum PaletteRelativeAlign { Inherit, Near, Center }
 
     public enum PaletteImageStyle { Inherit, TileFlipXY }
 
-    public enum PaletteTextTrim { Inherit, Word }
+    public enum PaletteTextTrim { Word }
 
-    [Flags]
-    public enum PaletteDrawBorders { Inherit = 0, Top = 1, Bottom = 2, Left = 4, Right = 8, All = Top | Bottom | Left | Right }
+    public enum PaletteDrawBorders { All }
 
     /// <summary>Values kept by name; every change tells the owning control to show them again.</summary>
     public abstract class PaletteValues
@@ -59,7 +58,6 @@ namespace ComponentFactory.Krypton.Toolkit
     public class PaletteContentImage : PaletteValues
     {
         public PaletteContentImage(Action changed) : base(changed) { }
-        public PaletteRelativeAlign ImageH { get => Get<PaletteRelativeAlign>(); set => Set(value); }
         public PaletteRelativeAlign ImageV { get => Get<PaletteRelativeAlign>(); set => Set(value); }
     }
 
@@ -176,8 +174,11 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonPalette : Component
     {
-        public KryptonPalette() { Images = new KryptonPaletteImages(null); }
-        public KryptonPalette(IContainer container) : this() { container.Add(this); }
+        public KryptonPalette(IContainer container)
+        {
+            Images = new KryptonPaletteImages(null);
+            container.Add(this);
+        }
         public PaletteMode BasePaletteMode { get; set; }
         public RendererMode BaseRenderMode { get; set; }
         public KryptonPaletteImages Images { get; }

@@ -12,7 +12,7 @@ namespace BrightIdeasSoftware
 {
     public class ObjectListView : ListView, ISupportInitialize
     {
-        public enum ColumnSelectBehaviour { None, InlineMenu }
+        public enum ColumnSelectBehaviour { None }
 
         private HeaderFormatStyle _headerFormatStyle;
 
@@ -47,7 +47,7 @@ namespace BrightIdeasSoftware
         /// <summary>This list shows no column chooser on a header right-click.</summary>
         public bool SelectColumnsOnRightClick { get; set; } = true;
 
-        public ColumnSelectBehaviour SelectColumnsOnRightClickBehaviour { get; set; } = ColumnSelectBehaviour.InlineMenu;
+        public ColumnSelectBehaviour SelectColumnsOnRightClickBehaviour { get; set; }
 
         public object SelectedObject => SelectedItems.Count == 1 ? ((OLVListItem)SelectedItems[0]).RowObject : null;
 
@@ -85,18 +85,15 @@ namespace BrightIdeasSoftware
             EndUpdate();
         }
 
-        public void RemoveObject(object modelObject) => RemoveObjects(new[] { modelObject });
-
-        public void RemoveObjects(ICollection modelObjects)
+        public void RemoveObject(object modelObject)
         {
             if (InvokeRequired)
             {
-                Invoke((MethodInvoker)(() => RemoveObjects(modelObjects)));
+                Invoke((MethodInvoker)(() => RemoveObject(modelObject)));
                 return;
             }
-            var models = modelObjects.Cast<object>().ToList();
             BeginUpdate();
-            foreach (OLVListItem item in Items.Cast<OLVListItem>().Where(i => models.Contains(i.RowObject)).ToList())
+            foreach (OLVListItem item in Items.Cast<OLVListItem>().Where(i => Equals(i.RowObject, modelObject)).ToList())
                 Items.Remove(item);
             EndUpdate();
         }
@@ -122,16 +119,15 @@ namespace BrightIdeasSoftware
         protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
         {
             HeaderStateStyle style = (e.State & ListViewItemStates.Selected) != 0 ? _headerFormatStyle?.Pressed
-                : (e.State & ListViewItemStates.Hot) != 0 ? _headerFormatStyle?.Hot : _headerFormatStyle?.Normal;
-            if (style == null || (style.BackColor.IsEmpty && style.ForeColor.IsEmpty && style.Font == null))
+                : (e.State & ListViewItemStates.Hot) != 0 ? _headerFormatStyle?.Hot : null;
+            if (style == null || style.BackColor.IsEmpty)
             {
                 e.DrawDefault = true;
                 return;
             }
-            using (var back = new SolidBrush(style.BackColor.IsEmpty ? SystemColors.Control : style.BackColor))
+            using (var back = new SolidBrush(style.BackColor))
                 e.Graphics.FillRectangle(back, e.Bounds);
-            TextRenderer.DrawText(e.Graphics, e.Header.Text, style.Font ?? Font, e.Bounds,
-                style.ForeColor.IsEmpty ? ForeColor : style.ForeColor,
+            TextRenderer.DrawText(e.Graphics, e.Header.Text, Font, e.Bounds, ForeColor,
                 TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             base.OnDrawColumnHeader(e);
         }
@@ -165,7 +161,7 @@ namespace BrightIdeasSoftware
 
         public Rectangle? CellPadding { get; set; }
 
-        public string GetStringValue(object rowObject)
+        internal string GetStringValue(object rowObject)
             => string.IsNullOrEmpty(AspectName) ? string.Empty : Convert.ToString(GetValue(rowObject, AspectName)) ?? string.Empty;
 
         internal static object GetValue(object rowObject, string aspectName)
@@ -192,21 +188,18 @@ namespace BrightIdeasSoftware
             RowObject = rowObject;
         }
 
-        public object RowObject { get; set; }
+        public object RowObject { get; }
     }
 
     public class HeaderStateStyle
     {
         public Color BackColor { get; set; }
-        public Color ForeColor { get; set; }
-        public Font Font { get; set; }
     }
 
-    /// <summary>Header looks for the normal, mouse-over and pressed states.</summary>
+    /// <summary>Header looks for the mouse-over and pressed states.</summary>
     public class HeaderFormatStyle : Component
     {
-        public HeaderStateStyle Normal { get; set; } = new HeaderStateStyle();
-        public HeaderStateStyle Hot { get; set; } = new HeaderStateStyle();
-        public HeaderStateStyle Pressed { get; set; } = new HeaderStateStyle();
+        public HeaderStateStyle Hot { get; } = new HeaderStateStyle();
+        public HeaderStateStyle Pressed { get; } = new HeaderStateStyle();
     }
 }

@@ -28,5 +28,5 @@ public class ActionButton2 : OwnerDrawButton
     public void xk(bool value) { IsBackgroundImageEnable = value; }
     public void xl(bool value) { IsBackgroundImageSelect = value; }
     public void xk(Color color) { ButtonColor = color; }
-    public void xk(EventHandler handler) { Click += handler; }
+    public void xk(EventHandler handler) { AddClickHandler(handler); }
 }

@@ -7,35 +7,15 @@ public class ActionButton3 : OwnerDrawButton
     {
     }
 
-    public void SetHighlighted(bool value)
-    {
-        drawFocus = value;
-        Invalidate();
-    }
+    public void SetHighlighted(bool value) { SetDrawFocusRectangle(value); }
+    public void SetShadow(bool value) { SetDrawFocusRectangle(value); }
+    public void yw(bool value) { SetDrawFocusRectangle(value); }
 
-    public void SetShadow(bool value) { SetHighlighted(value); }
-    public void yw(bool value) { SetHighlighted(value); }
-
-    public void SetShowBorder(bool value)
-    {
-        drawBorder = value;
-        Invalidate();
-    }
-
-    public void SetBorder(bool value) { SetShowBorder(value); }
-    public void yx(bool value) { SetShowBorder(value); }
-
-    public void SetTextColor(Color color)
-    {
-        ForeColor = color;
-    }
+    public void SetShowBorder(bool value) { SetDrawBorder(value); }
+    public void SetBorder(bool value) { SetDrawBorder(value); }
+    public void yx(bool value) { SetDrawBorder(value); }
 
     public void yw(Color color) { SetTextColor(color); }
-
-    public void AddClickHandler(EventHandler handler)
-    {
-        Click += handler;
-    }
 
     public void AddButtonClick(EventHandler handler) { AddClickHandler(handler); }
     public void yw(EventHandler handler) { AddClickHandler(handler); }

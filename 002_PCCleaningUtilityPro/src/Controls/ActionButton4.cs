@@ -70,6 +70,5 @@ public class ActionButton4 : OwnerDrawButton
     public void SetHoverColor(Color color) { ButtonBackColorOver = color; }
     public void SetBorderSize(int size) { ButtonBorderWidth = size; }
     public void SetBorderRadius(int value) { ButtonRadius = value; }
-    public void SetTextColor(Color color) { TextColor = color; }
     public void zl(bool value) { SetActive(value); }
 }

@@ -42,6 +42,32 @@ public class OwnerDrawButton : Button
 
     #endregion
 
+    #region "Public Subroutines"
+
+    public void SetDrawFocusRectangle(bool value)
+    {
+        drawFocus = value;
+        Invalidate();
+    }
+
+    public void SetDrawBorder(bool value)
+    {
+        drawBorder = value;
+        Invalidate();
+    }
+
+    public void SetTextColor(Color color)
+    {
+        ForeColor = color;
+    }
+
+    public void AddClickHandler(EventHandler handler)
+    {
+        Click += handler;
+    }
+
+    #endregion
+
     #region "Overrides"
 
     protected override void OnMouseEnter(EventArgs e)

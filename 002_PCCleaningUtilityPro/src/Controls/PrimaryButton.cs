@@ -7,36 +7,14 @@ public class PrimaryButton : OwnerDrawButton
     {
     }
 
-    public void SetDrawFocusRectangle(bool value)
-    {
-        drawFocus = value;
-        Invalidate();
-    }
-
     public void SetShadow(bool value) { SetDrawFocusRectangle(value); }
     public void wn(bool value) { SetDrawFocusRectangle(value); }
-
-    public void SetDrawBorder(bool value)
-    {
-        drawBorder = value;
-        Invalidate();
-    }
 
     public void SetBorder(bool value) { SetDrawBorder(value); }
     public void wo(bool value) { SetDrawBorder(value); }
 
-    public void SetTextColor(Color color)
-    {
-        ForeColor = color;
-    }
-
     public void SetFillColor(Color color) { SetTextColor(color); }
     public void wn(Color color) { SetTextColor(color); }
-
-    public void AddClickHandler(EventHandler handler)
-    {
-        Click += handler;
-    }
 
     public void AddButtonClick(EventHandler handler) { AddClickHandler(handler); }
     public void wn(EventHandler handler) { AddClickHandler(handler); }

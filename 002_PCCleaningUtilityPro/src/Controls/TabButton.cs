@@ -9,6 +9,6 @@ public class TabButton : OwnerDrawButton
         drawFocus = false;
     }
 
-    public void zz(Color color) { ForeColor = color; }
-    public void zz(EventHandler handler) { Click += handler; }
+    public void zz(Color color) { SetTextColor(color); }
+    public void zz(EventHandler handler) { AddClickHandler(handler); }
 }

@@ -6,7 +6,6 @@ public static class ResourceLoader
     public static void Preload()
     {
         ImageResources.dgl();
-        ImageResources.bcg();
         ImageResources.dgn();
     }
 }

@@ -59,50 +59,54 @@ namespace DuplicateScan
         /// <summary>
         /// Reads the cookies (rowid, host, name) of a browser database through a temporary copy.
         /// </summary>
-        public static List<CookieItem> ReadCookies(string dbPath, string table, string hostColumn, string process)
+        public static List<CookieItem> ReadCookies(string dbPath, string table, string hostColumn)
         {
             List<CookieItem> cookies = new List<CookieItem>();
+            try
+            {
+                ReadCopy(dbPath, string.Format("SELECT rowid, {0}, name FROM {1}", hostColumn, table), reader =>
+                {
+                    string host = reader.IsDBNull(1) ? string.Empty : reader.GetString(1).TrimStart('.');
+                    string name = reader.IsDBNull(2) ? string.Empty : reader.GetString(2);
+                    cookies.Add(new CookieItem(reader.GetInt64(0), host, name, dbPath));
+                });
+            }
+            catch (Exception ex)
+            {
+                Setup.Logger.WriteErrorLog("ReadCookies: " + dbPath + " " + ex.Message);
+            }
+            return cookies;
+        }
+
+        /// <summary>
+        /// Runs the query on a temporary copy of a database (and its write-ahead log), since the program may hold it,
+        /// handing each row to read.
+        /// </summary>
+        public static void ReadCopy(string dbPath, string query, Action<SQLiteDataReader> read)
+        {
             string tmp = PathExtensions.GetTempFileName(Path.GetTempPath(), MethodBase.GetCurrentMethod());
             try
             {
-                try
+                Copy(dbPath, tmp);
+                if (File.Exists(dbPath + "-wal"))
                 {
-                    File.Copy(dbPath, tmp, true);
-                    if (File.Exists(dbPath + "-wal"))
-                    {
-                        File.Copy(dbPath + "-wal", tmp + "-wal", true);
-                    }
-                }
-                catch (IOException)
-                {
-                    Bsm.Args args = new Bsm.Args();
-                    args.TargetPath = dbPath;
-                    args.DestinationPath = tmp;
-                    args.Option = Bsm.Args.Options.Copy;
-                    args.TargetProcesses = new string[1] { process };
-                    Bsm.Basem.CopyLocked(args);
+                    Copy(dbPath + "-wal", tmp + "-wal");
                 }
                 using (SQLiteConnection sql = GetSql(tmp))
                 {
                     sql.Open();
                     using (SQLiteCommand command = sql.CreateCommand())
                     {
-                        command.CommandText = string.Format("SELECT rowid, {0}, name FROM {1}", hostColumn, table);
+                        command.CommandText = query;
                         using (SQLiteDataReader reader = command.ExecuteReader())
                         {
                             while (reader.Read())
                             {
-                                string host = reader.IsDBNull(1) ? string.Empty : reader.GetString(1).TrimStart('.');
-                                string name = reader.IsDBNull(2) ? string.Empty : reader.GetString(2);
-                                cookies.Add(new CookieItem(reader.GetInt64(0), host, name, dbPath));
+                                read(reader);
                             }
                         }
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                Setup.Logger.WriteErrorLog("ReadCookies: " + dbPath + " " + ex.Message);
             }
             finally
             {
@@ -110,7 +114,15 @@ namespace DuplicateScan
                 (tmp + "-wal").SilentDelete();
                 (tmp + "-shm").SilentDelete();
             }
-            return cookies;
+        }
+
+        private static void Copy(string from, string to)
+        {
+            Bsm.Args args = new Bsm.Args();
+            args.TargetPath = from;
+            args.DestinationPath = to;
+            args.Option = Bsm.Args.Options.Copy;
+            Bsm.Basem.CopyLocked(args);
         }
 
         /// <summary>

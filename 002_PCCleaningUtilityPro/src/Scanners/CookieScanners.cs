@@ -1,7 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 
 namespace DuplicateScan
 {
@@ -15,14 +15,22 @@ namespace DuplicateScan
             get { return true; }
         }
 
+        /// <summary>
+        /// The browser: its name, its process and its profiles.
+        /// </summary>
+        protected virtual ProgramInfo App
+        {
+            get { return ProgramInfo.Edge; }
+        }
+
         public override string AppName
         {
-            get { return "Microsoft Edge"; }
+            get { return App.Name; }
         }
 
         public override string ProcessToClose
         {
-            get { return "msedge"; }
+            get { return App.Process; }
         }
 
         protected virtual string CookieTable
@@ -40,12 +48,7 @@ namespace DuplicateScan
         /// </summary>
         protected virtual IEnumerable<string> GetDatabases()
         {
-            return ChromiumDatabases(EdgiumPaths.GetProfileFolders());
-        }
-
-        protected static IEnumerable<string> ChromiumDatabases(string[] profiles)
-        {
-            foreach (string profile in profiles)
+            foreach (string profile in App.GetFolders())
             {
                 yield return Path.Combine(profile, "Cookies");
                 yield return Path.Combine(profile, "Network", "Cookies");
@@ -63,7 +66,7 @@ namespace DuplicateScan
                 }
                 if (File.Exists(database))
                 {
-                    foreach (CookieItem cookie in SqlHelper.ReadCookies(database, CookieTable, HostColumn, ProcessToClose))
+                    foreach (CookieItem cookie in SqlHelper.ReadCookies(database, CookieTable, HostColumn))
                     {
                         Report(cookie);
                     }
@@ -83,19 +86,9 @@ namespace DuplicateScan
     /// </summary>
     public class KolaciciCh : EdgiumKolaciciScanner
     {
-        public override string AppName
+        protected override ProgramInfo App
         {
-            get { return "Google Chrome"; }
-        }
-
-        public override string ProcessToClose
-        {
-            get { return "chrome"; }
-        }
-
-        protected override IEnumerable<string> GetDatabases()
-        {
-            return ChromiumDatabases(EdgiumPaths.GetProfileFolders(GetFolder("LOCALAPPDATA", Environment.SpecialFolder.LocalApplicationData, "Google", "Chrome", "User Data")));
+            get { return ProgramInfo.Chrome; }
         }
     }
 
@@ -104,14 +97,9 @@ namespace DuplicateScan
     /// </summary>
     public class KolaciciFf : EdgiumKolaciciScanner
     {
-        public override string AppName
+        protected override ProgramInfo App
         {
-            get { return "Mozilla Firefox"; }
-        }
-
-        public override string ProcessToClose
-        {
-            get { return "firefox"; }
+            get { return ProgramInfo.Firefox; }
         }
 
         protected override string CookieTable
@@ -126,15 +114,7 @@ namespace DuplicateScan
 
         protected override IEnumerable<string> GetDatabases()
         {
-            string profiles = GetFolder("APPDATA", Environment.SpecialFolder.ApplicationData, "Mozilla", "Firefox", "Profiles");
-            if (string.IsNullOrEmpty(profiles) || !Directory.Exists(profiles))
-            {
-                yield break;
-            }
-            foreach (string profile in Directory.GetDirectories(profiles))
-            {
-                yield return Path.Combine(profile, "cookies.sqlite");
-            }
+            return App.GetFolders().Select(profile => Path.Combine(profile, "cookies.sqlite"));
         }
     }
 }

@@ -18,7 +18,33 @@ namespace DuplicateScan
         string CookieDatabasePath { get; }
     }
 
-    public class FileItem : IItem
+    /// <summary>
+    /// The cookie fields of an item that is not a cookie: all empty.
+    /// </summary>
+    public abstract class NoCookie
+    {
+        public string CookieId
+        {
+            get { return null; }
+        }
+
+        public string CookieHost
+        {
+            get { return null; }
+        }
+
+        public string CookieName
+        {
+            get { return null; }
+        }
+
+        public string CookieDatabasePath
+        {
+            get { return null; }
+        }
+    }
+
+    public class FileItem : NoCookie, IItem
     {
         public FileItem(string fullPath)
         {
@@ -40,26 +66,6 @@ namespace DuplicateScan
         }
 
         public Size Size { get; private set; }
-
-        public string CookieId
-        {
-            get { return null; }
-        }
-
-        public string CookieHost
-        {
-            get { return null; }
-        }
-
-        public string CookieName
-        {
-            get { return null; }
-        }
-
-        public string CookieDatabasePath
-        {
-            get { return null; }
-        }
 
         public override string ToString()
         {
@@ -137,7 +143,7 @@ namespace DuplicateScan
         public string Value { get; private set; }
     }
 
-    public class UrlItem : IItem
+    public class UrlItem : NoCookie, IItem
     {
         public UrlItem(string url)
         {
@@ -154,26 +160,6 @@ namespace DuplicateScan
         public Size Size
         {
             get { return new Size(0); }
-        }
-
-        public string CookieId
-        {
-            get { return null; }
-        }
-
-        public string CookieHost
-        {
-            get { return null; }
-        }
-
-        public string CookieName
-        {
-            get { return null; }
-        }
-
-        public string CookieDatabasePath
-        {
-            get { return null; }
         }
 
         public override string ToString()

@@ -185,7 +185,7 @@ namespace Papirkurv
             {
                 try
                 {
-                    RegistryKey root = RootOf(problem.baseRegKey);
+                    RegistryKey root = Setup.Mutual.RootOf(problem.baseRegKey);
                     if (root == null || string.IsNullOrEmpty(problem.subRegKey))
                     {
                         continue;
@@ -271,32 +271,8 @@ namespace Papirkurv
 
         private static RegistryKey OpenKey(string hive, string subKey, bool writable)
         {
-            RegistryKey root = RootOf(hive);
+            RegistryKey root = Setup.Mutual.RootOf(hive);
             return root == null || string.IsNullOrEmpty(subKey) ? null : root.OpenSubKey(subKey, writable);
-        }
-
-        private static RegistryKey RootOf(string hive)
-        {
-            switch ((hive ?? string.Empty).ToUpperInvariant())
-            {
-                case "HKEY_CLASSES_ROOT":
-                case "HKCR":
-                    return Registry.ClassesRoot;
-                case "HKEY_CURRENT_USER":
-                case "HKCU":
-                    return Registry.CurrentUser;
-                case "HKEY_LOCAL_MACHINE":
-                case "HKLM":
-                    return Registry.LocalMachine;
-                case "HKEY_USERS":
-                case "HKU":
-                    return Registry.Users;
-                case "HKEY_CURRENT_CONFIG":
-                case "HKCC":
-                    return Registry.CurrentConfig;
-                default:
-                    return null;
-            }
         }
     }
 }

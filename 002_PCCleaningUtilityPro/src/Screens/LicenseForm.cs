@@ -9,7 +9,6 @@ using Setup;
 /// </summary>
 public sealed class LicenseForm : Form
 {
-    private MainForm mainForm;
     private KryptonWrapLabel titleLabel;
     private KryptonWrapLabel keyCaptionLabel;
     private KryptonWrapLabel keyLabel;
@@ -18,7 +17,6 @@ public sealed class LicenseForm : Form
 
     public LicenseForm(MainForm owner)
     {
-        mainForm = owner;
         InitializeComponent();
         Icon = ImageResources.dgn();
         Text = TextResources.LicenseText();
@@ -29,7 +27,7 @@ public sealed class LicenseForm : Form
         {
             stateLabel.Text = TextResources.TrialText();
         }
-        else if (mainForm.LabelConfig.NeedsRenewal)
+        else if (owner.LabelConfig.NeedsRenewal)
         {
             stateLabel.Text = "Expired";
         }

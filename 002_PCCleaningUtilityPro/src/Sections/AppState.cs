@@ -30,7 +30,7 @@ public abstract class AppState
 
 	public virtual string Title()
 	{
-		return DisplayName();
+		return Description();
 	}
 
 	public virtual string DisplayName()

@@ -3,11 +3,6 @@
 /// </summary>
 public sealed class MiscSection : AppState
 {
-	public override string Title()
-	{
-		return Description();
-	}
-
 	public override string Description()
 	{
 		return "Miscellaneous";

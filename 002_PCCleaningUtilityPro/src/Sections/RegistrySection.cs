@@ -12,11 +12,6 @@ public abstract class RegistrySection : AppState
 
 	protected Func<string, string, string, CleanCategory, bool> problemFound;
 
-	public override string Title()
-	{
-		return Description();
-	}
-
 	public override void Execute()
 	{
 		try

@@ -114,9 +114,9 @@ namespace Setup
                 .FirstOrDefault(address => address.Length > 0) ?? string.Empty;
         }
 
-        private static RegistryKey RootOf(string hive)
+        internal static RegistryKey RootOf(string hive)
         {
-            switch (hive)
+            switch ((hive ?? string.Empty).ToUpperInvariant())
             {
                 case "HKEY_CLASSES_ROOT":
                 case "HKCR":
@@ -141,7 +141,7 @@ namespace Setup
         public static bool ParseRegKeyPath(string path, ref string hive, ref string subKey)
         {
             int index = string.IsNullOrEmpty(path) ? -1 : path.IndexOf('\\');
-            if (index <= 0 || index == path.Length - 1 || RootOf(path.Substring(0, index).ToUpperInvariant()) == null)
+            if (index <= 0 || index == path.Length - 1 || RootOf(path.Substring(0, index)) == null)
             {
                 return false;
             }
@@ -173,7 +173,7 @@ namespace Setup
 
         public static bool ValueNameExists(string hive, string subKey, string valueName)
         {
-            RegistryKey root = RootOf((hive ?? string.Empty).ToUpperInvariant());
+            RegistryKey root = RootOf(hive);
             if (root == null)
             {
                 return false;

@@ -63,49 +63,41 @@ namespace BRIVOTO
             public uint Id
             {
                 get { return (uint)this["Id"]; }
-                set { this["Id"] = value; }
             }
 
             public uint ParentId
             {
                 get { return (uint)this["ParentId"]; }
-                set { this["ParentId"] = value; }
             }
 
             public string Path
             {
                 get { return (string)this["Path"]; }
-                set { this["Path"] = value; }
             }
 
             public long SizeL
             {
                 get { return (long)this["SizeL"]; }
-                set { this["SizeL"] = value; }
             }
 
             public DateTime DateCreated
             {
                 get { return (DateTime)this["DateCreated"]; }
-                set { this["DateCreated"] = value; }
             }
 
             public DateTime DateModified
             {
                 get { return (DateTime)this["DateModified"]; }
-                set { this["DateModified"] = value; }
             }
 
             public bool IsDuplicate
             {
                 get { return (bool)this["IsDuplicate"]; }
-                set { this["IsDuplicate"] = value; }
             }
 
             public bool IsFileChecked
             {
                 get { return (bool)this["IsFileChecked"]; }
-                set { this["IsFileChecked"] = value; }
             }
         }
     }

@@ -163,7 +163,7 @@ namespace DuplicateScan
     /// Free space to overwrite: WipeFreeSpace fills it with zeroed files in a folder, one per step, until the bytes are
     /// written or the drive is full, then deletes them.
     /// </summary>
-    public class WipeItem : IItem
+    public class WipeItem : NoCookie, IItem
     {
         private readonly string folder;
         private readonly long bytes;
@@ -189,26 +189,6 @@ namespace DuplicateScan
         public Size Size
         {
             get { return new Size(0); }
-        }
-
-        public string CookieId
-        {
-            get { return null; }
-        }
-
-        public string CookieHost
-        {
-            get { return null; }
-        }
-
-        public string CookieName
-        {
-            get { return null; }
-        }
-
-        public string CookieDatabasePath
-        {
-            get { return null; }
         }
 
         public void WipeFreeSpace(BackgroundWorker worker)

@@ -10,7 +10,7 @@ namespace DuplicateScan
     /// One entry found outside the file system: a database row, a registry value or key, a setting.
     /// Source is where it is kept, Key what identifies it there.
     /// </summary>
-    public class EntryItem : IItem
+    public class EntryItem : NoCookie, IItem
     {
         public EntryItem(string source, string key, string description)
             : this(source, key, description, 0)
@@ -33,26 +33,6 @@ namespace DuplicateScan
 
         public Size Size { get; private set; }
 
-        public string CookieId
-        {
-            get { return null; }
-        }
-
-        public string CookieHost
-        {
-            get { return null; }
-        }
-
-        public string CookieName
-        {
-            get { return null; }
-        }
-
-        public string CookieDatabasePath
-        {
-            get { return null; }
-        }
-
         public override string ToString()
         {
             return Description;
@@ -64,6 +44,8 @@ namespace DuplicateScan
     /// </summary>
     public class ProgramInfo
     {
+        public static readonly ProgramInfo Edge = new ProgramInfo("Microsoft Edge", "msedge", EdgiumPaths.GetProfileFolders);
+
         public static readonly ProgramInfo Chrome = new ProgramInfo("Google Chrome", "chrome",
             () => EdgiumPaths.GetProfileFolders(Scanner.GetFolder("LOCALAPPDATA", Environment.SpecialFolder.LocalApplicationData, "Google", "Chrome", "User Data")));
 

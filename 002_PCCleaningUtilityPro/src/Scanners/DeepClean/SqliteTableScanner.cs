@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 
 namespace DuplicateScan
@@ -92,50 +91,15 @@ namespace DuplicateScan
         private List<EntryItem> ReadRows(string path)
         {
             List<EntryItem> rows = new List<EntryItem>();
-            string tmp = PathExtensions.GetTempFileName(Path.GetTempPath(), MethodBase.GetCurrentMethod());
             try
             {
-                Copy(path, tmp);
-                if (File.Exists(path + "-wal"))
-                {
-                    Copy(path + "-wal", tmp + "-wal");
-                }
-                using (SQLiteConnection sql = SqlHelper.GetSql(tmp))
-                {
-                    sql.Open();
-                    using (SQLiteCommand command = sql.CreateCommand())
-                    {
-                        command.CommandText = query;
-                        using (SQLiteDataReader reader = command.ExecuteReader())
-                        {
-                            while (reader.Read())
-                            {
-                                rows.Add(new EntryItem(path, Convert.ToString(reader.GetValue(0)), Convert.ToString(reader.GetValue(1))));
-                            }
-                        }
-                    }
-                }
+                SqlHelper.ReadCopy(path, query, reader => rows.Add(new EntryItem(path, Convert.ToString(reader.GetValue(0)), Convert.ToString(reader.GetValue(1)))));
             }
             catch (Exception ex)
             {
                 Setup.Logger.WriteErrorLog(GetType().Name + ": " + path + " " + ex.Message);
             }
-            finally
-            {
-                tmp.SilentDelete();
-                (tmp + "-wal").SilentDelete();
-                (tmp + "-shm").SilentDelete();
-            }
             return rows;
-        }
-
-        private static void Copy(string from, string to)
-        {
-            Bsm.Args args = new Bsm.Args();
-            args.TargetPath = from;
-            args.DestinationPath = to;
-            args.Option = Bsm.Args.Options.Copy;
-            Bsm.Basem.CopyLocked(args);
         }
     }
 
