@@ -70,6 +70,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonLinkLabel()
         {
             AutoSize = true;
+            BackColor = Color.Transparent;
             Values = new ContentValues(this);
             StateCommon = new PaletteContent(ApplyPalette);
             OverrideFocus = new PaletteContent(ApplyPalette);
