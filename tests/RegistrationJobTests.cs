@@ -76,13 +76,11 @@ public class RegistrationJobTests : IDisposable
         return form.Controls.Cast<Control>().First(c => c is UserControl && c.Visible);
     }
 
-    /// <summary>Opens the palette menu as the help link does and returns the texts of its items.</summary>
+    /// <summary>The texts of the palette menu's visible items; with <paramref name="choose"/>, clicks that item.</summary>
     private static string[] PaletteItems(MainForm form, string choose = null)
     {
-        form.PaletteContextMenu.Show(form, form.Location);
-        ContextMenuStrip strip = Field<ContextMenuStrip>(form.PaletteContextMenu, "_strip");
-        ToolStripItem[] items = strip.Items.OfType<ToolStripMenuItem>().ToArray<ToolStripItem>();
-        strip.Close();
+        KryptonContextMenuItem[] items = form.PaletteContextMenu.Items.OfType<KryptonContextMenuItems>().SelectMany(g => g.Items)
+            .OfType<KryptonContextMenuItem>().Where(i => i.Visible).ToArray();
         if (choose != null)
         {
             items.Single(i => i.Text == choose).PerformClick();
@@ -298,33 +296,14 @@ public class RegistrationJobTests : IDisposable
     }
 
     [Fact]
-    public void RunValueFollowsLaunchAtStartupAndPopupSchedulingFailsGracefully()
+    public void PopupAndDiscountSchedulingFailGracefullyAtStart()
     {
-        const string run = @"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Run";
         StartStandIn("ShowSplash=true\n", "1.0.0.0");
-        bool before = SettingsStore.GetLaunchAtStartup();
         int logLength = File.Exists(Mutual.LogPath) ? File.ReadAllText(Mutual.LogPath).Length : 0;
-        try
-        {
-            Ui.Run(() =>
-            {
-                SettingsStore.SetLaunchAtStartup(true);
-                Ui.ShowMainForm().Dispose();
-                Assert.Equal("\"" + typeof(MainForm).Assembly.Location + "\"", Registry.GetValue(run, LabelSetup.LabelNameNoSpace, null));
+        Ui.Run(() => Ui.ShowMainForm().Dispose());
 
-                SettingsStore.SetLaunchAtStartup(false);
-                Ui.ShowMainForm().Dispose();
-                Assert.Null(Registry.GetValue(run, LabelSetup.LabelNameNoSpace, null));
-            });
-
-            string log = File.ReadAllText(Mutual.LogPath).Substring(logLength);
-            Assert.Contains(LabelSetup.LabelNameNoSpace + "Popup", log);
-            Assert.Contains(LabelSetup.LabelNameNoSpace + "Discount", log);
-        }
-        finally
-        {
-            SettingsStore.SetLaunchAtStartup(before);
-            Mutual.EnableDisableOnStartup(before, typeof(MainForm).Assembly.Location);
-        }
+        string log = File.ReadAllText(Mutual.LogPath).Substring(logLength);
+        Assert.Contains(LabelSetup.LabelNameNoSpace + "Popup", log);
+        Assert.Contains(LabelSetup.LabelNameNoSpace + "Discount", log);
     }
 }

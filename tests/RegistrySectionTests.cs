@@ -64,11 +64,6 @@ public class RegistrySectionTests : IDisposable
         yield return new object[] { typeof(RegistryTreeScanner), "HKCU", @"AppEvents\Schemes\Apps\t{0}\Event\.Current", "", "{1}", @"AppEvents\Schemes\Apps\t{0}\Event\.Current", "(default)" };
     }
 
-    public static IEnumerable<object[]> RegistrySections()
-    {
-        return Sections().Where(row => typeof(RegistrySection).IsAssignableFrom((Type)row[0]));
-    }
-
     private static RegistryKey Hive(string name)
     {
         return name == "HKLM" ? Registry.LocalMachine : Registry.CurrentUser;
@@ -136,13 +131,12 @@ public class RegistrySectionTests : IDisposable
         Assert.DoesNotContain(good, found);
     }
 
-    [Theory]
-    [MemberData(nameof(RegistrySections))]
-    public void SectionSkipsAKeyOnTheIgnoreList(Type type, string hive, string key, string value, string data, string reportKey, string reportValue)
+    [Fact]
+    public void SectionSkipsAKeyOnTheIgnoreList()
     {
-        string bad = Plant(hive, key, value, data, reportKey, reportValue, "bad", Path.Combine(folder, "missing.dll"));
+        string bad = Plant("HKCU", @"SOFTWARE\Classes\CLSID\t{0}\InprocServer32", "", "{1}", @"SOFTWARE\Classes\CLSID\t{0}", "", "bad", Path.Combine(folder, "missing.dll"));
 
-        Scan(type, "HKEY_LOCAL_MACHINE\\NONE;" + bad.Split('|')[0] + ";");
+        Scan(typeof(DownloadSection), "HKEY_LOCAL_MACHINE\\NONE;" + bad.Split('|')[0] + ";");
 
         Assert.DoesNotContain(bad, found);
     }

@@ -116,9 +116,17 @@ public class ScanJobTests : FixtureFolders
             form.Dispose();
 
             form = Ui.ShowMainForm();
+            Sql(chrome, string.Format(ChromeRow, 13));
             form.OnScanClick(form, EventArgs.Empty);
             Assert.Equal("29", Text(form.HomePage, "ActionLabelA"));
             Assert.Equal(29, Mutual.LoadCookiesIssuesFromFile());
+
+            // Free Scan on Home scans again and finds the cookie added since.
+            form.OnHomeClick(form, EventArgs.Empty);
+            ((Button)FrontPage(form).Controls.Find("clc_2t2ledbt", true).Single()).PerformClick();
+            Assert.True(Ui.PumpUntil(() => Mutual.LoadCookiesIssuesFromFile() == 30));
+            Ui.Pump(300);
+            Assert.Equal("30", Text(form.HomePage, "ActionLabelA"));
             form.Dispose();
         });
     }

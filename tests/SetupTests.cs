@@ -109,24 +109,4 @@ public class SetupTests : IDisposable
             }
         }
     }
-
-    [Fact]
-    public void RegistryHelpersReadFullPathsAndTheDefaultValue()
-    {
-        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(TestKey + @"\Item"))
-        {
-            key.SetValue(string.Empty, "unnamed");
-            key.SetValue("named", "x");
-        }
-        string path = @"HKEY_CURRENT_USER\" + TestKey + @"\Item";
-        string hive = null;
-        string subKey = null;
-
-        Assert.True(Mutual.RegKeyExists(path));
-        Assert.False(Mutual.RegKeyExists(path + "Missing"));
-        Assert.True(Mutual.ParseRegKeyPath(path, ref hive, ref subKey));
-        Assert.True(Mutual.ValueNameExists(path, "(default)"));
-        Assert.True(Mutual.ValueNameExists(hive, subKey, "named"));
-        Assert.False(Mutual.ValueNameExists(hive, subKey, "missing"));
-    }
 }

@@ -80,14 +80,14 @@ public class ToolsJobTests
     }
 
     [Fact]
-    public void DuplicatesTabFindsTheCopiesInAFolderAndDeletesTheCheckedOne()
+    public void DuplicatesTabFindsTheCopiesInAFolderAndDeletesOnlyTheCheckedOnes()
     {
         string folder = Path.Combine(Path.GetTempPath(), "tools-job-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(folder, "sub"));
-        string original = Path.Combine(folder, "report.txt"), copy = Path.Combine(folder, "sub", "report (copy).txt");
-        File.WriteAllText(original, "the same twenty bytes");
-        File.WriteAllText(copy, "the same twenty bytes");
-        File.WriteAllText(Path.Combine(folder, "other.txt"), "same size, not equal");
+        string original = Path.Combine(folder, "report.txt"), copy = Path.Combine(folder, "sub", "report (copy).txt"), kept = Path.Combine(folder, "sub", "report (kept).txt");
+        foreach (string path in new[] { original, copy, kept })
+            File.WriteAllText(path, "the same twenty bytes");
+        File.WriteAllText(Path.Combine(folder, "other.txt"), "same size, not equal!");
         File.WriteAllText(Path.Combine(folder, "unique.txt"), "a file of another size");
         try
         {
@@ -98,17 +98,28 @@ public class ToolsJobTests
                 Click(FrontPage(form).Controls["_duplicatesTabButton"]);
                 var page = Assert.IsType<BRIVOTO.Duplicates>(FrontPage(form));
                 var list = (ObjectListView)page.Controls["lvFiles"];
+                Func<OLVListItem[]> items = () => list.Items.Cast<OLVListItem>().ToArray();
 
                 AnswerFolder(folder);
                 Click(page.Controls["btnFolder"]);
                 Assert.True(Ui.PumpUntil(() => !page.slimBg.IsBusy && list.Items.Count > 0));
-                Assert.Equal(new[] { original, copy }, list.Items.Cast<OLVListItem>().Select(i => i.Text));
-                Assert.Equal(new[] { false, true }, list.Items.Cast<OLVListItem>().Select(i => i.Checked));
+                Assert.Equal(original, items()[0].Text);
+                Assert.Equal(new[] { copy, kept }, items().Skip(1).Select(i => i.Text).OrderBy(t => t));
+                Assert.Equal(new[] { false, true, true }, items().Select(i => i.Checked));
 
+                // The copy the user unticks is kept, and stays unticked in the rebuilt list.
+                items().Single(i => i.Text == kept).Checked = false;
                 Ui.Answer<ChoiceDialog>(d => d.DialogResult = DialogResult.Yes);
                 Click(page.Controls["btnDelete"]);
                 Assert.False(File.Exists(copy));
-                Assert.True(File.Exists(original));
+                Assert.True(File.Exists(original) && File.Exists(kept));
+                Assert.Equal(new[] { original, kept }, items().Select(i => i.Text));
+                Assert.Equal(new[] { false, false }, items().Select(i => i.Checked));
+
+                items()[1].Checked = true;
+                Ui.Answer<ChoiceDialog>(d => d.DialogResult = DialogResult.Yes);
+                Click(page.Controls["btnDelete"]);
+                Assert.False(File.Exists(kept));
                 Assert.Empty(list.Items);
                 form.Dispose();
             });
@@ -120,44 +131,30 @@ public class ToolsJobTests
     }
 
     [Fact]
-    public void RestoreTabOpensForATrialUserAndDeleteShowsTheNag()
+    public void RestoreTabShowsATrialUserTheNagInsteadOfThePage()
     {
         Ui.Run(() =>
         {
             var form = Ui.ShowMainForm();
-            var restore = form.Controls.OfType<RestorePointView>().Single();
             Click(FrontPage(form).Controls[StringTable.Get(1015278825)]);
-            Click(FrontPage(form).Controls["_restoreTabButton"]);
-            Assert.Same(restore, FrontPage(form));
-            Assert.Empty(restore.RestorePointList.Items);
-
-            Click(restore.Controls[StringTable.ul(1015280641)]);
-            Assert.IsType<BRIVOTO.Duplicates>(FrontPage(form));
-            Click(FrontPage(form).Controls["btnRestore"]);
-            Assert.Same(restore, FrontPage(form));
-            Click(restore.Controls[StringTable.ul(1015280696)]);
-            Assert.IsType<BRIVOTO.Startup>(FrontPage(form));
-            Click(FrontPage(form).Controls["_restoreTabButton"]);
-
-            // Nothing checked: the page asks for a point first; a checked point: the nag, whose Register opens the registration.
-            string message = null;
-            Ui.Answer<ConfirmDialog>(d => { message = string.Join(" ", d.Controls.Cast<Control>().Select(c => c.Text)); d.Close(); });
-            Click(restore.Controls[StringTable.ul(1015280687)]);
-            Assert.Contains(TextResources.bsv(), message);
-
-            var point = Activator.CreateInstance(typeof(SystemRestore.RestorePoint), Members, null, new object[] { 7, "Before a driver update", DateTime.Now }, null);
-            restore.RestorePointList.AddObject(point);
-            restore.RestorePointList.Items[0].Checked = true;
+            var startup = FrontPage(form);
             bool nag = false, registration = false;
             Ui.Answer<SplashDialog>(d =>
             {
                 nag = true;
-                d.Controls.OfType<Button>().First(b => b.Text == TextResources.RegisterButtonText()).PerformClick();
+                d.Controls.OfType<Button>().First(b => b.Text == TextResources.btw()).PerformClick();
             });
-            Ui.Answer<RegistrationForm>(f => { registration = true; f.Close(); });
-            Click(restore.Controls[StringTable.ul(1015280687)]);
+            Click(startup.Controls["_restoreTabButton"]);
             Assert.True(nag);
+            Assert.Same(startup, FrontPage(form));
+
+            Click(startup.Controls["_duplicatesTabButton"]);
+            var duplicates = Assert.IsType<BRIVOTO.Duplicates>(FrontPage(form));
+            Ui.Answer<SplashDialog>(d => d.Controls.OfType<Button>().First(b => b.Text == TextResources.RegisterButtonText()).PerformClick());
+            Ui.Answer<RegistrationForm>(f => { registration = true; f.Close(); });
+            Click(duplicates.Controls["btnRestore"]);
             Assert.True(registration);
+            Assert.Same(duplicates, FrontPage(form));
             Assert.False(SettingsStore.GetRegged());
             form.Dispose();
         });

@@ -15,6 +15,10 @@ internal static class Program
         Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
         Application.ThreadException += OnThreadException;
         AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
+        if (SettingsStore.GetInstallDate() == default(DateTime))
+        {
+            SettingsStore.SetInstallDate(DateTime.Now);
+        }
         Application.Run(new MainForm(args));
     }
 

@@ -34,6 +34,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public event EventHandler Click;
 
+        public void PerformClick() => Click?.Invoke(this, EventArgs.Empty);
+
         internal override IEnumerable<ToolStripItem> CreateItems()
         {
             yield return new ToolStripMenuItem(Text, null, (s, e) => Click?.Invoke(this, e)) { Enabled = Enabled };

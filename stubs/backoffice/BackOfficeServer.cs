@@ -104,7 +104,7 @@ namespace BackOfficeStandIn
                     else if (path.StartsWith("files/") && File.Exists(Path.Combine(_dataDir, "files", Path.GetFileName(path))))
                     {
                         byte[] file = File.ReadAllBytes(Path.Combine(_dataDir, "files", Path.GetFileName(path)));
-                        context.Response.ContentType = "application/octet-stream";
+                        context.Response.ContentType = System.Web.MimeMapping.GetMimeMapping(path);
                         context.Response.OutputStream.Write(file, 0, file.Length);
                     }
                     else

@@ -1718,14 +1718,6 @@ public sealed class MainForm : Form
         HighlightMenu(kind);
     }
 
-    public void ShowRestorePage()
-    {
-        ResetChildState();
-        _restorePage.RefreshRestorePoints();
-        _restorePage.BringToFront();
-        HighlightMenu(ActionKind.Restore);
-    }
-
     private void HighlightMenu(ActionKind kind)
     {
         var renewColor = !SettingsStore.GetRegged() ? Color.Yellow : Color.White;
@@ -1790,7 +1782,7 @@ public sealed class MainForm : Form
 
     public void ShowScanPage(bool quick)
     {
-        HomePage.SetDetailsEnabled(quick);
+        HomePage.SetDetailsEnabled(!quick);
         HomePage.ApplyScanResults(true);
         SwitchPage(ActionKind.Scan, null, null, false);
     }

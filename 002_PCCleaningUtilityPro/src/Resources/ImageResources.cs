@@ -1,3 +1,4 @@
+// Blank placeholders for the missing art and sound: plain backgrounds, single-colour icons and buttons, a silent wave.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -83,10 +84,10 @@ public static class ImageResources
     public static Image AboutBackground() { return Blank(750, 450, DialogColor, 30); }
     public static Image GetBackground() { return Blank(750, 450, DialogColor, 30); }
     public static Image ReportError() { return Blank(750, 450, DialogColor, 30); }
-    public static Image RegistrationBackground() { return Blank(473, 391, DialogColor, 30); }
-    public static Image bdi() { return Blank(500, 414, DialogColor, 30); }
+    public static Image RegistrationBackground() { return Dialog(473, 391, new Rectangle(451, 8, 12, 12)); }
+    public static Image bdi() { return Dialog(500, 414, new Rectangle(478, 9, 12, 12)); }
     public static Image bet() { return Blank(500, 414, DialogColor, 30); }
-    public static Image bcr() { return Blank(510, 312, DialogColor, 30); }
+    public static Image bcr() { return Dialog(510, 312, new Rectangle(487, 9, 11, 11)); }
     public static Image bfs() { return Blank(380, 190, DialogColor, 30); }
 
     #endregion
@@ -184,6 +185,22 @@ public static class ImageResources
     private static Image Blank(int width, int height, Color color, int band = 0, [CallerMemberName] string name = null)
     {
         return (Image)Cached(() => Fill(width, height, color, band), name);
+    }
+
+    // a dialog's blank background with the close mark where its mouse-click handler closes the dialog
+    private static Image Dialog(int width, int height, Rectangle closeMark, [CallerMemberName] string name = null)
+    {
+        return (Image)Cached(() =>
+        {
+            var bitmap = Fill(width, height, DialogColor, 30);
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            using (var pen = new Pen(Color.White, 2))
+            {
+                graphics.DrawLine(pen, closeMark.Left, closeMark.Top, closeMark.Right, closeMark.Bottom);
+                graphics.DrawLine(pen, closeMark.Left, closeMark.Bottom, closeMark.Right, closeMark.Top);
+            }
+            return bitmap;
+        }, name);
     }
 
     private static object Cached(Func<object> make, [CallerMemberName] string name = null)

@@ -212,7 +212,7 @@ public static class TextResources
     public static string cgl() => "Location";
     public static string cfz() => "Data";
 
-    public static string ckq() => "Google Chrome is running and must be closed before its data can be cleaned. Close it now?";
+    public static string ckq() => "A web browser is running and must be closed before its data can be cleaned. Close it now?";
     public static string cdr() => "{0} is running and must be closed before it can be cleaned. Close it now?";
 
     public static string bru() => "Missing file reference";

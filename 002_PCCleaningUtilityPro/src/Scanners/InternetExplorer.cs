@@ -147,6 +147,10 @@ namespace DuplicateScan
 
         private static IUrlHistoryStg OpenHistory()
         {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                throw new PlatformNotSupportedException("The UrlHistory COM class is not available");
+            }
             return (IUrlHistoryStg)Activator.CreateInstance(Type.GetTypeFromCLSID(UrlHistoryClsid, true));
         }
 

@@ -95,7 +95,7 @@ namespace BRIVOTO
 
         private void btnRestore_Click(object sender, EventArgs e)
         {
-            BaseFrm.ShowRestorePage();
+            BaseFrm.SwitchPage(ActionKind.Restore, null, null, false);
         }
 
         private void btnFolder_Click(object sender, EventArgs e)
@@ -222,6 +222,10 @@ namespace BRIVOTO
             if (record != null && !record.IsDuplicate)
             {
                 e.NewValue = CheckState.Unchecked;
+            }
+            else if (record != null)
+            {
+                dsFound.ParentFiles.Rows.Cast<DsDuplicates.ParentFilesRow>().First(r => r.Id == record.Id).IsFileChecked = e.NewValue == CheckState.Checked;
             }
         }
 

@@ -60,7 +60,7 @@ public sealed class SplashDialog : Form
         registerButton.Text = TextResources.RegisterButtonText();
         laterButton.Text = TextResources.btw();
         titleLabel.Text = string.Format(needsRenewal ? "Your licence of {0} has expired" : TextResources.RegistrationTitle(), Setup.LabelSetup.LabelName);
-        if (deepClean || duplicates)
+        if ((deepClean || duplicates) && count > 0)
         {
             messageLabel.Text = string.Format(string.IsNullOrEmpty(size) ? "{0} items were found." : "{0} items ({1}) were found.", count, size)
                 + " Register to remove them.";

@@ -178,7 +178,7 @@ namespace BRIVOTO
 
         private void RestoreTabButton_Click(object sender, EventArgs eargs)
         {
-            GetHost().ShowRestorePage();
+            GetHost().SwitchPage(ActionKind.Restore, null, null, false);
         }
 
         private void Startup_Load(object sender, EventArgs e)

@@ -98,6 +98,7 @@ namespace BRIVOTO
             public bool IsFileChecked
             {
                 get { return (bool)this["IsFileChecked"]; }
+                set { this["IsFileChecked"] = value; }
             }
         }
     }
