@@ -51,6 +51,11 @@ public class DeepCleanJobTests
             Assert.False(page.CleanWorker2.IsBusy);
             Assert.Empty(page.ResultList.Items);
 
+            // With no analysis saved the nag names no figures.
+            Ui.Answer<SplashDialog>(d => { nag = string.Join(" ", d.Controls.Cast<Control>().Select(c => c.Text)); d.Close(); });
+            ((Button)page.Controls["StatusLabel"]).PerformClick();
+            Assert.Contains("This tool works in the full version only.", nag);
+
             // Each option checked alone: the states the page reads into FeatureFlags select that option's scanners,
             // the same ones its context menu selects by the box's name; a risky option asks and stays off on "No".
             var answer = DialogResult.No;

@@ -242,6 +242,7 @@ public class DeepCleanScannerTests : FixtureFolders
     [InlineData(typeof(AdvancedEventLogScanner))]
     [InlineData(typeof(SysDNSScanner))]
     [InlineData(typeof(ExplorerNetworkCredentialScanner))]
+    [InlineData(typeof(IeHistoryScanner))]
     public void ScannerOfAnAbsentWindowsServiceFindsNothing(Type type)
     {
         Assert.Equal(0, Analysed(type).Count);
