@@ -9,7 +9,10 @@ dotnet build tests/PCCleaningUtilityPro.Tests.csproj -c Release -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 out=tests/bin/Release/net48
 set +e
-HOME=$(mktemp -d) timeout 1800 xvfb-run -a mono "$runner" "$out/PCCleaningUtilityPro.Tests.dll" -noshadow -xml "$out/results.xml" 2>&1 | tee "$out/results.txt"
+home=$(mktemp -d)
+# Without a sound card, Mono's SoundPlayer spins a core for good after each scan: give ALSA a null device.
+printf 'pcm.!default { type null }\n' > "$home/.asoundrc"
+HOME=$home timeout 1800 xvfb-run -a mono "$runner" "$out/PCCleaningUtilityPro.Tests.dll" -noshadow -xml "$out/results.xml" 2>&1 | tee "$out/results.txt"
 code=${PIPESTATUS[0]}
 set -e
 python3 - "$out/results.xml" <<'PY'

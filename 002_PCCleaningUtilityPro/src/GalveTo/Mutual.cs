@@ -1783,7 +1783,6 @@ public sealed class MainForm : Form
     public void ShowScanPage(bool quick)
     {
         HomePage.SetDetailsEnabled(!quick);
-        HomePage.ApplyScanResults(true);
         SwitchPage(ActionKind.Scan, null, null, false);
     }
 
