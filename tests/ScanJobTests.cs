@@ -166,6 +166,7 @@ public class ScanJobTests : FixtureFolders
         Process running = Process.Start(browser, "60");
         try
         {
+            Assert.False(ProcessHelper.HasProcessWindow("chrome"));
             Ui.Run(() =>
             {
                 MainForm form = Ui.ShowMainForm();
@@ -239,6 +240,8 @@ public class ScanJobTests : FixtureFolders
                 form.RefreshScanResults(MainForm.BuildRegistryTree(), form.RecycleBinScanner, form.SystemTempScanner, form.InternetTempScanner,
                     form.SystemLogScanner, form.MemoryDumpScanner, form.ThumbCacheScanner, form.WinSearchScanner,
                     form.ChromeCookieScanner, form.FirefoxCookieScanner, form.EdgeCookieScanner, false);
+                // The registry part is done whatever the cancel; it leaves the file deleting.
+                ((ScanPanel)typeof(MainForm).GetField("_scanPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).CancelScan();
 
                 Assert.True(Ui.PumpUntil(() => FrontPage(form) is FixPanel));
                 form.Dispose();

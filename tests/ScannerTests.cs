@@ -155,6 +155,39 @@ public class ScannerTests : FixtureFolders
     }
 
     [Fact]
+    public void EdgeDatabaseIsWrittenBackOnlyFromACopyChangedSinceThisRunTookIt()
+    {
+        string live = Path.Combine(root, "local", "Microsoft", "Windows", "WebCache", "WebCacheV01.dat");
+        Directory.CreateDirectory(Path.GetDirectoryName(live));
+        Action scanThenClean = () =>
+        {
+            EdgeHelper scan = EdgeHelper.GetInstance("scan");
+            scan.EdgeShadowCopy(false);
+            scan.Unlock();
+            if (File.Exists(live))
+                File.WriteAllText(live, "changed since");
+            EdgeHelper clean = EdgeHelper.GetInstance("clean");
+            clean.EdgeRestore(false);
+            clean.Unlock();
+        };
+        try
+        {
+            // the copy fails, and an older copy of an earlier run is left in the temp folder
+            File.WriteAllText(EdgeHelper.EdgeCopyPath, "an older copy");
+            scanThenClean();
+            Assert.False(File.Exists(live));
+
+            File.WriteAllText(live, "the live database");
+            scanThenClean();
+            Assert.Equal("changed since", File.ReadAllText(live));
+        }
+        finally
+        {
+            File.Delete(EdgeHelper.EdgeCopyPath);
+        }
+    }
+
+    [Fact]
     public void DeleteAsXmlBacksUpAProblemKeyWithItsSubkeysThenDeletesIt()
     {
         string key = @"Software\PCCleaningUtilityProTest" + Guid.NewGuid().ToString("N");
@@ -163,6 +196,7 @@ public class ScannerTests : FixtureFolders
             using (RegistryKey empty = Registry.CurrentUser.CreateSubKey(key + @"\Empty\Inner"))
             {
                 empty.SetValue("inner", "data");
+                empty.SetValue("list", new[] { "first", "second" }, RegistryValueKind.MultiString);
             }
             Brka section = new Brka { SectionName = "Section" };
             section.Nodes.Add(new Brka("key", "HKEY_CURRENT_USER", key + @"\Empty", ""));
@@ -176,6 +210,7 @@ public class ScannerTests : FixtureFolders
             Assert.True(registry.deleteAsXml(problems, backup, false, false));
 
             Assert.Contains("data", File.ReadAllText(backup));
+            Assert.Contains("second", File.ReadAllText(backup));
             Assert.Equal(1, deleted);
             Assert.Null(Registry.CurrentUser.OpenSubKey(key + @"\Empty"));
         }

@@ -156,4 +156,23 @@ public class SettingsJobTests
         });
         SettingsStore.SetLaunchAtStartup(before);
     }
+
+    [Fact]
+    public void TabFourRebuildsTheDiscountTaskFromTheStoredTaskStateItThenSaves()
+    {
+        string product = @"HKEY_CURRENT_USER\Software\" + Setup.LabelSetup.LabelNameNoSpace;
+        bool before = SettingsStore.GetShowOffer();
+        SettingsStore.SetShowOffer(false);
+        Ui.Run(() =>
+        {
+            var form = Ui.ShowMainForm();
+            Registry.SetValue(product, "PCCleanerRun", "True");
+            OpenSettings(form);
+            Assert.True(SettingsStore.GetShowOffer());
+            Assert.Equal("True", Registry.GetValue(product, "PCCleanerRun", null));
+            form.Dispose();
+        });
+        SettingsStore.SetShowOffer(before);
+        Registry.SetValue(product, "PCCleanerRun", before.ToString());
+    }
 }

@@ -84,8 +84,8 @@ public class ToolsJobTests
     {
         string folder = Path.Combine(Path.GetTempPath(), "tools-job-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(folder, "sub"));
-        string original = Path.Combine(folder, "report.txt"), copy = Path.Combine(folder, "sub", "report (copy).txt"), kept = Path.Combine(folder, "sub", "report (kept).txt");
-        foreach (string path in new[] { original, copy, kept })
+        string original = Path.Combine(folder, "report.txt"), copy = Path.Combine(folder, "sub", "report (copy).txt"), copy2 = Path.Combine(folder, "report (copy 2).txt"), kept = Path.Combine(folder, "sub", "report (kept).txt");
+        foreach (string path in new[] { original, copy, copy2, kept })
             File.WriteAllText(path, "the same twenty bytes");
         File.WriteAllText(Path.Combine(folder, "other.txt"), "same size, not equal!");
         File.WriteAllText(Path.Combine(folder, "unique.txt"), "a file of another size");
@@ -104,25 +104,46 @@ public class ToolsJobTests
                 Click(page.Controls["btnFolder"]);
                 Assert.True(Ui.PumpUntil(() => !page.slimBg.IsBusy && list.Items.Count > 0));
                 Assert.Equal(original, items()[0].Text);
-                Assert.Equal(new[] { copy, kept }, items().Skip(1).Select(i => i.Text).OrderBy(t => t));
-                Assert.Equal(new[] { false, true, true }, items().Select(i => i.Checked));
+                Assert.Equal(new[] { copy2, copy, kept }, items().Skip(1).Select(i => i.Text).OrderBy(t => t));
+                Assert.Equal(new[] { false, true, true, true }, items().Select(i => i.Checked));
 
-                // The copy the user unticks is kept, and stays unticked in the rebuilt list.
-                items().Single(i => i.Text == kept).Checked = false;
+                // The copies the user unticks are kept, and stay unticked in the rebuilt list.
+                foreach (OLVListItem item in items().Where(i => i.Text == kept || i.Text == copy2))
+                    item.Checked = false;
                 Ui.Answer<ChoiceDialog>(d => d.DialogResult = DialogResult.Yes);
                 Click(page.Controls["btnDelete"]);
                 Assert.False(File.Exists(copy));
-                Assert.True(File.Exists(original) && File.Exists(kept));
-                Assert.Equal(new[] { original, kept }, items().Select(i => i.Text));
-                Assert.Equal(new[] { false, false }, items().Select(i => i.Checked));
+                Assert.True(File.Exists(original) && File.Exists(copy2) && File.Exists(kept));
+                Assert.Equal(original, items()[0].Text);
+                Assert.Equal(new[] { copy2, kept }, items().Skip(1).Select(i => i.Text).OrderBy(t => t));
+                Assert.Equal(new[] { false, false, false }, items().Select(i => i.Checked));
 
-                items()[1].Checked = true;
+                // Both go in one delete.
+                items()[1].Checked = items()[2].Checked = true;
                 Ui.Answer<ChoiceDialog>(d => d.DialogResult = DialogResult.Yes);
                 Click(page.Controls["btnDelete"]);
-                Assert.False(File.Exists(kept));
+                Assert.False(File.Exists(copy2) || File.Exists(kept));
                 Assert.Empty(list.Items);
                 form.Dispose();
             });
+        }
+        finally
+        {
+            Directory.Delete(folder, true);
+        }
+    }
+
+    [Fact]
+    public void TempDumpsInNestedFoldersAreListedOnceEach()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "tools-dumps-" + Guid.NewGuid().ToString("N"));
+        string[] dumps = { Path.Combine(folder, "a.dmp"), Path.Combine(folder, "sub", "deeper", "b.dmp") };
+        Directory.CreateDirectory(Path.Combine(folder, "sub", "deeper"));
+        foreach (string dump in dumps)
+            File.WriteAllText(dump, "dump");
+        try
+        {
+            Assert.Equal(dumps, new FileScanner2().GetTempFiles().Select(f => f.FileName).Where(f => f.StartsWith(folder)).OrderBy(f => f));
         }
         finally
         {

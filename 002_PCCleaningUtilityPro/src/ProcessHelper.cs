@@ -255,7 +255,7 @@ public static class ProcessHelper
                     return false;
                 }
             }
-            posBoo = true;
+            posBoo = false;
         }
 
         return posBoo;

@@ -764,6 +764,7 @@ public sealed class ScanPanel : UserControl
         // 
         // worker
         // 
+        this.worker.WorkerSupportsCancellation = true;
         this.worker.DoWork += new DoWorkEventHandler(this.worker_DoWork);
         this.worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.DoWorks);
         // 

@@ -74,7 +74,7 @@ public sealed partial class CleanupPanel : UserControl
             {
                 var sections = SettingsStore.GetVirtualDevices() || SettingsStore.GetSystemFonts() || SettingsStore.GetSystemHelp()
                                || SettingsStore.GetControlScan() || SettingsStore.GetInstallationStrings() || SettingsStore.GetHistoryStart()
-                               || SettingsStore.GetUserScan() || SettingsStore.GetSystemSoft();
+                               || SettingsStore.GetUserScan() || SettingsStore.GetSystemSoft() || SettingsStore.GetStartupEnt() || SettingsStore.GetMru();
 
                 if (sections)
                 {
@@ -174,7 +174,7 @@ public sealed partial class CleanupPanel : UserControl
                     }
 
                     var thirdGroup = SettingsStore.GetInstallationStrings() || SettingsStore.GetHistoryStart() || SettingsStore.GetUserScan()
-                                     || SettingsStore.GetSystemSoft();
+                                     || SettingsStore.GetSystemSoft() || SettingsStore.GetStartupEnt() || SettingsStore.GetMru();
                     if (thirdGroup)
                     {
                         var s = DateTime.Now;

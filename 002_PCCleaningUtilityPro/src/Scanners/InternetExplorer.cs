@@ -255,7 +255,7 @@ namespace DuplicateScan
 
         private readonly string owner;
 
-        private DateTime copiedAt;
+        private static DateTime copiedAt = DateTime.MaxValue;
 
         private EdgeHelper(string owner)
         {
@@ -304,6 +304,7 @@ namespace DuplicateScan
             }
             catch (Exception ex)
             {
+                copiedAt = DateTime.MaxValue;
                 Setup.Logger.WriteErrorLog("EdgeShadowCopy (" + owner + "): " + ex.Message);
             }
         }

@@ -260,7 +260,10 @@ namespace Papirkurv
             }
             else if (value is string[])
             {
-                writer.WriteString(string.Join("\0", (string[])value));
+                foreach (string entry in (string[])value)
+                {
+                    writer.WriteElementString("STRING", entry);
+                }
             }
             else
             {

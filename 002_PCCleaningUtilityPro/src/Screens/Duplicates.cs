@@ -250,7 +250,7 @@ namespace BRIVOTO
                 try
                 {
                     File.Delete(record.Path);
-                    dsFound.ParentFiles.Rows.Cast<DsDuplicates.ParentFilesRow>().First(r => r.Id == record.Id).Delete();
+                    dsFound.ParentFiles.Rows.Cast<DsDuplicates.ParentFilesRow>().First(r => r.RowState != DataRowState.Deleted && r.Id == record.Id).Delete();
                 }
                 catch (Exception ex)
                 {

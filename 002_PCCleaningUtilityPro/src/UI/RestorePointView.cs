@@ -532,8 +532,9 @@ public sealed class RestorePointView : UserControl
             DiskSpaceChecker.kt(String.Format(StringTable.ul(1015278010), _description, LabelSetup.LabelName), out sequence);
             DiskSpaceChecker.kt(sequence);
 
+            DateTime started = DateTime.Now;
             List<SystemRestore.RestorePoint> list = new List<SystemRestore.RestorePoint>(SystemRestore.Enumerate());
-            while (list.Count == this._previousPoints.Count)
+            while (list.TrueForAll(p => _previousPoints.Exists(q => q.SequenceNumber == p.SequenceNumber)) && Setup.Mutual.TimeoutNotExpired(started, 30000))
             {
                 Thread.Sleep(200);
                 list.Clear();

@@ -270,7 +270,7 @@ public sealed class OptionsPanel : UserControl
 
         if (val != SettingsStore.GetShowOffer())
         {
-            Mutual.DiscountTask(SettingsStore.GetInstallDate(), SettingsStore.GetShowOffer(), SettingsStore.GetRegged());
+            Mutual.DiscountTask(SettingsStore.GetInstallDate(), val, SettingsStore.GetRegged());
         }
         SettingsStore.SetShowOffer(val);
         DiscountCheckBox.CheckedChanged -= CheckBoxDiscountTaskCheckedChanged;

@@ -157,7 +157,7 @@ public sealed class StartupValueScanner : AppState
 					}
 					else
 					{
-						bool flag4 = Mutual.FileExists(Path.Combine(valueData, valueName), this.dbd(), this.dbe());
+						bool flag4 = (valueData + valueName).IndexOfAny(Path.GetInvalidPathChars()) < 0 && Mutual.FileExists(Path.Combine(valueData, valueName), this.dbd(), this.dbe());
 						if (flag4)
 						{
 							result = true;

@@ -562,7 +562,7 @@ public sealed class FileScanner2
     {
         List<FileEntry> results = new List<FileEntry>();
         string appDataPath = Path.GetTempPath();
-        string[] files = Directory.GetFiles(appDataPath, "*.dmp", SearchOption.AllDirectories);
+        string[] files = Directory.GetFiles(appDataPath, "*.dmp", SearchOption.TopDirectoryOnly);
 
         foreach (string file in files)
         {
@@ -584,7 +584,7 @@ public sealed class FileScanner2
         {
             try
             {
-                string[] files2 = Directory.GetFiles(sd, "*.dmp", SearchOption.AllDirectories);
+                string[] files2 = Directory.GetFiles(sd, "*.dmp", SearchOption.TopDirectoryOnly);
                 foreach (var file in files2)
                 {
                     if (file != Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles))
@@ -616,11 +616,25 @@ public sealed class FileScanner2
         DirectoryInfo di = new DirectoryInfo(IEcachePath);
         foreach (FileInfo file in di.GetFiles())
         {
-            file.Delete();
+            try
+            {
+                file.Delete();
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("Could not delete {0}. Error: {1}", file.FullName, e.Message);
+            }
         }
         foreach (DirectoryInfo subDirectory in di.GetDirectories())
         {
-            subDirectory.Delete(true);
+            try
+            {
+                subDirectory.Delete(true);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("Could not delete {0}. Error: {1}", subDirectory.FullName, e.Message);
+            }
         }
     }
 

@@ -192,9 +192,9 @@ public sealed class ErrorReportView : UserControl
 
             try
             {
-                _sumLockedFiles2Delete = System.Convert.ToInt32(this.fileErrorsSummary.Rows[0][StringTable.ul(1015256014)]);
-                _sumListed2DeleteFiles0 = System.Convert.ToInt32(this.fileErrorsSummary.Rows[0][StringTable.ul(1015256033)]);
-                _sumListed2DeleteFiles1 = System.Convert.ToInt32(this.fileErrorsSummary.Rows[0][StringTable.ul(1015255963)]);
+                _sumLockedFiles2Delete = System.Convert.ToInt32(this.cookieErrorsSummary.Rows[0][StringTable.ul(1015256014)]);
+                _sumListed2DeleteFiles0 = System.Convert.ToInt32(this.cookieErrorsSummary.Rows[0][StringTable.ul(1015256033)]);
+                _sumListed2DeleteFiles1 = System.Convert.ToInt32(this.cookieErrorsSummary.Rows[0][StringTable.ul(1015255963)]);
                 _sumListed2DeleteFiles2 = _sumLockedFiles2Delete + _sumListed2DeleteFiles0 + _sumListed2DeleteFiles1;
                 return;
             }
