@@ -8,14 +8,14 @@ namespace DuplicateScan {
         /// <summary>
         /// 所属扫描器对象引用
         /// </summary>
-        Scanner ov;
+        Scanner ownerScanner;
 
         /// <summary>
         /// 构造函数
         /// </summary>
         /// <param name="owner">所属扫描器对象引用</param>
         public FileSubScanner(Scanner owner) {
-            ov = owner;
+            ownerScanner = owner;
         }
 
         /// <summary>
@@ -25,9 +25,9 @@ namespace DuplicateScan {
         /// <param name="ea"></param>
         public override void OnFound(object sender, FoundEventArgs ea) {
             //添加至所属对象合集内
-            ov.AddItem(ea.Item);
+            ownerScanner.AddItem(ea.Item);
             //传递上级扫描器该项找到的事件
-            ov.OnFound(sender, ea);
+            ownerScanner.OnFound(sender, ea);
         }
     }
 

@@ -27,15 +27,15 @@ namespace DuplicateScan {
         /// <param name="worker">主线程</param>
         /// <param name="ea">参数</param>
         public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea) {
-            bool b = true;
+            bool read = true;
             try {
-                b = InternetExplorer.GetCookies(out Cookies, worker);
+                read = InternetExplorer.GetCookies(out Cookies, worker);
             }
             catch (Exception e) {
                 Setup.Logger.WriteErrorLog(e.Message);
             }
 
-            if (b) {
+            if (read) {
                 foreach (CookieInfo item in Cookies) {
                     if (worker != null && worker.CancellationPending) {
                         break;

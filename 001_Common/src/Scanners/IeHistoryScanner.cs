@@ -55,8 +55,7 @@ namespace DuplicateScan {
             if (worker != null && worker.CancellationPending) {
                 return;
             }
-            bool b = InternetExplorer.GetHistory(out list, worker);
-            if (b) {
+            if (InternetExplorer.GetHistory(out list, worker)) {
                 foreach (URL item in list) {
                     if (worker != null && worker.CancellationPending) {
                         break;
