@@ -44,18 +44,18 @@ namespace DuplicateScan
 		public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
 		{
 			OnScanStarted(this);
-			bool flag = true;
+			bool read = true;
 			try
 			{
-				flag = GetCookies(out _cookies, worker);
+				read = GetCookies(out _cookies, worker);
 			}
 			catch (Exception ex)
 			{
 				Setup.Logger.WriteErrorLog(ex.Message);
 			}
-			if (flag)
+			if (read)
 			{
-				int num = 0;
+				int count = 0;
 				foreach (CookieItem item in _cookies)
 				{
 					if (worker != null && worker.CancellationPending)
@@ -64,8 +64,8 @@ namespace DuplicateScan
 					}
 					CookieItem cookieItem = new CookieItem(item.Id, item.Domain, item.Name, item.DatabasePath);
 					AddItem(cookieItem);
-					num++;
-					if (num % 7 == 0 && num != 0)
+					count++;
+					if (count % 7 == 0 && count != 0)
 					{
 						OnFound(this, new FoundEventArgs(item));
 						Thread.Sleep(1);
@@ -79,17 +79,16 @@ namespace DuplicateScan
 		{
 			cookies = new List<CookieItem>();
 			string tempFileName = PathExtensions.GetTempFileName(Path.GetTempPath(), MethodBase.GetCurrentMethod());
-			string[] array = EdgiumPaths.GetProfileFolders();
-			foreach (string text in array)
+			foreach (string profileFolder in EdgiumPaths.GetProfileFolders())
 			{
-				string text2 = Path.Combine(text, "Cookies");
-				if (File.Exists(text2))
+				string cookiesPath = Path.Combine(profileFolder, "Cookies");
+				if (File.Exists(cookiesPath))
 				{
 					for (int j = 0; j < 4; j++)
 					{
 						try
 						{
-							File.Copy(text2, tempFileName, true);
+							File.Copy(cookiesPath, tempFileName, true);
 							File.SetAttributes(tempFileName, FileAttributes.Temporary);
 							break;
 						}
@@ -98,13 +97,13 @@ namespace DuplicateScan
 							switch (j)
 							{
 							case 0:
-								Setup.Logger.WriteErrorLog("GetMz: Breakin (" + j + ") - " + text2 + "->" + tempFileName + ex);
+								Setup.Logger.WriteErrorLog("GetMz: Breakin (" + j + ") - " + cookiesPath + "->" + tempFileName + ex);
 								break;
 							case 3:
-								Unlock.UnlockDatabaseFile(text2, tempFileName, Browsers.Mz);
+								Unlock.UnlockDatabaseFile(cookiesPath, tempFileName, Browsers.Mz);
 								break;
 							default:
-								Setup.Logger.WriteErrorLog("GetMz: Breakin (" + j + ") - " + text2 + "->" + tempFileName);
+								Setup.Logger.WriteErrorLog("GetMz: Breakin (" + j + ") - " + cookiesPath + "->" + tempFileName);
 								break;
 							}
 							Thread.Sleep(200);
@@ -112,22 +111,22 @@ namespace DuplicateScan
 					}
 					using (SQLiteConnection sql = SqlHelper.GetSql(tempFileName))
 					{
-						using (SQLiteCommand sQLiteCommand = sql.CreateCommand())
+						using (SQLiteCommand command = sql.CreateCommand())
 						{
-							sQLiteCommand.Connection.Open();
-							sQLiteCommand.CommandText = "SELECT rowid, host_key, name, value, encrypted_value FROM cookies";
-							using (SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader())
+							command.Connection.Open();
+							command.CommandText = "SELECT rowid, host_key, name, value, encrypted_value FROM cookies";
+							using (SQLiteDataReader reader = command.ExecuteReader())
 							{
-								while (sQLiteDataReader.Read())
+								while (reader.Read())
 								{
-									long id = sQLiteDataReader.GetInt64(0);
-									string text3 = sQLiteDataReader.GetString(1);
-									if (!string.IsNullOrWhiteSpace(text3))
+									long id = reader.GetInt64(0);
+									string host = reader.GetString(1);
+									if (!string.IsNullOrWhiteSpace(host))
 									{
-										text3 = text3.TrimStart('.');
+										host = host.TrimStart('.');
 									}
-									string name = sQLiteDataReader.GetString(2);
-									CookieItem item = new CookieItem(id, text3, name, text2);
+									string name = reader.GetString(2);
+									CookieItem item = new CookieItem(id, host, name, cookiesPath);
 									cookies.Add(item);
 								}
 							}
@@ -144,60 +143,57 @@ namespace DuplicateScan
 		{
 			try
 			{
-				foreach (string item in InternetExplorer.GetCookiesFolders())
+				foreach (string folder in InternetExplorer.GetCookiesFolders())
 				{
 					if (worker != null && worker.CancellationPending)
 					{
 						break;
 					}
-					if (Directory.Exists(item))
+					if (Directory.Exists(folder))
 					{
-						string[] files = Directory.GetFiles(item, "*.cookie");
-						string[] files2 = Directory.GetFiles(item, "*.default");
-						string[] files3 = Directory.GetFiles(item, "*.txt");
-						List<string> list = new List<string>();
-						list.AddRange(files);
-						list.AddRange(files2);
-						list.AddRange(files3);
-						foreach (string item2 in list)
+						List<string> cookieFiles = new List<string>();
+						cookieFiles.AddRange(Directory.GetFiles(folder, "*.cookie"));
+						cookieFiles.AddRange(Directory.GetFiles(folder, "*.default"));
+						cookieFiles.AddRange(Directory.GetFiles(folder, "*.txt"));
+						foreach (string cookieFile in cookieFiles)
 						{
 							if (worker != null && worker.CancellationPending)
 							{
 								break;
 							}
-							if (File.Exists(item2))
+							if (File.Exists(cookieFile))
 							{
-								if (!item2.Contains("index.dat"))
+								if (!cookieFile.Contains("index.dat"))
 								{
-									using (StreamReader streamReader = new StreamReader(item2))
+									using (StreamReader reader = new StreamReader(cookieFile))
 									{
-										while (!streamReader.EndOfStream)
+										while (!reader.EndOfStream)
 										{
 											if (worker != null && worker.CancellationPending)
 											{
 												break;
 											}
-											string name = streamReader.ReadLine();
-											string text = streamReader.ReadLine();
-											if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(name))
+											string name = reader.ReadLine();
+											string value = reader.ReadLine();
+											if (string.IsNullOrEmpty(value) || string.IsNullOrEmpty(name))
 											{
 												continue;
 											}
-											text = text.CleanInvalidXmlChars().EscapeXml();
-											string text2 = streamReader.ReadLine();
+											value = value.CleanInvalidXmlChars().EscapeXml();
+											string host = reader.ReadLine();
 											try
 											{
-												if (text2 != null)
+												if (host != null)
 												{
-													text2 = text2.Substring(0, text2.Length - 1);
+													host = host.Substring(0, host.Length - 1);
 												}
 											}
 											catch (Exception)
 											{
 											}
-											CookieItem item3 = new CookieItem(text, text2, name, item2);
-											cookies.Add(item3);
-											while (streamReader.ReadLine() != "*" && !streamReader.EndOfStream)
+											CookieItem cookie = new CookieItem(value, host, name, cookieFile);
+											cookies.Add(cookie);
+											while (reader.ReadLine() != "*" && !reader.EndOfStream)
 											{
 												if (worker != null && worker.CancellationPending)
 												{
@@ -208,7 +204,7 @@ namespace DuplicateScan
 										continue;
 									}
 								}
-								ReadCookiesXml(item2, cookies);
+								ReadCookiesXml(cookieFile, cookies);
 							}
 						}
 					}
@@ -221,9 +217,9 @@ namespace DuplicateScan
 
 		public static bool ReadCookiesXml(string fileName, List<CookieItem> cookies)
 		{
-			bool flag = true;
-			string text = string.Empty;
-			string text2 = string.Empty;
+			bool loaded = true;
+			string cookieName = string.Empty;
+			string cookieValue = string.Empty;
 			XmlDocument xmlDocument = new XmlDocument();
 			xmlDocument.XmlResolver = null;
 			try
@@ -232,19 +228,19 @@ namespace DuplicateScan
 			}
 			catch (XmlException ex)
 			{
-				flag = false;
+				loaded = false;
 				Util.Logger.Write("Error reading cookie xml (1)", ex.Message);
-				AddCookieAsFile(fileName, cookies, text, text2);
+				AddCookieAsFile(fileName, cookies, cookieName, cookieValue);
 			}
 			catch (Exception ex2)
 			{
-				flag = false;
+				loaded = false;
 				Util.Logger.Write("Error reading cookie xml (2)", ex2.Message);
-				AddCookieAsFile(fileName, cookies, text, text2);
+				AddCookieAsFile(fileName, cookies, cookieName, cookieValue);
 			}
 			try
 			{
-				if (xmlDocument.DocumentElement != null & flag)
+				if (xmlDocument.DocumentElement != null & loaded)
 				{
 					XmlElement documentElement = xmlDocument.DocumentElement;
 					if (!string.IsNullOrEmpty(documentElement.InnerXml))
@@ -257,49 +253,47 @@ namespace DuplicateScan
 								string value = xmlAttribute.Value;
 								if (name.Equals("name"))
 								{
-									text = value;
+									cookieName = value;
 								}
 								if (name.Equals("value"))
 								{
-									text2 = value;
+									cookieValue = value;
 								}
-								bool flag2 = !string.IsNullOrEmpty(text);
-								bool flag3 = !string.IsNullOrEmpty(text2);
-								if (!(flag2 & flag3))
+								if (string.IsNullOrEmpty(cookieName) || string.IsNullOrEmpty(cookieValue))
 								{
 									continue;
 								}
-								string fileName2 = Path.GetFileName(fileName);
-								if (string.IsNullOrEmpty(fileName2))
+								string shortFileName = Path.GetFileName(fileName);
+								if (string.IsNullOrEmpty(shortFileName))
 								{
 									continue;
 								}
-								string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(fileName2);
+								string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(shortFileName);
 								if (string.IsNullOrEmpty(fileNameWithoutExtension) || fileNameWithoutExtension.Length <= 3)
 								{
 									continue;
 								}
-								string text3 = fileNameWithoutExtension.Substring(0, fileNameWithoutExtension.Length - 3);
-								if (!string.IsNullOrEmpty(text3))
+								string host = fileNameWithoutExtension.Substring(0, fileNameWithoutExtension.Length - 3);
+								if (!string.IsNullOrEmpty(host))
 								{
-									CookieItem item = new CookieItem(text2, text3, text, fileName);
+									CookieItem item = new CookieItem(cookieValue, host, cookieName, fileName);
 									cookies.Add(item);
-									text = string.Empty;
-									text2 = string.Empty;
+									cookieName = string.Empty;
+									cookieValue = string.Empty;
 								}
 							}
 						}
 					}
 					else
 					{
-						AddCookieAsFile(fileName, cookies, text, text2);
+						AddCookieAsFile(fileName, cookies, cookieName, cookieValue);
 					}
 				}
 			}
 			catch (Exception ex3)
 			{
 				Util.Logger.Write("Error reading cookie xml (3)", ex3.Message);
-				AddCookieAsFile(fileName, cookies, text, text2);
+				AddCookieAsFile(fileName, cookies, cookieName, cookieValue);
 			}
 			return true;
 		}
@@ -308,12 +302,12 @@ namespace DuplicateScan
 		{
 			try
 			{
-				string fileName2 = Path.GetFileName(fileName);
-				if (string.IsNullOrEmpty(fileName2))
+				string shortFileName = Path.GetFileName(fileName);
+				if (string.IsNullOrEmpty(shortFileName))
 				{
 					return true;
 				}
-				string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(fileName2);
+				string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(shortFileName);
 				if (string.IsNullOrEmpty(fileNameWithoutExtension))
 				{
 					return true;
@@ -322,12 +316,12 @@ namespace DuplicateScan
 				{
 					return true;
 				}
-				string text = fileNameWithoutExtension.Substring(0, fileNameWithoutExtension.Length - 3);
-				if (string.IsNullOrEmpty(text))
+				string host = fileNameWithoutExtension.Substring(0, fileNameWithoutExtension.Length - 3);
+				if (string.IsNullOrEmpty(host))
 				{
 					return true;
 				}
-				CookieItem item = new CookieItem(value, text, name, fileName);
+				CookieItem item = new CookieItem(value, host, name, fileName);
 				cookies.Add(item);
 			}
 			catch (Exception)
@@ -342,26 +336,24 @@ namespace DuplicateScan
 			{
 				return DeletedCount;
 			}
-			int num = howMany;
-			int num2 = 0;
+			int deleted = 0;
 			try
 			{
-				string[] array = EdgiumPaths.GetProfileFolders();
-				foreach (string text in array)
+				foreach (string profileFolder in EdgiumPaths.GetProfileFolders())
 				{
-					string path = Path.Combine(text, "Cookies");
+					string path = Path.Combine(profileFolder, "Cookies");
 					if (File.Exists(path))
 					{
 						using (SQLiteConnection sql = SqlHelper.GetSql(path))
 						{
-							using (SQLiteCommand sQLiteCommand = sql.CreateCommand())
+							using (SQLiteCommand command = sql.CreateCommand())
 							{
-								sQLiteCommand.Connection.Open();
-								sQLiteCommand.CommandText = string.Format("DELETE FROM cookies WHERE rowid IN (SELECT rowid FROM cookies ORDER BY RANDOM() LIMIT {0})", howMany - num2);
-								num2 += sQLiteCommand.ExecuteNonQuery();
+								command.Connection.Open();
+								command.CommandText = string.Format("DELETE FROM cookies WHERE rowid IN (SELECT rowid FROM cookies ORDER BY RANDOM() LIMIT {0})", howMany - deleted);
+								deleted += command.ExecuteNonQuery();
 							}
 						}
-						if (num2 >= howMany)
+						if (deleted >= howMany)
 						{
 							break;
 						}
@@ -369,34 +361,31 @@ namespace DuplicateScan
 				}
 				try
 				{
-					foreach (string item in InternetExplorer.GetCookiesFolders())
+					foreach (string folder in InternetExplorer.GetCookiesFolders())
 					{
 						if (worker.CancellationPending)
 						{
 							break;
 						}
-						if (Directory.Exists(item))
+						if (Directory.Exists(folder))
 						{
-							string[] files = Directory.GetFiles(item, "*.cookie");
-							string[] files2 = Directory.GetFiles(item, "*.default");
-							string[] files3 = Directory.GetFiles(item, "*.txt");
-							List<string> list = new List<string>();
-							list.AddRange(files);
-							list.AddRange(files2);
-							list.AddRange(files3);
-							foreach (string item2 in list)
+							List<string> cookieFiles = new List<string>();
+							cookieFiles.AddRange(Directory.GetFiles(folder, "*.cookie"));
+							cookieFiles.AddRange(Directory.GetFiles(folder, "*.default"));
+							cookieFiles.AddRange(Directory.GetFiles(folder, "*.txt"));
+							foreach (string cookieFile in cookieFiles)
 							{
 								if (worker.CancellationPending)
 								{
 									break;
 								}
-								if (File.Exists(item2) && num2 < howMany)
+								if (File.Exists(cookieFile) && deleted < howMany)
 								{
-									if (item2.SilentDelete())
+									if (cookieFile.SilentDelete())
 									{
-										num2++;
+										deleted++;
 									}
-									if (num2 >= howMany)
+									if (deleted >= howMany)
 									{
 										break;
 									}
@@ -408,9 +397,9 @@ namespace DuplicateScan
 				catch (Exception)
 				{
 				}
-				for (int j = 0; j < num2; j++)
+				for (int j = 0; j < deleted; j++)
 				{
-					OnDelete(this, 100f * (float)j / (float)num);
+					OnDelete(this, 100f * j / howMany);
 				}
 			}
 			catch (Exception ex)
@@ -426,29 +415,28 @@ namespace DuplicateScan
 		{
 			try
 			{
-				string text;
+				string processName;
 				switch (browser)
 				{
 				case Browsers.Chrome:
-					text = "chrome";
+					processName = "chrome";
 					break;
 				case Browsers.Mz:
-					text = "msedge";
+					processName = "msedge";
 					break;
 				case Browsers.Ie:
-					text = "iexplore";
+					processName = "iexplore";
 					break;
 				default:
-					text = string.Empty;
+					processName = string.Empty;
 					break;
 				}
 				Bsm.Args args = new Bsm.Args();
 				args.TargetPath = dbPath;
 				args.DestinationPath = tmpFileName;
 				args.Option = Bsm.Args.Options.Copy;
-				args.TargetProcesses = new string[1] { text };
-				Bsm.Args args2 = args;
-				Bsm.Basem.CopyLocked(args2);
+				args.TargetProcesses = new[] { processName };
+				Bsm.Basem.CopyLocked(args);
 			}
 			catch (Exception ex)
 			{
