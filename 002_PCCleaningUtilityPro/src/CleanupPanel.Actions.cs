@@ -14,15 +14,13 @@ using Setup;
 
 public sealed partial class CleanupPanel : UserControl
 {
-    private void OnButtonMouseDown(object e, MouseEventArgs @as)
+    private void OnPanelMouseClick(object sender, MouseEventArgs e)
     {
-        bool flag = this.ScanThread != null && this.ScanThread.IsAlive || this.CleanThread != null && this.CleanThread.IsAlive;
-
-        if (flag)
+        if (ScanThread != null && ScanThread.IsAlive || CleanThread != null && CleanThread.IsAlive)
         {
             return;
         }
-        this.GetHost().OnTitleBarMouseUp(@as);
+        GetHost().OnTitleBarMouseUp(e);
     }
 
     internal void ApplyScanResults(bool e, bool? @as = null)

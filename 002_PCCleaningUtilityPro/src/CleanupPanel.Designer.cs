@@ -975,7 +975,7 @@ public sealed partial class CleanupPanel : UserControl
 		LinkHintLabel.TabIndex = 144;
 		LinkHintLabel.Text = "Töröljön mindent ⇩";
 		LinkHintLabel.TextAlign = ContentAlignment.MiddleCenter;
-		LinkHintLabel.Click += OnRefreshClick;
+		LinkHintLabel.Click += OnShowResultsClick;
 		// 
 		// SubtitleLabel
 		// 
@@ -1071,7 +1071,7 @@ public sealed partial class CleanupPanel : UserControl
 		HeadingLabelD.StateCommon.TextColor = Color.Red;
 		HeadingLabelD.Text = "✓";
 		HeadingLabelD.TextAlign = ContentAlignment.MiddleCenter;
-		HeadingLabelD.TextChanged += OnRecalculateClick;
+		HeadingLabelD.TextChanged += OnRegistryCountChanged;
 		// 
 		// CategoryNameLabelA
 		// 
@@ -1382,9 +1382,9 @@ public sealed partial class CleanupPanel : UserControl
 		DoubleBuffered = true;
 		Name = "CleanupPanel";
 		Size = new Size(900, 567);
-		Load += HandleResize;
-		MouseClick += OnButtonMouseDown;
-		MouseDown += OnHostMouseClick;
+		Load += OnPanelLoad;
+		MouseClick += OnPanelMouseClick;
+		MouseDown += OnPanelMouseDown;
 		((System.ComponentModel.ISupportInitialize)(BrandPicture)).EndInit();
 		((System.ComponentModel.ISupportInitialize)(IconPictureA)).EndInit();
 		((System.ComponentModel.ISupportInitialize)(IconPictureB)).EndInit();

@@ -43,7 +43,7 @@ public sealed partial class CleanupPanel : UserControl
         }
         return result;
     }
-    private void HandleResize(object sender, EventArgs e)
+    private void OnPanelLoad(object sender, EventArgs e)
     {
         this.ReflowControls();
     }

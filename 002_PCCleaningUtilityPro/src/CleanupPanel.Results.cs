@@ -897,7 +897,7 @@ public sealed partial class CleanupPanel : UserControl
         {
         }
     }
-    private void OnHostMouseClick(object sender, MouseEventArgs e)
+    private void OnPanelMouseDown(object sender, MouseEventArgs e)
     {
         GetHost().OnTitleBarMouseDown(e);
     }

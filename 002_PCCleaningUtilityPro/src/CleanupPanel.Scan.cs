@@ -64,9 +64,9 @@ public sealed partial class CleanupPanel : UserControl
                     ScanWorker = new BackgroundWorker();
 
                     scanner.Found -= OnItemFound;
-                    scanner.ScanStarted -= UpdateButtonStates;
+                    scanner.ScanStarted -= OnScanStarted;
                     scanner.Found += OnItemFound;
-                    scanner.ScanStarted += UpdateButtonStates;
+                    scanner.ScanStarted += OnScanStarted;
                     scanner.Analyse(ScanWorker, null);
                 }
             }
@@ -363,9 +363,9 @@ public sealed partial class CleanupPanel : UserControl
                     ScanWorker = new BackgroundWorker();
 
                     scanner.Found -= OnItemFound;
-                    scanner.ScanStarted -= UpdateButtonStates;
+                    scanner.ScanStarted -= OnScanStarted;
                     scanner.Found += OnItemFound;
-                    scanner.ScanStarted += UpdateButtonStates;
+                    scanner.ScanStarted += OnScanStarted;
                     scanner.Analyse(ScanWorker, null);
                 }
             }
@@ -488,7 +488,7 @@ public sealed partial class CleanupPanel : UserControl
         }
     }
 
-    private void UpdateButtonStates(object sender)
+    private void OnScanStarted(object sender)
     {
         var scanner = sender as DuplicateScan.Scanner;
         var scannerName = string.Empty;
@@ -947,7 +947,7 @@ public sealed partial class CleanupPanel : UserControl
         }
     }
 
-    public void OnRefreshClick(object sender, EventArgs e)
+    public void OnShowResultsClick(object sender, EventArgs e)
     {
         if (ResultPanelView.loadWorker.IsBusy == false)
         {
@@ -1061,7 +1061,7 @@ public sealed partial class CleanupPanel : UserControl
         GetHost().PaletteContextMenu.Show(HelpLinkLabel);
     }
 
-    private void OnRecalculateClick(object sender, EventArgs e)
+    private void OnRegistryCountChanged(object sender, EventArgs e)
     {
         UpdateResultLabel();
     }
