@@ -333,54 +333,46 @@ public sealed partial class CleanupPanel : UserControl
         return num;
     }
 
-    private void UpdateCategoryCount(CleanCategory e)
+    private void UpdateCategoryCount(CleanCategory category)
     {
-        CleanCategory category = e;
         switch (category)
         {
             case CleanCategory.System:
                 this.ScannedFileCount = BadRegKeys.Count;
-                bool isHandleCreated = this.IsHandleCreated;
-                if (isHandleCreated)
+                if (IsHandleCreated)
                 {
-                    this.BeginInvoke(new CleanupPanel.ResetHandler(this.DisableMainPanel));
+                    BeginInvoke(new RegistryRefreshHandler(RefreshRegistryRow));
                 }
                 break;
             case CleanCategory.Temporary:
                 this.ErrorCount = this.InternetTempScanner.Count + this.SystemTempScanner.Count;
-                bool isHandleCreated2 = this.IsHandleCreated;
-                if (isHandleCreated2)
+                if (IsHandleCreated)
                 {
-                    this.BeginInvoke(new CleanupPanel.StoppedHandler(this.DisableSecondPanel));
+                    BeginInvoke(new TempFilesRefreshHandler(RefreshTempFilesRow));
                 }
                 break;
             case CleanCategory.Caches:
                 this.SkippedCount = this.SystemLogScanner.Count + this.MemoryDumpScanner.Count + this.ThumbCacheScanner.Count + this.WindowsSearchScanner.Count;
-                bool isHandleCreated3 = this.IsHandleCreated;
-                if (isHandleCreated3)
+                if (IsHandleCreated)
                 {
-                    this.BeginInvoke(new CleanupPanel.CachesRefreshHandler(this.DisableFirstPanel));
+                    BeginInvoke(new CachesRefreshHandler(RefreshCachesRow));
                 }
                 break;
             case CleanCategory.Blue:
-                bool flag = this.RecycleBinScanner != null;
-                if (flag)
+                if (RecycleBinScanner != null)
                 {
                     this.ScannedFolderCount = this.RecycleBinScanner.Count;
                 }
-                bool isHandleCreated4 = this.IsHandleCreated;
-                if (isHandleCreated4)
+                if (IsHandleCreated)
                 {
-                    this.BeginInvoke(new CleanupPanel.BlueRefreshHandler(this.DisableThirdPanel));
+                    BeginInvoke(new BlueRefreshHandler(RefreshRecycleBinRow));
                 }
                 break;
             case CleanCategory.Cookies:
                 this.TotalItemCount = this.ChromeCookieScanner.Count + this.FirefoxCookieScanner.Count + this.EdgeCookieScanner.Count;
-                bool isHandleCreated5 = this.IsHandleCreated;
-                if (isHandleCreated5)
+                if (IsHandleCreated)
                 {
-                    this.BeginInvoke(new CleanupPanel.CookiesRefreshHandler(this.DisableStatusPanel));
-                    break;
+                    BeginInvoke(new CookiesRefreshHandler(RefreshCookiesRow));
                 }
                 break;
             default:
@@ -388,7 +380,7 @@ public sealed partial class CleanupPanel : UserControl
         }
     }
 
-    private void ShowFileErrorSummary(bool e)
+    private void ShowCookiesRow(bool done)
     {
         this.CategoryNameLabelA.Visible = (this.HeadingLabelD.Visible = true);
         this.CategoryNameLabelB.Visible = (this.HintLabelA.Visible = (this.DetailTitleLabel.Visible = true));
@@ -401,7 +393,7 @@ public sealed partial class CleanupPanel : UserControl
         this.StatusTextLabel.Refresh();
     }
 
-    private void ShowSecondaryCountLabel(bool e)
+    private void ShowRecycleBinRow(bool done)
     {
         this.CategoryNameLabelA.Visible = (this.HeadingLabelD.Visible = true);
         this.CategoryNameLabelB.Visible = (this.HintLabelA.Visible = (this.DetailTitleLabel.Visible = true));
@@ -419,7 +411,7 @@ public sealed partial class CleanupPanel : UserControl
         this.StatusTextLabel.Refresh();
     }
 
-    private void ShowPrimaryCountLabel(bool e)
+    private void ShowRegistryRow(bool done)
     {
         this.CategoryNameLabelA.Visible = (this.HeadingLabelD.Visible = true);
         this.CategoryNameLabelB.Visible = (this.HintLabelA.Visible = (this.DetailTitleLabel.Visible = true));
@@ -432,7 +424,7 @@ public sealed partial class CleanupPanel : UserControl
         this.StatusTextLabel.Refresh();
     }
 
-    private void ShowTertiaryCountLabel(bool e)
+    private void ShowTempFilesRow(bool done)
     {
         this.CategoryNameLabelA.Visible = (this.HeadingLabelD.Visible = true);
         this.CategoryNameLabelB.Visible = (this.HintLabelA.Visible = (this.DetailTitleLabel.Visible = true));
@@ -450,7 +442,7 @@ public sealed partial class CleanupPanel : UserControl
         this.StatusTextLabel.Refresh();
     }
 
-    private void ShowQuaternaryCountLabel(bool e)
+    private void ShowCachesRow(bool done)
     {
         this.CategoryNameLabelA.Visible = (this.HeadingLabelD.Visible = true);
         this.CategoryNameLabelB.Visible = (this.HintLabelA.Visible = (this.DetailTitleLabel.Visible = true));

@@ -8,29 +8,29 @@ public sealed partial class CleanupPanel : UserControl
 {
     #region "Private Subroutines - Events"
 
-    private void DisableMainPanel()
+    private void RefreshRegistryRow()
     {
-        ShowPrimaryCountLabel(false);
+        ShowRegistryRow(false);
     }
 
-    private void DisableSecondPanel()
+    private void RefreshTempFilesRow()
     {
-        ShowTertiaryCountLabel(false);
+        ShowTempFilesRow(false);
     }
 
-    private void DisableFirstPanel()
+    private void RefreshCachesRow()
     {
-        ShowQuaternaryCountLabel(false);
+        ShowCachesRow(false);
     }
 
-    private void DisableThirdPanel()
+    private void RefreshRecycleBinRow()
     {
-        ShowSecondaryCountLabel(false);
+        ShowRecycleBinRow(false);
     }
 
-    private void DisableStatusPanel()
+    private void RefreshCookiesRow()
     {
-        ShowFileErrorSummary(false);
+        ShowCookiesRow(false);
     }
 
     private void ClearStatusLabel()
@@ -39,21 +39,21 @@ public sealed partial class CleanupPanel : UserControl
         ActionLabelA.Text = StringTable.ul(1015272740);
     }
 
-    private void ClearFirstPair()
+    private void ResetTempFilesRow()
     {
         ScanFlagD = true;
         DetailTitleLabel.Text = StringTable.ul(1015272740);
         HintLabelA.Text = StringTable.ul(1015272740);
     }
 
-    private void ClearSecondPair()
+    private void ResetCachesRow()
     {
         ScanFlagE = true;
         HeadingLabelE.Text = StringTable.ul(1015272740);
         HintLabelB.Text = StringTable.ul(1015272740);
     }
 
-    private void ClearThirdPair()
+    private void ResetRecycleBinRow()
     {
         DescriptionLabelB.Text = StringTable.ul(1015272740);
         DescriptionLabelA.Text = StringTable.ul(1015272740);
@@ -72,7 +72,7 @@ public sealed partial class CleanupPanel : UserControl
     public delegate void FileFoundHandler(object sender, FoundEventArgs e);
     public delegate void ProgressChangedHandler(object sender, float progress);
     public delegate void BlueRefreshHandler();
-    public delegate void ResetHandler();
+    public delegate void RegistryRefreshHandler();
     public delegate void CachesRefreshHandler();
     public delegate void CompletedHandler();
     public delegate void NotifyHandler(object sender);
@@ -80,7 +80,7 @@ public sealed partial class CleanupPanel : UserControl
     private delegate void MessageHandler(string message);
     private delegate void ModeChangedHandler(bool value, CleanCategory category);
     public delegate void CookiesRefreshHandler();
-    public delegate void StoppedHandler();
+    public delegate void TempFilesRefreshHandler();
     private delegate void FlagHandler(bool value);
 
     #endregion

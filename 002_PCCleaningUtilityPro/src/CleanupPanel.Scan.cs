@@ -517,7 +517,7 @@ public sealed partial class CleanupPanel : UserControl
 
             if (sft1)
             {
-                this.Invoke(new Action(ClearFirstPair));
+                Invoke(new Action(ResetTempFilesRow));
             }
 
             var sft2 = !ScanFlagE &&
@@ -526,14 +526,14 @@ public sealed partial class CleanupPanel : UserControl
 
             if (sft2)
             {
-                this.Invoke(new Action(ClearSecondPair));
+                Invoke(new Action(ResetCachesRow));
             }
 
             var sft3 = scannerName == StringTable.ul(1015280533);
 
             if (sft3)
             {
-                this.Invoke(new Action(ClearThirdPair));
+                Invoke(new Action(ResetRecycleBinRow));
             }
 
             var sft4 = !ScanFlagF &&
@@ -758,23 +758,23 @@ public sealed partial class CleanupPanel : UserControl
             OverallProgressBar.Value = OverallProgressBar.Maximum;
             if (cate == CleanCategory.System)
             {
-                ShowPrimaryCountLabel(true);
+                ShowRegistryRow(true);
             }
             if (cate == CleanCategory.Temporary)
             {
-                ShowTertiaryCountLabel(true);
+                ShowTempFilesRow(true);
             }
             if (cate == CleanCategory.Caches)
             {
-                ShowQuaternaryCountLabel(true);
+                ShowCachesRow(true);
             }
             if (cate == CleanCategory.Blue)
             {
-                ShowSecondaryCountLabel(true);
+                ShowRecycleBinRow(true);
             }
             if (cate == CleanCategory.Cookies)
             {
-                ShowFileErrorSummary(true);
+                ShowCookiesRow(true);
             }
             return;
         }
@@ -783,23 +783,23 @@ public sealed partial class CleanupPanel : UserControl
         {
             if (cate == CleanCategory.System)
             {
-                ShowPrimaryCountLabel(false);
+                ShowRegistryRow(false);
             }
             if (cate == CleanCategory.Temporary)
             {
-                ShowTertiaryCountLabel(false);
+                ShowTempFilesRow(false);
             }
             if (cate == CleanCategory.Caches)
             {
-                ShowQuaternaryCountLabel(false);
+                ShowCachesRow(false);
             }
             if (cate == CleanCategory.Blue)
             {
-                ShowSecondaryCountLabel(false);
+                ShowRecycleBinRow(false);
             }
             if (cate == CleanCategory.Cookies)
             {
-                ShowFileErrorSummary(false);
+                ShowCookiesRow(false);
             }
 
             OverallProgressBar.Value = OverallProgressBar.Value + 1;
