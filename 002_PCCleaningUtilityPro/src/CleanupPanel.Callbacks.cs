@@ -35,20 +35,20 @@ public sealed partial class CleanupPanel : UserControl
 
     private void ClearStatusLabel()
     {
-        ScanFlagF = true;
+        CookiesRowReset = true;
         ActionLabelA.Text = StringTable.ul(1015272740);
     }
 
     private void ResetTempFilesRow()
     {
-        ScanFlagD = true;
+        TempFilesRowReset = true;
         DetailTitleLabel.Text = StringTable.ul(1015272740);
         HintLabelA.Text = StringTable.ul(1015272740);
     }
 
     private void ResetCachesRow()
     {
-        ScanFlagE = true;
+        CachesRowReset = true;
         HeadingLabelE.Text = StringTable.ul(1015272740);
         HintLabelB.Text = StringTable.ul(1015272740);
     }
@@ -61,7 +61,7 @@ public sealed partial class CleanupPanel : UserControl
 
     private void MarkStatusCleared()
     {
-        ScanFlagF = true;
+        CookiesRowReset = true;
         ActionLabelA.Text = StringTable.ul(1015272740);
     }
 

@@ -84,7 +84,7 @@ public sealed partial class CleanupPanel : UserControl
                         var s = DateTime.Now;
                         alSize = new List<string>();
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetVirtualDevices())
                         {
@@ -100,7 +100,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(u.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetSystemFonts())
                         {
@@ -116,7 +116,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(p.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetSystemHelp())
                         {
@@ -147,7 +147,7 @@ public sealed partial class CleanupPanel : UserControl
                         var s = DateTime.Now;
                         alSize = new List<string>();
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetControlScan())
                         {
@@ -180,7 +180,7 @@ public sealed partial class CleanupPanel : UserControl
                         var s = DateTime.Now;
                         alSize = new List<string>();
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetInstallationStrings())
                         {
@@ -196,7 +196,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(p.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetHistoryStart())
                         {
@@ -212,7 +212,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(pp.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetUserScan())
                         {
@@ -228,7 +228,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(pp.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetSystemSoft())
                         {
@@ -244,7 +244,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(pp.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetStartupEnt())
                         {
@@ -260,7 +260,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(pp.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetMru())
                         {
@@ -401,7 +401,7 @@ public sealed partial class CleanupPanel : UserControl
             NotifyUiThread();
 
             //End scan
-            BeginSection(CleanCategory.System);
+            CompleteProgress(CleanCategory.System);
         }
 
         Thread.EndCriticalRegion();
@@ -500,7 +500,7 @@ public sealed partial class CleanupPanel : UserControl
 
         if (!SettingsStore.GetRegged())
         {
-            var sft0 = !ScanFlagF &&
+            var sft0 = !CookiesRowReset &&
                        (scannerName == StringTable.ul(1015279641) ||
                         scannerName == StringTable.ul(1015279629) ||
                         scannerName == StringTable.ul(1015279648));
@@ -512,7 +512,7 @@ public sealed partial class CleanupPanel : UserControl
         }
         else
         {
-            var sft1 = !ScanFlagD &&
+            var sft1 = !TempFilesRowReset &&
                        (scannerName == StringTable.ul(1015280571) || scannerName == StringTable.ul(1015280519));
 
             if (sft1)
@@ -520,7 +520,7 @@ public sealed partial class CleanupPanel : UserControl
                 Invoke(new Action(ResetTempFilesRow));
             }
 
-            var sft2 = !ScanFlagE &&
+            var sft2 = !CachesRowReset &&
                        (scannerName == StringTable.ul(1015280552) || scannerName == StringTable.ul(1015279709) ||
                         scannerName == StringTable.ul(1015279729) || scannerName == StringTable.ul(1015279719));
 
@@ -536,7 +536,7 @@ public sealed partial class CleanupPanel : UserControl
                 Invoke(new Action(ResetRecycleBinRow));
             }
 
-            var sft4 = !ScanFlagF &&
+            var sft4 = !CookiesRowReset &&
                        (scannerName == StringTable.ul(1015279641) || scannerName == StringTable.ul(1015279629) ||
                         scannerName == StringTable.ul(1015279648));
 
@@ -743,7 +743,7 @@ public sealed partial class CleanupPanel : UserControl
         return ds;
     }
 
-    private void BeginSection(CleanCategory cate)
+    private void CompleteProgress(CleanCategory cate)
     {
         if (IsHandleCreated)
         {
@@ -806,7 +806,7 @@ public sealed partial class CleanupPanel : UserControl
         }
     }
 
-    private void EndSection(CleanCategory cate)
+    private void AdvanceProgress(CleanCategory cate)
     {
         if (IsHandleCreated)
         {

@@ -72,9 +72,9 @@ public sealed partial class CleanupPanel : UserControl
     private bool ScanFlagA;
     private bool ScanFlagB;
     private bool ScanFlagC;
-    private bool ScanFlagD;
-    private bool ScanFlagE;
-    private bool ScanFlagF;
+    private bool TempFilesRowReset;
+    private bool CachesRowReset;
+    private bool CookiesRowReset;
     private KryptonWrapLabel HeadingLabelA;
     private KryptonWrapLabel HeadingLabelB;
     private KryptonWrapLabel HeadingLabelC;
@@ -401,7 +401,7 @@ public sealed partial class CleanupPanel : UserControl
         ScanFlagA = false;
         ScanFlagB = false;
         ScanFlagC = false;
-        ScanFlagD = ScanFlagE = ScanFlagF = false;
+        TempFilesRowReset = CachesRowReset = CookiesRowReset = false;
 
         foreach (var scanner in ActiveScanners)
         {
