@@ -78,17 +78,12 @@ public sealed partial class CleanupPanel : UserControl
                     this.ErrorCount = 0;
                     this.SkippedCount = 0;
                     this.TotalItemCount = 0;
-                    KryptonWrapLabel kryptonWrapLabel = this.ActionLabelA;
-                    KryptonWrapLabel kryptonWrapLabel2 = this.DescriptionLabelB;
-                    KryptonWrapLabel kryptonWrapLabel3 = this.HeadingLabelE;
-                    KryptonWrapLabel kryptonWrapLabel4 = this.DetailTitleLabel;
-                    KryptonWrapLabel kryptonWrapLabel5 = this.DescriptionLabelA;
                     this.HintLabelA.Text = (this.HintLabelB.Text = "N/A");
-                    kryptonWrapLabel5.Text = (this.DescriptionLabelA.Text = "N/A");
-                    kryptonWrapLabel4.Text = (this.DetailTitleLabel.Text = "N/A");
-                    kryptonWrapLabel3.Text = (this.HeadingLabelE.Text = "N/A");
-                    kryptonWrapLabel2.Text = (this.DescriptionLabelB.Text = "N/A");
-                    kryptonWrapLabel.Text = (this.ActionLabelA.Text = "N/A");
+                    DescriptionLabelA.Text = "N/A";
+                    DetailTitleLabel.Text = "N/A";
+                    HeadingLabelE.Text = "N/A";
+                    DescriptionLabelB.Text = "N/A";
+                    ActionLabelA.Text = "N/A";
                 }
             }
             bool flag7 = SettingsStore.GetRegged();
@@ -128,17 +123,12 @@ public sealed partial class CleanupPanel : UserControl
                     this.ErrorCount = 0;
                     this.SkippedCount = 0;
                     this.TotalItemCount = 0;
-                    KryptonWrapLabel kryptonWrapLabel6 = this.ActionLabelA;
-                    KryptonWrapLabel kryptonWrapLabel7 = this.DescriptionLabelB;
-                    KryptonWrapLabel kryptonWrapLabel8 = this.HeadingLabelE;
-                    KryptonWrapLabel kryptonWrapLabel9 = this.DetailTitleLabel;
-                    KryptonWrapLabel kryptonWrapLabel10 = this.DescriptionLabelA;
                     this.HintLabelA.Text = (this.HintLabelB.Text = "N/A");
-                    kryptonWrapLabel10.Text = (this.DescriptionLabelA.Text = "N/A");
-                    kryptonWrapLabel9.Text = (this.DetailTitleLabel.Text = "N/A");
-                    kryptonWrapLabel8.Text = (this.HeadingLabelE.Text = "N/A");
-                    kryptonWrapLabel7.Text = (this.DescriptionLabelB.Text = "N/A");
-                    kryptonWrapLabel6.Text = (this.ActionLabelA.Text = "N/A");
+                    DescriptionLabelA.Text = "N/A";
+                    DetailTitleLabel.Text = "N/A";
+                    HeadingLabelE.Text = "N/A";
+                    DescriptionLabelB.Text = "N/A";
+                    ActionLabelA.Text = "N/A";
                 }
             }
         }
