@@ -845,13 +845,12 @@ public sealed partial class CleanupPanel : UserControl
     }
     private MainForm GetHost()
     {
-        var host = ScanEngine;
-        return host;
+        return Host;
     }
     public void Bind(MainForm host)
     {
         ResultPanelView.HostForm = host;
-        ScanEngine = host;
+        Host = host;
         InternetTempScanner = GetHost().InternetTempScanner;
         ThumbCacheScanner = GetHost().ThumbCacheScanner;
         SystemTempScanner = GetHost().SystemTempScanner;
@@ -869,12 +868,12 @@ public sealed partial class CleanupPanel : UserControl
     {
         try
         {
-            Controls[StringTable.Get(1015278796)].Click += ScanEngine.OnHomeClick;
-            Controls[StringTable.Get(1015278843)].Click += ScanEngine.OnScanClick;
-            Controls[StringTable.Get(1015278818)].Click += ScanEngine.OnDefragClick;
-            Controls[StringTable.Get(1015278825)].Click += ScanEngine.OnBackupClick;
-            Controls[StringTable.Get(1015278736)].Click += ScanEngine.OnSettingsClick;
-            Controls[StringTable.Get(1015278751)].Click += ScanEngine.OnRegisterClick;
+            Controls[StringTable.Get(1015278796)].Click += Host.OnHomeClick;
+            Controls[StringTable.Get(1015278843)].Click += Host.OnScanClick;
+            Controls[StringTable.Get(1015278818)].Click += Host.OnDefragClick;
+            Controls[StringTable.Get(1015278825)].Click += Host.OnBackupClick;
+            Controls[StringTable.Get(1015278736)].Click += Host.OnSettingsClick;
+            Controls[StringTable.Get(1015278751)].Click += Host.OnRegisterClick;
             Controls[StringTable.Get(1015278751)].Cursor = Cursors.Hand;
         }
         catch
@@ -885,12 +884,12 @@ public sealed partial class CleanupPanel : UserControl
     {
         try
         {
-            Controls[StringTable.Get(1015278796)].Click -= ScanEngine.OnHomeClick;
-            Controls[StringTable.Get(1015278843)].Click -= ScanEngine.OnScanClick;
-            Controls[StringTable.Get(1015278818)].Click -= ScanEngine.OnDefragClick;
-            Controls[StringTable.Get(1015278825)].Click -= ScanEngine.OnBackupClick;
-            Controls[StringTable.Get(1015278736)].Click -= ScanEngine.OnSettingsClick;
-            Controls[StringTable.Get(1015278751)].Click -= ScanEngine.OnRegisterClick;
+            Controls[StringTable.Get(1015278796)].Click -= Host.OnHomeClick;
+            Controls[StringTable.Get(1015278843)].Click -= Host.OnScanClick;
+            Controls[StringTable.Get(1015278818)].Click -= Host.OnDefragClick;
+            Controls[StringTable.Get(1015278825)].Click -= Host.OnBackupClick;
+            Controls[StringTable.Get(1015278736)].Click -= Host.OnSettingsClick;
+            Controls[StringTable.Get(1015278751)].Click -= Host.OnRegisterClick;
             Controls[StringTable.Get(1015278751)].Cursor = Cursors.Default;
         }
         catch

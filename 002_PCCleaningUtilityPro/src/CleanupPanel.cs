@@ -41,7 +41,7 @@ public sealed partial class CleanupPanel : UserControl
     private KolaciciCh ChromeCookieScanner;
     private KolaciciFf FirefoxCookieScanner;
     private KolaciciEdgium EdgeCookieScanner;
-    private MainForm ScanEngine;
+    private MainForm Host;
     private BackgroundWorker ScanWorker;
     private int ScanTally01;
     private int ScanTally02;
