@@ -27,8 +27,8 @@ public sealed partial class CleanupPanel : UserControl
     {
         this.ConfirmResult = @as;
         this.IsPaused = e;
-        bool flag = false;
-        bool flag2 = false;
+        bool registryLoaded = false;
+        bool filesLoaded = false;
         UpdateCleanupImage();
         bool flag3 = SettingsStore.GetRegged();
         DataSet dataSet;
@@ -43,7 +43,7 @@ public sealed partial class CleanupPanel : UserControl
                     this.ScanResultTableA = dataSet.Tables[0];
                     this.ScannedFileCount = Convert.ToInt32(this.ScanResultTableA.Rows[0]["PronadjeniBlueapps"]);
                     this.HeadingLabelD.Text = this.FormatSize(this.ScannedFileCount);
-                    flag = true;
+                    registryLoaded = true;
                 }
                 catch
                 {
@@ -70,7 +70,7 @@ public sealed partial class CleanupPanel : UserControl
                 {
                     dataSet = Setup.Mutual.DecryptFile(Setup.Mutual.XmlFileErrorsDataPath);
                     this.TotalItemCount = num;
-                    flag2 = true;
+                    filesLoaded = true;
                 }
                 catch
                 {
@@ -115,7 +115,7 @@ public sealed partial class CleanupPanel : UserControl
                     this.ErrorCount = errorCount;
                     this.SkippedCount = skippedCount;
                     this.TotalItemCount = totalCount;
-                    flag2 = true;
+                    filesLoaded = true;
                 }
                 catch
                 {
@@ -150,8 +150,7 @@ public sealed partial class CleanupPanel : UserControl
                 this.HintLabelB.Text = (GetHost().HasLicenseFlagC() ? "OK" : "N/A");
             }
         }
-        bool flag9 = !flag && !flag2;
-        if (flag9)
+        if (!registryLoaded && !filesLoaded)
         {
             bool flag10 = !SettingsStore.GetRegged();
             if (flag10)
@@ -201,8 +200,7 @@ public sealed partial class CleanupPanel : UserControl
         this.ProgressPanelB.Visible = true;
         this.CategoryTitleLabel.Visible = SettingsStore.GetRegged();
         this.OverallProgressBar.Visible = false;
-        bool flag12 = !flag && !flag2 || this.DetailsEnabled;
-        if (flag12)
+        if (!registryLoaded && !filesLoaded || DetailsEnabled)
         {
             this.DetailsEnabled = false;
             BeginCleanupScan();

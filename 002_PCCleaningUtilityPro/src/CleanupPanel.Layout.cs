@@ -132,8 +132,7 @@ public sealed partial class CleanupPanel : UserControl
     }
     protected override void Dispose(bool disposing)
     {
-        bool flag = disposing && this.ComponentContainer != null;
-        if (flag)
+        if (disposing && ComponentContainer != null)
         {
             this.ComponentContainer.Dispose();
         }

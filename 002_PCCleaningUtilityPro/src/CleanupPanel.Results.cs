@@ -342,8 +342,7 @@ public sealed partial class CleanupPanel : UserControl
     private void SaveRegistryReport(out int registryAll)
     {
         registryAll = 0;
-        bool userCancelled = BadRegKeys.Count == 0;
-        if (userCancelled)
+        if (BadRegKeys.Count == 0)
         {
             Mutual.ClearAndSaveAsNoRegistryErrors();
         }
@@ -575,16 +574,14 @@ public sealed partial class CleanupPanel : UserControl
     }
     private void OnPrimaryButtonClick(object sender, EventArgs e)
     {
-        bool test = ScanThread != null && ScanThread.IsAlive || CleanThread != null && CleanThread.IsAlive;
-        if (test)
+        if (ScanThread != null && ScanThread.IsAlive || CleanThread != null && CleanThread.IsAlive)
         {
             StopRegistryScanThread();
             StopFileScanThread();
         }
         else
         {
-            bool hasAnyFilesToclear = GetHost() != null;
-            if (hasAnyFilesToclear)
+            if (GetHost() != null)
             {
                 GetHost().TopMost = true;
             }
