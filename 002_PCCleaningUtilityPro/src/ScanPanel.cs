@@ -665,7 +665,7 @@ public sealed class ScanPanel : UserControl
 
     /// <summary>Called when the background worker has completed the cleaning.
     /// </summary>
-    private void DoWorks(object sender, RunWorkerCompletedEventArgs e)
+    private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
         m_isWorking = false;
 
@@ -766,7 +766,7 @@ public sealed class ScanPanel : UserControl
         // 
         this.worker.WorkerSupportsCancellation = true;
         this.worker.DoWork += new DoWorkEventHandler(this.worker_DoWork);
-        this.worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.DoWorks);
+        this.worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.worker_RunWorkerCompleted);
         // 
         // Label_TopLabel
         // 
