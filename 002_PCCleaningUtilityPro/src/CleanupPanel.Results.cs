@@ -342,8 +342,7 @@ public sealed partial class CleanupPanel : UserControl
     private void SaveRegistryReport(out int registryAll)
     {
         registryAll = 0;
-        bool userCancelled = BadRegKeys.Count == 0;
-        if (userCancelled)
+        if (BadRegKeys.Count == 0)
         {
             Mutual.ClearAndSaveAsNoRegistryErrors();
         }
@@ -575,16 +574,14 @@ public sealed partial class CleanupPanel : UserControl
     }
     private void OnPrimaryButtonClick(object sender, EventArgs e)
     {
-        bool test = ScanThread != null && ScanThread.IsAlive || CleanThread != null && CleanThread.IsAlive;
-        if (test)
+        if (ScanThread != null && ScanThread.IsAlive || CleanThread != null && CleanThread.IsAlive)
         {
             StopRegistryScanThread();
             StopFileScanThread();
         }
         else
         {
-            bool hasAnyFilesToclear = GetHost() != null;
-            if (hasAnyFilesToclear)
+            if (GetHost() != null)
             {
                 GetHost().TopMost = true;
             }
@@ -845,13 +842,12 @@ public sealed partial class CleanupPanel : UserControl
     }
     private MainForm GetHost()
     {
-        var host = ScanEngine;
-        return host;
+        return Host;
     }
     public void Bind(MainForm host)
     {
         ResultPanelView.HostForm = host;
-        ScanEngine = host;
+        Host = host;
         InternetTempScanner = GetHost().InternetTempScanner;
         ThumbCacheScanner = GetHost().ThumbCacheScanner;
         SystemTempScanner = GetHost().SystemTempScanner;
@@ -869,12 +865,12 @@ public sealed partial class CleanupPanel : UserControl
     {
         try
         {
-            Controls[StringTable.Get(1015278796)].Click += ScanEngine.OnHomeClick;
-            Controls[StringTable.Get(1015278843)].Click += ScanEngine.OnScanClick;
-            Controls[StringTable.Get(1015278818)].Click += ScanEngine.OnDefragClick;
-            Controls[StringTable.Get(1015278825)].Click += ScanEngine.OnBackupClick;
-            Controls[StringTable.Get(1015278736)].Click += ScanEngine.OnSettingsClick;
-            Controls[StringTable.Get(1015278751)].Click += ScanEngine.OnRegisterClick;
+            Controls[StringTable.Get(1015278796)].Click += Host.OnHomeClick;
+            Controls[StringTable.Get(1015278843)].Click += Host.OnScanClick;
+            Controls[StringTable.Get(1015278818)].Click += Host.OnDefragClick;
+            Controls[StringTable.Get(1015278825)].Click += Host.OnBackupClick;
+            Controls[StringTable.Get(1015278736)].Click += Host.OnSettingsClick;
+            Controls[StringTable.Get(1015278751)].Click += Host.OnRegisterClick;
             Controls[StringTable.Get(1015278751)].Cursor = Cursors.Hand;
         }
         catch
@@ -885,19 +881,19 @@ public sealed partial class CleanupPanel : UserControl
     {
         try
         {
-            Controls[StringTable.Get(1015278796)].Click -= ScanEngine.OnHomeClick;
-            Controls[StringTable.Get(1015278843)].Click -= ScanEngine.OnScanClick;
-            Controls[StringTable.Get(1015278818)].Click -= ScanEngine.OnDefragClick;
-            Controls[StringTable.Get(1015278825)].Click -= ScanEngine.OnBackupClick;
-            Controls[StringTable.Get(1015278736)].Click -= ScanEngine.OnSettingsClick;
-            Controls[StringTable.Get(1015278751)].Click -= ScanEngine.OnRegisterClick;
+            Controls[StringTable.Get(1015278796)].Click -= Host.OnHomeClick;
+            Controls[StringTable.Get(1015278843)].Click -= Host.OnScanClick;
+            Controls[StringTable.Get(1015278818)].Click -= Host.OnDefragClick;
+            Controls[StringTable.Get(1015278825)].Click -= Host.OnBackupClick;
+            Controls[StringTable.Get(1015278736)].Click -= Host.OnSettingsClick;
+            Controls[StringTable.Get(1015278751)].Click -= Host.OnRegisterClick;
             Controls[StringTable.Get(1015278751)].Cursor = Cursors.Default;
         }
         catch
         {
         }
     }
-    private void OnHostMouseClick(object sender, MouseEventArgs e)
+    private void OnPanelMouseDown(object sender, MouseEventArgs e)
     {
         GetHost().OnTitleBarMouseDown(e);
     }

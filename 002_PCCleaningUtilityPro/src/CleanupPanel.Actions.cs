@@ -14,23 +14,21 @@ using Setup;
 
 public sealed partial class CleanupPanel : UserControl
 {
-    private void OnButtonMouseDown(object e, MouseEventArgs @as)
+    private void OnPanelMouseClick(object sender, MouseEventArgs e)
     {
-        bool flag = this.ScanThread != null && this.ScanThread.IsAlive || this.CleanThread != null && this.CleanThread.IsAlive;
-
-        if (flag)
+        if (ScanThread != null && ScanThread.IsAlive || CleanThread != null && CleanThread.IsAlive)
         {
             return;
         }
-        this.GetHost().OnTitleBarMouseUp(@as);
+        GetHost().OnTitleBarMouseUp(e);
     }
 
     internal void ApplyScanResults(bool e, bool? @as = null)
     {
         this.ConfirmResult = @as;
         this.IsPaused = e;
-        bool flag = false;
-        bool flag2 = false;
+        bool registryLoaded = false;
+        bool filesLoaded = false;
         UpdateCleanupImage();
         bool flag3 = SettingsStore.GetRegged();
         DataSet dataSet;
@@ -45,7 +43,7 @@ public sealed partial class CleanupPanel : UserControl
                     this.ScanResultTableA = dataSet.Tables[0];
                     this.ScannedFileCount = Convert.ToInt32(this.ScanResultTableA.Rows[0]["PronadjeniBlueapps"]);
                     this.HeadingLabelD.Text = this.FormatSize(this.ScannedFileCount);
-                    flag = true;
+                    registryLoaded = true;
                 }
                 catch
                 {
@@ -72,7 +70,7 @@ public sealed partial class CleanupPanel : UserControl
                 {
                     dataSet = Setup.Mutual.DecryptFile(Setup.Mutual.XmlFileErrorsDataPath);
                     this.TotalItemCount = num;
-                    flag2 = true;
+                    filesLoaded = true;
                 }
                 catch
                 {
@@ -80,17 +78,12 @@ public sealed partial class CleanupPanel : UserControl
                     this.ErrorCount = 0;
                     this.SkippedCount = 0;
                     this.TotalItemCount = 0;
-                    KryptonWrapLabel kryptonWrapLabel = this.ActionLabelA;
-                    KryptonWrapLabel kryptonWrapLabel2 = this.DescriptionLabelB;
-                    KryptonWrapLabel kryptonWrapLabel3 = this.HeadingLabelE;
-                    KryptonWrapLabel kryptonWrapLabel4 = this.DetailTitleLabel;
-                    KryptonWrapLabel kryptonWrapLabel5 = this.DescriptionLabelA;
                     this.HintLabelA.Text = (this.HintLabelB.Text = "N/A");
-                    kryptonWrapLabel5.Text = (this.DescriptionLabelA.Text = "N/A");
-                    kryptonWrapLabel4.Text = (this.DetailTitleLabel.Text = "N/A");
-                    kryptonWrapLabel3.Text = (this.HeadingLabelE.Text = "N/A");
-                    kryptonWrapLabel2.Text = (this.DescriptionLabelB.Text = "N/A");
-                    kryptonWrapLabel.Text = (this.ActionLabelA.Text = "N/A");
+                    DescriptionLabelA.Text = "N/A";
+                    DetailTitleLabel.Text = "N/A";
+                    HeadingLabelE.Text = "N/A";
+                    DescriptionLabelB.Text = "N/A";
+                    ActionLabelA.Text = "N/A";
                 }
             }
             bool flag7 = SettingsStore.GetRegged();
@@ -122,7 +115,7 @@ public sealed partial class CleanupPanel : UserControl
                     this.ErrorCount = errorCount;
                     this.SkippedCount = skippedCount;
                     this.TotalItemCount = totalCount;
-                    flag2 = true;
+                    filesLoaded = true;
                 }
                 catch
                 {
@@ -130,17 +123,12 @@ public sealed partial class CleanupPanel : UserControl
                     this.ErrorCount = 0;
                     this.SkippedCount = 0;
                     this.TotalItemCount = 0;
-                    KryptonWrapLabel kryptonWrapLabel6 = this.ActionLabelA;
-                    KryptonWrapLabel kryptonWrapLabel7 = this.DescriptionLabelB;
-                    KryptonWrapLabel kryptonWrapLabel8 = this.HeadingLabelE;
-                    KryptonWrapLabel kryptonWrapLabel9 = this.DetailTitleLabel;
-                    KryptonWrapLabel kryptonWrapLabel10 = this.DescriptionLabelA;
                     this.HintLabelA.Text = (this.HintLabelB.Text = "N/A");
-                    kryptonWrapLabel10.Text = (this.DescriptionLabelA.Text = "N/A");
-                    kryptonWrapLabel9.Text = (this.DetailTitleLabel.Text = "N/A");
-                    kryptonWrapLabel8.Text = (this.HeadingLabelE.Text = "N/A");
-                    kryptonWrapLabel7.Text = (this.DescriptionLabelB.Text = "N/A");
-                    kryptonWrapLabel6.Text = (this.ActionLabelA.Text = "N/A");
+                    DescriptionLabelA.Text = "N/A";
+                    DetailTitleLabel.Text = "N/A";
+                    HeadingLabelE.Text = "N/A";
+                    DescriptionLabelB.Text = "N/A";
+                    ActionLabelA.Text = "N/A";
                 }
             }
         }
@@ -162,8 +150,7 @@ public sealed partial class CleanupPanel : UserControl
                 this.HintLabelB.Text = (GetHost().HasLicenseFlagC() ? "OK" : "N/A");
             }
         }
-        bool flag9 = !flag && !flag2;
-        if (flag9)
+        if (!registryLoaded && !filesLoaded)
         {
             bool flag10 = !SettingsStore.GetRegged();
             if (flag10)
@@ -213,8 +200,7 @@ public sealed partial class CleanupPanel : UserControl
         this.ProgressPanelB.Visible = true;
         this.CategoryTitleLabel.Visible = SettingsStore.GetRegged();
         this.OverallProgressBar.Visible = false;
-        bool flag12 = !flag && !flag2 || this.DetailsEnabled;
-        if (flag12)
+        if (!registryLoaded && !filesLoaded || DetailsEnabled)
         {
             this.DetailsEnabled = false;
             BeginCleanupScan();
@@ -335,54 +321,46 @@ public sealed partial class CleanupPanel : UserControl
         return num;
     }
 
-    private void UpdateCategoryCount(CleanCategory e)
+    private void UpdateCategoryCount(CleanCategory category)
     {
-        CleanCategory category = e;
         switch (category)
         {
             case CleanCategory.System:
                 this.ScannedFileCount = BadRegKeys.Count;
-                bool isHandleCreated = this.IsHandleCreated;
-                if (isHandleCreated)
+                if (IsHandleCreated)
                 {
-                    this.BeginInvoke(new CleanupPanel.ResetHandler(this.DisableMainPanel));
+                    BeginInvoke(new RegistryRefreshHandler(RefreshRegistryRow));
                 }
                 break;
             case CleanCategory.Temporary:
                 this.ErrorCount = this.InternetTempScanner.Count + this.SystemTempScanner.Count;
-                bool isHandleCreated2 = this.IsHandleCreated;
-                if (isHandleCreated2)
+                if (IsHandleCreated)
                 {
-                    this.BeginInvoke(new CleanupPanel.StoppedHandler(this.DisableSecondPanel));
+                    BeginInvoke(new TempFilesRefreshHandler(RefreshTempFilesRow));
                 }
                 break;
             case CleanCategory.Caches:
                 this.SkippedCount = this.SystemLogScanner.Count + this.MemoryDumpScanner.Count + this.ThumbCacheScanner.Count + this.WindowsSearchScanner.Count;
-                bool isHandleCreated3 = this.IsHandleCreated;
-                if (isHandleCreated3)
+                if (IsHandleCreated)
                 {
-                    this.BeginInvoke(new CleanupPanel.CachesRefreshHandler(this.DisableFirstPanel));
+                    BeginInvoke(new CachesRefreshHandler(RefreshCachesRow));
                 }
                 break;
             case CleanCategory.Blue:
-                bool flag = this.RecycleBinScanner != null;
-                if (flag)
+                if (RecycleBinScanner != null)
                 {
                     this.ScannedFolderCount = this.RecycleBinScanner.Count;
                 }
-                bool isHandleCreated4 = this.IsHandleCreated;
-                if (isHandleCreated4)
+                if (IsHandleCreated)
                 {
-                    this.BeginInvoke(new CleanupPanel.BlueRefreshHandler(this.DisableThirdPanel));
+                    BeginInvoke(new BlueRefreshHandler(RefreshRecycleBinRow));
                 }
                 break;
             case CleanCategory.Cookies:
                 this.TotalItemCount = this.ChromeCookieScanner.Count + this.FirefoxCookieScanner.Count + this.EdgeCookieScanner.Count;
-                bool isHandleCreated5 = this.IsHandleCreated;
-                if (isHandleCreated5)
+                if (IsHandleCreated)
                 {
-                    this.BeginInvoke(new CleanupPanel.CookiesRefreshHandler(this.DisableStatusPanel));
-                    break;
+                    BeginInvoke(new CookiesRefreshHandler(RefreshCookiesRow));
                 }
                 break;
             default:
@@ -390,7 +368,7 @@ public sealed partial class CleanupPanel : UserControl
         }
     }
 
-    private void ShowFileErrorSummary(bool e)
+    private void ShowCookiesRow(bool done)
     {
         this.CategoryNameLabelA.Visible = (this.HeadingLabelD.Visible = true);
         this.CategoryNameLabelB.Visible = (this.HintLabelA.Visible = (this.DetailTitleLabel.Visible = true));
@@ -403,7 +381,7 @@ public sealed partial class CleanupPanel : UserControl
         this.StatusTextLabel.Refresh();
     }
 
-    private void ShowSecondaryCountLabel(bool e)
+    private void ShowRecycleBinRow(bool done)
     {
         this.CategoryNameLabelA.Visible = (this.HeadingLabelD.Visible = true);
         this.CategoryNameLabelB.Visible = (this.HintLabelA.Visible = (this.DetailTitleLabel.Visible = true));
@@ -421,7 +399,7 @@ public sealed partial class CleanupPanel : UserControl
         this.StatusTextLabel.Refresh();
     }
 
-    private void ShowPrimaryCountLabel(bool e)
+    private void ShowRegistryRow(bool done)
     {
         this.CategoryNameLabelA.Visible = (this.HeadingLabelD.Visible = true);
         this.CategoryNameLabelB.Visible = (this.HintLabelA.Visible = (this.DetailTitleLabel.Visible = true));
@@ -434,7 +412,7 @@ public sealed partial class CleanupPanel : UserControl
         this.StatusTextLabel.Refresh();
     }
 
-    private void ShowTertiaryCountLabel(bool e)
+    private void ShowTempFilesRow(bool done)
     {
         this.CategoryNameLabelA.Visible = (this.HeadingLabelD.Visible = true);
         this.CategoryNameLabelB.Visible = (this.HintLabelA.Visible = (this.DetailTitleLabel.Visible = true));
@@ -452,7 +430,7 @@ public sealed partial class CleanupPanel : UserControl
         this.StatusTextLabel.Refresh();
     }
 
-    private void ShowQuaternaryCountLabel(bool e)
+    private void ShowCachesRow(bool done)
     {
         this.CategoryNameLabelA.Visible = (this.HeadingLabelD.Visible = true);
         this.CategoryNameLabelB.Visible = (this.HintLabelA.Visible = (this.DetailTitleLabel.Visible = true));

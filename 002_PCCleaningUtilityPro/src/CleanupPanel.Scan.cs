@@ -64,9 +64,9 @@ public sealed partial class CleanupPanel : UserControl
                     ScanWorker = new BackgroundWorker();
 
                     scanner.Found -= OnItemFound;
-                    scanner.ScanStarted -= UpdateButtonStates;
+                    scanner.ScanStarted -= OnScanStarted;
                     scanner.Found += OnItemFound;
-                    scanner.ScanStarted += UpdateButtonStates;
+                    scanner.ScanStarted += OnScanStarted;
                     scanner.Analyse(ScanWorker, null);
                 }
             }
@@ -84,7 +84,7 @@ public sealed partial class CleanupPanel : UserControl
                         var s = DateTime.Now;
                         alSize = new List<string>();
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetVirtualDevices())
                         {
@@ -100,7 +100,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(u.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetSystemFonts())
                         {
@@ -116,7 +116,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(p.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetSystemHelp())
                         {
@@ -147,7 +147,7 @@ public sealed partial class CleanupPanel : UserControl
                         var s = DateTime.Now;
                         alSize = new List<string>();
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetControlScan())
                         {
@@ -180,7 +180,7 @@ public sealed partial class CleanupPanel : UserControl
                         var s = DateTime.Now;
                         alSize = new List<string>();
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetInstallationStrings())
                         {
@@ -196,7 +196,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(p.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetHistoryStart())
                         {
@@ -212,7 +212,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(pp.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetUserScan())
                         {
@@ -228,7 +228,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(pp.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetSystemSoft())
                         {
@@ -244,7 +244,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(pp.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetStartupEnt())
                         {
@@ -260,7 +260,7 @@ public sealed partial class CleanupPanel : UserControl
                             alSize.AddRange(pp.jl);
                         }
 
-                        EndSection(CleanCategory.System);
+                        AdvanceProgress(CleanCategory.System);
 
                         if (SettingsStore.GetMru())
                         {
@@ -363,9 +363,9 @@ public sealed partial class CleanupPanel : UserControl
                     ScanWorker = new BackgroundWorker();
 
                     scanner.Found -= OnItemFound;
-                    scanner.ScanStarted -= UpdateButtonStates;
+                    scanner.ScanStarted -= OnScanStarted;
                     scanner.Found += OnItemFound;
-                    scanner.ScanStarted += UpdateButtonStates;
+                    scanner.ScanStarted += OnScanStarted;
                     scanner.Analyse(ScanWorker, null);
                 }
             }
@@ -401,7 +401,7 @@ public sealed partial class CleanupPanel : UserControl
             NotifyUiThread();
 
             //End scan
-            BeginSection(CleanCategory.System);
+            CompleteProgress(CleanCategory.System);
         }
 
         Thread.EndCriticalRegion();
@@ -488,7 +488,7 @@ public sealed partial class CleanupPanel : UserControl
         }
     }
 
-    private void UpdateButtonStates(object sender)
+    private void OnScanStarted(object sender)
     {
         var scanner = sender as DuplicateScan.Scanner;
         var scannerName = string.Empty;
@@ -500,7 +500,7 @@ public sealed partial class CleanupPanel : UserControl
 
         if (!SettingsStore.GetRegged())
         {
-            var sft0 = !ScanFlagF &&
+            var sft0 = !CookiesRowReset &&
                        (scannerName == StringTable.ul(1015279641) ||
                         scannerName == StringTable.ul(1015279629) ||
                         scannerName == StringTable.ul(1015279648));
@@ -512,31 +512,31 @@ public sealed partial class CleanupPanel : UserControl
         }
         else
         {
-            var sft1 = !ScanFlagD &&
+            var sft1 = !TempFilesRowReset &&
                        (scannerName == StringTable.ul(1015280571) || scannerName == StringTable.ul(1015280519));
 
             if (sft1)
             {
-                this.Invoke(new Action(ClearFirstPair));
+                Invoke(new Action(ResetTempFilesRow));
             }
 
-            var sft2 = !ScanFlagE &&
+            var sft2 = !CachesRowReset &&
                        (scannerName == StringTable.ul(1015280552) || scannerName == StringTable.ul(1015279709) ||
                         scannerName == StringTable.ul(1015279729) || scannerName == StringTable.ul(1015279719));
 
             if (sft2)
             {
-                this.Invoke(new Action(ClearSecondPair));
+                Invoke(new Action(ResetCachesRow));
             }
 
             var sft3 = scannerName == StringTable.ul(1015280533);
 
             if (sft3)
             {
-                this.Invoke(new Action(ClearThirdPair));
+                Invoke(new Action(ResetRecycleBinRow));
             }
 
-            var sft4 = !ScanFlagF &&
+            var sft4 = !CookiesRowReset &&
                        (scannerName == StringTable.ul(1015279641) || scannerName == StringTable.ul(1015279629) ||
                         scannerName == StringTable.ul(1015279648));
 
@@ -743,7 +743,7 @@ public sealed partial class CleanupPanel : UserControl
         return ds;
     }
 
-    private void BeginSection(CleanCategory cate)
+    private void CompleteProgress(CleanCategory cate)
     {
         if (IsHandleCreated)
         {
@@ -758,23 +758,23 @@ public sealed partial class CleanupPanel : UserControl
             OverallProgressBar.Value = OverallProgressBar.Maximum;
             if (cate == CleanCategory.System)
             {
-                ShowPrimaryCountLabel(true);
+                ShowRegistryRow(true);
             }
             if (cate == CleanCategory.Temporary)
             {
-                ShowTertiaryCountLabel(true);
+                ShowTempFilesRow(true);
             }
             if (cate == CleanCategory.Caches)
             {
-                ShowQuaternaryCountLabel(true);
+                ShowCachesRow(true);
             }
             if (cate == CleanCategory.Blue)
             {
-                ShowSecondaryCountLabel(true);
+                ShowRecycleBinRow(true);
             }
             if (cate == CleanCategory.Cookies)
             {
-                ShowFileErrorSummary(true);
+                ShowCookiesRow(true);
             }
             return;
         }
@@ -783,30 +783,30 @@ public sealed partial class CleanupPanel : UserControl
         {
             if (cate == CleanCategory.System)
             {
-                ShowPrimaryCountLabel(false);
+                ShowRegistryRow(false);
             }
             if (cate == CleanCategory.Temporary)
             {
-                ShowTertiaryCountLabel(false);
+                ShowTempFilesRow(false);
             }
             if (cate == CleanCategory.Caches)
             {
-                ShowQuaternaryCountLabel(false);
+                ShowCachesRow(false);
             }
             if (cate == CleanCategory.Blue)
             {
-                ShowSecondaryCountLabel(false);
+                ShowRecycleBinRow(false);
             }
             if (cate == CleanCategory.Cookies)
             {
-                ShowFileErrorSummary(false);
+                ShowCookiesRow(false);
             }
 
             OverallProgressBar.Value = OverallProgressBar.Value + 1;
         }
     }
 
-    private void EndSection(CleanCategory cate)
+    private void AdvanceProgress(CleanCategory cate)
     {
         if (IsHandleCreated)
         {
@@ -947,7 +947,7 @@ public sealed partial class CleanupPanel : UserControl
         }
     }
 
-    public void OnRefreshClick(object sender, EventArgs e)
+    public void OnShowResultsClick(object sender, EventArgs e)
     {
         if (ResultPanelView.loadWorker.IsBusy == false)
         {
@@ -1061,7 +1061,7 @@ public sealed partial class CleanupPanel : UserControl
         GetHost().PaletteContextMenu.Show(HelpLinkLabel);
     }
 
-    private void OnRecalculateClick(object sender, EventArgs e)
+    private void OnRegistryCountChanged(object sender, EventArgs e)
     {
         UpdateResultLabel();
     }

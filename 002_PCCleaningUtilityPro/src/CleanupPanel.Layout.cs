@@ -43,7 +43,7 @@ public sealed partial class CleanupPanel : UserControl
         }
         return result;
     }
-    private void HandleResize(object sender, EventArgs e)
+    private void OnPanelLoad(object sender, EventArgs e)
     {
         this.ReflowControls();
     }
@@ -132,8 +132,7 @@ public sealed partial class CleanupPanel : UserControl
     }
     protected override void Dispose(bool disposing)
     {
-        bool flag = disposing && this.ComponentContainer != null;
-        if (flag)
+        if (disposing && ComponentContainer != null)
         {
             this.ComponentContainer.Dispose();
         }
