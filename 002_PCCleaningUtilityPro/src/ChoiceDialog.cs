@@ -1,5 +1,5 @@
 /// <summary>
-/// The Confirm Dialog
+/// The question dialog: a message with two buttons that return Yes or No.
 /// </summary>
 public sealed class ChoiceDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
 {
@@ -16,7 +16,7 @@ public sealed class ChoiceDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
     /// <summary>
     /// Initializes a new instance of the <see cref="ChoiceDialog" /> class.
     /// </summary>
-    public ChoiceDialog(string infoText, MainForm v, bool showMoreMessage, bool useYesNo)
+    public ChoiceDialog(string infoText, MainForm mainForm, bool showIcon, bool useOkCancel)
     {
         this.InitializeComponent();
         
@@ -31,12 +31,12 @@ public sealed class ChoiceDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
         this.kryptonButton1.Text = TextResources.ckm();
 
         // Hide the dialog box icon
-        if (!showMoreMessage)
+        if (!showIcon)
         {
             this.pictureBox1.Visible = false;
         }
 
-        if (useYesNo == true)
+        if (useOkCancel)
         {
             this.kryptonButton2.Text = TextResources.btk();
             this.kryptonButton1.Text = TextResources.cep();
@@ -46,10 +46,10 @@ public sealed class ChoiceDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
     /// <summary>
     /// Sets the information text.
     /// </summary>
-    /// <param name="v">The message text.</param>
-    public void SetMessage(string v)
+    /// <param name="message">The message text.</param>
+    public void SetMessage(string message)
     {
-        this.kryptonWrapLabel.Text = v;
+        this.kryptonWrapLabel.Text = message;
     }
 
     /// <summary>

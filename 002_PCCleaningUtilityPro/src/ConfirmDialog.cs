@@ -1,5 +1,5 @@
 /// <summary>
-/// The information form class.
+/// The information dialog: a message with one button that returns Yes.
 /// </summary>
 public sealed class ConfirmDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
 {
@@ -15,7 +15,7 @@ public sealed class ConfirmDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
     /// <summary>
     /// Initializes a new instance of the <see cref="ConfirmDialog"/> class.
     /// </summary>
-    public ConfirmDialog(string infoText, MainForm v, bool showMoreMessage)
+    public ConfirmDialog(string infoText, MainForm mainForm, bool showIcon)
     {
         this.InitializeComponent();
 
@@ -28,7 +28,7 @@ public sealed class ConfirmDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
         this.kryptonButton1.Text = TextResources.cav();
 
         // Hide the dialog box icon
-        if (!showMoreMessage)
+        if (!showIcon)
         {
             this.pictureBox1.Visible = false;
         }
