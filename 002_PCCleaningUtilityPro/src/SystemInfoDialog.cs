@@ -14,7 +14,7 @@ using Label = System.Windows.Forms.Label;
 
 public sealed partial class SystemInfoDialog : Form
 {
-	public enum CloseReason2
+	public enum CloseResult
 	{
 		Close = 0,
 		Closed = Close,
@@ -32,7 +32,7 @@ public sealed partial class SystemInfoDialog : Form
 	//========================================
 	// Propiedades
 	private MainForm _mainForm;
-	private CloseReason2 _buttonResult;
+	private CloseResult _buttonResult;
 	private System.ComponentModel.IContainer components = null;
 	//========================================
 	// Designer Propiedades Controles
@@ -285,14 +285,14 @@ public sealed partial class SystemInfoDialog : Form
 	/// GetResult.
 	/// </summary>
 	/// <returns></returns>
-	public CloseReason2 GetResult() {
+	public CloseResult GetResult() {
 		return _buttonResult;
 	}
 	/// <summary>
 	/// SetResult.
 	/// </summary>
 	/// <param name="value"></param>
-	private void SetResult(CloseReason2 value) {
+	private void SetResult(CloseResult value) {
 		_buttonResult = value;
 	}
 	/// <summary>
@@ -306,7 +306,7 @@ public sealed partial class SystemInfoDialog : Form
 		if (e.Button == MouseButtons.Left && e.Y > relative.RelativeY * 0f && e.Y < relative.RelativeY * 30f
 			&& e.X > relative.RelativeX * 720f && e.X < relative.RelativeX * 750f)
 		{
-			PressedTask(CloseReason2.Close);
+			PressedTask(CloseResult.Close);
 		}
 	}
 	/// <summary>
@@ -316,13 +316,13 @@ public sealed partial class SystemInfoDialog : Form
 	/// <param name="e"></param>
 	void button_Clean_Click(object sender, EventArgs e)
 	{
-		PressedTask(CloseReason2.Clean);
+		PressedTask(CloseResult.Clean);
 	}
 	/// <summary>
 	/// PressedTask.
 	/// </summary>
 	/// <param name="buttonResult"></param>
-	void PressedTask(CloseReason2 buttonResult)
+	void PressedTask(CloseResult buttonResult)
 	{
 		ActivarVentanaPrincipal();
 		this.SetResult(buttonResult);
@@ -342,7 +342,7 @@ public sealed partial class SystemInfoDialog : Form
 	/// <param name="e"></param>
 	void button_exit_Click(object sender, EventArgs e)
 	{
-		PressedTask(CloseReason2.Exit);
+		PressedTask(CloseResult.Exit);
 	}
 	/// <summary>
 	/// MainUIFormPaint.

@@ -1005,22 +1005,22 @@ public sealed partial class CleanupPanel : UserControl
 
                         switch (s.GetResult())
                         {
-                            case SystemInfoDialog.CloseReason2.Register:
-                            case SystemInfoDialog.CloseReason2.Buy:
+                            case SystemInfoDialog.CloseResult.Register:
+                            case SystemInfoDialog.CloseResult.Buy:
                                 ert = new RegistrationForm(GetHost().LabelConfig.NeedsRenewal);
                                 ert.SetModel(GetHost());
                                 ert.ShowDialog(GetHost());
                                 GetHost().HideWaitDialog();
 
                                 break;
-                            case SystemInfoDialog.CloseReason2.Renew:
+                            case SystemInfoDialog.CloseResult.Renew:
                                 ert = new RegistrationForm(GetHost().LabelConfig.NeedsRenewal);
                                 ert.SetModel(GetHost());
                                 ert.ShowDialog(GetHost());
                                 GetHost().HideWaitDialog();
 
                                 break;
-                            case SystemInfoDialog.CloseReason2.Reclean:
+                            case SystemInfoDialog.CloseResult.Reclean:
                                 GetHost().RefreshScanResults(MainForm.BuildRegistryTree(), GetHost().RecycleBinScanner, GetHost().SystemTempScanner,
                                     GetHost().InternetTempScanner, GetHost().SystemLogScanner, GetHost().MemoryDumpScanner, GetHost().ThumbCacheScanner,
                                     GetHost().WinSearchScanner, GetHost().ChromeCookieScanner, GetHost().FirefoxCookieScanner, GetHost().EdgeCookieScanner,
@@ -1028,7 +1028,7 @@ public sealed partial class CleanupPanel : UserControl
                                 GetHost().HideWaitDialog();
 
                                 break;
-                            case SystemInfoDialog.CloseReason2.SaveReport:
+                            case SystemInfoDialog.CloseResult.SaveReport:
                                 GetHost().HideWaitDialog();
 
                                 break;

@@ -464,8 +464,8 @@ public sealed class StatusPanel : UserControl
 						systemInfoDialog.ShowDialog(this.GetMainForm());
 						switch (systemInfoDialog.GetResult())
 						{
-						case SystemInfoDialog.CloseReason2.Register:
-						case SystemInfoDialog.CloseReason2.Purchase:
+						case SystemInfoDialog.CloseResult.Register:
+						case SystemInfoDialog.CloseResult.Purchase:
 						{
 							RegistrationForm registrationForm2 = new RegistrationForm(this.GetMainForm().LabelConfig.NeedsRenewal);
 							registrationForm2.SetModel(this.GetMainForm());
@@ -473,7 +473,7 @@ public sealed class StatusPanel : UserControl
 							this.GetMainForm()?.HideWaitDialog();
 							break;
 						}
-						case SystemInfoDialog.CloseReason2.Renew:
+						case SystemInfoDialog.CloseResult.Renew:
 						{
 							RegistrationForm registrationForm3 = new RegistrationForm(this.GetMainForm().LabelConfig.NeedsRenewal);
 							registrationForm3.SetModel(this.GetMainForm());
@@ -481,11 +481,11 @@ public sealed class StatusPanel : UserControl
 							this.GetMainForm()?.HideWaitDialog();
 							break;
 						}
-						case SystemInfoDialog.CloseReason2.FixNow:
+						case SystemInfoDialog.CloseResult.FixNow:
 							this.GetMainForm().RefreshScanResults(MainForm.BuildRegistryTree(), this.GetMainForm().RecycleBinScanner, this.GetMainForm().SystemTempScanner, this.GetMainForm().InternetTempScanner, this.GetMainForm().SystemLogScanner, this.GetMainForm().MemoryDumpScanner, this.GetMainForm().ThumbCacheScanner, this.GetMainForm().WinSearchScanner, this.GetMainForm().ChromeCookieScanner, this.GetMainForm().FirefoxCookieScanner, this.GetMainForm().EdgeCookieScanner, new bool?(true));
 							this.GetMainForm()?.HideWaitDialog();
 							break;
-						case SystemInfoDialog.CloseReason2.Closed:
+						case SystemInfoDialog.CloseResult.Closed:
 							this.GetMainForm()?.HideWaitDialog();
 							break;
 						default:

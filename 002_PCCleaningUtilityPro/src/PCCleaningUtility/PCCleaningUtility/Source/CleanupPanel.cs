@@ -605,11 +605,11 @@ public sealed partial class CleanupPanel : UserControl
                             this.GetHost().TopMost = false;
                         }
                         infoDialog.ShowDialog(this.GetHost());
-                        SystemInfoDialog.CloseReason2 closeReason = infoDialog.GetResult();
+                        SystemInfoDialog.CloseResult closeReason = infoDialog.GetResult();
                         switch (closeReason)
                         {
-                            case SystemInfoDialog.CloseReason2.Buy:
-                            case SystemInfoDialog.CloseReason2.Renew:
+                            case SystemInfoDialog.CloseResult.Buy:
+                            case SystemInfoDialog.CloseResult.Renew:
                             {
                                 RegistrationForm registrationForm2 = new RegistrationForm(this.GetHost().LabelConfig.NeedsRenewal);
                                 registrationForm2.SetModel(this.GetHost());
@@ -617,7 +617,7 @@ public sealed partial class CleanupPanel : UserControl
                                 this.GetHost().HideWaitDialog();
                                 break;
                             }
-                            case SystemInfoDialog.CloseReason2.Register:
+                            case SystemInfoDialog.CloseResult.Register:
                             {
                                 RegistrationForm registrationForm3 = new RegistrationForm(this.GetHost().LabelConfig.NeedsRenewal);
                                 registrationForm3.SetModel(this.GetHost());
@@ -625,11 +625,11 @@ public sealed partial class CleanupPanel : UserControl
                                 this.GetHost().HideWaitDialog();
                                 break;
                             }
-                            case SystemInfoDialog.CloseReason2.Rescan:
+                            case SystemInfoDialog.CloseResult.Rescan:
                                 this.GetHost().RefreshScanResults(MainForm.BuildRegistryTree(), this.GetHost().RecycleBinScanner, this.GetHost().SystemTempScanner, this.GetHost().InternetTempScanner, this.GetHost().SystemLogScanner, this.GetHost().MemoryDumpScanner, this.GetHost().ThumbCacheScanner, this.GetHost().WinSearchScanner, this.GetHost().ChromeCookieScanner, this.GetHost().FirefoxCookieScanner, this.GetHost().EdgeCookieScanner, true);
                                 this.GetHost().HideWaitDialog();
                                 break;
-                            case SystemInfoDialog.CloseReason2.Close:
+                            case SystemInfoDialog.CloseResult.Close:
                                 this.GetHost().HideWaitDialog();
                                 break;
                             default:
@@ -689,11 +689,11 @@ public sealed partial class CleanupPanel : UserControl
             {
                 SystemInfoDialog infoDialog = new SystemInfoDialog(num, this.GetHost().LabelConfig.NeedsRenewal, this.GetHost());
                 infoDialog.ShowDialog(this.GetHost());
-                SystemInfoDialog.CloseReason2 closeReason = infoDialog.GetResult();
+                SystemInfoDialog.CloseResult closeReason = infoDialog.GetResult();
                 switch (closeReason)
                 {
-                    case SystemInfoDialog.CloseReason2.Buy:
-                    case SystemInfoDialog.CloseReason2.Renew:
+                    case SystemInfoDialog.CloseResult.Buy:
+                    case SystemInfoDialog.CloseResult.Renew:
                     {
                         RegistrationForm registrationForm2 = new RegistrationForm(this.GetHost().LabelConfig.NeedsRenewal);
                         registrationForm2.SetModel(this.GetHost());
@@ -701,7 +701,7 @@ public sealed partial class CleanupPanel : UserControl
                         this.GetHost().HideWaitDialog();
                         break;
                     }
-                    case SystemInfoDialog.CloseReason2.Register:
+                    case SystemInfoDialog.CloseResult.Register:
                     {
                         RegistrationForm registrationForm3 = new RegistrationForm(this.GetHost().LabelConfig.NeedsRenewal);
                         registrationForm3.SetModel(this.GetHost());
@@ -709,11 +709,11 @@ public sealed partial class CleanupPanel : UserControl
                         this.GetHost().HideWaitDialog();
                         break;
                     }
-                    case SystemInfoDialog.CloseReason2.Rescan:
+                    case SystemInfoDialog.CloseResult.Rescan:
                         this.GetHost().RefreshScanResults(MainForm.BuildRegistryTree(), this.GetHost().RecycleBinScanner, this.GetHost().SystemTempScanner, this.GetHost().InternetTempScanner, this.GetHost().SystemLogScanner, this.GetHost().MemoryDumpScanner, this.GetHost().ThumbCacheScanner, this.GetHost().WinSearchScanner, this.GetHost().ChromeCookieScanner, this.GetHost().FirefoxCookieScanner, this.GetHost().EdgeCookieScanner, true);
                         this.GetHost().HideWaitDialog();
                         break;
-                    case SystemInfoDialog.CloseReason2.Close:
+                    case SystemInfoDialog.CloseResult.Close:
                         this.GetHost().HideWaitDialog();
                         break;
                     default:
