@@ -16,7 +16,7 @@ public sealed class AboutForm : Form
 		Closed = 4
 	}
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private MainForm systemInfo;
+	private MainForm mainForm;
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private AboutForm.CloseResult closeResult;
 	private ActionButton okButton;
@@ -70,7 +70,7 @@ public sealed class AboutForm : Form
 	public AboutForm(MainForm owner)
 	{
 		this.InitializeComponent();
-		this.SetSystemInfo(owner);
+		this.SetMainForm(owner);
 		base.Icon = ImageResources.AppIcon();
 		this.titleLabel.Text = TextResources.AboutTitle();
 		this.descriptionLabel.Text = TextResources.AboutDescription();
@@ -78,8 +78,8 @@ public sealed class AboutForm : Form
 		this.leftInfoLabel1.Text = TextResources.LeftInfoLine1();
 		this.leftInfoLabel2.Text = TextResources.LeftInfoLine2();
 		this.systemHeaderLabel.Text = TextResources.SystemHeader();
-		this.modelLabel.Text = this.GetSystemInfo().LabelConfig.Model;
-		this.osLabel.Text = string.Format(StringTable.Get(1015278010), this.GetSystemInfo().LabelConfig.NameOs, Mutual.Is64BitOS ? StringTable.Get(1015279776) : StringTable.Get(1015279797));
+		this.modelLabel.Text = this.GetMainForm().LabelConfig.Model;
+		this.osLabel.Text = string.Format(StringTable.Get(1015278010), this.GetMainForm().LabelConfig.NameOs, Mutual.Is64BitOS ? StringTable.Get(1015279776) : StringTable.Get(1015279797));
 		this.rightInfoLabel1.Text = TextResources.RightInfoLine1();
 		this.rightInfoLabel2.Text = TextResources.RightInfoLine2();
 		this.feature1Label.Text = TextResources.Feature1();
@@ -118,13 +118,13 @@ public sealed class AboutForm : Form
 			this.okButton.Font = new Font(StringTable.Get(1015269184), 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
 	}
-	private MainForm GetSystemInfo()
+	private MainForm GetMainForm()
 	{
-		return this.systemInfo;
+		return this.mainForm;
 	}
-	public void SetSystemInfo(MainForm owner)
+	public void SetMainForm(MainForm owner)
 	{
-		this.systemInfo = owner;
+		this.mainForm = owner;
 	}
 	public AboutForm.CloseResult GetCloseResult()
 	{
@@ -137,8 +137,7 @@ public sealed class AboutForm : Form
 	private void OnFormMouseClick(object sender, MouseEventArgs e)
 	{
 		LabelSetup labelSetup = new LabelSetup(base.Size, new Size(750, 450));
-		bool flag = e.Button == MouseButtons.Left && (float)e.Y > labelSetup.RelativeY * 0f && (float)e.Y < labelSetup.RelativeY * 30f && (float)e.X > labelSetup.RelativeX * 720f && (float)e.X < labelSetup.RelativeX * 750f;
-		if (flag)
+		if (e.Button == MouseButtons.Left && e.Y > labelSetup.RelativeY * 0f && e.Y < labelSetup.RelativeY * 30f && e.X > labelSetup.RelativeX * 720f && e.X < labelSetup.RelativeX * 750f)
 		{
 			this.CloseWith(AboutForm.CloseResult.Closed);
 		}
@@ -154,8 +153,7 @@ public sealed class AboutForm : Form
 	}
 	protected override void Dispose(bool disposing)
 	{
-		bool flag = disposing && this.components != null;
-		if (flag)
+		if (disposing && this.components != null)
 		{
 			this.components.Dispose();
 		}
