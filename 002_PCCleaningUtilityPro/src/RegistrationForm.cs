@@ -45,8 +45,7 @@ public sealed class RegistrationForm : Form
 		base.Icon = ImageResources.AppIcon();
 		this.registerButton.Text = TextResources.RegisterButtonText();
 
-		bool flag = isOffer;
-		if (flag)
+		if (isOffer)
 		{
 			this.buyButton.Text = TextResources.OfferButtonText();
 		}
@@ -68,13 +67,12 @@ public sealed class RegistrationForm : Form
 			LabelSetup.LabelName
 		});
 
-		string text = Mutual.MyCultureInfo();
-		string text2 = text;
-		if (text2 == StringTable.Get(1015278814))
+		string culture = Mutual.MyCultureInfo();
+		if (culture == StringTable.Get(1015278814))
 		{
 			this.registerButton.Font = new Font(StringTable.Get(1015269184), 9f);
 		}
-		else if (text2 == StringTable.Get(1015278632))
+		else if (culture == StringTable.Get(1015278632))
 		{
 			this.AdjustBuyButtonFont(isOffer);
 		}
@@ -112,8 +110,7 @@ public sealed class RegistrationForm : Form
 	// Methods
 	private void AdjustBuyButtonFont(bool isOffer)
 	{
-		bool flag = isOffer;
-		if (flag)
+		if (isOffer)
 		{
 			this.buyButton.Font = new Font(StringTable.Get(1015269184), 11f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
@@ -380,8 +377,7 @@ public sealed class RegistrationForm : Form
 
 	protected override void Dispose(bool disposing)
 	{
-		bool flag = disposing && this.components != null;
-		if (flag)
+		if (disposing && this.components != null)
 		{
 			this.components.Dispose();
 		}
