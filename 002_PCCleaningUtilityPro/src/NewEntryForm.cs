@@ -114,8 +114,7 @@ public sealed class NewEntryForm : KryptonForm
 
     protected override void Dispose(bool disposing)
     {
-        bool dispose = disposing && components != null;
-        if (dispose)
+        if (disposing && components != null)
         {
             components.Dispose();
         }
@@ -275,8 +274,7 @@ public sealed class ExpiryNoticeForm : Form
 
     protected override void Dispose(bool disposing)
     {
-        bool dispose = disposing && components != null;
-        if (dispose)
+        if (disposing && components != null)
         {
             components.Dispose();
         }
@@ -291,12 +289,12 @@ public sealed class ExpiryNoticeForm : Form
         ((ISupportInitialize)(iconPictureBox)).BeginInit();
         this.SuspendLayout();
         this.messageLabel.AutoSize = false;
-        this.messageLabel.Font = new Font(StringTable.ul(1015269184), 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
+        this.messageLabel.Font = new Font(StringTable.ul(1015269184), 12F, FontStyle.Bold, GraphicsUnit.Point, 238);
         this.messageLabel.ForeColor = Color.DarkRed;
         this.messageLabel.Location = new Point(110, 77);
         this.messageLabel.Name = StringTable.ul(1015269126);
         this.messageLabel.Size = new Size(385, 85);
-        this.messageLabel.StateCommon.Font = new Font(StringTable.ul(1015269184), 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
+        this.messageLabel.StateCommon.Font = new Font(StringTable.ul(1015269184), 12F, FontStyle.Bold, GraphicsUnit.Point, 238);
         this.messageLabel.StateCommon.TextColor = Color.DarkRed;
         this.messageLabel.Text = StringTable.ul(1015259756);
         this.iconPictureBox.BackColor = Color.Transparent;
@@ -377,8 +375,7 @@ public sealed class ResourceImages
             bitmap.Dispose();
         }
 
-        Image result = copy;
-        return result;
+        return copy;
     }
 
     #endregion
