@@ -59,8 +59,7 @@ public sealed class ActivationForm : Form
 	private void OnFormMouseClick(object sender, MouseEventArgs args)
 	{
 		LabelSetup labelSetup = new LabelSetup(this.Size, new Size?(new Size(500, 414)));
-		bool flag = args.Button == MouseButtons.Left && (float)args.Y > labelSetup.RelativeY * 5f && (float)args.Y < labelSetup.RelativeY * 25f && (float)args.X > labelSetup.RelativeX * 470f && (float)args.X < labelSetup.RelativeX * 500f;
-		if (flag)
+		if (args.Button == MouseButtons.Left && args.Y > labelSetup.RelativeY * 5f && args.Y < labelSetup.RelativeY * 25f && args.X > labelSetup.RelativeX * 470f && args.X < labelSetup.RelativeX * 500f)
 		{
 			this.Close();
 		}
@@ -167,8 +166,7 @@ public sealed class ActivationForm : Form
 
 	private void OnCloseTimerTick(object sender, EventArgs args)
 	{
-		bool flag = this.closeTimer != null;
-		if (flag)
+		if (this.closeTimer != null)
 		{
 			this.closeTimer.Stop();
 			try
@@ -189,8 +187,7 @@ public sealed class ActivationForm : Form
 
 	protected override void Dispose(bool disposing)
 	{
-		bool flag = disposing && this.components != null;
-		if (flag)
+		if (disposing && this.components != null)
 		{
 			this.components.Dispose();
 		}
