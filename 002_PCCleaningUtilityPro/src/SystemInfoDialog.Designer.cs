@@ -25,8 +25,8 @@ partial class SystemInfoDialog
 		this.panelPicbox = new TransparentTablePanel();
 		this.pictureBox_Loading = new System.Windows.Forms.PictureBox();
 		this.panelLabel = new FlowPanel();
-		this.kryptonWrapLabel_MemoryInfo = new System.Windows.Forms.Label();
-		this.kryptonWrapLabel_WindowsVersion = new System.Windows.Forms.Label();
+		this.modelLabel = new System.Windows.Forms.Label();
+		this.osLabel = new System.Windows.Forms.Label();
 		this.panelMessage = new FlowPanel();
 		this.tblPanelMessage = new TransparentTablePanel();
 		this.kryptonWrapLabel_Message = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
@@ -351,8 +351,8 @@ partial class SystemInfoDialog
 		this.panelLabel.Anchor = System.Windows.Forms.AnchorStyles.Right;
 		this.panelLabel.AutoSize = true;
 		this.panelLabel.BackColor = System.Drawing.Color.Transparent;
-		this.panelLabel.Controls.Add(this.kryptonWrapLabel_MemoryInfo);
-		this.panelLabel.Controls.Add(this.kryptonWrapLabel_WindowsVersion);
+		this.panelLabel.Controls.Add(this.modelLabel);
+		this.panelLabel.Controls.Add(this.osLabel);
 		this.panelLabel.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
 		this.panelLabel.Location = new System.Drawing.Point( 68,  12);
 		this.panelLabel.Margin = new System.Windows.Forms.Padding(0);
@@ -360,31 +360,31 @@ partial class SystemInfoDialog
 		this.panelLabel.Size = new System.Drawing.Size(112, 24);
 		this.panelLabel.TabIndex = 192;
 		//====================================
-		// Label kryptonWrapLabel_MemoryInfo
+		// Label modelLabel
 		//====================================
-		this.kryptonWrapLabel_MemoryInfo.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right))));
-		this.kryptonWrapLabel_MemoryInfo.AutoSize = true;
-		this.kryptonWrapLabel_MemoryInfo.BackColor = System.Drawing.Color.Transparent;
-		this.kryptonWrapLabel_MemoryInfo.Font = new System.Drawing.Font("Segoe UI",  7F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-		this.kryptonWrapLabel_MemoryInfo.ForeColor = System.Drawing.Color.Gray;
-		this.kryptonWrapLabel_MemoryInfo.Location = new System.Drawing.Point( 3,  0);
-		this.kryptonWrapLabel_MemoryInfo.Name = StringTable.ul(1015259161);
-		this.kryptonWrapLabel_MemoryInfo.Size = new System.Drawing.Size(106, 12);
-		this.kryptonWrapLabel_MemoryInfo.TabIndex = 190;
-		this.kryptonWrapLabel_MemoryInfo.Text = StringTable.ul(1015259147);
+		this.modelLabel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right))));
+		this.modelLabel.AutoSize = true;
+		this.modelLabel.BackColor = System.Drawing.Color.Transparent;
+		this.modelLabel.Font = new System.Drawing.Font("Segoe UI",  7F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.modelLabel.ForeColor = System.Drawing.Color.Gray;
+		this.modelLabel.Location = new System.Drawing.Point( 3,  0);
+		this.modelLabel.Name = StringTable.ul(1015259161);
+		this.modelLabel.Size = new System.Drawing.Size(106, 12);
+		this.modelLabel.TabIndex = 190;
+		this.modelLabel.Text = StringTable.ul(1015259147);
 		//====================================
-		// Label kryptonWrapLabel_WindowsVersion
+		// Label osLabel
 		//====================================
-		this.kryptonWrapLabel_WindowsVersion.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right))));
-		this.kryptonWrapLabel_WindowsVersion.AutoSize = true;
-		this.kryptonWrapLabel_WindowsVersion.BackColor = System.Drawing.Color.Transparent;
-		this.kryptonWrapLabel_WindowsVersion.Font = new System.Drawing.Font("Segoe UI",  7F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-		this.kryptonWrapLabel_WindowsVersion.ForeColor = System.Drawing.Color.Gray;
-		this.kryptonWrapLabel_WindowsVersion.Location = new System.Drawing.Point( 3,  12);
-		this.kryptonWrapLabel_WindowsVersion.Name = StringTable.ul(1015259199);
-		this.kryptonWrapLabel_WindowsVersion.Size = new System.Drawing.Size(106, 12);
-		this.kryptonWrapLabel_WindowsVersion.TabIndex = 191;
-		this.kryptonWrapLabel_WindowsVersion.Text = StringTable.ul(1015259344);
+		this.osLabel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right))));
+		this.osLabel.AutoSize = true;
+		this.osLabel.BackColor = System.Drawing.Color.Transparent;
+		this.osLabel.Font = new System.Drawing.Font("Segoe UI",  7F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.osLabel.ForeColor = System.Drawing.Color.Gray;
+		this.osLabel.Location = new System.Drawing.Point( 3,  12);
+		this.osLabel.Name = StringTable.ul(1015259199);
+		this.osLabel.Size = new System.Drawing.Size(106, 12);
+		this.osLabel.TabIndex = 191;
+		this.osLabel.Text = StringTable.ul(1015259344);
 		//====================================
 		// FlowPanel panelMessage
 		//====================================

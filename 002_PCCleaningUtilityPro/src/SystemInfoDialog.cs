@@ -42,8 +42,8 @@ public sealed partial class SystemInfoDialog : Form
 	private Label l_ProcessingData;
 	private Label l_ProcessingData2;
 	private Label l_SystemInfo;
-	private Label kryptonWrapLabel_MemoryInfo;
-	private Label kryptonWrapLabel_WindowsVersion;
+	private Label modelLabel;
+	private Label osLabel;
 	private FlowPanel panelLabel;
 	private FlowPanel panelMessage;
 	private ComponentFactory.Krypton.Toolkit.KryptonWrapLabel kryptonWrapLabel_UpdateInformation;
@@ -84,8 +84,8 @@ public sealed partial class SystemInfoDialog : Form
 		this.kryptonWrapLabel_Header.Text = TextResources.SystemInfoTitle();
 		this.kryptonWrapLabel_CleanLabel.Text = TextResources.CleanUp();
 		this.l_SystemInfo.Text = TextResources.SystemCaption();
-		this.kryptonWrapLabel_MemoryInfo.Text = GetHost().LabelConfig.Model;
-		this.kryptonWrapLabel_WindowsVersion.Text = string.Format(StringTable.ul(1015278010), GetHost().LabelConfig.NameOs,
+		this.modelLabel.Text = GetHost().LabelConfig.Model;
+		this.osLabel.Text = string.Format(StringTable.ul(1015278010), GetHost().LabelConfig.NameOs,
 			Setup.Mutual.Is64BitOS ? StringTable.ul(1015279776) : StringTable.ul(1015279797));
 		this.l_HH2.Text = TextResources.Hours();
 		this.l_WDays2.Text = TextResources.WeekDays();
