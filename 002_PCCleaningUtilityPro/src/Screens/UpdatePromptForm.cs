@@ -13,7 +13,7 @@ public sealed class UpdatePromptForm : ComponentFactory.Krypton.Toolkit.KryptonF
     /// </summary>
     private System.ComponentModel.IContainer components = null;
 
-    public UpdatePromptForm(MainForm v, string message, string title, bool yesNo, bool forced)
+    public UpdatePromptForm(MainForm mainForm, string message, string title, bool yesNo, bool forced)
     {
         this.InitializeComponent();
 
