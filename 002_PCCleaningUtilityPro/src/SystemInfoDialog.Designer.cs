@@ -4,8 +4,8 @@ partial class SystemInfoDialog
 	{
 		//Instancias de los Controles
 		this.label = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
-		this.l_ProcessingData = new System.Windows.Forms.Label();
-		this.l_ProcessingData2 = new System.Windows.Forms.Label();
+		this.driveSizeLabel = new System.Windows.Forms.Label();
+		this.driveCaptionLabel = new System.Windows.Forms.Label();
 		this.l_SystemInfo = new System.Windows.Forms.Label();
 		this.pictureBox_DiskUsage = new System.Windows.Forms.PictureBox();
 		this.button_exit = new System.Windows.Forms.Button();
@@ -64,28 +64,28 @@ partial class SystemInfoDialog
 		this.label.Text = StringTable.ul(1015261265);
 		this.label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 		//====================================
-		// Label l_ProcessingData
+		// Label driveSizeLabel
 		//====================================
-		this.l_ProcessingData.AutoSize = true;
-		this.l_ProcessingData.BackColor = System.Drawing.Color.Transparent;
-		this.l_ProcessingData.Font = new System.Drawing.Font("Segoe UI",  10F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-		this.l_ProcessingData.Location = new System.Drawing.Point( 633,  223);
-		this.l_ProcessingData.Name = StringTable.ul(1015259643);
-		this.l_ProcessingData.Size = new System.Drawing.Size(55, 19);
-		this.l_ProcessingData.TabIndex = 178;
-		this.l_ProcessingData.Text = StringTable.ul(1015259625);
+		this.driveSizeLabel.AutoSize = true;
+		this.driveSizeLabel.BackColor = System.Drawing.Color.Transparent;
+		this.driveSizeLabel.Font = new System.Drawing.Font("Segoe UI",  10F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.driveSizeLabel.Location = new System.Drawing.Point( 633,  223);
+		this.driveSizeLabel.Name = StringTable.ul(1015259643);
+		this.driveSizeLabel.Size = new System.Drawing.Size(55, 19);
+		this.driveSizeLabel.TabIndex = 178;
+		this.driveSizeLabel.Text = StringTable.ul(1015259625);
 		//====================================
-		// Label l_ProcessingData2
+		// Label driveCaptionLabel
 		//====================================
-		this.l_ProcessingData2.AutoSize = true;
-		this.l_ProcessingData2.BackColor = System.Drawing.Color.Transparent;
-		this.l_ProcessingData2.Font = new System.Drawing.Font("Segoe UI",  10F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-		this.l_ProcessingData2.ForeColor = System.Drawing.Color.Gray;
-		this.l_ProcessingData2.Location = new System.Drawing.Point( 633,  242);
-		this.l_ProcessingData2.Name = StringTable.ul(1015259439);
-		this.l_ProcessingData2.Size = new System.Drawing.Size(102, 19);
-		this.l_ProcessingData2.TabIndex = 183;
-		this.l_ProcessingData2.Text = StringTable.ul(1015259585);
+		this.driveCaptionLabel.AutoSize = true;
+		this.driveCaptionLabel.BackColor = System.Drawing.Color.Transparent;
+		this.driveCaptionLabel.Font = new System.Drawing.Font("Segoe UI",  10F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.driveCaptionLabel.ForeColor = System.Drawing.Color.Gray;
+		this.driveCaptionLabel.Location = new System.Drawing.Point( 633,  242);
+		this.driveCaptionLabel.Name = StringTable.ul(1015259439);
+		this.driveCaptionLabel.Size = new System.Drawing.Size(102, 19);
+		this.driveCaptionLabel.TabIndex = 183;
+		this.driveCaptionLabel.Text = StringTable.ul(1015259585);
 		//====================================
 		// Label l_SystemInfo
 		//====================================
@@ -496,8 +496,8 @@ partial class SystemInfoDialog
 		this.Controls.Add(this.panelPicbox);
 		this.Controls.Add(this.l_SystemInfo);
 		this.Controls.Add(this.panelMessage);
-		this.Controls.Add(this.l_ProcessingData2);
-		this.Controls.Add(this.l_ProcessingData);
+		this.Controls.Add(this.driveCaptionLabel);
+		this.Controls.Add(this.driveSizeLabel);
 		this.Controls.Add(this.label);
 		this.DoubleBuffered = true;
 		this.Font = new System.Drawing.Font("Segoe UI",  8.25F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(0)));

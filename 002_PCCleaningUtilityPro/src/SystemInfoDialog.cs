@@ -39,8 +39,8 @@ public sealed partial class SystemInfoDialog : Form
 	private ComponentFactory.Krypton.Toolkit.KryptonWrapLabel label;
 	private ComponentFactory.Krypton.Toolkit.KryptonWrapLabel kryptonWrapLabel_Message;
 	private ComponentFactory.Krypton.Toolkit.KryptonWrapLabel kryptonWrapLabel_Header;
-	private Label l_ProcessingData;
-	private Label l_ProcessingData2;
+	private Label driveSizeLabel;
+	private Label driveCaptionLabel;
 	private Label l_SystemInfo;
 	private Label modelLabel;
 	private Label osLabel;
@@ -100,8 +100,8 @@ public sealed partial class SystemInfoDialog : Form
 		this.button_exit.Text = TextResources.Finish();
 		this.button_Clean.Text = TextResources.CleanUp();
 		long free = (Setup.Mutual.DriveSize() / 1024 / 1024 / 1024);
-		this.l_ProcessingData.Text = string.Format(StringTable.ul(1015259776), free);
-		this.l_ProcessingData2.Text = TextResources.FreeCapacity();
+		this.driveSizeLabel.Text = string.Format(StringTable.ul(1015259776), free);
+		this.driveCaptionLabel.Text = TextResources.FreeCapacity();
 		//
 		var currentCulture = Setup.Mutual.MyCultureInfo();
 		if (currentCulture == StringTable.ul(1015255720))
@@ -112,7 +112,7 @@ public sealed partial class SystemInfoDialog : Form
 		{
 			this.kryptonWrapLabel_Message.StateCommon.Font = new Font("Segoe UI", 9f, FontStyle.Bold, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_UpdateInformation.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Regular, GraphicsUnit.Point, 238);
-			this.l_ProcessingData2.Font = new Font("Segoe UI", 7f, FontStyle.Regular, GraphicsUnit.Point, 238);
+			this.driveCaptionLabel.Font = new Font("Segoe UI", 7f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.button_exit.Font = new Font("Segoe UI", 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 			this.button_Clean.Font = new Font("Segoe UI", 9f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
@@ -120,7 +120,7 @@ public sealed partial class SystemInfoDialog : Form
 		{
 			this.kryptonWrapLabel_Message.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Bold, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_UpdateInformation.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Regular, GraphicsUnit.Point, 238);
-			this.l_ProcessingData2.Font = new Font("Segoe UI", 8f, FontStyle.Regular, GraphicsUnit.Point, 238);
+			this.driveCaptionLabel.Font = new Font("Segoe UI", 8f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.button_exit.Font = new Font("Segoe UI", 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 			this.button_Clean.Font = new Font("Segoe UI", 10f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
@@ -143,7 +143,7 @@ public sealed partial class SystemInfoDialog : Form
 			this.kryptonWrapLabel_Message.StateCommon.Font = new Font("Segoe UI", 9f, FontStyle.Bold, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_UpdateInformation.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.label.StateCommon.Font = new Font("Segoe UI", 13f, FontStyle.Bold);
-			this.l_ProcessingData2.Font = new Font("Segoe UI", 7f, FontStyle.Regular, GraphicsUnit.Point, 238);
+			this.driveCaptionLabel.Font = new Font("Segoe UI", 7f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.button_Clean.Font = new Font("Segoe UI", 9f, FontStyle.Bold, GraphicsUnit.Point, 204);
 			this.button_exit.Font = new Font("Segoe UI", 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
@@ -179,7 +179,7 @@ public sealed partial class SystemInfoDialog : Form
 		{
 			this.kryptonWrapLabel_Message.StateCommon.Font = new Font("Segoe UI", 10f, FontStyle.Bold, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_UpdateInformation.StateCommon.Font = new Font("Segoe UI", 8f, FontStyle.Regular, GraphicsUnit.Point, 238);
-			this.l_ProcessingData2.Font = new Font("Segoe UI", 6.5f, FontStyle.Regular, GraphicsUnit.Point, 238);
+			this.driveCaptionLabel.Font = new Font("Segoe UI", 6.5f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.button_Clean.Font = new Font("Segoe UI", 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 			this.button_exit.Font = new Font("Segoe UI", 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
@@ -187,7 +187,7 @@ public sealed partial class SystemInfoDialog : Form
 		{
 			this.kryptonWrapLabel_Message.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Bold, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_UpdateInformation.StateCommon.Font = new Font("Segoe UI", 10f, FontStyle.Regular, GraphicsUnit.Point, 238);
-			this.l_ProcessingData2.Font = new Font("Segoe UI", 8f, FontStyle.Regular, GraphicsUnit.Point, 238);
+			this.driveCaptionLabel.Font = new Font("Segoe UI", 8f, FontStyle.Regular, GraphicsUnit.Point, 238);
 		}
 		else
 		{
@@ -200,7 +200,7 @@ public sealed partial class SystemInfoDialog : Form
 			this.kryptonWrapLabel_UpdateInformation.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_CleanLabel.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_Header.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Bold, GraphicsUnit.Point, 238);
-			this.l_ProcessingData2.Font = new Font("Segoe UI", 7f, FontStyle.Regular, GraphicsUnit.Point, 238);
+			this.driveCaptionLabel.Font = new Font("Segoe UI", 7f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.button_Clean.Font = new Font("Segoe UI", 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
 		this.Shown += new System.EventHandler(MainUIFormShown);
