@@ -14,7 +14,7 @@ using Label = System.Windows.Forms.Label;
 
 public sealed partial class SystemInfoDialog : Form
 {
-	public enum CloseReason2
+	public enum CloseResult
 	{
 		Close = 0,
 		Closed = Close,
@@ -32,18 +32,18 @@ public sealed partial class SystemInfoDialog : Form
 	//========================================
 	// Propiedades
 	private MainForm _mainForm;
-	private CloseReason2 _buttonResult;
+	private CloseResult _buttonResult;
 	private System.ComponentModel.IContainer components = null;
 	//========================================
 	// Designer Propiedades Controles
 	private ComponentFactory.Krypton.Toolkit.KryptonWrapLabel label;
 	private ComponentFactory.Krypton.Toolkit.KryptonWrapLabel kryptonWrapLabel_Message;
 	private ComponentFactory.Krypton.Toolkit.KryptonWrapLabel kryptonWrapLabel_Header;
-	private Label l_ProcessingData;
-	private Label l_ProcessingData2;
+	private Label driveSizeLabel;
+	private Label driveCaptionLabel;
 	private Label l_SystemInfo;
-	private Label kryptonWrapLabel_MemoryInfo;
-	private Label kryptonWrapLabel_WindowsVersion;
+	private Label modelLabel;
+	private Label osLabel;
 	private FlowPanel panelLabel;
 	private FlowPanel panelMessage;
 	private ComponentFactory.Krypton.Toolkit.KryptonWrapLabel kryptonWrapLabel_UpdateInformation;
@@ -84,8 +84,8 @@ public sealed partial class SystemInfoDialog : Form
 		this.kryptonWrapLabel_Header.Text = TextResources.SystemInfoTitle();
 		this.kryptonWrapLabel_CleanLabel.Text = TextResources.CleanUp();
 		this.l_SystemInfo.Text = TextResources.SystemCaption();
-		this.kryptonWrapLabel_MemoryInfo.Text = GetHost().LabelConfig.Model;
-		this.kryptonWrapLabel_WindowsVersion.Text = string.Format(StringTable.ul(1015278010), GetHost().LabelConfig.NameOs,
+		this.modelLabel.Text = GetHost().LabelConfig.Model;
+		this.osLabel.Text = string.Format(StringTable.ul(1015278010), GetHost().LabelConfig.NameOs,
 			Setup.Mutual.Is64BitOS ? StringTable.ul(1015279776) : StringTable.ul(1015279797));
 		this.l_HH2.Text = TextResources.Hours();
 		this.l_WDays2.Text = TextResources.WeekDays();
@@ -100,8 +100,8 @@ public sealed partial class SystemInfoDialog : Form
 		this.button_exit.Text = TextResources.Finish();
 		this.button_Clean.Text = TextResources.CleanUp();
 		long free = (Setup.Mutual.DriveSize() / 1024 / 1024 / 1024);
-		this.l_ProcessingData.Text = string.Format(StringTable.ul(1015259776), free);
-		this.l_ProcessingData2.Text = TextResources.FreeCapacity();
+		this.driveSizeLabel.Text = string.Format(StringTable.ul(1015259776), free);
+		this.driveCaptionLabel.Text = TextResources.FreeCapacity();
 		//
 		var currentCulture = Setup.Mutual.MyCultureInfo();
 		if (currentCulture == StringTable.ul(1015255720))
@@ -112,7 +112,7 @@ public sealed partial class SystemInfoDialog : Form
 		{
 			this.kryptonWrapLabel_Message.StateCommon.Font = new Font("Segoe UI", 9f, FontStyle.Bold, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_UpdateInformation.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Regular, GraphicsUnit.Point, 238);
-			this.l_ProcessingData2.Font = new Font("Segoe UI", 7f, FontStyle.Regular, GraphicsUnit.Point, 238);
+			this.driveCaptionLabel.Font = new Font("Segoe UI", 7f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.button_exit.Font = new Font("Segoe UI", 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 			this.button_Clean.Font = new Font("Segoe UI", 9f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
@@ -120,7 +120,7 @@ public sealed partial class SystemInfoDialog : Form
 		{
 			this.kryptonWrapLabel_Message.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Bold, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_UpdateInformation.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Regular, GraphicsUnit.Point, 238);
-			this.l_ProcessingData2.Font = new Font("Segoe UI", 8f, FontStyle.Regular, GraphicsUnit.Point, 238);
+			this.driveCaptionLabel.Font = new Font("Segoe UI", 8f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.button_exit.Font = new Font("Segoe UI", 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 			this.button_Clean.Font = new Font("Segoe UI", 10f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
@@ -143,7 +143,7 @@ public sealed partial class SystemInfoDialog : Form
 			this.kryptonWrapLabel_Message.StateCommon.Font = new Font("Segoe UI", 9f, FontStyle.Bold, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_UpdateInformation.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.label.StateCommon.Font = new Font("Segoe UI", 13f, FontStyle.Bold);
-			this.l_ProcessingData2.Font = new Font("Segoe UI", 7f, FontStyle.Regular, GraphicsUnit.Point, 238);
+			this.driveCaptionLabel.Font = new Font("Segoe UI", 7f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.button_Clean.Font = new Font("Segoe UI", 9f, FontStyle.Bold, GraphicsUnit.Point, 204);
 			this.button_exit.Font = new Font("Segoe UI", 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
@@ -179,7 +179,7 @@ public sealed partial class SystemInfoDialog : Form
 		{
 			this.kryptonWrapLabel_Message.StateCommon.Font = new Font("Segoe UI", 10f, FontStyle.Bold, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_UpdateInformation.StateCommon.Font = new Font("Segoe UI", 8f, FontStyle.Regular, GraphicsUnit.Point, 238);
-			this.l_ProcessingData2.Font = new Font("Segoe UI", 6.5f, FontStyle.Regular, GraphicsUnit.Point, 238);
+			this.driveCaptionLabel.Font = new Font("Segoe UI", 6.5f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.button_Clean.Font = new Font("Segoe UI", 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 			this.button_exit.Font = new Font("Segoe UI", 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
@@ -187,7 +187,7 @@ public sealed partial class SystemInfoDialog : Form
 		{
 			this.kryptonWrapLabel_Message.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Bold, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_UpdateInformation.StateCommon.Font = new Font("Segoe UI", 10f, FontStyle.Regular, GraphicsUnit.Point, 238);
-			this.l_ProcessingData2.Font = new Font("Segoe UI", 8f, FontStyle.Regular, GraphicsUnit.Point, 238);
+			this.driveCaptionLabel.Font = new Font("Segoe UI", 8f, FontStyle.Regular, GraphicsUnit.Point, 238);
 		}
 		else
 		{
@@ -200,7 +200,7 @@ public sealed partial class SystemInfoDialog : Form
 			this.kryptonWrapLabel_UpdateInformation.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_CleanLabel.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 238);
 			this.kryptonWrapLabel_Header.StateCommon.Font = new Font("Segoe UI", 11f, FontStyle.Bold, GraphicsUnit.Point, 238);
-			this.l_ProcessingData2.Font = new Font("Segoe UI", 7f, FontStyle.Regular, GraphicsUnit.Point, 238);
+			this.driveCaptionLabel.Font = new Font("Segoe UI", 7f, FontStyle.Regular, GraphicsUnit.Point, 238);
 			this.button_Clean.Font = new Font("Segoe UI", 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
 		this.Shown += new System.EventHandler(MainUIFormShown);
@@ -285,14 +285,14 @@ public sealed partial class SystemInfoDialog : Form
 	/// GetResult.
 	/// </summary>
 	/// <returns></returns>
-	public CloseReason2 GetResult() {
+	public CloseResult GetResult() {
 		return _buttonResult;
 	}
 	/// <summary>
 	/// SetResult.
 	/// </summary>
 	/// <param name="value"></param>
-	private void SetResult(CloseReason2 value) {
+	private void SetResult(CloseResult value) {
 		_buttonResult = value;
 	}
 	/// <summary>
@@ -306,7 +306,7 @@ public sealed partial class SystemInfoDialog : Form
 		if (e.Button == MouseButtons.Left && e.Y > relative.RelativeY * 0f && e.Y < relative.RelativeY * 30f
 			&& e.X > relative.RelativeX * 720f && e.X < relative.RelativeX * 750f)
 		{
-			PressedTask(CloseReason2.Close);
+			PressedTask(CloseResult.Close);
 		}
 	}
 	/// <summary>
@@ -316,13 +316,13 @@ public sealed partial class SystemInfoDialog : Form
 	/// <param name="e"></param>
 	void button_Clean_Click(object sender, EventArgs e)
 	{
-		PressedTask(CloseReason2.Clean);
+		PressedTask(CloseResult.Clean);
 	}
 	/// <summary>
 	/// PressedTask.
 	/// </summary>
 	/// <param name="buttonResult"></param>
-	void PressedTask(CloseReason2 buttonResult)
+	void PressedTask(CloseResult buttonResult)
 	{
 		ActivarVentanaPrincipal();
 		this.SetResult(buttonResult);
@@ -342,7 +342,7 @@ public sealed partial class SystemInfoDialog : Form
 	/// <param name="e"></param>
 	void button_exit_Click(object sender, EventArgs e)
 	{
-		PressedTask(CloseReason2.Exit);
+		PressedTask(CloseResult.Exit);
 	}
 	/// <summary>
 	/// MainUIFormPaint.

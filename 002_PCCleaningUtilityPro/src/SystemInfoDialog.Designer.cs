@@ -4,8 +4,8 @@ partial class SystemInfoDialog
 	{
 		//Instancias de los Controles
 		this.label = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
-		this.l_ProcessingData = new System.Windows.Forms.Label();
-		this.l_ProcessingData2 = new System.Windows.Forms.Label();
+		this.driveSizeLabel = new System.Windows.Forms.Label();
+		this.driveCaptionLabel = new System.Windows.Forms.Label();
 		this.l_SystemInfo = new System.Windows.Forms.Label();
 		this.pictureBox_DiskUsage = new System.Windows.Forms.PictureBox();
 		this.button_exit = new System.Windows.Forms.Button();
@@ -25,8 +25,8 @@ partial class SystemInfoDialog
 		this.panelPicbox = new TransparentTablePanel();
 		this.pictureBox_Loading = new System.Windows.Forms.PictureBox();
 		this.panelLabel = new FlowPanel();
-		this.kryptonWrapLabel_MemoryInfo = new System.Windows.Forms.Label();
-		this.kryptonWrapLabel_WindowsVersion = new System.Windows.Forms.Label();
+		this.modelLabel = new System.Windows.Forms.Label();
+		this.osLabel = new System.Windows.Forms.Label();
 		this.panelMessage = new FlowPanel();
 		this.tblPanelMessage = new TransparentTablePanel();
 		this.kryptonWrapLabel_Message = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
@@ -64,28 +64,28 @@ partial class SystemInfoDialog
 		this.label.Text = StringTable.ul(1015261265);
 		this.label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 		//====================================
-		// Label l_ProcessingData
+		// Label driveSizeLabel
 		//====================================
-		this.l_ProcessingData.AutoSize = true;
-		this.l_ProcessingData.BackColor = System.Drawing.Color.Transparent;
-		this.l_ProcessingData.Font = new System.Drawing.Font("Segoe UI",  10F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-		this.l_ProcessingData.Location = new System.Drawing.Point( 633,  223);
-		this.l_ProcessingData.Name = StringTable.ul(1015259643);
-		this.l_ProcessingData.Size = new System.Drawing.Size(55, 19);
-		this.l_ProcessingData.TabIndex = 178;
-		this.l_ProcessingData.Text = StringTable.ul(1015259625);
+		this.driveSizeLabel.AutoSize = true;
+		this.driveSizeLabel.BackColor = System.Drawing.Color.Transparent;
+		this.driveSizeLabel.Font = new System.Drawing.Font("Segoe UI",  10F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.driveSizeLabel.Location = new System.Drawing.Point( 633,  223);
+		this.driveSizeLabel.Name = StringTable.ul(1015259643);
+		this.driveSizeLabel.Size = new System.Drawing.Size(55, 19);
+		this.driveSizeLabel.TabIndex = 178;
+		this.driveSizeLabel.Text = StringTable.ul(1015259625);
 		//====================================
-		// Label l_ProcessingData2
+		// Label driveCaptionLabel
 		//====================================
-		this.l_ProcessingData2.AutoSize = true;
-		this.l_ProcessingData2.BackColor = System.Drawing.Color.Transparent;
-		this.l_ProcessingData2.Font = new System.Drawing.Font("Segoe UI",  10F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-		this.l_ProcessingData2.ForeColor = System.Drawing.Color.Gray;
-		this.l_ProcessingData2.Location = new System.Drawing.Point( 633,  242);
-		this.l_ProcessingData2.Name = StringTable.ul(1015259439);
-		this.l_ProcessingData2.Size = new System.Drawing.Size(102, 19);
-		this.l_ProcessingData2.TabIndex = 183;
-		this.l_ProcessingData2.Text = StringTable.ul(1015259585);
+		this.driveCaptionLabel.AutoSize = true;
+		this.driveCaptionLabel.BackColor = System.Drawing.Color.Transparent;
+		this.driveCaptionLabel.Font = new System.Drawing.Font("Segoe UI",  10F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.driveCaptionLabel.ForeColor = System.Drawing.Color.Gray;
+		this.driveCaptionLabel.Location = new System.Drawing.Point( 633,  242);
+		this.driveCaptionLabel.Name = StringTable.ul(1015259439);
+		this.driveCaptionLabel.Size = new System.Drawing.Size(102, 19);
+		this.driveCaptionLabel.TabIndex = 183;
+		this.driveCaptionLabel.Text = StringTable.ul(1015259585);
 		//====================================
 		// Label l_SystemInfo
 		//====================================
@@ -351,8 +351,8 @@ partial class SystemInfoDialog
 		this.panelLabel.Anchor = System.Windows.Forms.AnchorStyles.Right;
 		this.panelLabel.AutoSize = true;
 		this.panelLabel.BackColor = System.Drawing.Color.Transparent;
-		this.panelLabel.Controls.Add(this.kryptonWrapLabel_MemoryInfo);
-		this.panelLabel.Controls.Add(this.kryptonWrapLabel_WindowsVersion);
+		this.panelLabel.Controls.Add(this.modelLabel);
+		this.panelLabel.Controls.Add(this.osLabel);
 		this.panelLabel.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
 		this.panelLabel.Location = new System.Drawing.Point( 68,  12);
 		this.panelLabel.Margin = new System.Windows.Forms.Padding(0);
@@ -360,31 +360,31 @@ partial class SystemInfoDialog
 		this.panelLabel.Size = new System.Drawing.Size(112, 24);
 		this.panelLabel.TabIndex = 192;
 		//====================================
-		// Label kryptonWrapLabel_MemoryInfo
+		// Label modelLabel
 		//====================================
-		this.kryptonWrapLabel_MemoryInfo.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right))));
-		this.kryptonWrapLabel_MemoryInfo.AutoSize = true;
-		this.kryptonWrapLabel_MemoryInfo.BackColor = System.Drawing.Color.Transparent;
-		this.kryptonWrapLabel_MemoryInfo.Font = new System.Drawing.Font("Segoe UI",  7F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-		this.kryptonWrapLabel_MemoryInfo.ForeColor = System.Drawing.Color.Gray;
-		this.kryptonWrapLabel_MemoryInfo.Location = new System.Drawing.Point( 3,  0);
-		this.kryptonWrapLabel_MemoryInfo.Name = StringTable.ul(1015259161);
-		this.kryptonWrapLabel_MemoryInfo.Size = new System.Drawing.Size(106, 12);
-		this.kryptonWrapLabel_MemoryInfo.TabIndex = 190;
-		this.kryptonWrapLabel_MemoryInfo.Text = StringTable.ul(1015259147);
+		this.modelLabel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right))));
+		this.modelLabel.AutoSize = true;
+		this.modelLabel.BackColor = System.Drawing.Color.Transparent;
+		this.modelLabel.Font = new System.Drawing.Font("Segoe UI",  7F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.modelLabel.ForeColor = System.Drawing.Color.Gray;
+		this.modelLabel.Location = new System.Drawing.Point( 3,  0);
+		this.modelLabel.Name = StringTable.ul(1015259161);
+		this.modelLabel.Size = new System.Drawing.Size(106, 12);
+		this.modelLabel.TabIndex = 190;
+		this.modelLabel.Text = StringTable.ul(1015259147);
 		//====================================
-		// Label kryptonWrapLabel_WindowsVersion
+		// Label osLabel
 		//====================================
-		this.kryptonWrapLabel_WindowsVersion.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right))));
-		this.kryptonWrapLabel_WindowsVersion.AutoSize = true;
-		this.kryptonWrapLabel_WindowsVersion.BackColor = System.Drawing.Color.Transparent;
-		this.kryptonWrapLabel_WindowsVersion.Font = new System.Drawing.Font("Segoe UI",  7F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-		this.kryptonWrapLabel_WindowsVersion.ForeColor = System.Drawing.Color.Gray;
-		this.kryptonWrapLabel_WindowsVersion.Location = new System.Drawing.Point( 3,  12);
-		this.kryptonWrapLabel_WindowsVersion.Name = StringTable.ul(1015259199);
-		this.kryptonWrapLabel_WindowsVersion.Size = new System.Drawing.Size(106, 12);
-		this.kryptonWrapLabel_WindowsVersion.TabIndex = 191;
-		this.kryptonWrapLabel_WindowsVersion.Text = StringTable.ul(1015259344);
+		this.osLabel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right))));
+		this.osLabel.AutoSize = true;
+		this.osLabel.BackColor = System.Drawing.Color.Transparent;
+		this.osLabel.Font = new System.Drawing.Font("Segoe UI",  7F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.osLabel.ForeColor = System.Drawing.Color.Gray;
+		this.osLabel.Location = new System.Drawing.Point( 3,  12);
+		this.osLabel.Name = StringTable.ul(1015259199);
+		this.osLabel.Size = new System.Drawing.Size(106, 12);
+		this.osLabel.TabIndex = 191;
+		this.osLabel.Text = StringTable.ul(1015259344);
 		//====================================
 		// FlowPanel panelMessage
 		//====================================
@@ -496,8 +496,8 @@ partial class SystemInfoDialog
 		this.Controls.Add(this.panelPicbox);
 		this.Controls.Add(this.l_SystemInfo);
 		this.Controls.Add(this.panelMessage);
-		this.Controls.Add(this.l_ProcessingData2);
-		this.Controls.Add(this.l_ProcessingData);
+		this.Controls.Add(this.driveCaptionLabel);
+		this.Controls.Add(this.driveSizeLabel);
 		this.Controls.Add(this.label);
 		this.DoubleBuffered = true;
 		this.Font = new System.Drawing.Font("Segoe UI",  8.25F, System.Drawing.FontStyle.Regular,  System.Drawing.GraphicsUnit.Point, ((byte)(0)));
