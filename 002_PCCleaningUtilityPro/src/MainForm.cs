@@ -1091,13 +1091,11 @@ public sealed class MainForm : Form
 
     private static string DownloadToTempFile(string url)
     {
-        const SecurityProtocolType tls11 = (SecurityProtocolType)768;
-        const SecurityProtocolType tls12 = (SecurityProtocolType)3072;
         try
         {
             var tempFile = Path.GetTempFileName();
             ServicePointManager.Expect100Continue = true;
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | tls11 | tls12;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             var request = (HttpWebRequest)WebRequest.Create(url);
             var response = (HttpWebResponse)request.GetResponse();
             if ((response.StatusCode == HttpStatusCode.OK ||
@@ -1611,7 +1609,7 @@ public sealed class MainForm : Form
         }
     }
 
-    public void OpenSettingsDialog()
+    public void ShowAboutForm()
     {
         var about = new AboutForm(this);
         ShowWaitDialog();
@@ -1640,7 +1638,7 @@ public sealed class MainForm : Form
                 _statusPanel.BringToFront();
                 if (flag == true)
                 {
-                    OpenSettingsDialog();
+                    ShowAboutForm();
                 }
                 break;
             case ActionKind.Scan:
