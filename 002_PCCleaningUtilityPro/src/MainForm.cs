@@ -2276,35 +2276,35 @@ public sealed class MainForm : Form
         }
     }
 
-    public bool HasAnyLicenseFlag()
+    public bool IsAnyScanEnabled()
     {
-        return HasLicenseFlagE() || HasLicenseFlagD() || HasLicenseFlagC() || HasLicenseFlagA() || HasLicenseFlagB();
+        return IsCookieScanEnabled() || IsRecycleScanEnabled() || IsSystemFileScanEnabled() || IsRegistryScanEnabled() || IsTempFileScanEnabled();
     }
 
-    public bool HasLicenseFlagA()
+    public bool IsRegistryScanEnabled()
     {
         return SettingsStore.GetVirtualDevices() || SettingsStore.GetSystemFonts() || SettingsStore.GetSystemHelp() ||
                SettingsStore.GetControlScan() || SettingsStore.GetHistoryStart() ||
                SettingsStore.GetInstallationStrings() || SettingsStore.GetUserScan() || SettingsStore.GetSystemSoft();
     }
 
-    public bool HasLicenseFlagB()
+    public bool IsTempFileScanEnabled()
     {
         return SettingsStore.GetTemporaryFiles() || SettingsStore.GetTemporaryInternetFiles();
     }
 
-    public bool HasLicenseFlagC()
+    public bool IsSystemFileScanEnabled()
     {
         return SettingsStore.GetWindowsLogFiles() || SettingsStore.GetMemoryDumps() || SettingsStore.GetMsSearch() ||
                SettingsStore.GetThumbnailCaches();
     }
 
-    public bool HasLicenseFlagD()
+    public bool IsRecycleScanEnabled()
     {
         return SettingsStore.GetRecycle();
     }
 
-    public bool HasLicenseFlagE()
+    public bool IsCookieScanEnabled()
     {
         return SettingsStore.GetCookiesChrome() || SettingsStore.GetCookiesFirefox() || SettingsStore.GetCookiesEdgeIe();
     }

@@ -56,7 +56,7 @@ public sealed partial class CleanupPanel : UserControl
             else
             {
                 this.ScannedFileCount = 0;
-                this.HeadingLabelD.Text = (GetHost().HasLicenseFlagA() ? this.FormatSize(this.ScannedFileCount) : "N/A");
+                this.HeadingLabelD.Text = (GetHost().IsRegistryScanEnabled() ? this.FormatSize(this.ScannedFileCount) : "N/A");
             }
         }
         bool flag5 = File.Exists(Setup.Mutual.XmlFileErrorsPath) && File.Exists(Setup.Mutual.XmlFileErrorsDataPath);
@@ -149,17 +149,17 @@ public sealed partial class CleanupPanel : UserControl
             bool flag8 = !SettingsStore.GetRegged();
             if (flag8)
             {
-                this.ActionLabelA.Text = (GetHost().HasLicenseFlagE() ? "OK" : "N/A");
+                this.ActionLabelA.Text = (GetHost().IsCookieScanEnabled() ? "OK" : "N/A");
             }
             else
             {
-                this.DescriptionLabelB.Text = (GetHost().HasLicenseFlagD() ? "OK" : "N/A");
-                this.DetailTitleLabel.Text = (GetHost().HasLicenseFlagB() ? "OK" : "N/A");
-                this.HeadingLabelE.Text = (GetHost().HasLicenseFlagC() ? "OK" : "N/A");
-                this.ActionLabelA.Text = (GetHost().HasLicenseFlagE() ? "OK" : "N/A");
-                this.DescriptionLabelA.Text = (GetHost().HasLicenseFlagD() ? "OK" : "N/A");
-                this.HintLabelA.Text = (GetHost().HasLicenseFlagB() ? "OK" : "N/A");
-                this.HintLabelB.Text = (GetHost().HasLicenseFlagC() ? "OK" : "N/A");
+                this.DescriptionLabelB.Text = (GetHost().IsRecycleScanEnabled() ? "OK" : "N/A");
+                this.DetailTitleLabel.Text = (GetHost().IsTempFileScanEnabled() ? "OK" : "N/A");
+                this.HeadingLabelE.Text = (GetHost().IsSystemFileScanEnabled() ? "OK" : "N/A");
+                this.ActionLabelA.Text = (GetHost().IsCookieScanEnabled() ? "OK" : "N/A");
+                this.DescriptionLabelA.Text = (GetHost().IsRecycleScanEnabled() ? "OK" : "N/A");
+                this.HintLabelA.Text = (GetHost().IsTempFileScanEnabled() ? "OK" : "N/A");
+                this.HintLabelB.Text = (GetHost().IsSystemFileScanEnabled() ? "OK" : "N/A");
             }
         }
         bool flag9 = !flag && !flag2;
@@ -169,7 +169,7 @@ public sealed partial class CleanupPanel : UserControl
             if (flag10)
             {
                 this.TotalItemCount = 0;
-                this.ActionLabelA.Text = (GetHost().HasLicenseFlagE() ? this.FormatSize(this.TotalItemCount) : "N/A");
+                this.ActionLabelA.Text = (GetHost().IsCookieScanEnabled() ? this.FormatSize(this.TotalItemCount) : "N/A");
             }
             else
             {
@@ -178,14 +178,14 @@ public sealed partial class CleanupPanel : UserControl
                 this.ErrorCount = 0;
                 this.SkippedCount = 0;
                 this.TotalItemCount = 0;
-                this.HeadingLabelD.Text = (GetHost().HasLicenseFlagA() ? this.FormatSize(this.ScannedFileCount) : "N/A");
-                this.DescriptionLabelB.Text = (GetHost().HasLicenseFlagD() ? this.FormatSize(this.ScannedFolderCount) : "N/A");
-                this.DetailTitleLabel.Text = (GetHost().HasLicenseFlagB() ? this.FormatSize(this.ErrorCount) : "N/A");
-                this.HeadingLabelE.Text = (GetHost().HasLicenseFlagC() ? this.FormatSize(this.SkippedCount) : "N/A");
-                this.ActionLabelA.Text = (GetHost().HasLicenseFlagE() ? this.FormatSize(this.TotalItemCount) : "N/A");
-                this.DescriptionLabelA.Text = (GetHost().HasLicenseFlagD() ? "OK" : "N/A");
-                this.HintLabelA.Text = (GetHost().HasLicenseFlagB() ? "OK" : "N/A");
-                this.HintLabelB.Text = (GetHost().HasLicenseFlagC() ? "OK" : "N/A");
+                this.HeadingLabelD.Text = (GetHost().IsRegistryScanEnabled() ? this.FormatSize(this.ScannedFileCount) : "N/A");
+                this.DescriptionLabelB.Text = (GetHost().IsRecycleScanEnabled() ? this.FormatSize(this.ScannedFolderCount) : "N/A");
+                this.DetailTitleLabel.Text = (GetHost().IsTempFileScanEnabled() ? this.FormatSize(this.ErrorCount) : "N/A");
+                this.HeadingLabelE.Text = (GetHost().IsSystemFileScanEnabled() ? this.FormatSize(this.SkippedCount) : "N/A");
+                this.ActionLabelA.Text = (GetHost().IsCookieScanEnabled() ? this.FormatSize(this.TotalItemCount) : "N/A");
+                this.DescriptionLabelA.Text = (GetHost().IsRecycleScanEnabled() ? "OK" : "N/A");
+                this.HintLabelA.Text = (GetHost().IsTempFileScanEnabled() ? "OK" : "N/A");
+                this.HintLabelB.Text = (GetHost().IsSystemFileScanEnabled() ? "OK" : "N/A");
             }
         }
         int num2 = this.ScannedFileCount + this.ScannedFolderCount + this.ErrorCount + this.SkippedCount + this.TotalItemCount;
