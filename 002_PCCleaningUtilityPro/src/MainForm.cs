@@ -50,7 +50,7 @@ public sealed class MainForm : Form
     public KryptonWrapLabel OsLabel;
     public KryptonWrapLabel MemoryLabel;
     public KryptonWrapLabel RenewLabel;
-    public ChoiceDialog SplashForm;
+    public ChoiceDialog ChoicePrompt;
 
     private bool _forceUpdate;
     private Size _screenSize;
@@ -348,7 +348,7 @@ public sealed class MainForm : Form
 
         Text = Setup.LabelSetup.LabelName;
         RefreshMenuText();
-        SplashForm = new ChoiceDialog(null, this, true, false)
+        ChoicePrompt = new ChoiceDialog(null, this, true, false)
         {
             Owner = this,
             TopMost = true,
@@ -1041,7 +1041,7 @@ public sealed class MainForm : Form
     }
     #endregion
 
-    public void ShowRenewalDialog()
+    public void ShowRegistrationForm()
     {
         ShowWaitDialog();
         var registration = new RegistrationForm(LabelConfig.NeedsRenewal);
@@ -1702,7 +1702,7 @@ public sealed class MainForm : Form
             case ActionKind.Register:
                 if (!SettingsStore.GetRegged())
                 {
-                    ShowRenewalDialog();
+                    ShowRegistrationForm();
                 }
                 break;
             case ActionKind.Fix:
@@ -1826,7 +1826,7 @@ public sealed class MainForm : Form
 
                 if (prompt.GetIsPurchaseRequested())
                 {
-                    ShowRenewalDialog();
+                    ShowRegistrationForm();
                 }
                 return;
             }
@@ -2042,7 +2042,7 @@ public sealed class MainForm : Form
 
         if (_showRegisterTrigger)
         {
-            ShowRenewalDialog();
+            ShowRegistrationForm();
         }
     }
 

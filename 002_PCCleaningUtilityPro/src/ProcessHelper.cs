@@ -263,8 +263,8 @@ public static class ProcessHelper
 
     public static System.Windows.Forms.DialogResult ShowMessageOnForm(string InfoText, MainForm v)
     {
-        v.SplashForm.SetMessage(InfoText);
-        System.Windows.Forms.DialogResult result = (System.Windows.Forms.DialogResult)v.Invoke(new System.Func<System.Windows.Forms.DialogResult>(() => v.SplashForm.ShowDialog(v)));
+        v.ChoicePrompt.SetMessage(InfoText);
+        System.Windows.Forms.DialogResult result = (System.Windows.Forms.DialogResult)v.Invoke(new System.Func<System.Windows.Forms.DialogResult>(() => v.ChoicePrompt.ShowDialog(v)));
         return result;
     }
 
