@@ -12,8 +12,7 @@ public static class SettingsStore
 {
 	public static DateTime GetFirstRunDate()
 	{
-	  DateTime result = Settings.Default.FirstRunDate;
-	  return result;
+	  return Settings.Default.FirstRunDate;
 	}
 
 	public static void SetFirstRunDate(DateTime d)
@@ -38,8 +37,7 @@ public static class SettingsStore
 
 	public static bool GetRecycle()
 	{
-	  bool result = Settings.Default.Recycle;
-	  return result;
+	  return Settings.Default.Recycle;
 	}
 
 	public static void SetRecycle(bool value)
@@ -50,8 +48,7 @@ public static class SettingsStore
 
 	public static DateTime GetLastScan()
 	{
-	  DateTime result = Settings.Default.LastScan;
-	  return result;
+	  return Settings.Default.LastScan;
 	}
 
 	public static void SetLastScan(DateTime value)
@@ -63,8 +60,7 @@ public static class SettingsStore
 
 	public static DateTime GetLastClean()
 	{
-	  DateTime result = Settings.Default.LastClean;
-	  return result;
+	  return Settings.Default.LastClean;
 	}
 
 	public static void SetLastClean(DateTime value)
@@ -76,8 +72,7 @@ public static class SettingsStore
 
 	public static DateTime GetLastRun()
 	{
-	  DateTime result = Settings.Default.LastRun;
-	  return result;
+	  return Settings.Default.LastRun;
 	}
 
 	public static void SetLastRun(DateTime value)
@@ -88,8 +83,7 @@ public static class SettingsStore
 
 	public static bool GetCreateRestore()
 	{
-	  bool result = Settings.Default.CreateRestore;
-	  return result;
+	  return Settings.Default.CreateRestore;
 	}
 
 	public static void SetCreateRestore(bool value)
@@ -100,8 +94,7 @@ public static class SettingsStore
 
 	public static bool GetWriteLog()
 	{
-	  bool result = Settings.Default.WriteLog;
-	  return result;
+	  return Settings.Default.WriteLog;
 	}
 
 	public static void SetWriteLog(bool value)
@@ -112,8 +105,7 @@ public static class SettingsStore
 
 	public static bool GetVirtualDevices()
 	{
-	  bool result = Settings.Default.VirtualDevices;
-	  return result;
+	  return Settings.Default.VirtualDevices;
 	}
 
 	public static void SetVirtualDevices(bool value)
@@ -124,8 +116,7 @@ public static class SettingsStore
 
 	public static bool GetDeepSystem()
 	{
-	  bool result = Settings.Default.DeepSystem;
-	  return result;
+	  return Settings.Default.DeepSystem;
 	}
 
 	public static void SetDeepSystem(bool value)
@@ -136,8 +127,7 @@ public static class SettingsStore
 
 	public static bool GetSystemFonts()
 	{
-	  bool result = Settings.Default.SystemFonts;
-	  return result;
+	  return Settings.Default.SystemFonts;
 	}
 
 	public static void SetSystemFonts(bool value)
@@ -148,8 +138,7 @@ public static class SettingsStore
 
 	public static bool GetSystemHelp()
 	{
-	  bool result = Settings.Default.SystemHelp;
-	  return result;
+	  return Settings.Default.SystemHelp;
 	}
 
 	public static void SetSystemHelp(bool value)
@@ -160,8 +149,7 @@ public static class SettingsStore
 
 	public static bool GetControlScan()
 	{
-	  bool result = Settings.Default.ControlScan;
-	  return result;
+	  return Settings.Default.ControlScan;
 	}
 
 	public static void SetControlScan(bool value)
@@ -172,8 +160,7 @@ public static class SettingsStore
 
 	public static bool GetHistoryStart()
 	{
-	  bool result = Settings.Default.HistoryStart;
-	  return result;
+	  return Settings.Default.HistoryStart;
 	}
 
 	public static void SetHistoryStart(bool value)
@@ -184,8 +171,7 @@ public static class SettingsStore
 
 	public static bool GetInstallationStrings()
 	{
-	  bool result = Settings.Default.InstallationStrings;
-	  return result;
+	  return Settings.Default.InstallationStrings;
 	}
 
 	public static void SetInstallationStrings(bool value)
@@ -196,8 +182,7 @@ public static class SettingsStore
 
 	public static bool GetUserScan()
 	{
-	  bool result = Settings.Default.UserScan;
-	  return result;
+	  return Settings.Default.UserScan;
 	}
 
 	public static void SetUserScan(bool value)
@@ -208,8 +193,7 @@ public static class SettingsStore
 
 	public static bool GetSystemSoft()
 	{
-	  bool result = Settings.Default.SystemSoft;
-	  return result;
+	  return Settings.Default.SystemSoft;
 	}
 
 	public static void SetSystemSoft(bool value)
@@ -220,8 +204,7 @@ public static class SettingsStore
 
 	public static bool GetStartupEnt()
 	{
-	  bool result = true;
-	  return result;
+	  return true;
 	}
 
 	public static void SetStartupEnt(bool value)
@@ -232,8 +215,7 @@ public static class SettingsStore
 
 	public static bool GetMru()
 	{
-	  bool result = true;
-	  return result;
+	  return true;
 	}
 
 	public static void SetMru(bool value)
@@ -244,8 +226,7 @@ public static class SettingsStore
 
 	public static bool GetTemporaryFiles()
 	{
-	  bool result = Settings.Default.TemporaryFiles;
-	  return result;
+	  return Settings.Default.TemporaryFiles;
 	}
 
 	public static void SetTemporaryFiles(bool value)
@@ -256,8 +237,7 @@ public static class SettingsStore
 
 	public static bool GetTemporaryInternetFiles()
 	{
-	  bool result = Settings.Default.TemporaryInternetFiles;
-	  return result;
+	  return Settings.Default.TemporaryInternetFiles;
 	}
 
 	public static void SetTemporaryInternetFiles(bool value)
@@ -268,8 +248,7 @@ public static class SettingsStore
 
 	public static bool GetWindowsLogFiles()
 	{
-	  bool result = Settings.Default.WindowsLogFiles;
-	  return result;
+	  return Settings.Default.WindowsLogFiles;
 	}
 
 	public static void SetWindowsLogFiles(bool value)
@@ -280,8 +259,7 @@ public static class SettingsStore
 
 	public static bool GetMemoryDumps()
 	{
-	  bool result = Settings.Default.MemoryDumps;
-	  return result;
+	  return Settings.Default.MemoryDumps;
 	}
 
 	public static void SetMemoryDumps(bool value)
@@ -292,8 +270,7 @@ public static class SettingsStore
 
 	public static bool GetMsSearch()
 	{
-	  bool result = Settings.Default.MSSearch;
-	  return result;
+	  return Settings.Default.MSSearch;
 	}
 
 	public static void SetMsSearch(bool value)
@@ -304,8 +281,7 @@ public static class SettingsStore
 
 	public static bool GetThumbnailCaches()
 	{
-	  bool result = Settings.Default.ThumbnailCaches;
-	  return result;
+	  return Settings.Default.ThumbnailCaches;
 	}
 
 	public static void SetThumbnailCaches(bool value)
@@ -316,8 +292,7 @@ public static class SettingsStore
 
 	public static bool GetCookiesChrome()
 	{
-	  bool result = Settings.Default.CookiesChrome;
-	  return result;
+	  return Settings.Default.CookiesChrome;
 	}
 
 	public static void SetCookiesChrome(bool value)
@@ -328,8 +303,7 @@ public static class SettingsStore
 
 	public static bool GetCookiesFirefox()
 	{
-	  bool result = Settings.Default.CookiesFirefox;
-	  return result;
+	  return Settings.Default.CookiesFirefox;
 	}
 
 	public static void SetCookiesFirefox(bool value)
@@ -340,8 +314,7 @@ public static class SettingsStore
 
 	public static bool GetCookiesEdgeIe()
 	{
-	  bool result = Settings.Default.CookiesEdgeIe;
-	  return result;
+	  return Settings.Default.CookiesEdgeIe;
 	}
 
 	public static void SetCookiesEdgeIe(bool value)
@@ -364,8 +337,7 @@ public static class SettingsStore
 
 	public static bool GetCloseButtonExit()
 	{
-	  bool result = Settings.Default.CloseButtonExit;
-	  return result;
+	  return Settings.Default.CloseButtonExit;
 	}
 
 	public static void SetCloseButtonExit(bool value)
@@ -376,8 +348,7 @@ public static class SettingsStore
 
 	public static bool GetLaunchAtStartup()
 	{
-	  bool result = Settings.Default.LaunchAtStartup;
-	  return result;
+	  return Settings.Default.LaunchAtStartup;
 	}
 
 	public static void SetLaunchAtStartup(bool value)
@@ -388,8 +359,7 @@ public static class SettingsStore
 
 	internal static void AddExclusion(string value)
 	{
-	  Settings @default = Settings.Default;
-	  @default.ExclusionList = @default.ExclusionList + value + ExclusionSeparator();
+	  Settings.Default.ExclusionList += value + ExclusionSeparator();
 	  Settings.Default.Save();
 	}
 
@@ -401,8 +371,7 @@ public static class SettingsStore
 
 	public static string GetExclusionList()
 	{
-	  string result = Settings.Default.ExclusionList;
-	  return result;
+	  return Settings.Default.ExclusionList;
 	}
 
 	public static void SetExclusionList(string value)
@@ -424,8 +393,7 @@ public static class SettingsStore
 
 	public static bool GetApplicationInfo()
 	{
-	  bool result = Settings.Default.ApplicationInfo;
-	  return result;
+	  return Settings.Default.ApplicationInfo;
 	}
 
 	public static void SetApplicationInfo(bool value)
@@ -436,8 +404,7 @@ public static class SettingsStore
 
 	public static bool GetApplicationPaths()
 	{
-	  bool result = Settings.Default.ApplicationPaths;
-	  return result;
+	  return Settings.Default.ApplicationPaths;
 	}
 
 	public static void SetApplicationPaths(bool value)
@@ -448,8 +415,7 @@ public static class SettingsStore
 
 	public static bool GetActiveX()
 	{
-	  bool result = Settings.Default.ActiveX;
-	  return result;
+	  return Settings.Default.ActiveX;
 	}
 
 	public static void SetActiveX(bool value)
@@ -460,8 +426,7 @@ public static class SettingsStore
 
 	public static bool GetDrivers()
 	{
-	  bool result = Settings.Default.Drivers;
-	  return result;
+	  return Settings.Default.Drivers;
 	}
 
 	public static void SetDrivers(bool value)
@@ -472,8 +437,7 @@ public static class SettingsStore
 
 	public static bool GetSounds()
 	{
-	  bool result = Settings.Default.Sounds;
-	  return result;
+	  return Settings.Default.Sounds;
 	}
 
 	public static void SetSounds(bool value)
@@ -484,8 +448,7 @@ public static class SettingsStore
 
 	public static bool GetAppSettings()
 	{
-	  bool result = Settings.Default.AppSettings;
-	  return result;
+	  return Settings.Default.AppSettings;
 	}
 
 	public static void SetAppSettings(bool value)
@@ -496,8 +459,7 @@ public static class SettingsStore
 
 	public static bool GetScanRemovableMedia()
 	{
-	  bool result = Settings.Default.ScanRemovableMedia;
-	  return result;
+	  return Settings.Default.ScanRemovableMedia;
 	}
 
 	public static void SetScanRemovableMedia(bool value)
@@ -508,8 +470,7 @@ public static class SettingsStore
 
 	public static bool GetPlaySound()
 	{
-	  bool result = Settings.Default.PlaySound;
-	  return result;
+	  return Settings.Default.PlaySound;
 	}
 
 	public static void SetPlaySound(bool value)
@@ -520,8 +481,7 @@ public static class SettingsStore
 
 	public static bool GetSkipEmpty()
 	{
-	  bool result = Settings.Default.SkipEmpty;
-	  return result;
+	  return Settings.Default.SkipEmpty;
 	}
 
 	public static void SetSkipEmpty(bool value)
@@ -532,8 +492,7 @@ public static class SettingsStore
 
 	public static DateTime GetPushUpdate()
 	{
-	  DateTime result = Settings.Default.PushUpdate;
-	  return result;
+	  return Settings.Default.PushUpdate;
 	}
 
 	public static void SetPushUpdate(DateTime value)
@@ -544,8 +503,7 @@ public static class SettingsStore
 
 	public static bool GetFirstRun()
 	{
-	  bool result = Settings.Default.FirstRun;
-	  return result;
+	  return Settings.Default.FirstRun;
 	}
 
 	public static void SetFirstRun(bool value)
@@ -568,8 +526,7 @@ public static class SettingsStore
 
 	public static bool GetFirstClean()
 	{
-	  bool result = Settings.Default.FirstClean;
-	  return result;
+	  return Settings.Default.FirstClean;
 	}
 
 	public static void SetFirstClean(bool value)
@@ -598,8 +555,7 @@ public static class SettingsStore
 	  {
 		num += n.Nodes.Count;
 	  }
-	  int result = num;
-	  return result;
+	  return num;
 	}
 
 	public static int TotalScanCount(RecycleQuick recycle, SysTempScanner temp, IeTmpInternetFileScanner internet, SysLogScanner syslog, SysMemoryDumpScanner sysdump, ExplorerThumbCacheScanner thumbs, WinSearchScanner search)
@@ -611,8 +567,7 @@ public static class SettingsStore
 	  int num5 = ((sysdump == null) ? 0 : sysdump.Count);
 	  int num6 = ((thumbs == null) ? 0 : thumbs.Count);
 	  int num7 = ((search == null) ? 0 : search.Count);
-	  int result = num + num2 + num3 + num4 + num5 + num6 + num7;
-	  return result;
+	  return num + num2 + num3 + num4 + num5 + num6 + num7;
 	}
 
 	internal static void GetSizeSummary(DataTable ds, out string cacheString, out string sLogString, out string sMemString)
