@@ -550,24 +550,24 @@ public static class SettingsStore
 
 	public static int CountNodeChildren(DrvoUzor Tree)
 	{
-	  int num = 0;
+	  int count = 0;
 	  foreach (Node n in Tree.Nodes)
 	  {
-		num += n.Nodes.Count;
+		count += n.Nodes.Count;
 	  }
-	  return num;
+	  return count;
 	}
 
 	public static int TotalScanCount(RecycleQuick recycle, SysTempScanner temp, IeTmpInternetFileScanner internet, SysLogScanner syslog, SysMemoryDumpScanner sysdump, ExplorerThumbCacheScanner thumbs, WinSearchScanner search)
 	{
-	  int num = ((recycle == null) ? 0 : recycle.Count);
-	  int num2 = ((temp == null) ? 0 : temp.Count);
-	  int num3 = ((internet == null) ? 0 : internet.Count);
-	  int num4 = ((syslog == null) ? 0 : syslog.Count);
-	  int num5 = ((sysdump == null) ? 0 : sysdump.Count);
-	  int num6 = ((thumbs == null) ? 0 : thumbs.Count);
-	  int num7 = ((search == null) ? 0 : search.Count);
-	  return num + num2 + num3 + num4 + num5 + num6 + num7;
+	  int recycleCount = ((recycle == null) ? 0 : recycle.Count);
+	  int tempCount = ((temp == null) ? 0 : temp.Count);
+	  int internetCount = ((internet == null) ? 0 : internet.Count);
+	  int syslogCount = ((syslog == null) ? 0 : syslog.Count);
+	  int sysdumpCount = ((sysdump == null) ? 0 : sysdump.Count);
+	  int thumbsCount = ((thumbs == null) ? 0 : thumbs.Count);
+	  int searchCount = ((search == null) ? 0 : search.Count);
+	  return recycleCount + tempCount + internetCount + syslogCount + sysdumpCount + thumbsCount + searchCount;
 	}
 
 	internal static void GetSizeSummary(DataTable ds, out string cacheString, out string sLogString, out string sMemString)
@@ -620,12 +620,12 @@ public static class SettingsStore
 	  return result;
 	}
 
-	private static void WriteScanStamp(DateTime time, bool scanormyl)
+	private static void WriteScanStamp(DateTime time, bool isClean)
 	{
 	  try
 	  {
 		long value = ToUnixSeconds(time);
-		Registry.SetValue(string.Format(StringTable.ul(1015264187), LabelSetup.LabelNameNoSpace), scanormyl ? StringTable.ul(1015263345) : StringTable.ul(1015263296), value);
+		Registry.SetValue(string.Format(StringTable.ul(1015264187), LabelSetup.LabelNameNoSpace), isClean ? StringTable.ul(1015263345) : StringTable.ul(1015263296), value);
 	  }
 	  catch (Exception)
 	  {
