@@ -1,7 +1,7 @@
 using Setup;
 
 /// <summary>
-/// TheCommonFunctions class.
+/// Finds, closes and kills running processes; drags a window.
 /// </summary>
 public static class ProcessHelper
 {
@@ -172,8 +172,8 @@ public static class ProcessHelper
             System.Threading.Thread.Sleep(250);
         }
 
-        bool moreKildCase = AreProcessesRunning(browserName);
-        if (moreKildCase == true)
+        bool leftRunning = AreProcessesRunning(browserName);
+        if (leftRunning == true)
         {
             int attempts = 0;
             while (attempts < 200)
@@ -210,17 +210,17 @@ public static class ProcessHelper
             return false;
         }
 
-        bool posBoo;
+        bool running;
         if (processList1.Length == 0)
         {
-            posBoo = false;
+            running = false;
         }
         else
         {
-            posBoo = true;
+            running = true;
         }
 
-        return posBoo;
+        return running;
     }
     public static bool HasProcessWindow(string processName)
     {
@@ -234,10 +234,10 @@ public static class ProcessHelper
             return false;
         }
 
-        bool posBoo;
+        bool hasWindow;
         if (processList1.Length == 0)
         {
-            posBoo = false;
+            hasWindow = false;
         }
         else
         {
@@ -255,10 +255,10 @@ public static class ProcessHelper
                     return false;
                 }
             }
-            posBoo = false;
+            hasWindow = false;
         }
 
-        return posBoo;
+        return hasWindow;
     }
 
     public static System.Windows.Forms.DialogResult ShowMessageOnForm(string InfoText, MainForm v)
