@@ -50,7 +50,7 @@ public sealed class MainForm : Form
     public KryptonWrapLabel OsLabel;
     public KryptonWrapLabel MemoryLabel;
     public KryptonWrapLabel RenewLabel;
-    public ChoiceDialog SplashForm;
+    public ChoiceDialog ChoicePrompt;
 
     private bool _forceUpdate;
     private Size _screenSize;
@@ -348,7 +348,7 @@ public sealed class MainForm : Form
 
         Text = Setup.LabelSetup.LabelName;
         RefreshMenuText();
-        SplashForm = new ChoiceDialog(null, this, true, false)
+        ChoicePrompt = new ChoiceDialog(null, this, true, false)
         {
             Owner = this,
             TopMost = true,
@@ -1041,7 +1041,7 @@ public sealed class MainForm : Form
     }
     #endregion
 
-    public void ShowRenewalDialog()
+    public void ShowRegistrationForm()
     {
         ShowWaitDialog();
         var registration = new RegistrationForm(LabelConfig.NeedsRenewal);
@@ -1091,13 +1091,11 @@ public sealed class MainForm : Form
 
     private static string DownloadToTempFile(string url)
     {
-        const SecurityProtocolType tls11 = (SecurityProtocolType)768;
-        const SecurityProtocolType tls12 = (SecurityProtocolType)3072;
         try
         {
             var tempFile = Path.GetTempFileName();
             ServicePointManager.Expect100Continue = true;
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | tls11 | tls12;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             var request = (HttpWebRequest)WebRequest.Create(url);
             var response = (HttpWebResponse)request.GetResponse();
             if ((response.StatusCode == HttpStatusCode.OK ||
@@ -1611,7 +1609,7 @@ public sealed class MainForm : Form
         }
     }
 
-    public void OpenSettingsDialog()
+    public void ShowAboutForm()
     {
         var about = new AboutForm(this);
         ShowWaitDialog();
@@ -1640,7 +1638,7 @@ public sealed class MainForm : Form
                 _statusPanel.BringToFront();
                 if (flag == true)
                 {
-                    OpenSettingsDialog();
+                    ShowAboutForm();
                 }
                 break;
             case ActionKind.Scan:
@@ -1704,7 +1702,7 @@ public sealed class MainForm : Form
             case ActionKind.Register:
                 if (!SettingsStore.GetRegged())
                 {
-                    ShowRenewalDialog();
+                    ShowRegistrationForm();
                 }
                 break;
             case ActionKind.Fix:
@@ -1828,7 +1826,7 @@ public sealed class MainForm : Form
 
                 if (prompt.GetIsPurchaseRequested())
                 {
-                    ShowRenewalDialog();
+                    ShowRegistrationForm();
                 }
                 return;
             }
@@ -2044,7 +2042,7 @@ public sealed class MainForm : Form
 
         if (_showRegisterTrigger)
         {
-            ShowRenewalDialog();
+            ShowRegistrationForm();
         }
     }
 
@@ -2278,35 +2276,35 @@ public sealed class MainForm : Form
         }
     }
 
-    public bool HasAnyLicenseFlag()
+    public bool IsAnyScanEnabled()
     {
-        return HasLicenseFlagE() || HasLicenseFlagD() || HasLicenseFlagC() || HasLicenseFlagA() || HasLicenseFlagB();
+        return IsCookieScanEnabled() || IsRecycleScanEnabled() || IsSystemFileScanEnabled() || IsRegistryScanEnabled() || IsTempFileScanEnabled();
     }
 
-    public bool HasLicenseFlagA()
+    public bool IsRegistryScanEnabled()
     {
         return SettingsStore.GetVirtualDevices() || SettingsStore.GetSystemFonts() || SettingsStore.GetSystemHelp() ||
                SettingsStore.GetControlScan() || SettingsStore.GetHistoryStart() ||
                SettingsStore.GetInstallationStrings() || SettingsStore.GetUserScan() || SettingsStore.GetSystemSoft();
     }
 
-    public bool HasLicenseFlagB()
+    public bool IsTempFileScanEnabled()
     {
         return SettingsStore.GetTemporaryFiles() || SettingsStore.GetTemporaryInternetFiles();
     }
 
-    public bool HasLicenseFlagC()
+    public bool IsSystemFileScanEnabled()
     {
         return SettingsStore.GetWindowsLogFiles() || SettingsStore.GetMemoryDumps() || SettingsStore.GetMsSearch() ||
                SettingsStore.GetThumbnailCaches();
     }
 
-    public bool HasLicenseFlagD()
+    public bool IsRecycleScanEnabled()
     {
         return SettingsStore.GetRecycle();
     }
 
-    public bool HasLicenseFlagE()
+    public bool IsCookieScanEnabled()
     {
         return SettingsStore.GetCookiesChrome() || SettingsStore.GetCookiesFirefox() || SettingsStore.GetCookiesEdgeIe();
     }
