@@ -1,98 +1,441 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using ComponentFactory.Krypton.Toolkit;
+using Microsoft.Win32.TaskScheduler;
 using DuplicateScan;
-using Microsoft.Win32;
+using Setup;
 
 namespace BRIVOTO
 {
-	public sealed partial class DeepCleaner : UserControl
-	{
-		private void ShowLoadingLabel()
-		{
-			bool flag = this.ApplicationsLabel != null && this.IsHandleCreated && !base.IsDisposed;
-			if (flag)
-			{
-				this.ApplicationsLabel.Visible = true;
-			}
-		}
+    public sealed partial class DeepCleaner : UserControl
+    {
+        private ChoiceDialog ProgressState;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private MainForm ScanController;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private bool IsScanning;
+        private KryptonPanel HeaderPanel;
+        public DateTime StartTime;
+        public DateTime EndTime;
+        public TimeSpan Elapsed;
+        public string ElapsedText;
+        private object SelectedTag;
+        private ConfirmDialog CleanOptionsState;
+        private Color AccentColor;
+        public KryptonLabel TitleLabel;
+        private PictureBox WarningIcon;
+        public KryptonLinkLabel HelpLink;
+        public Label SummaryLabel;
+        private ImageList imageList;
+        public KryptonPanel ScanPanel;
+        private KryptonWrapLabel ExplorerLabel;
+        private KryptonWrapLabel SystemLabel;
+        private KryptonWrapLabel AdvancedLabel;
+        public KryptonContextMenu CleanContextMenu;
+        private KryptonContextMenuItems MenuItems;
+        private KryptonContextMenuItem SelectAllItem;
+        private KryptonContextMenuItem ClearSelectionItem;
+        private KryptonContextMenuSeparator FirstSeparator;
+        private KryptonContextMenuItem InvertSelectionItem;
+        private KryptonContextMenuSeparator SecondSeparator;
+        private KryptonContextMenuItem ExpandAllItem;
+        private KryptonContextMenuItem CollapseAllItem;
+        public KryptonPanel BrowserPanel;
+        private KryptonCheckBox IeCacheCheck;
+        private KryptonCheckBox IeHistoryCheck;
+        private KryptonCheckBox IeCookiesCheck;
+        private KryptonCheckBox IeTypedUrlCheck;
+        private KryptonCheckBox IeIndexCheck;
+        private KryptonCheckBox IeDownloadCheck;
+        private KryptonCheckBox IeAutocompleteCheck;
+        private KryptonCheckBox IePasswordCheck;
+        public KryptonPanel ExplorerPanel;
+        public KryptonPanel SystemGroupPanel;
+        private KryptonCheckBox ExplorerRecentCheck;
+        private KryptonCheckBox ExplorerRunCheck;
+        private KryptonCheckBox ExplorerMruCheck;
+        private KryptonCheckBox ExplorerThumbCheck;
+        public KryptonPanel FirefoxPanel;
+        private KryptonCheckBox FfInternetCacheCheck;
+        private KryptonCheckBox FfInternetHistoryCheck;
+        private KryptonCheckBox FfCookieCheck;
+        private KryptonCheckBox FfDownloadHistoryCheck;
+        private KryptonCheckBox FfSessionCheck;
+        private KryptonCheckBox FfSitePrefsCheck;
+        private KryptonCheckBox FfSavedFormCheck;
+        private KryptonCheckBox FfSavedPasswordCheck;
+        private KryptonCheckBox FfCompactDbCheck;
+        private KryptonCheckBox ChInternetCacheCheck;
+        private KryptonCheckBox ChInternetHistoryCheck;
+        private KryptonCheckBox ChCookieCheck;
+        private KryptonCheckBox ChDownloadHistoryCheck;
+        private KryptonCheckBox ChSessionCheck;
+        private KryptonCheckBox ChDownloadCheck;
+        private KryptonCheckBox ChSavedFormCheck;
+        private KryptonWrapLabel RecentLabel;
+        private KryptonWrapLabel RunLabel;
+        private KryptonWrapLabel MruLabel;
+        private KryptonWrapLabel ThumbLabel;
+        private KryptonWrapLabel NetworkLabel;
+        private OLVColumn NameColumn;
+        private OLVColumn SizeColumn;
+        private OLVColumn PathColumn;
+        public BackgroundWorker CleanWorker2;
+        private ActionButton StatusLabel;
+        private ActionButton3 DescriptionLabel;
+        public ObjectListView ResultList;
+        public KryptonPanel AdvancedPanel;
+        private KryptonCheckBox AdvancedEventLogCheck;
+        private KryptonCheckBox AdvancedEnvPathCheck;
+        private KryptonCheckBox AdvancedWipeFreeSpaceCheck;
+        private KryptonCheckBox AdvancedIisLogCheck;
+        private KryptonCheckBox SystemRecycleCheck;
+        private KryptonCheckBox SystemTempCheck;
+        private KryptonCheckBox SystemClipboardCheck;
+        private KryptonCheckBox SystemMemoryDumpCheck;
+        public KryptonPanel ApplicationsPanel;
+        private KryptonCheckBox SysChkCheck;
+        private KryptonCheckBox SysLogCheck;
+        private KryptonCheckBox SysWinErrorCheck;
+        private KryptonCheckBox SysDnsCheck;
+        private KryptonCheckBox SysFontCacheCheck;
+        private KryptonWrapLabel StartMenuLabel;
+        private KryptonWrapLabel DesktopLabel;
+        private KryptonWrapLabel SystemHintLabel;
+        private KryptonCheckBox AppAcrobatCheck;
+        private KryptonCheckBox AppReaderCheck;
+        private KryptonCheckBox AppNotepadCheck;
+        private KryptonCheckBox AppSkypeCheck;
+        private KryptonCheckBox AppMediaPlayerCheck;
+        private KryptonWrapLabel ApplicationsLabel;
+        private ProgressIndicator ProgressHelper;
+        public ObjectListView DetailList;
+        private OLVColumn nameColumn;
+        private OLVColumn sizeColumn;
+        private KryptonWrapLabel StatusWrapLabel;
+        public KryptonWrapLabel ProgressLabel;
+        private KryptonWrapLabel HintLabel;
+        private ImageList ScanIcons;
+        private BackgroundWorker ProgressWorker;
+        private PictureBox ArrowPicture;
+        private PictureBox CheckPicture;
+        private PictureBox SpinnerPicture;
+        private KryptonWrapLabel NoteLabel;
+        private PictureBox InfoPicture;
+        private KryptonCheckBox SelectAllCheck;
+        private KryptonWrapLabel DetailLabelOne;
+        private KryptonWrapLabel DetailLabelTwo;
+        private KryptonWrapLabel DetailLabelThree;
+        public Label CountLabel;
+        private TransparentTablePanel EmptyNoticeLabel;
+        private OLVColumn CountColumn;
+        public KryptonPanel ResultsPanel;
+        private KryptonCheckBox CleanRecycleOption;
+        private KryptonCheckBox CleanTempOption;
+        private KryptonCheckBox CleanLogOption;
+        private KryptonWrapLabel OptionsLabel;
+        public KryptonPanel OptionsPanel;
+        private KryptonCheckBox OptionCacheCheck;
+        private KryptonCheckBox OptionCookieCheck;
+        private KryptonCheckBox OptionHistoryCheck;
+        private KryptonCheckBox OptionDownloadCheck;
 
-		private void IncrementProgressOnUi()
-		{
-			base.Invoke(new Action(this.IncrementProgress));
-		}
+        private readonly BackgroundWorker CleanWorker = new BackgroundWorker();
 
-		private void IncrementProgress()
-		{
-			bool flag = this.ProgressHelper != null && this.IsHandleCreated && !base.IsDisposed;
-			if (flag)
-			{
-				this.ProgressHelper.ij(this.ProgressHelper.ij() + 1);
-			}
-		}
+        private IeTmpInternetFileScanner IeTmpInternetFileItem = new IeTmpInternetFileScanner
+        { Description = string.Format(IeCategoryTemplate + TextResources.bxu()), ImageIndex = 3 };
 
-		private void HideLoadingLabel()
-		{
-			bool flag = this.ApplicationsLabel != null && this.IsHandleCreated && !base.IsDisposed;
-			if (flag)
-			{
-				this.ApplicationsLabel.Visible = false;
-			}
-		}
+        private IeHistoryScanner IeHistoryItem = new IeHistoryScanner
+        { Description = string.Format(IeCategoryTemplate + TextResources.bwe()), ImageIndex = 3 };
 
-		private void UpdateDetailView()
-		{
-			this.DetailList.Items.Clear();
-			ListView.SelectedListViewItemCollection selectedItems = this.ResultList.SelectedItems;
-			bool flag = selectedItems.Count != 1;
-			if (!flag)
-			{
-				Scanner scanner = ((OLVListItem)selectedItems[0]).RowObject as Scanner;
-				bool flag2 = scanner == null;
-				if (!flag2)
-				{
-					bool flag3 = scanner.Size == 0L && scanner.Count == 0;
-					if (!flag3)
-					{
-						bool content = scanner.Content;
-						if (content)
-						{
-							this.sizeColumn.IsVisible = false;
-							this.sizeColumn.Width = 0;
-							this.sizeColumn.MaximumWidth = 0;
-							this.CountColumn.IsVisible = true;
-							this.CountColumn.Width = 100;
-							this.CountColumn.MaximumWidth = 300;
-						}
-						else
-						{
-							this.sizeColumn.IsVisible = true;
-							this.sizeColumn.Width = 100;
-							this.sizeColumn.MaximumWidth = 300;
-							this.CountColumn.IsVisible = false;
-							this.CountColumn.Width = 0;
-							this.CountColumn.MaximumWidth = 0;
-						}
-						this.DetailList.AddObjects(scanner.Items);
-						bool flag4 = this.VerticalScroll.Enabled && this.DetailList.Items.Count > 10;
-						if (flag4)
-						{
-							this.nameColumn.Width = 305;
-							bool isVisible = this.sizeColumn.IsVisible;
-							if (isVisible)
-							{
-								this.sizeColumn.Width = 95;
-							}
-						}
-					}
-				}
-			}
-		}
+        private IeCookieScanner IeCookieItem = new IeCookieScanner
+        { Description = string.Format(IeCategoryTemplate + TextResources.bvu()), ImageIndex = 3 };
 
-		public delegate void AdvanceProgressCallback(object sender, float progress);
+        private IeRecentlyTypedUrlScanner IeTypedUrlItem = new IeRecentlyTypedUrlScanner
+        { Description = string.Format(IeCategoryTemplate + TextResources.bxc()), ImageIndex = 3 };
 
-		public delegate void FileFoundHandler(object sender, FoundEventArgs e);
-	}
+        private IeIndexFilesScanner IeIndexFilesItem = new IeIndexFilesScanner
+        { Description = string.Format(IeCategoryTemplate + TextResources.bwg()), ImageIndex = 3 };
+
+        private IeDownloadScanner IeDownloadItem = new IeDownloadScanner
+        { Description = string.Format(IeCategoryTemplate + TextResources.bwl()), ImageIndex = 3 };
+
+        private IeAutocompleteHistoryScanner IeAutocompleteItem = new IeAutocompleteHistoryScanner
+        { Description = string.Format(IeCategoryTemplate + TextResources.bvl()), ImageIndex = 3 };
+
+        private IeSavedPasswordScanner IeSavedPasswordItem = new IeSavedPasswordScanner
+        { Description = string.Format(IeCategoryTemplate + TextResources.bxl()), ImageIndex = 3 };
+
+        private ExplorerRecentScanner ExplorerRecentItem = new ExplorerRecentScanner
+        { Description = string.Format(ExplorerCategoryTemplate + TextResources.cfk()), ImageIndex = 5 };
+
+        private ExplorerRunScanner ExplorerRunItem = new ExplorerRunScanner
+        { Description = string.Format(ExplorerCategoryTemplate + TextResources.bxh()), ImageIndex = 5 };
+
+        private ExplorerMRUScanner ExplorerMruItem = new ExplorerMRUScanner
+        { Description = string.Format(ExplorerCategoryTemplate + TextResources.bxa()), ImageIndex = 5 };
+        
+        private ExplorerThumbCacheScanner ExplorerThumbCacheItem = new ExplorerThumbCacheScanner
+        { Description = string.Format(ExplorerCategoryTemplate + TextResources.bxv()), ImageIndex = 5 };
+
+        private ExplorerNetworkCredentialScanner ExplorerCredentialItem = new ExplorerNetworkCredentialScanner
+        { Description = string.Format(ExplorerCategoryTemplate + TextResources.bwv()), ImageIndex = 5 };
+        
+        private SysRecycleScanner SysRecycleItem = new SysRecycleScanner
+        { Description = string.Format(SystemCategoryTemplate + TextResources.bvz()), ImageIndex = 0 };
+
+        private SysTempScanner SysTempItem = new SysTempScanner
+        { Description = string.Format(SystemCategoryTemplate + TextResources.bzy()), ImageIndex = 0 };
+
+        private SysClipboardScanner SysClipboardItem = new SysClipboardScanner
+        { Description = string.Format(SystemCategoryTemplate + TextResources.bvs()), ImageIndex = 0 };
+
+        private SysMemoryDumpScanner SysMemoryDumpItem = new SysMemoryDumpScanner
+        { Description = string.Format(SystemCategoryTemplate + TextResources.bwm()), ImageIndex = 0 };
+
+        private SysChkScanner SysChkItem = new SysChkScanner
+        { Description = string.Format(SystemCategoryTemplate + TextResources.bvo()), ImageIndex = 0 };
+
+        private SysLogScanner SysLogItem = new SysLogScanner
+        { Description = string.Format(SystemCategoryTemplate + TextResources.bye()), ImageIndex = 0 };
+
+        private SysWinErrorScanner SysWinErrorItem = new SysWinErrorScanner
+        { Description = string.Format(SystemCategoryTemplate + TextResources.byb()), ImageIndex = 0 };
+
+        private SysDNSScanner SysDnsItem = new SysDNSScanner
+        { Description = string.Format(SystemCategoryTemplate + TextResources.bvx()), ImageIndex = 0 };
+
+        private SysFontCacheScanner SysFontCacheItem = new SysFontCacheScanner
+        { Description = string.Format(SystemCategoryTemplate + TextResources.bwc()), ImageIndex = 0 };
+
+        private SysStartMenuShortcutsScanner SysStartMenuItem = new SysStartMenuShortcutsScanner
+        { Description = string.Format(SystemCategoryTemplate + TextResources.bxq()), ImageIndex = 0 };
+
+        private SysDesktopShortcutsScanner SysDesktopShortcutItem = new SysDesktopShortcutsScanner
+        { Description = string.Format(SystemCategoryTemplate + TextResources.bvv()), ImageIndex = 0 };
+
+        private AdvancedEventLogScanner AdvEventLogItem = new AdvancedEventLogScanner
+        { Description = string.Format(AdvancedCategoryTemplate + TextResources.byc()), ImageIndex = 4 };
+
+        private AdvancedEnvironmentPathScanner AdvEnvPathItem = new AdvancedEnvironmentPathScanner
+        { Description = string.Format(AdvancedCategoryTemplate + TextResources.bwa()), ImageIndex = 4 };
+
+        private AdvancedWipeFreeSpace AdvWipeFreeSpaceItem = new AdvancedWipeFreeSpace()
+        { Description = string.Format(AdvancedCategoryTemplate + TextResources.byh()), ImageIndex = 4 };
+
+        private AdvancedIISLogScanner AdvIisLogItem = new AdvancedIISLogScanner
+        { Description = string.Format(AdvancedCategoryTemplate + TextResources.bwf()), ImageIndex = 4 };
+
+        private FfInternetCacheScanner FfCacheItem = new FfInternetCacheScanner
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bwi()), ImageIndex = 2 };
+
+        private FfInternetHistoryScanner FfHistoryItem = new FfInternetHistoryScanner
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bwk()), ImageIndex = 2 };
+
+        private FfCookieScanner FfCookieItem = new FfCookieScanner
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bvu()), ImageIndex = 2 };
+
+        private FfDownloadHistoryScanner FfDownloadHistoryItem = new FfDownloadHistoryScanner
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bvy()), ImageIndex = 2 };
+
+        private FfSessionScanner FfSessionItem = new FfSessionScanner
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bxm()), ImageIndex = 2 };
+
+        private FfSitePreferenciesScanner FfSitePrefsItem = new FfSitePreferenciesScanner()
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bxn()), ImageIndex = 2 };
+
+        private FfSavedFormInfoScanner FfSavedFormItem = new FfSavedFormInfoScanner
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bxj()), ImageIndex = 2 };
+
+        private FfSavedPasswordScanner FfSavedPasswordItem = new FfSavedPasswordScanner()
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bxk()), ImageIndex = 2, Content = true };
+
+        private FfCompactDatabaseScanner FfCompactDbItem = new FfCompactDatabaseScanner()
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bvt()), ImageIndex = 2 };
+
+        private ChInternetCacheScanner ChCacheItem = new ChInternetCacheScanner()
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.bwi()), ImageIndex = 1 };
+
+        private ChInternetHistoryScanner ChHistoryItem = new ChInternetHistoryScanner()
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.bwk()), ImageIndex = 1 };
+
+        private ChCookieScanner ChCookieItem = new ChCookieScanner()
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.bvu()), ImageIndex = 1 };
+
+        private ChDownloadHistoryScanner ChDownloadHistoryItem = new ChDownloadHistoryScanner()
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.bvy()), ImageIndex = 1 };
+
+        private ChSessionScanner ChSessionItem = new ChSessionScanner()
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.bxm()), ImageIndex = 1 };
+
+        private ChDownloadScanner ChDownloadItem = new ChDownloadScanner()
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.bwl()), ImageIndex = 1 };
+
+        private ChSavedFormDataScanner ChSavedFormItem = new ChSavedFormDataScanner()
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.bxj()), ImageIndex = 1 };
+
+        private ChSavedPasswordsScanner ChSavedPasswordItem = new ChSavedPasswordsScanner()
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.bxk()), ImageIndex = 1 };
+
+        private ChCompactDatabaseScanner ChCompactDbItem = new ChCompactDatabaseScanner()
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.bvt()), ImageIndex = 1 };
+
+        private AppAdobeAcrobatScanner AcrobatItem = new AppAdobeAcrobatScanner()
+        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.bvf()), ImageIndex = 9 };
+
+        private AppAdobeReaderScanner ReaderItem = new AppAdobeReaderScanner()
+        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.bvf()), ImageIndex = 9 };
+
+        private AppNotepadPlusScanner NotepadItem = new AppNotepadPlusScanner()
+        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.bwx()), ImageIndex = 9 };
+
+        private InternetSkypeScanner SkypeItem = new InternetSkypeScanner()
+        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.bxp()), ImageIndex = 9 };
+
+        private AppWinMediaPlayerScanner MediaPlayerItem = new AppWinMediaPlayerScanner()
+        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.byg()), ImageIndex = 9 };
+
+        private App7zipScanner SevenZipItem = new App7zipScanner()
+        { Description = string.Format(UtilitiesCategoryTemplate + TextResources.bve()), ImageIndex = 7 };
+
+        private AppTeamViewerScanner TeamViewerItem = new AppTeamViewerScanner()
+        { Description = string.Format(UtilitiesCategoryTemplate + TextResources.bxs()), ImageIndex = 7 };
+
+        private AppWindowsDefenderScanner DefenderItem = new AppWindowsDefenderScanner()
+        { Description = string.Format(UtilitiesCategoryTemplate + TextResources.bya()), ImageIndex = 7 };
+
+        private KryptonCheckBox LastCheckedBox = null;
+        private bool IsAnalyzing = false;
+        private bool IsCancelling = false;
+        private bool IsCleanupRunning = false;
+        private List<Scanner> ActiveScanners = new List<Scanner>();
+        private List<Scanner> PendingScanners = new List<Scanner>();
+        private List<Scanner> CompletedScanners = new List<Scanner>();
+        private IContainer ComponentContainer = null;
+
+        public DeepCleaner()
+        {
+            InitializeComponent();
+
+            imageList.Images.Add(StringTable.ul(1015272740), ImageResources.bfn());
+            imageList.Images.Add(StringTable.ul(1015277891), ImageResources.bfl());
+
+            ScanPanel.BringToFront();
+            ScanPanel.VerticalScroll.Value = 0;
+            ScanPanel.VerticalScroll.Maximum = 100;
+
+            ProgressHelper.ij(0);
+
+            CheckPicture.BringToFront();
+            ArrowPicture.BringToFront();
+            SpinnerPicture.BringToFront();
+            NoteLabel.BringToFront();
+
+            RefreshLabelTexts();
+            ApplyPrimaryDefaults();
+            ApplySecondaryDefaults();
+            ApplyTertiaryDefaults();
+            ApplyQuaternaryDefaults();
+            ApplyQuinaryDefaults();
+            ApplyDefaultSelection();
+            SelectAdvancedOptions();
+            SelectRecentOptions();
+
+            SelectAllCheck.Checked = false;
+
+            ProgressLabel.Image = ImageResources.bdd();
+            SystemLabel.Image = ImageResources.bdd();
+            ExplorerLabel.Image = ImageResources.bdd();
+            AdvancedLabel.Image = ImageResources.bdd();
+            SystemHintLabel.Image = ImageResources.bdd();
+            DesktopLabel.Image = ImageResources.bdd();
+            StartMenuLabel.Image = ImageResources.bdd();
+            OptionsLabel.Image = ImageResources.bdd();
+
+            ProgressLabel.StateCommon.TextColor =
+                SystemLabel.StateCommon.TextColor =
+                ExplorerLabel.StateCommon.TextColor = 
+                AdvancedLabel.StateCommon.TextColor = 
+                SystemHintLabel.StateCommon.TextColor =
+                DesktopLabel.StateCommon.TextColor =
+                StartMenuLabel.StateCommon.TextColor =
+                OptionsLabel.StateCommon.TextColor = Color.White;
+
+            StatusLabel.wg(Color.White);
+
+            RecentLabel.StateCommon.TextColor = 
+                RunLabel.StateCommon.TextColor = Color.White;
+
+            var localeCode = Mutual.MyCultureInfo();
+            if (localeCode == StringTable.ul(1015278789) ||
+                localeCode == StringTable.ul(1015277950) ||
+                localeCode == StringTable.ul(1015278632) ||
+                localeCode == StringTable.ul(1015277925) ||
+                localeCode == StringTable.ul(1015277932) ||
+                localeCode == StringTable.ul(1015281857) ||
+                localeCode == StringTable.ul(1015281864) ||
+                localeCode == StringTable.ul(1015278807))
+            {
+                DescriptionLabel.Font = new Font(StringTable.ul(1015269184), 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
+            }
+            else if (localeCode == StringTable.ul(1015277938))
+            {
+                DescriptionLabel.Font = new Font(StringTable.ul(1015269184), 7f, FontStyle.Bold, GraphicsUnit.Point, 204);
+            }
+            else if (localeCode == StringTable.ul(1015278814))
+            {
+                StatusLabel.Font = DescriptionLabel.Font = new Font(StringTable.ul(1015269184), 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
+            }
+
+            EmptyNoticeLabel.Visible = false;
+
+            // Background Worker's.
+            CleanWorker.WorkerReportsProgress = true;
+            CleanWorker.WorkerSupportsCancellation = true;
+            CleanWorker.DoWork += RefreshWorkerDoWork;
+            CleanWorker.RunWorkerCompleted += OnRefreshCompleted;
+        }
+
+        public DeepCleaner(
+            KryptonWrapLabel label16, 
+            KryptonWrapLabel label19, 
+            KryptonWrapLabel label18, 
+            KryptonWrapLabel label17, 
+            KryptonWrapLabel label24, 
+            KryptonWrapLabel label20, 
+            KryptonWrapLabel label26, 
+            KryptonWrapLabel advReviewTemporaryInternetFilesCount, 
+            KryptonWrapLabel advReviewHistoryCount, 
+            KryptonWrapLabel advReviewCookiesCount, 
+            KryptonWrapLabel label21
+            ) : this()
+        {
+            Controls.Add(label16);
+            Controls.Add(label19);
+            Controls.Add(label18);
+            Controls.Add(label17);
+            Controls.Add(label24);
+            Controls.Add(label26);
+            Controls.Add(advReviewTemporaryInternetFilesCount);
+            Controls.Add(advReviewHistoryCount);
+            Controls.Add(advReviewCookiesCount);
+            Controls.Add(label21);
+            Controls.Add(label20);
+        }
+
+        static string EmptyText = string.Empty;
+        static string IeCategoryTemplate = string.Format(StringTable.ul(1015281911), TextResources.bwj(), TextResources.bzr(), StringTable.ul(1015281894));
+        static string ExplorerCategoryTemplate = string.Format(TextResources.byd() + StringTable.ul(1015281894));
+        static string SystemCategoryTemplate = string.Format(TextResources.bxr() + StringTable.ul(1015281894));
+        static string AdvancedCategoryTemplate = string.Format(TextResources.bvh() + StringTable.ul(1015281894));
+        static string FirefoxCategoryTemplate = string.Format(TextResources.bwb() + StringTable.ul(1015281894));
+        static string ChromeCategoryTemplate = string.Format(TextResources.bwd() + StringTable.ul(1015281894));
+        static string ApplicationsCategoryTemplate = string.Format(TextResources.bvk() + StringTable.ul(1015281894));
+        static string UtilitiesCategoryTemplate = string.Format(TextResources.bxx() + StringTable.ul(1015281894));
+    }
 }
