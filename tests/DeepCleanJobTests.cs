@@ -48,7 +48,7 @@ public class DeepCleanJobTests
             File.Delete(Setup.Mutual.DeepCleanErrorsPath);
             Assert.Contains(string.Format("42 items ({0})", new Size(3 << 20).Dynamic(1)), nag);
             Assert.True(registration);
-            Assert.False(page.CleanWorker2.IsBusy);
+            Assert.False(page.AnalysisWorker.IsBusy);
             Assert.Empty(page.ResultList.Items);
 
             // With no analysis saved the nag names no figures.

@@ -57,25 +57,25 @@ namespace BRIVOTO
             CleanRecycleOption.Checked = true;
         }
 
-        private void StartCleaning(bool txt)
+        private void StartAnalysis(bool txt)
         {
-            IsAnalyzing = false;
+            IsCancellingAnalysis = false;
             // Check if a process is already running
-            bool is_running = CleanWorker2.IsBusy;
+            bool is_running = AnalysisWorker.IsBusy;
             if (is_running)
             {
-                if (!(CleanWorker2.CancellationPending))
+                if (!(AnalysisWorker.CancellationPending))
                 {
                     string msg = string.Format(StringTable.ul(1015279749), TextResources.btz(), Environment.NewLine, TextResources.byt());
                     ProgressState = new ChoiceDialog(msg, GetHost(), true, false);
                     if (ProgressState.ShowDialog() != DialogResult.No)
                     {
                         this.Cursor = Cursors.WaitCursor;
-                        IsAnalyzing = true;
-                        CleanWorker2.CancelAsync();
+                        IsCancellingAnalysis = true;
+                        AnalysisWorker.CancelAsync();
 
                         // give it some time to hault...
-                        while (CleanWorker2.IsBusy == true)
+                        while (AnalysisWorker.IsBusy == true)
                         {
                             try
                             {
@@ -88,7 +88,7 @@ namespace BRIVOTO
                             }
                         }
 
-                        IsAnalyzing = false;
+                        IsCancellingAnalysis = false;
                         this.Cursor = Cursors.Default;
                     }
                 }
@@ -158,7 +158,7 @@ namespace BRIVOTO
                 }
 
                 SelectScanners(NCQ);
-                CleanWorker2.RunWorkerAsync(NCQ);
+                AnalysisWorker.RunWorkerAsync(NCQ);
                 Initialize();
             }
         }
@@ -182,11 +182,11 @@ namespace BRIVOTO
                 var sender2 = CleanContextMenu.Caller as KryptonCheckBox;
                 if (sender1 != null)
                 {
-                    StartScan(false, null);
+                    StartCleaning(false, null);
                 }
                 else if (sender2 != null)
                 {
-                    StartScan(false, null);
+                    StartCleaning(false, null);
                 }
             }
 
@@ -207,7 +207,7 @@ namespace BRIVOTO
                     return;
                 }
 
-                StartScan(true, DescriptionLabel);
+                StartCleaning(true, DescriptionLabel);
             }
         }
 
@@ -363,22 +363,22 @@ namespace BRIVOTO
         }
 
 
-        private void StartScan(bool txt, object sender)
+        private void StartCleaning(bool txt, object sender)
         {
-            IsCancelling = false;
+            IsCancellingCleaning = false;
             // Check if a process is already running
-            bool is_running = ProgressWorker.IsBusy;
+            bool is_running = CleanWorker.IsBusy;
             if (is_running)
             {
                 string msg = string.Format(StringTable.ul(1015279749), TextResources.byl(), Environment.NewLine, TextResources.byn());
                 ProgressState = new ChoiceDialog(msg, GetHost(), true, false);
                 if (ProgressState.ShowDialog() != DialogResult.No)
                 {
-                    ProgressWorker.CancelAsync();
-                    IsCancelling = true;
+                    CleanWorker.CancelAsync();
+                    IsCancellingCleaning = true;
 
                     // give it some time to hault...
-                    while (ProgressWorker.IsBusy == true)
+                    while (CleanWorker.IsBusy == true)
                     {
                         try
                         {
@@ -509,7 +509,7 @@ namespace BRIVOTO
 
                     ResultList.ItemActivate -= new System.EventHandler(this.OnRefreshRequested);
 
-                    ProgressWorker.RunWorkerAsync(NCQ);
+                    CleanWorker.RunWorkerAsync(NCQ);
                 }
             }
         }
@@ -524,7 +524,7 @@ namespace BRIVOTO
             }
         }
 
-        private void OnScanCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void OnCleanCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Close Confirmation DIALOG
             if (ProgressState != null)
@@ -546,7 +546,7 @@ namespace BRIVOTO
             InfoPicture.Visible = false;
             InfoPicture.SendToBack();
 
-            if (IsCancelling)
+            if (IsCancellingCleaning)
             {
                 MruLabel.Visible = true;
                 MruLabel.Text = TextResources.bum();
@@ -606,7 +606,7 @@ namespace BRIVOTO
             return;
         }
 
-        private void ScanWorkerDoWork(object sender, DoWorkEventArgs e)
+        private void AnalysisWorkerDoWork(object sender, DoWorkEventArgs e)
         {
             var worker = sender as BackgroundWorker;
 
@@ -714,7 +714,7 @@ namespace BRIVOTO
             }
         }
 
-        private void OnCleanCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void OnAnalysisCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Close Confirmation DIALOG
             if (ProgressState != null)
@@ -753,7 +753,7 @@ namespace BRIVOTO
             RunLabel.Text = TextResources.bww();
 
             // Stats
-            if (IsAnalyzing)
+            if (IsCancellingAnalysis)
             {
                 MruLabel.Text = TextResources.buh();
                 HintLabel.Visible = true;
@@ -780,11 +780,11 @@ namespace BRIVOTO
 
         private void OnRefreshRequested(object sender, EventArgs e)
         {
-            if (CleanWorker.IsBusy)
+            if (DetailWorker.IsBusy)
             {
                 return;
             }
-            CleanWorker.RunWorkerAsync();
+            DetailWorker.RunWorkerAsync();
         }
 
         private void RefreshWorkerDoWork(object sender, DoWorkEventArgs e)
@@ -815,9 +815,9 @@ namespace BRIVOTO
             StatusWrapLabel.Visible = false;
         }
 
-        private void OnScanButtonClick(object sender, EventArgs e)
+        private void OnAnalyzeButtonClick(object sender, EventArgs e)
         {
-            if (IsAnalyzing)
+            if (IsCancellingAnalysis)
             {
                 return;
             }
@@ -833,14 +833,14 @@ namespace BRIVOTO
 
                 if (IsCleanupRunning == true)
                 {
-                    StartCleaning(true);
+                    StartAnalysis(true);
                     return;
                 }
                 ShowMessageDialog(StatusLabel, string.Empty);
             }
         }
 
-        private void OnContextMenuClick(object sender, EventArgs e)
+        private void OnAnalyzeMenuClick(object sender, EventArgs e)
         {
             if (!SettingsStore.GetRegged())
             {
@@ -868,7 +868,7 @@ namespace BRIVOTO
 
                 if (IsCleanupRunning == true)
                 {
-                    StartCleaning(false);
+                    StartAnalysis(false);
                 }
                 else
                 {

@@ -37,8 +37,8 @@ namespace BRIVOTO
             nameColumn = new OLVColumn();
             sizeColumn = new OLVColumn();
             CountColumn = new OLVColumn();
-            CleanWorker2 = new BackgroundWorker();
-            ProgressWorker = new BackgroundWorker();
+            AnalysisWorker = new BackgroundWorker();
+            CleanWorker = new BackgroundWorker();
             StatusLabel = new ActionButton();
             DescriptionLabel = new ActionButton3();
             ProgressHelper = new ProgressIndicator();
@@ -193,7 +193,7 @@ namespace BRIVOTO
             });
             SelectAllItem.Click += SelectAllChecks;
             ClearSelectionItem.Click += ClearPanelChecks;
-            InvertSelectionItem.Click += OnContextMenuClick;
+            InvertSelectionItem.Click += OnAnalyzeMenuClick;
             ExpandAllItem.Click += OnCleanMenuClick;
             CollapseAllItem.Click += ApplyPanelDefaults;
             SelectAllCheck.AutoSize = false;
@@ -359,7 +359,7 @@ namespace BRIVOTO
             StatusLabel.Name = "StatusLabel";
             StatusLabel.Size = new Size(134, 30);
             StatusLabel.TabIndex = 6;
-            StatusLabel.AddClickHandler(new EventHandler(OnScanButtonClick));
+            StatusLabel.AddClickHandler(new EventHandler(OnAnalyzeButtonClick));
             DescriptionLabel.BackColor = Color.Transparent;
             DescriptionLabel.Font = new Font(StringTable.ul(1015269184), 10f, FontStyle.Bold, GraphicsUnit.Point, 204);
             DescriptionLabel.Location = new Point(756, 496);
@@ -367,12 +367,12 @@ namespace BRIVOTO
             DescriptionLabel.Size = new Size(134, 30);
             DescriptionLabel.TabIndex = 7;
             DescriptionLabel.AddClickHandler(new EventHandler(OnCleanButtonClick));
-            CleanWorker2.WorkerSupportsCancellation = true;
-            CleanWorker2.DoWork += ScanWorkerDoWork;
-            CleanWorker2.RunWorkerCompleted += OnCleanCompleted;
-            ProgressWorker.WorkerSupportsCancellation = true;
-            ProgressWorker.DoWork += CleanWorkerDoWork;
-            ProgressWorker.RunWorkerCompleted += OnScanCompleted;
+            AnalysisWorker.WorkerSupportsCancellation = true;
+            AnalysisWorker.DoWork += AnalysisWorkerDoWork;
+            AnalysisWorker.RunWorkerCompleted += OnAnalysisCompleted;
+            CleanWorker.WorkerSupportsCancellation = true;
+            CleanWorker.DoWork += CleanWorkerDoWork;
+            CleanWorker.RunWorkerCompleted += OnCleanCompleted;
             AutoScaleMode = AutoScaleMode.None;
             Controls.Add(SelectAllCheck);
             Controls.Add(DetailLabelTwo);

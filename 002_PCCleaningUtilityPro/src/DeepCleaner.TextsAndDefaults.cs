@@ -563,12 +563,12 @@ namespace BRIVOTO
         }
         private MainForm GetHost()
         {
-            return ScanController;
+            return HostForm;
         }
 
         public void SetHost(MainForm host)
         {
-            ScanController = host;
+            HostForm = host;
         }
         private bool IsBusy()
         {

@@ -16,7 +16,7 @@ namespace BRIVOTO
     {
         private ChoiceDialog ProgressState;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private MainForm ScanController;
+        private MainForm HostForm;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private bool IsScanning;
         private KryptonPanel HeaderPanel;
@@ -85,7 +85,7 @@ namespace BRIVOTO
         private OLVColumn NameColumn;
         private OLVColumn SizeColumn;
         private OLVColumn PathColumn;
-        public BackgroundWorker CleanWorker2;
+        public BackgroundWorker AnalysisWorker;
         private ActionButton StatusLabel;
         private ActionButton3 DescriptionLabel;
         public ObjectListView ResultList;
@@ -121,7 +121,7 @@ namespace BRIVOTO
         public KryptonWrapLabel ProgressLabel;
         private KryptonWrapLabel HintLabel;
         private ImageList ScanIcons;
-        private BackgroundWorker ProgressWorker;
+        private BackgroundWorker CleanWorker;
         private PictureBox ArrowPicture;
         private PictureBox CheckPicture;
         private PictureBox SpinnerPicture;
@@ -145,7 +145,7 @@ namespace BRIVOTO
         private KryptonCheckBox OptionHistoryCheck;
         private KryptonCheckBox OptionDownloadCheck;
 
-        private readonly BackgroundWorker CleanWorker = new BackgroundWorker();
+        private readonly BackgroundWorker DetailWorker = new BackgroundWorker();
 
         private IeTmpInternetFileScanner IeTmpInternetFileItem = new IeTmpInternetFileScanner
         { Description = string.Format(IeCategoryTemplate + TextResources.bxu()), ImageIndex = 3 };
@@ -310,8 +310,8 @@ namespace BRIVOTO
         { Description = string.Format(UtilitiesCategoryTemplate + TextResources.bya()), ImageIndex = 7 };
 
         private KryptonCheckBox LastCheckedBox = null;
-        private bool IsAnalyzing = false;
-        private bool IsCancelling = false;
+        private bool IsCancellingAnalysis = false;
+        private bool IsCancellingCleaning = false;
         private bool IsCleanupRunning = false;
         private List<Scanner> ActiveScanners = new List<Scanner>();
         private List<Scanner> PendingScanners = new List<Scanner>();
@@ -395,10 +395,10 @@ namespace BRIVOTO
             EmptyNoticeLabel.Visible = false;
 
             // Background Worker's.
-            CleanWorker.WorkerReportsProgress = true;
-            CleanWorker.WorkerSupportsCancellation = true;
-            CleanWorker.DoWork += RefreshWorkerDoWork;
-            CleanWorker.RunWorkerCompleted += OnRefreshCompleted;
+            DetailWorker.WorkerReportsProgress = true;
+            DetailWorker.WorkerSupportsCancellation = true;
+            DetailWorker.DoWork += RefreshWorkerDoWork;
+            DetailWorker.RunWorkerCompleted += OnRefreshCompleted;
         }
 
         public DeepCleaner(

@@ -1644,7 +1644,7 @@ public sealed class MainForm : Form
                 }
                 break;
             case ActionKind.Scan:
-                if (_deepCleanerPage.CleanWorker2.IsBusy || _duplicatesPage.slimBg.IsBusy || _restorePage.LoadWorker.IsBusy)
+                if (_deepCleanerPage.AnalysisWorker.IsBusy || _duplicatesPage.slimBg.IsBusy || _restorePage.LoadWorker.IsBusy)
                 {
                     return;
                 }
