@@ -44,7 +44,7 @@ public class DeepCleanJobTests
                 d.Controls.OfType<Button>().First(b => b.Text == TextResources.RegisterButtonText()).PerformClick();
             });
             Ui.Answer<RegistrationForm>(f => { registration = true; f.Close(); });
-            ((Button)page.Controls["StatusLabel"]).PerformClick();
+            ((Button)page.Controls["AnalyzeButton"]).PerformClick();
             File.Delete(Setup.Mutual.DeepCleanErrorsPath);
             Assert.Contains(string.Format("42 items ({0})", new Size(3 << 20).Dynamic(1)), nag);
             Assert.True(registration);
@@ -53,7 +53,7 @@ public class DeepCleanJobTests
 
             // With no analysis saved the nag names no figures.
             Ui.Answer<SplashDialog>(d => { nag = string.Join(" ", d.Controls.Cast<Control>().Select(c => c.Text)); d.Close(); });
-            ((Button)page.Controls["StatusLabel"]).PerformClick();
+            ((Button)page.Controls["AnalyzeButton"]).PerformClick();
             Assert.Contains("This tool works in the full version only.", nag);
 
             // Each option checked alone: the states the page reads into FeatureFlags select that option's scanners,

@@ -121,7 +121,7 @@ namespace BRIVOTO
                 ResultList.Visible = true;
                 DetailList.Visible = false;
 
-                StatusLabel.Text = TextResources.btk();
+                AnalyzeButton.Text = TextResources.btk();
                 HintLabel.Visible = false;
 
                 SelectAllCheck.Enabled = false;
@@ -129,7 +129,7 @@ namespace BRIVOTO
 
                 DisableCheckBoxes();
 
-                DescriptionLabel.Enabled = false;
+                CleanButton.Enabled = false;
                 DetailLabelOne.Enabled = false;
                 ResultList.ItemActivate -= new System.EventHandler(this.OnRefreshRequested);
 
@@ -174,7 +174,7 @@ namespace BRIVOTO
             {
                 if (ActiveScanners.Count == 0 && ResultList.Items.Count == 0)
                 {
-                    ShowMessageDialog(ExpandAllItem, string.Empty);
+                    ShowMessageDialog(CleanItem, string.Empty);
                     return;
                 }
 
@@ -203,11 +203,11 @@ namespace BRIVOTO
             {
                 if (ActiveScanners.Count == 0 && ResultList.Items.Count == 0)
                 {
-                    ShowMessageDialog(DescriptionLabel, string.Empty);
+                    ShowMessageDialog(CleanButton, string.Empty);
                     return;
                 }
 
-                StartCleaning(true, DescriptionLabel);
+                StartCleaning(true, CleanButton);
             }
         }
 
@@ -417,7 +417,7 @@ namespace BRIVOTO
                     CompletedScanners = this.ActiveScanners.Except(this.PendingScanners).ToList<Scanner>();
                 }
 
-                if (DescriptionLabel != null && sender == DescriptionLabel && CompletedScanners.Count == 0)
+                if (CleanButton != null && sender == CleanButton && CompletedScanners.Count == 0)
                 {
                     EmptyText = string.Format(TextResources.byo(), new object[] { });
                     CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
@@ -441,7 +441,7 @@ namespace BRIVOTO
                             CleanOptionsState.ShowDialog();
                             return;
                         }
-                        else if (sender2.Checked == false && sender != DescriptionLabel)
+                        else if (sender2.Checked == false && sender != CleanButton)
                         {
                             EmptyText = string.Format(TextResources.byo(), new object[] { });
                             CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
@@ -449,7 +449,7 @@ namespace BRIVOTO
                             return;
                         }
                     }
-                    if (sender != DescriptionLabel && sender1 != null)
+                    if (sender != CleanButton && sender1 != null)
                     {
                         CompletedScanners.Clear();
                         SelectPanelForLabel(sender1);
@@ -498,13 +498,13 @@ namespace BRIVOTO
                     InfoPicture.Visible = true;
                     InfoPicture.BringToFront();
 
-                    StatusLabel.Enabled = false;
+                    AnalyzeButton.Enabled = false;
 
                     UpdateProgressBar(0, GetFoundItemCount(), 0);
 
-                    if (DescriptionLabel != null)
+                    if (CleanButton != null)
                     {
-                        DescriptionLabel.Text = TextResources.btk();
+                        CleanButton.Text = TextResources.btk();
                     }
 
                     ResultList.ItemActivate -= new System.EventHandler(this.OnRefreshRequested);
@@ -539,8 +539,8 @@ namespace BRIVOTO
 
             // controls
             ((KryptonContextMenuItemBase)MenuItems).Visible = true;
-            StatusLabel.Enabled = true;
-            DescriptionLabel.Text = TextResources.bxi();
+            AnalyzeButton.Enabled = true;
+            CleanButton.Text = TextResources.bxi();
 
             ProgressHelper.Visible = false;
             InfoPicture.Visible = false;
@@ -738,7 +738,7 @@ namespace BRIVOTO
             ThumbLabel.Visible = true;
             NetworkLabel.Visible = true;
             ApplicationsLabel.Visible = false;
-            StatusLabel.Text = TextResources.bvi();
+            AnalyzeButton.Text = TextResources.bvi();
 
             // Cleanup finished:
             InfoPicture.Visible = false;
@@ -747,7 +747,7 @@ namespace BRIVOTO
             ProgressHelper.Cursor = Cursors.Default;
 
             // Now we can refresh
-            DescriptionLabel.Enabled = true;
+            CleanButton.Enabled = true;
 
             RecentLabel.Text = TextResources.bvw();
             RunLabel.Text = TextResources.bww();
@@ -836,7 +836,7 @@ namespace BRIVOTO
                     StartAnalysis(true);
                     return;
                 }
-                ShowMessageDialog(StatusLabel, string.Empty);
+                ShowMessageDialog(AnalyzeButton, string.Empty);
             }
         }
 
@@ -872,7 +872,7 @@ namespace BRIVOTO
                 }
                 else
                 {
-                    ShowMessageDialog(InvertSelectionItem, string.Empty);
+                    ShowMessageDialog(AnalyzeItem, string.Empty);
                 }
 
             }

@@ -25,10 +25,10 @@ namespace BRIVOTO
             SelectAllItem = new KryptonContextMenuItem();
             ClearSelectionItem = new KryptonContextMenuItem();
             FirstSeparator = new KryptonContextMenuSeparator();
-            InvertSelectionItem = new KryptonContextMenuItem();
+            AnalyzeItem = new KryptonContextMenuItem();
             SecondSeparator = new KryptonContextMenuSeparator();
-            ExpandAllItem = new KryptonContextMenuItem();
-            CollapseAllItem = new KryptonContextMenuItem();
+            CleanItem = new KryptonContextMenuItem();
+            RestoreDefaultsItem = new KryptonContextMenuItem();
             ResultList = new ObjectListView();
             NameColumn = new OLVColumn();
             SizeColumn = new OLVColumn();
@@ -39,8 +39,8 @@ namespace BRIVOTO
             CountColumn = new OLVColumn();
             AnalysisWorker = new BackgroundWorker();
             CleanWorker = new BackgroundWorker();
-            StatusLabel = new ActionButton();
-            DescriptionLabel = new ActionButton3();
+            AnalyzeButton = new ActionButton();
+            CleanButton = new ActionButton3();
             ProgressHelper = new ProgressIndicator();
             InfoPicture = new PictureBox();
             CheckPicture = new PictureBox();
@@ -189,13 +189,13 @@ namespace BRIVOTO
             CleanContextMenu.Closed += OnScanMenuClosed;
             MenuItems.Items.AddRange(new KryptonContextMenuItemBase[]
             {
-                SelectAllItem, ClearSelectionItem, FirstSeparator, InvertSelectionItem, SecondSeparator, ExpandAllItem, CollapseAllItem
+                SelectAllItem, ClearSelectionItem, FirstSeparator, AnalyzeItem, SecondSeparator, CleanItem, RestoreDefaultsItem
             });
             SelectAllItem.Click += SelectAllChecks;
             ClearSelectionItem.Click += ClearPanelChecks;
-            InvertSelectionItem.Click += OnAnalyzeMenuClick;
-            ExpandAllItem.Click += OnCleanMenuClick;
-            CollapseAllItem.Click += ApplyPanelDefaults;
+            AnalyzeItem.Click += OnAnalyzeMenuClick;
+            CleanItem.Click += OnCleanMenuClick;
+            RestoreDefaultsItem.Click += ApplyPanelDefaults;
             SelectAllCheck.AutoSize = false;
             SelectAllCheck.Images.CheckedNormal = SelectAllCheck.Images.CheckedPressed = SelectAllCheck.Images.CheckedTracking = ImageResources.bfl();
             SelectAllCheck.Images.UncheckedNormal = SelectAllCheck.Images.UncheckedPressed = SelectAllCheck.Images.UncheckedTracking = ImageResources.bfo();
@@ -353,20 +353,20 @@ namespace BRIVOTO
                 label.StateCommon.TextColor = Color.White;
                 label.TextAlign = ContentAlignment.MiddleLeft;
             }
-            StatusLabel.BackColor = Color.Transparent;
-            StatusLabel.Font = new Font(StringTable.ul(1015269184), 10f, FontStyle.Bold, GraphicsUnit.Point, 204);
-            StatusLabel.Location = new Point(616, 496);
-            StatusLabel.Name = "StatusLabel";
-            StatusLabel.Size = new Size(134, 30);
-            StatusLabel.TabIndex = 6;
-            StatusLabel.AddClickHandler(new EventHandler(OnAnalyzeButtonClick));
-            DescriptionLabel.BackColor = Color.Transparent;
-            DescriptionLabel.Font = new Font(StringTable.ul(1015269184), 10f, FontStyle.Bold, GraphicsUnit.Point, 204);
-            DescriptionLabel.Location = new Point(756, 496);
-            DescriptionLabel.Name = "DescriptionLabel";
-            DescriptionLabel.Size = new Size(134, 30);
-            DescriptionLabel.TabIndex = 7;
-            DescriptionLabel.AddClickHandler(new EventHandler(OnCleanButtonClick));
+            AnalyzeButton.BackColor = Color.Transparent;
+            AnalyzeButton.Font = new Font(StringTable.ul(1015269184), 10f, FontStyle.Bold, GraphicsUnit.Point, 204);
+            AnalyzeButton.Location = new Point(616, 496);
+            AnalyzeButton.Name = "AnalyzeButton";
+            AnalyzeButton.Size = new Size(134, 30);
+            AnalyzeButton.TabIndex = 6;
+            AnalyzeButton.AddClickHandler(new EventHandler(OnAnalyzeButtonClick));
+            CleanButton.BackColor = Color.Transparent;
+            CleanButton.Font = new Font(StringTable.ul(1015269184), 10f, FontStyle.Bold, GraphicsUnit.Point, 204);
+            CleanButton.Location = new Point(756, 496);
+            CleanButton.Name = "CleanButton";
+            CleanButton.Size = new Size(134, 30);
+            CleanButton.TabIndex = 7;
+            CleanButton.AddClickHandler(new EventHandler(OnCleanButtonClick));
             AnalysisWorker.WorkerSupportsCancellation = true;
             AnalysisWorker.DoWork += AnalysisWorkerDoWork;
             AnalysisWorker.RunWorkerCompleted += OnAnalysisCompleted;
@@ -390,8 +390,8 @@ namespace BRIVOTO
             Controls.Add(ProgressHelper);
             Controls.Add(InfoPicture);
             Controls.Add(EmptyNoticeLabel);
-            Controls.Add(StatusLabel);
-            Controls.Add(DescriptionLabel);
+            Controls.Add(AnalyzeButton);
+            Controls.Add(CleanButton);
             Controls.Add(SummaryLabel);
             Controls.Add(CountLabel);
             Controls.Add(TitleLabel);

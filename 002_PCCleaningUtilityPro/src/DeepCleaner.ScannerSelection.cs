@@ -1123,7 +1123,7 @@ namespace BRIVOTO
         {
             SelectAllItem.Enabled = true;
             ClearSelectionItem.Enabled = true;
-            CollapseAllItem.Enabled = true;
+            RestoreDefaultsItem.Enabled = true;
 
 
             LastCheckedBox = CleanContextMenu.Caller as KryptonCheckBox;
@@ -1134,7 +1134,7 @@ namespace BRIVOTO
             {
                 SelectAllItem.Enabled = false;
                 ClearSelectionItem.Enabled = false;
-                CollapseAllItem.Enabled = false;
+                RestoreDefaultsItem.Enabled = false;
 
                 AccentColor = LastCheckedBox.StateCommon.ShortText.Color1;
                 LastCheckedBox.StateCommon.ShortText.Color1 = System.Drawing.Color.DarkOrange;

@@ -17,8 +17,8 @@ namespace BRIVOTO
             NoteLabel.Text = TextResources.bvq();
             DetailLabelTwo.Text = TextResources.cgg();
             DetailLabelOne.Text = TextResources.bxg();
-            StatusLabel.Text = TextResources.bvi();
-            DescriptionLabel.Text = TextResources.bxi();
+            AnalyzeButton.Text = TextResources.bvi();
+            CleanButton.Text = TextResources.bxi();
             StatusWrapLabel.Text = TextResources.bvm();
             ProgressLabel.Text = string.Format(StringTable.ul(1015281902), TextResources.bzr(), TextResources.bwj());
             IePasswordCheck.Text = TextResources.bxu();
@@ -54,9 +54,9 @@ namespace BRIVOTO
             ExplorerRecentCheck.Text = TextResources.bwf();
             SelectAllItem.Text = TextResources.bvn();
             ClearSelectionItem.Text = TextResources.bxw();
-            InvertSelectionItem.Text = TextResources.bvi();
-            ExpandAllItem.Text = TextResources.bvp();
-            CollapseAllItem.Text = TextResources.bxf();
+            AnalyzeItem.Text = TextResources.bvi();
+            CleanItem.Text = TextResources.bvp();
+            RestoreDefaultsItem.Text = TextResources.bxf();
             RecentLabel.Text = TextResources.bvw();
             RunLabel.Text = TextResources.bww();
             MruLabel.Text = TextResources.bvj();
@@ -202,15 +202,15 @@ namespace BRIVOTO
         {
             message = string.Empty;
 
-            if (sender == DescriptionLabel || sender == ExpandAllItem)
+            if (sender == CleanButton || sender == CleanItem)
             {
                 message = string.Format(TextResources.byr());
             }
-            else if (sender == StatusLabel)
+            else if (sender == AnalyzeButton)
             {
                 message = string.Format(StringTable.ul(1015279749), TextResources.bua(), Environment.NewLine, TextResources.bub());
             }
-            else if (sender == InvertSelectionItem)
+            else if (sender == AnalyzeItem)
             {
                 message = string.Format(StringTable.ul(1015279749), TextResources.bua(), Environment.NewLine, TextResources.bys());
             }

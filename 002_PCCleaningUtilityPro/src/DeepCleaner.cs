@@ -41,10 +41,10 @@ namespace BRIVOTO
         private KryptonContextMenuItem SelectAllItem;
         private KryptonContextMenuItem ClearSelectionItem;
         private KryptonContextMenuSeparator FirstSeparator;
-        private KryptonContextMenuItem InvertSelectionItem;
+        private KryptonContextMenuItem AnalyzeItem;
         private KryptonContextMenuSeparator SecondSeparator;
-        private KryptonContextMenuItem ExpandAllItem;
-        private KryptonContextMenuItem CollapseAllItem;
+        private KryptonContextMenuItem CleanItem;
+        private KryptonContextMenuItem RestoreDefaultsItem;
         public KryptonPanel BrowserPanel;
         private KryptonCheckBox IeCacheCheck;
         private KryptonCheckBox IeHistoryCheck;
@@ -86,8 +86,8 @@ namespace BRIVOTO
         private OLVColumn SizeColumn;
         private OLVColumn PathColumn;
         public BackgroundWorker AnalysisWorker;
-        private ActionButton StatusLabel;
-        private ActionButton3 DescriptionLabel;
+        private ActionButton AnalyzeButton;
+        private ActionButton3 CleanButton;
         public ObjectListView ResultList;
         public KryptonPanel AdvancedPanel;
         private KryptonCheckBox AdvancedEventLogCheck;
@@ -366,7 +366,7 @@ namespace BRIVOTO
                 StartMenuLabel.StateCommon.TextColor =
                 OptionsLabel.StateCommon.TextColor = Color.White;
 
-            StatusLabel.wg(Color.White);
+            AnalyzeButton.wg(Color.White);
 
             RecentLabel.StateCommon.TextColor = 
                 RunLabel.StateCommon.TextColor = Color.White;
@@ -381,15 +381,15 @@ namespace BRIVOTO
                 localeCode == StringTable.ul(1015281864) ||
                 localeCode == StringTable.ul(1015278807))
             {
-                DescriptionLabel.Font = new Font(StringTable.ul(1015269184), 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
+                CleanButton.Font = new Font(StringTable.ul(1015269184), 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
             }
             else if (localeCode == StringTable.ul(1015277938))
             {
-                DescriptionLabel.Font = new Font(StringTable.ul(1015269184), 7f, FontStyle.Bold, GraphicsUnit.Point, 204);
+                CleanButton.Font = new Font(StringTable.ul(1015269184), 7f, FontStyle.Bold, GraphicsUnit.Point, 204);
             }
             else if (localeCode == StringTable.ul(1015278814))
             {
-                StatusLabel.Font = DescriptionLabel.Font = new Font(StringTable.ul(1015269184), 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
+                AnalyzeButton.Font = CleanButton.Font = new Font(StringTable.ul(1015269184), 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
             }
 
             EmptyNoticeLabel.Visible = false;
