@@ -676,7 +676,7 @@ namespace BRIVOTO
         private FeatureFlags ReadPanelCheckStates(KryptonPanel e, Control c)
         {
             FeatureFlags t = new FeatureFlags();
-            bool _Browser = e == BrowserPanel;
+            bool _Browser = e == IePanel;
 
             if (_Browser)
             {
@@ -703,7 +703,7 @@ namespace BRIVOTO
                 }
                 else
                 {
-                    bool _Firefox = e == FirefoxPanel;
+                    bool _Firefox = e == SystemPanel;
 
                     if (_Firefox)
                     {
@@ -721,7 +721,7 @@ namespace BRIVOTO
                     }
                     else
                     {
-                        bool _SystemGroup = e == SystemGroupPanel;
+                        bool _SystemGroup = e == AdvancedPanel;
 
                         if (_SystemGroup)
                         {
@@ -732,7 +732,7 @@ namespace BRIVOTO
                         }
                         else
                         {
-                            bool _Advanced = e == AdvancedPanel;
+                            bool _Advanced = e == FirefoxPanel;
 
                             if (_Advanced)
                             {
@@ -748,7 +748,7 @@ namespace BRIVOTO
                             }
                             else
                             {
-                                bool _Applications = e == ApplicationsPanel;
+                                bool _Applications = e == ChromePanel;
 
                                 if (_Applications)
                                 {
@@ -764,7 +764,7 @@ namespace BRIVOTO
                                 }
                                 else
                                 {
-                                    bool _Options = e == OptionsPanel;
+                                    bool _Options = e == ApplicationsPanel;
 
                                     if (_Options)
                                     {
@@ -775,7 +775,7 @@ namespace BRIVOTO
                                     }
                                     else
                                     {
-                                        bool _Results = e == ResultsPanel;
+                                        bool _Results = e == UtilitiesPanel;
 
                                         if (_Results)
                                         {

@@ -293,21 +293,21 @@ namespace BRIVOTO
         private KryptonPanel SelectPanelForLabel(KryptonWrapLabel label)
         {
             if (label.Name == StringTable.ul(1015281822))
-                HeaderPanel = BrowserPanel;
+                HeaderPanel = IePanel;
             else if (label.Name == StringTable.ul(1015281845))
                 HeaderPanel = ExplorerPanel;
             else if (label.Name == StringTable.ul(1015281837))
-                HeaderPanel = FirefoxPanel;
+                HeaderPanel = SystemPanel;
             else if (label.Name == StringTable.ul(1015282014))
-                HeaderPanel = SystemGroupPanel;
-            else if (label.Name == StringTable.ul(1015281997))
                 HeaderPanel = AdvancedPanel;
+            else if (label.Name == StringTable.ul(1015281997))
+                HeaderPanel = FirefoxPanel;
             else if (label.Name == StringTable.ul(1015282045))
-                HeaderPanel = ApplicationsPanel;
+                HeaderPanel = ChromePanel;
             else if (label.Name == StringTable.ul(1015281936))
-                HeaderPanel = OptionsPanel;
+                HeaderPanel = ApplicationsPanel;
             else if (label.Name == StringTable.ul(1015281931))
-                HeaderPanel = ResultsPanel;
+                HeaderPanel = UtilitiesPanel;
 
             return HeaderPanel;
         }
@@ -421,21 +421,21 @@ namespace BRIVOTO
             {
                 if (control.GetType() == typeof(KryptonCheckBox))
                 {
-                    if (panel == BrowserPanel)
+                    if (panel == IePanel)
                         ApplyPrimaryDefaults();
                     else if (panel == ExplorerPanel)
                         ApplySecondaryDefaults();
-                    else if (panel == FirefoxPanel)
+                    else if (panel == SystemPanel)
                         ApplyTertiaryDefaults();
-                    else if (panel == SystemGroupPanel)
-                        ApplyQuaternaryDefaults();
                     else if (panel == AdvancedPanel)
+                        ApplyQuaternaryDefaults();
+                    else if (panel == FirefoxPanel)
                         ApplyQuinaryDefaults();
-                    else if (panel == ApplicationsPanel)
+                    else if (panel == ChromePanel)
                         ApplyDefaultSelection();
-                    else if (panel == OptionsPanel)
+                    else if (panel == ApplicationsPanel)
                         SelectAdvancedOptions();
-                    else if (panel == ResultsPanel)
+                    else if (panel == UtilitiesPanel)
                         SelectRecentOptions();
                 }
             }

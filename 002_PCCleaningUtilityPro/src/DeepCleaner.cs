@@ -45,7 +45,7 @@ namespace BRIVOTO
         private KryptonContextMenuSeparator SecondSeparator;
         private KryptonContextMenuItem CleanItem;
         private KryptonContextMenuItem RestoreDefaultsItem;
-        public KryptonPanel BrowserPanel;
+        public KryptonPanel IePanel;
         private KryptonCheckBox IeCacheCheck;
         private KryptonCheckBox IeHistoryCheck;
         private KryptonCheckBox IeCookiesCheck;
@@ -55,12 +55,12 @@ namespace BRIVOTO
         private KryptonCheckBox IeAutocompleteCheck;
         private KryptonCheckBox IePasswordCheck;
         public KryptonPanel ExplorerPanel;
-        public KryptonPanel SystemGroupPanel;
+        public KryptonPanel AdvancedPanel;
         private KryptonCheckBox ExplorerRecentCheck;
         private KryptonCheckBox ExplorerRunCheck;
         private KryptonCheckBox ExplorerMruCheck;
         private KryptonCheckBox ExplorerThumbCheck;
-        public KryptonPanel FirefoxPanel;
+        public KryptonPanel SystemPanel;
         private KryptonCheckBox FfInternetCacheCheck;
         private KryptonCheckBox FfInternetHistoryCheck;
         private KryptonCheckBox FfCookieCheck;
@@ -89,7 +89,7 @@ namespace BRIVOTO
         private ActionButton AnalyzeButton;
         private ActionButton3 CleanButton;
         public ObjectListView ResultList;
-        public KryptonPanel AdvancedPanel;
+        public KryptonPanel FirefoxPanel;
         private KryptonCheckBox AdvancedEventLogCheck;
         private KryptonCheckBox AdvancedEnvPathCheck;
         private KryptonCheckBox AdvancedWipeFreeSpaceCheck;
@@ -98,7 +98,7 @@ namespace BRIVOTO
         private KryptonCheckBox SystemTempCheck;
         private KryptonCheckBox SystemClipboardCheck;
         private KryptonCheckBox SystemMemoryDumpCheck;
-        public KryptonPanel ApplicationsPanel;
+        public KryptonPanel ChromePanel;
         private KryptonCheckBox SysChkCheck;
         private KryptonCheckBox SysLogCheck;
         private KryptonCheckBox SysWinErrorCheck;
@@ -134,12 +134,12 @@ namespace BRIVOTO
         public Label CountLabel;
         private TransparentTablePanel EmptyNoticeLabel;
         private OLVColumn CountColumn;
-        public KryptonPanel ResultsPanel;
+        public KryptonPanel UtilitiesPanel;
         private KryptonCheckBox CleanRecycleOption;
         private KryptonCheckBox CleanTempOption;
         private KryptonCheckBox CleanLogOption;
         private KryptonWrapLabel OptionsLabel;
-        public KryptonPanel OptionsPanel;
+        public KryptonPanel ApplicationsPanel;
         private KryptonCheckBox OptionCacheCheck;
         private KryptonCheckBox OptionCookieCheck;
         private KryptonCheckBox OptionHistoryCheck;
