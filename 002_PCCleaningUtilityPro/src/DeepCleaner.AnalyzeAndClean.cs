@@ -113,7 +113,7 @@ namespace BRIVOTO
                 MruLabel.Visible = false;
                 ThumbLabel.Visible = false;
                 NetworkLabel.Visible = false;
-                ApplicationsLabel.Visible = true;
+                FoundItemLabel.Visible = true;
                 StatusWrapLabel.Visible = false;
                 ProgressHelper.Visible = true;
                 InfoPicture.Visible = true;
@@ -681,7 +681,7 @@ namespace BRIVOTO
 
         private void ShowFoundItem(object sender, FoundEventArgs e)
         {
-            ApplicationsLabel.Text = e.Item.Description;
+            FoundItemLabel.Text = e.Item.Description;
             AdvanceProgressBar(false);
         }
 
@@ -737,7 +737,7 @@ namespace BRIVOTO
             MruLabel.Visible = true;
             ThumbLabel.Visible = true;
             NetworkLabel.Visible = true;
-            ApplicationsLabel.Visible = false;
+            FoundItemLabel.Visible = false;
             AnalyzeButton.Text = TextResources.bvi();
 
             // Cleanup finished:

@@ -20,7 +20,7 @@ namespace BRIVOTO
             AnalyzeButton.Text = TextResources.bvi();
             CleanButton.Text = TextResources.bxi();
             StatusWrapLabel.Text = TextResources.bvm();
-            ProgressLabel.Text = string.Format(StringTable.ul(1015281902), TextResources.bzr(), TextResources.bwj());
+            IeLabel.Text = string.Format(StringTable.ul(1015281902), TextResources.bzr(), TextResources.bwj());
             IePasswordCheck.Text = TextResources.bxu();
             IeAutocompleteCheck.Text = TextResources.bwe();
             IeDownloadCheck.Text = TextResources.bvu();
@@ -29,13 +29,13 @@ namespace BRIVOTO
             IeCookiesCheck.Text = TextResources.bwl();
             IeHistoryCheck.Text = TextResources.bvl();
             IeCacheCheck.Text = TextResources.bxl();
-            SystemLabel.Text = TextResources.byd();
+            ExplorerLabel.Text = TextResources.byd();
             ChSavedFormCheck.Text = TextResources.cfk();
             ChDownloadCheck.Text = TextResources.bxh();
             ChSessionCheck.Text = TextResources.bxa();
             ChDownloadHistoryCheck.Text = TextResources.bxv();
             ChCookieCheck.Text = TextResources.bwv();
-            ExplorerLabel.Text = TextResources.bxr();
+            SystemLabel.Text = TextResources.bxr();
             ChInternetHistoryCheck.Text = TextResources.bvz();
             ChInternetCacheCheck.Text = TextResources.bxt();
             FfCompactDbCheck.Text = TextResources.bvs();
@@ -65,7 +65,7 @@ namespace BRIVOTO
             NameColumn.Text = nameColumn.Text = TextResources.bwu();
             SizeColumn.Text = sizeColumn.Text = TextResources.bxo();
             PathColumn.Text = TextResources.bwy();
-            SystemHintLabel.Text = TextResources.bwb();
+            FirefoxLabel.Text = TextResources.bwb();
             SystemMemoryDumpCheck.Text = TextResources.bwi();
             SystemClipboardCheck.Text = TextResources.bwk();
             SystemTempCheck.Text = TextResources.bvu();
@@ -75,7 +75,7 @@ namespace BRIVOTO
             AdvancedEnvPathCheck.Text = TextResources.bxj();
             AdvancedEventLogCheck.Text = TextResources.bxk();
             AppAcrobatCheck.Text = TextResources.bvt();
-            DesktopLabel.Text = TextResources.bwd();
+            ChromeLabel.Text = TextResources.bwd();
             SysFontCacheCheck.Text = TextResources.bwi();
             SysDnsCheck.Text = TextResources.bwk();
             SysWinErrorCheck.Text = TextResources.bvu();
@@ -85,12 +85,12 @@ namespace BRIVOTO
             AppMediaPlayerCheck.Text = TextResources.bxj();
             AppSkypeCheck.Text = TextResources.bxk();
             AppReaderCheck.Text = TextResources.bvt();
-            StartMenuLabel.Text = TextResources.bvk();
+            ApplicationsLabel.Text = TextResources.bvk();
             OptionDownloadCheck.Text = TextResources.bvf();
             OptionHistoryCheck.Text = TextResources.bwx();
             OptionCookieCheck.Text = TextResources.bxp();
             OptionCacheCheck.Text = TextResources.byg();
-            OptionsLabel.Text = TextResources.bxx();
+            UtilitiesLabel.Text = TextResources.bxx();
             CleanLogOption.Text = TextResources.bve();
             CleanTempOption.Text = TextResources.bxs();
             CleanRecycleOption.Text = TextResources.bya();
@@ -226,56 +226,56 @@ namespace BRIVOTO
 
         private void ShowCheckedIcons(object sender, EventArgs args)
         {
-            if (sender == ProgressLabel)
-                ProgressLabel.Image = ImageResources.bdc();
-
-            if (sender == SystemLabel)
-                SystemLabel.Image = ImageResources.bdc();
+            if (sender == IeLabel)
+                IeLabel.Image = ImageResources.bdc();
 
             if (sender == ExplorerLabel)
                 ExplorerLabel.Image = ImageResources.bdc();
 
+            if (sender == SystemLabel)
+                SystemLabel.Image = ImageResources.bdc();
+
             if (sender == AdvancedLabel)
                 AdvancedLabel.Image = ImageResources.bdc();
 
-            if (sender == SystemHintLabel)
-                SystemHintLabel.Image = ImageResources.bdc();
+            if (sender == FirefoxLabel)
+                FirefoxLabel.Image = ImageResources.bdc();
 
-            if (sender == DesktopLabel)
-                DesktopLabel.Image = ImageResources.bdc();
+            if (sender == ChromeLabel)
+                ChromeLabel.Image = ImageResources.bdc();
 
-            if (sender == StartMenuLabel)
-                StartMenuLabel.Image = ImageResources.bdc();
+            if (sender == ApplicationsLabel)
+                ApplicationsLabel.Image = ImageResources.bdc();
 
-            if (sender == OptionsLabel)
-                OptionsLabel.Image = ImageResources.bdc();
+            if (sender == UtilitiesLabel)
+                UtilitiesLabel.Image = ImageResources.bdc();
         }
 
         private void ShowUncheckedIcons(object sender, EventArgs args)
         {
-            if (sender == ProgressLabel)
-                ProgressLabel.Image = ImageResources.bdd();
-
-            if (sender == SystemLabel)
-                SystemLabel.Image = ImageResources.bdd();
+            if (sender == IeLabel)
+                IeLabel.Image = ImageResources.bdd();
 
             if (sender == ExplorerLabel)
                 ExplorerLabel.Image = ImageResources.bdd();
 
+            if (sender == SystemLabel)
+                SystemLabel.Image = ImageResources.bdd();
+
             if (sender == AdvancedLabel)
                 AdvancedLabel.Image = ImageResources.bdd();
 
-            if (sender == SystemHintLabel)
-                SystemHintLabel.Image = ImageResources.bdd();
+            if (sender == FirefoxLabel)
+                FirefoxLabel.Image = ImageResources.bdd();
 
-            if (sender == DesktopLabel)
-                DesktopLabel.Image = ImageResources.bdd();
+            if (sender == ChromeLabel)
+                ChromeLabel.Image = ImageResources.bdd();
 
-            if (sender == StartMenuLabel)
-                StartMenuLabel.Image = ImageResources.bdd();
+            if (sender == ApplicationsLabel)
+                ApplicationsLabel.Image = ImageResources.bdd();
 
-            if (sender == OptionsLabel)
-                OptionsLabel.Image = ImageResources.bdd();
+            if (sender == UtilitiesLabel)
+                UtilitiesLabel.Image = ImageResources.bdd();
         }
 
         private void ShowMenuOnRightClick(object sender, MouseEventArgs args)

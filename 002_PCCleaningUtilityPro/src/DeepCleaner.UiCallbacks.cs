@@ -12,10 +12,10 @@ namespace BRIVOTO
 	{
 		private void ShowLoadingLabel()
 		{
-			bool flag = this.ApplicationsLabel != null && this.IsHandleCreated && !base.IsDisposed;
+			bool flag = this.FoundItemLabel != null && this.IsHandleCreated && !base.IsDisposed;
 			if (flag)
 			{
-				this.ApplicationsLabel.Visible = true;
+				this.FoundItemLabel.Visible = true;
 			}
 		}
 
@@ -35,10 +35,10 @@ namespace BRIVOTO
 
 		private void HideLoadingLabel()
 		{
-			bool flag = this.ApplicationsLabel != null && this.IsHandleCreated && !base.IsDisposed;
+			bool flag = this.FoundItemLabel != null && this.IsHandleCreated && !base.IsDisposed;
 			if (flag)
 			{
-				this.ApplicationsLabel.Visible = false;
+				this.FoundItemLabel.Visible = false;
 			}
 		}
 

@@ -33,8 +33,8 @@ namespace BRIVOTO
         public Label SummaryLabel;
         private ImageList imageList;
         public KryptonPanel ScanPanel;
-        private KryptonWrapLabel ExplorerLabel;
         private KryptonWrapLabel SystemLabel;
+        private KryptonWrapLabel ExplorerLabel;
         private KryptonWrapLabel AdvancedLabel;
         public KryptonContextMenu CleanContextMenu;
         private KryptonContextMenuItems MenuItems;
@@ -104,21 +104,21 @@ namespace BRIVOTO
         private KryptonCheckBox SysWinErrorCheck;
         private KryptonCheckBox SysDnsCheck;
         private KryptonCheckBox SysFontCacheCheck;
-        private KryptonWrapLabel StartMenuLabel;
-        private KryptonWrapLabel DesktopLabel;
-        private KryptonWrapLabel SystemHintLabel;
+        private KryptonWrapLabel ApplicationsLabel;
+        private KryptonWrapLabel ChromeLabel;
+        private KryptonWrapLabel FirefoxLabel;
         private KryptonCheckBox AppAcrobatCheck;
         private KryptonCheckBox AppReaderCheck;
         private KryptonCheckBox AppNotepadCheck;
         private KryptonCheckBox AppSkypeCheck;
         private KryptonCheckBox AppMediaPlayerCheck;
-        private KryptonWrapLabel ApplicationsLabel;
+        private KryptonWrapLabel FoundItemLabel;
         private ProgressIndicator ProgressHelper;
         public ObjectListView DetailList;
         private OLVColumn nameColumn;
         private OLVColumn sizeColumn;
         private KryptonWrapLabel StatusWrapLabel;
-        public KryptonWrapLabel ProgressLabel;
+        public KryptonWrapLabel IeLabel;
         private KryptonWrapLabel HintLabel;
         private ImageList ScanIcons;
         private BackgroundWorker CleanWorker;
@@ -138,7 +138,7 @@ namespace BRIVOTO
         private KryptonCheckBox CleanRecycleOption;
         private KryptonCheckBox CleanTempOption;
         private KryptonCheckBox CleanLogOption;
-        private KryptonWrapLabel OptionsLabel;
+        private KryptonWrapLabel UtilitiesLabel;
         public KryptonPanel ApplicationsPanel;
         private KryptonCheckBox OptionCacheCheck;
         private KryptonCheckBox OptionCookieCheck;
@@ -348,23 +348,23 @@ namespace BRIVOTO
 
             SelectAllCheck.Checked = false;
 
-            ProgressLabel.Image = ImageResources.bdd();
-            SystemLabel.Image = ImageResources.bdd();
+            IeLabel.Image = ImageResources.bdd();
             ExplorerLabel.Image = ImageResources.bdd();
+            SystemLabel.Image = ImageResources.bdd();
             AdvancedLabel.Image = ImageResources.bdd();
-            SystemHintLabel.Image = ImageResources.bdd();
-            DesktopLabel.Image = ImageResources.bdd();
-            StartMenuLabel.Image = ImageResources.bdd();
-            OptionsLabel.Image = ImageResources.bdd();
+            FirefoxLabel.Image = ImageResources.bdd();
+            ChromeLabel.Image = ImageResources.bdd();
+            ApplicationsLabel.Image = ImageResources.bdd();
+            UtilitiesLabel.Image = ImageResources.bdd();
 
-            ProgressLabel.StateCommon.TextColor =
-                SystemLabel.StateCommon.TextColor =
-                ExplorerLabel.StateCommon.TextColor = 
+            IeLabel.StateCommon.TextColor =
+                ExplorerLabel.StateCommon.TextColor =
+                SystemLabel.StateCommon.TextColor = 
                 AdvancedLabel.StateCommon.TextColor = 
-                SystemHintLabel.StateCommon.TextColor =
-                DesktopLabel.StateCommon.TextColor =
-                StartMenuLabel.StateCommon.TextColor =
-                OptionsLabel.StateCommon.TextColor = Color.White;
+                FirefoxLabel.StateCommon.TextColor =
+                ChromeLabel.StateCommon.TextColor =
+                ApplicationsLabel.StateCommon.TextColor =
+                UtilitiesLabel.StateCommon.TextColor = Color.White;
 
             AnalyzeButton.wg(Color.White);
 
