@@ -12,10 +12,9 @@ namespace BRIVOTO
 	{
 		private void ShowLoadingLabel()
 		{
-			bool flag = this.FoundItemLabel != null && this.IsHandleCreated && !base.IsDisposed;
-			if (flag)
+			if (FoundItemLabel != null && IsHandleCreated && !IsDisposed)
 			{
-				this.FoundItemLabel.Visible = true;
+				FoundItemLabel.Visible = true;
 			}
 		}
 
@@ -26,8 +25,7 @@ namespace BRIVOTO
 
 		private void IncrementProgress()
 		{
-			bool flag = this.ProgressHelper != null && this.IsHandleCreated && !base.IsDisposed;
-			if (flag)
+			if (ProgressHelper != null && IsHandleCreated && !IsDisposed)
 			{
 				this.ProgressHelper.ij(this.ProgressHelper.ij() + 1);
 			}
@@ -35,10 +33,9 @@ namespace BRIVOTO
 
 		private void HideLoadingLabel()
 		{
-			bool flag = this.FoundItemLabel != null && this.IsHandleCreated && !base.IsDisposed;
-			if (flag)
+			if (FoundItemLabel != null && IsHandleCreated && !IsDisposed)
 			{
-				this.FoundItemLabel.Visible = false;
+				FoundItemLabel.Visible = false;
 			}
 		}
 
