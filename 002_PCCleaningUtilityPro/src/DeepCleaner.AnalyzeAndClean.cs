@@ -57,7 +57,7 @@ namespace BRIVOTO
             CleanRecycleOption.Checked = true;
         }
 
-        private void StartAnalysis(bool txt)
+        private void StartAnalysis(bool fromButton)
         {
             IsCancellingAnalysis = false;
             // Check if a process is already running
@@ -139,7 +139,7 @@ namespace BRIVOTO
                 KryptonCheckBox cb = CleanContextMenu.Caller as KryptonCheckBox;
                 FeatureFlags NCQ = null;
 
-                if (!txt)
+                if (!fromButton)
                 {
                     if (wl != null)
                     {
@@ -363,7 +363,7 @@ namespace BRIVOTO
         }
 
 
-        private void StartCleaning(bool txt, object sender)
+        private void StartCleaning(bool fromButton, object sender)
         {
             IsCancellingCleaning = false;
             // Check if a process is already running
@@ -400,7 +400,7 @@ namespace BRIVOTO
 
                 FeatureFlags NCQ = null;
 
-                if (!txt)
+                if (!fromButton)
                 {
                     if (sender2 != null)
                     {

@@ -13,7 +13,7 @@ namespace BRIVOTO
     {
         private void RefreshLabelTexts()
         {
-            DetailLabelThree.Text = TextResources.bvr();
+            DetailHintLabel.Text = TextResources.bvr();
             NoteLabel.Text = TextResources.bvq();
             DetailLabelTwo.Text = TextResources.cgg();
             DetailLabelOne.Text = TextResources.bxg();
@@ -149,12 +149,12 @@ namespace BRIVOTO
         {
         }
 
-        private void ForwardPrimaryMouseDown(object sender, MouseEventArgs args)
+        private void ForwardMouseDown(object sender, MouseEventArgs args)
         {
             GetHost().OnTitleBarMouseDown(args);
         }
 
-        private void ForwardSecondaryMouseDown(object sender, MouseEventArgs args)
+        private void ForwardMouseUp(object sender, MouseEventArgs args)
         {
             GetHost().OnTitleBarMouseUp(args);
         }

@@ -130,7 +130,7 @@ namespace BRIVOTO
         private KryptonCheckBox SelectAllCheck;
         private KryptonWrapLabel DetailLabelOne;
         private KryptonWrapLabel DetailLabelTwo;
-        private KryptonWrapLabel DetailLabelThree;
+        private KryptonWrapLabel DetailHintLabel;
         public Label CountLabel;
         private TransparentTablePanel EmptyNoticeLabel;
         private OLVColumn CountColumn;
