@@ -13,14 +13,14 @@ namespace BRIVOTO
     {
         private void RefreshLabelTexts()
         {
-            DetailLabelThree.Text = TextResources.bvr();
+            DetailHintLabel.Text = TextResources.bvr();
             NoteLabel.Text = TextResources.bvq();
             DetailLabelTwo.Text = TextResources.cgg();
             DetailLabelOne.Text = TextResources.bxg();
-            StatusLabel.Text = TextResources.bvi();
-            DescriptionLabel.Text = TextResources.bxi();
+            AnalyzeButton.Text = TextResources.bvi();
+            CleanButton.Text = TextResources.bxi();
             StatusWrapLabel.Text = TextResources.bvm();
-            ProgressLabel.Text = string.Format(StringTable.ul(1015281902), TextResources.bzr(), TextResources.bwj());
+            IeLabel.Text = string.Format(StringTable.ul(1015281902), TextResources.bzr(), TextResources.bwj());
             IePasswordCheck.Text = TextResources.bxu();
             IeAutocompleteCheck.Text = TextResources.bwe();
             IeDownloadCheck.Text = TextResources.bvu();
@@ -29,13 +29,13 @@ namespace BRIVOTO
             IeCookiesCheck.Text = TextResources.bwl();
             IeHistoryCheck.Text = TextResources.bvl();
             IeCacheCheck.Text = TextResources.bxl();
-            SystemLabel.Text = TextResources.byd();
+            ExplorerLabel.Text = TextResources.byd();
             ChSavedFormCheck.Text = TextResources.cfk();
             ChDownloadCheck.Text = TextResources.bxh();
             ChSessionCheck.Text = TextResources.bxa();
             ChDownloadHistoryCheck.Text = TextResources.bxv();
             ChCookieCheck.Text = TextResources.bwv();
-            ExplorerLabel.Text = TextResources.bxr();
+            SystemLabel.Text = TextResources.bxr();
             ChInternetHistoryCheck.Text = TextResources.bvz();
             ChInternetCacheCheck.Text = TextResources.bxt();
             FfCompactDbCheck.Text = TextResources.bvs();
@@ -54,9 +54,9 @@ namespace BRIVOTO
             ExplorerRecentCheck.Text = TextResources.bwf();
             SelectAllItem.Text = TextResources.bvn();
             ClearSelectionItem.Text = TextResources.bxw();
-            InvertSelectionItem.Text = TextResources.bvi();
-            ExpandAllItem.Text = TextResources.bvp();
-            CollapseAllItem.Text = TextResources.bxf();
+            AnalyzeItem.Text = TextResources.bvi();
+            CleanItem.Text = TextResources.bvp();
+            RestoreDefaultsItem.Text = TextResources.bxf();
             RecentLabel.Text = TextResources.bvw();
             RunLabel.Text = TextResources.bww();
             MruLabel.Text = TextResources.bvj();
@@ -65,7 +65,7 @@ namespace BRIVOTO
             NameColumn.Text = nameColumn.Text = TextResources.bwu();
             SizeColumn.Text = sizeColumn.Text = TextResources.bxo();
             PathColumn.Text = TextResources.bwy();
-            SystemHintLabel.Text = TextResources.bwb();
+            FirefoxLabel.Text = TextResources.bwb();
             SystemMemoryDumpCheck.Text = TextResources.bwi();
             SystemClipboardCheck.Text = TextResources.bwk();
             SystemTempCheck.Text = TextResources.bvu();
@@ -75,7 +75,7 @@ namespace BRIVOTO
             AdvancedEnvPathCheck.Text = TextResources.bxj();
             AdvancedEventLogCheck.Text = TextResources.bxk();
             AppAcrobatCheck.Text = TextResources.bvt();
-            DesktopLabel.Text = TextResources.bwd();
+            ChromeLabel.Text = TextResources.bwd();
             SysFontCacheCheck.Text = TextResources.bwi();
             SysDnsCheck.Text = TextResources.bwk();
             SysWinErrorCheck.Text = TextResources.bvu();
@@ -85,12 +85,12 @@ namespace BRIVOTO
             AppMediaPlayerCheck.Text = TextResources.bxj();
             AppSkypeCheck.Text = TextResources.bxk();
             AppReaderCheck.Text = TextResources.bvt();
-            StartMenuLabel.Text = TextResources.bvk();
+            ApplicationsLabel.Text = TextResources.bvk();
             OptionDownloadCheck.Text = TextResources.bvf();
             OptionHistoryCheck.Text = TextResources.bwx();
             OptionCookieCheck.Text = TextResources.bxp();
             OptionCacheCheck.Text = TextResources.byg();
-            OptionsLabel.Text = TextResources.bxx();
+            UtilitiesLabel.Text = TextResources.bxx();
             CleanLogOption.Text = TextResources.bve();
             CleanTempOption.Text = TextResources.bxs();
             CleanRecycleOption.Text = TextResources.bya();
@@ -149,12 +149,12 @@ namespace BRIVOTO
         {
         }
 
-        private void ForwardPrimaryMouseDown(object sender, MouseEventArgs args)
+        private void ForwardMouseDown(object sender, MouseEventArgs args)
         {
             GetHost().OnTitleBarMouseDown(args);
         }
 
-        private void ForwardSecondaryMouseDown(object sender, MouseEventArgs args)
+        private void ForwardMouseUp(object sender, MouseEventArgs args)
         {
             GetHost().OnTitleBarMouseUp(args);
         }
@@ -202,15 +202,15 @@ namespace BRIVOTO
         {
             message = string.Empty;
 
-            if (sender == DescriptionLabel || sender == ExpandAllItem)
+            if (sender == CleanButton || sender == CleanItem)
             {
                 message = string.Format(TextResources.byr());
             }
-            else if (sender == StatusLabel)
+            else if (sender == AnalyzeButton)
             {
                 message = string.Format(StringTable.ul(1015279749), TextResources.bua(), Environment.NewLine, TextResources.bub());
             }
-            else if (sender == InvertSelectionItem)
+            else if (sender == AnalyzeItem)
             {
                 message = string.Format(StringTable.ul(1015279749), TextResources.bua(), Environment.NewLine, TextResources.bys());
             }
@@ -226,56 +226,56 @@ namespace BRIVOTO
 
         private void ShowCheckedIcons(object sender, EventArgs args)
         {
-            if (sender == ProgressLabel)
-                ProgressLabel.Image = ImageResources.bdc();
-
-            if (sender == SystemLabel)
-                SystemLabel.Image = ImageResources.bdc();
+            if (sender == IeLabel)
+                IeLabel.Image = ImageResources.bdc();
 
             if (sender == ExplorerLabel)
                 ExplorerLabel.Image = ImageResources.bdc();
 
+            if (sender == SystemLabel)
+                SystemLabel.Image = ImageResources.bdc();
+
             if (sender == AdvancedLabel)
                 AdvancedLabel.Image = ImageResources.bdc();
 
-            if (sender == SystemHintLabel)
-                SystemHintLabel.Image = ImageResources.bdc();
+            if (sender == FirefoxLabel)
+                FirefoxLabel.Image = ImageResources.bdc();
 
-            if (sender == DesktopLabel)
-                DesktopLabel.Image = ImageResources.bdc();
+            if (sender == ChromeLabel)
+                ChromeLabel.Image = ImageResources.bdc();
 
-            if (sender == StartMenuLabel)
-                StartMenuLabel.Image = ImageResources.bdc();
+            if (sender == ApplicationsLabel)
+                ApplicationsLabel.Image = ImageResources.bdc();
 
-            if (sender == OptionsLabel)
-                OptionsLabel.Image = ImageResources.bdc();
+            if (sender == UtilitiesLabel)
+                UtilitiesLabel.Image = ImageResources.bdc();
         }
 
         private void ShowUncheckedIcons(object sender, EventArgs args)
         {
-            if (sender == ProgressLabel)
-                ProgressLabel.Image = ImageResources.bdd();
-
-            if (sender == SystemLabel)
-                SystemLabel.Image = ImageResources.bdd();
+            if (sender == IeLabel)
+                IeLabel.Image = ImageResources.bdd();
 
             if (sender == ExplorerLabel)
                 ExplorerLabel.Image = ImageResources.bdd();
 
+            if (sender == SystemLabel)
+                SystemLabel.Image = ImageResources.bdd();
+
             if (sender == AdvancedLabel)
                 AdvancedLabel.Image = ImageResources.bdd();
 
-            if (sender == SystemHintLabel)
-                SystemHintLabel.Image = ImageResources.bdd();
+            if (sender == FirefoxLabel)
+                FirefoxLabel.Image = ImageResources.bdd();
 
-            if (sender == DesktopLabel)
-                DesktopLabel.Image = ImageResources.bdd();
+            if (sender == ChromeLabel)
+                ChromeLabel.Image = ImageResources.bdd();
 
-            if (sender == StartMenuLabel)
-                StartMenuLabel.Image = ImageResources.bdd();
+            if (sender == ApplicationsLabel)
+                ApplicationsLabel.Image = ImageResources.bdd();
 
-            if (sender == OptionsLabel)
-                OptionsLabel.Image = ImageResources.bdd();
+            if (sender == UtilitiesLabel)
+                UtilitiesLabel.Image = ImageResources.bdd();
         }
 
         private void ShowMenuOnRightClick(object sender, MouseEventArgs args)
@@ -293,21 +293,21 @@ namespace BRIVOTO
         private KryptonPanel SelectPanelForLabel(KryptonWrapLabel label)
         {
             if (label.Name == StringTable.ul(1015281822))
-                HeaderPanel = BrowserPanel;
+                HeaderPanel = IePanel;
             else if (label.Name == StringTable.ul(1015281845))
                 HeaderPanel = ExplorerPanel;
             else if (label.Name == StringTable.ul(1015281837))
-                HeaderPanel = FirefoxPanel;
+                HeaderPanel = SystemPanel;
             else if (label.Name == StringTable.ul(1015282014))
-                HeaderPanel = SystemGroupPanel;
-            else if (label.Name == StringTable.ul(1015281997))
                 HeaderPanel = AdvancedPanel;
+            else if (label.Name == StringTable.ul(1015281997))
+                HeaderPanel = FirefoxPanel;
             else if (label.Name == StringTable.ul(1015282045))
-                HeaderPanel = ApplicationsPanel;
+                HeaderPanel = ChromePanel;
             else if (label.Name == StringTable.ul(1015281936))
-                HeaderPanel = OptionsPanel;
+                HeaderPanel = ApplicationsPanel;
             else if (label.Name == StringTable.ul(1015281931))
-                HeaderPanel = ResultsPanel;
+                HeaderPanel = UtilitiesPanel;
 
             return HeaderPanel;
         }
@@ -421,21 +421,21 @@ namespace BRIVOTO
             {
                 if (control.GetType() == typeof(KryptonCheckBox))
                 {
-                    if (panel == BrowserPanel)
+                    if (panel == IePanel)
                         ApplyPrimaryDefaults();
                     else if (panel == ExplorerPanel)
                         ApplySecondaryDefaults();
-                    else if (panel == FirefoxPanel)
+                    else if (panel == SystemPanel)
                         ApplyTertiaryDefaults();
-                    else if (panel == SystemGroupPanel)
-                        ApplyQuaternaryDefaults();
                     else if (panel == AdvancedPanel)
+                        ApplyQuaternaryDefaults();
+                    else if (panel == FirefoxPanel)
                         ApplyQuinaryDefaults();
-                    else if (panel == ApplicationsPanel)
+                    else if (panel == ChromePanel)
                         ApplyDefaultSelection();
-                    else if (panel == OptionsPanel)
+                    else if (panel == ApplicationsPanel)
                         SelectAdvancedOptions();
-                    else if (panel == ResultsPanel)
+                    else if (panel == UtilitiesPanel)
                         SelectRecentOptions();
                 }
             }
@@ -563,12 +563,12 @@ namespace BRIVOTO
         }
         private MainForm GetHost()
         {
-            return ScanController;
+            return HostForm;
         }
 
         public void SetHost(MainForm host)
         {
-            ScanController = host;
+            HostForm = host;
         }
         private bool IsBusy()
         {

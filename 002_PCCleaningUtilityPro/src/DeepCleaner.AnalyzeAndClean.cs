@@ -57,25 +57,25 @@ namespace BRIVOTO
             CleanRecycleOption.Checked = true;
         }
 
-        private void StartCleaning(bool txt)
+        private void StartAnalysis(bool fromButton)
         {
-            IsAnalyzing = false;
+            IsCancellingAnalysis = false;
             // Check if a process is already running
-            bool is_running = CleanWorker2.IsBusy;
+            bool is_running = AnalysisWorker.IsBusy;
             if (is_running)
             {
-                if (!(CleanWorker2.CancellationPending))
+                if (!(AnalysisWorker.CancellationPending))
                 {
                     string msg = string.Format(StringTable.ul(1015279749), TextResources.btz(), Environment.NewLine, TextResources.byt());
                     ProgressState = new ChoiceDialog(msg, GetHost(), true, false);
                     if (ProgressState.ShowDialog() != DialogResult.No)
                     {
                         this.Cursor = Cursors.WaitCursor;
-                        IsAnalyzing = true;
-                        CleanWorker2.CancelAsync();
+                        IsCancellingAnalysis = true;
+                        AnalysisWorker.CancelAsync();
 
                         // give it some time to hault...
-                        while (CleanWorker2.IsBusy == true)
+                        while (AnalysisWorker.IsBusy == true)
                         {
                             try
                             {
@@ -88,7 +88,7 @@ namespace BRIVOTO
                             }
                         }
 
-                        IsAnalyzing = false;
+                        IsCancellingAnalysis = false;
                         this.Cursor = Cursors.Default;
                     }
                 }
@@ -113,7 +113,7 @@ namespace BRIVOTO
                 MruLabel.Visible = false;
                 ThumbLabel.Visible = false;
                 NetworkLabel.Visible = false;
-                ApplicationsLabel.Visible = true;
+                FoundItemLabel.Visible = true;
                 StatusWrapLabel.Visible = false;
                 ProgressHelper.Visible = true;
                 InfoPicture.Visible = true;
@@ -121,7 +121,7 @@ namespace BRIVOTO
                 ResultList.Visible = true;
                 DetailList.Visible = false;
 
-                StatusLabel.Text = TextResources.btk();
+                AnalyzeButton.Text = TextResources.btk();
                 HintLabel.Visible = false;
 
                 SelectAllCheck.Enabled = false;
@@ -129,7 +129,7 @@ namespace BRIVOTO
 
                 DisableCheckBoxes();
 
-                DescriptionLabel.Enabled = false;
+                CleanButton.Enabled = false;
                 DetailLabelOne.Enabled = false;
                 ResultList.ItemActivate -= new System.EventHandler(this.OnRefreshRequested);
 
@@ -139,7 +139,7 @@ namespace BRIVOTO
                 KryptonCheckBox cb = CleanContextMenu.Caller as KryptonCheckBox;
                 FeatureFlags NCQ = null;
 
-                if (!txt)
+                if (!fromButton)
                 {
                     if (wl != null)
                     {
@@ -158,7 +158,7 @@ namespace BRIVOTO
                 }
 
                 SelectScanners(NCQ);
-                CleanWorker2.RunWorkerAsync(NCQ);
+                AnalysisWorker.RunWorkerAsync(NCQ);
                 Initialize();
             }
         }
@@ -174,7 +174,7 @@ namespace BRIVOTO
             {
                 if (ActiveScanners.Count == 0 && ResultList.Items.Count == 0)
                 {
-                    ShowMessageDialog(ExpandAllItem, string.Empty);
+                    ShowMessageDialog(CleanItem, string.Empty);
                     return;
                 }
 
@@ -182,11 +182,11 @@ namespace BRIVOTO
                 var sender2 = CleanContextMenu.Caller as KryptonCheckBox;
                 if (sender1 != null)
                 {
-                    StartScan(false, null);
+                    StartCleaning(false, null);
                 }
                 else if (sender2 != null)
                 {
-                    StartScan(false, null);
+                    StartCleaning(false, null);
                 }
             }
 
@@ -203,11 +203,11 @@ namespace BRIVOTO
             {
                 if (ActiveScanners.Count == 0 && ResultList.Items.Count == 0)
                 {
-                    ShowMessageDialog(DescriptionLabel, string.Empty);
+                    ShowMessageDialog(CleanButton, string.Empty);
                     return;
                 }
 
-                StartScan(true, DescriptionLabel);
+                StartCleaning(true, CleanButton);
             }
         }
 
@@ -363,22 +363,22 @@ namespace BRIVOTO
         }
 
 
-        private void StartScan(bool txt, object sender)
+        private void StartCleaning(bool fromButton, object sender)
         {
-            IsCancelling = false;
+            IsCancellingCleaning = false;
             // Check if a process is already running
-            bool is_running = ProgressWorker.IsBusy;
+            bool is_running = CleanWorker.IsBusy;
             if (is_running)
             {
                 string msg = string.Format(StringTable.ul(1015279749), TextResources.byl(), Environment.NewLine, TextResources.byn());
                 ProgressState = new ChoiceDialog(msg, GetHost(), true, false);
                 if (ProgressState.ShowDialog() != DialogResult.No)
                 {
-                    ProgressWorker.CancelAsync();
-                    IsCancelling = true;
+                    CleanWorker.CancelAsync();
+                    IsCancellingCleaning = true;
 
                     // give it some time to hault...
-                    while (ProgressWorker.IsBusy == true)
+                    while (CleanWorker.IsBusy == true)
                     {
                         try
                         {
@@ -400,7 +400,7 @@ namespace BRIVOTO
 
                 FeatureFlags NCQ = null;
 
-                if (!txt)
+                if (!fromButton)
                 {
                     if (sender2 != null)
                     {
@@ -417,7 +417,7 @@ namespace BRIVOTO
                     CompletedScanners = this.ActiveScanners.Except(this.PendingScanners).ToList<Scanner>();
                 }
 
-                if (DescriptionLabel != null && sender == DescriptionLabel && CompletedScanners.Count == 0)
+                if (CleanButton != null && sender == CleanButton && CompletedScanners.Count == 0)
                 {
                     EmptyText = string.Format(TextResources.byo(), new object[] { });
                     CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
@@ -441,7 +441,7 @@ namespace BRIVOTO
                             CleanOptionsState.ShowDialog();
                             return;
                         }
-                        else if (sender2.Checked == false && sender != DescriptionLabel)
+                        else if (sender2.Checked == false && sender != CleanButton)
                         {
                             EmptyText = string.Format(TextResources.byo(), new object[] { });
                             CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
@@ -449,7 +449,7 @@ namespace BRIVOTO
                             return;
                         }
                     }
-                    if (sender != DescriptionLabel && sender1 != null)
+                    if (sender != CleanButton && sender1 != null)
                     {
                         CompletedScanners.Clear();
                         SelectPanelForLabel(sender1);
@@ -498,18 +498,18 @@ namespace BRIVOTO
                     InfoPicture.Visible = true;
                     InfoPicture.BringToFront();
 
-                    StatusLabel.Enabled = false;
+                    AnalyzeButton.Enabled = false;
 
                     UpdateProgressBar(0, GetFoundItemCount(), 0);
 
-                    if (DescriptionLabel != null)
+                    if (CleanButton != null)
                     {
-                        DescriptionLabel.Text = TextResources.btk();
+                        CleanButton.Text = TextResources.btk();
                     }
 
                     ResultList.ItemActivate -= new System.EventHandler(this.OnRefreshRequested);
 
-                    ProgressWorker.RunWorkerAsync(NCQ);
+                    CleanWorker.RunWorkerAsync(NCQ);
                 }
             }
         }
@@ -524,7 +524,7 @@ namespace BRIVOTO
             }
         }
 
-        private void OnScanCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void OnCleanCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Close Confirmation DIALOG
             if (ProgressState != null)
@@ -539,14 +539,14 @@ namespace BRIVOTO
 
             // controls
             ((KryptonContextMenuItemBase)MenuItems).Visible = true;
-            StatusLabel.Enabled = true;
-            DescriptionLabel.Text = TextResources.bxi();
+            AnalyzeButton.Enabled = true;
+            CleanButton.Text = TextResources.bxi();
 
             ProgressHelper.Visible = false;
             InfoPicture.Visible = false;
             InfoPicture.SendToBack();
 
-            if (IsCancelling)
+            if (IsCancellingCleaning)
             {
                 MruLabel.Visible = true;
                 MruLabel.Text = TextResources.bum();
@@ -606,7 +606,7 @@ namespace BRIVOTO
             return;
         }
 
-        private void ScanWorkerDoWork(object sender, DoWorkEventArgs e)
+        private void AnalysisWorkerDoWork(object sender, DoWorkEventArgs e)
         {
             var worker = sender as BackgroundWorker;
 
@@ -681,7 +681,7 @@ namespace BRIVOTO
 
         private void ShowFoundItem(object sender, FoundEventArgs e)
         {
-            ApplicationsLabel.Text = e.Item.Description;
+            FoundItemLabel.Text = e.Item.Description;
             AdvanceProgressBar(false);
         }
 
@@ -714,7 +714,7 @@ namespace BRIVOTO
             }
         }
 
-        private void OnCleanCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void OnAnalysisCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Close Confirmation DIALOG
             if (ProgressState != null)
@@ -737,8 +737,8 @@ namespace BRIVOTO
             MruLabel.Visible = true;
             ThumbLabel.Visible = true;
             NetworkLabel.Visible = true;
-            ApplicationsLabel.Visible = false;
-            StatusLabel.Text = TextResources.bvi();
+            FoundItemLabel.Visible = false;
+            AnalyzeButton.Text = TextResources.bvi();
 
             // Cleanup finished:
             InfoPicture.Visible = false;
@@ -747,13 +747,13 @@ namespace BRIVOTO
             ProgressHelper.Cursor = Cursors.Default;
 
             // Now we can refresh
-            DescriptionLabel.Enabled = true;
+            CleanButton.Enabled = true;
 
             RecentLabel.Text = TextResources.bvw();
             RunLabel.Text = TextResources.bww();
 
             // Stats
-            if (IsAnalyzing)
+            if (IsCancellingAnalysis)
             {
                 MruLabel.Text = TextResources.buh();
                 HintLabel.Visible = true;
@@ -780,11 +780,11 @@ namespace BRIVOTO
 
         private void OnRefreshRequested(object sender, EventArgs e)
         {
-            if (CleanWorker.IsBusy)
+            if (DetailWorker.IsBusy)
             {
                 return;
             }
-            CleanWorker.RunWorkerAsync();
+            DetailWorker.RunWorkerAsync();
         }
 
         private void RefreshWorkerDoWork(object sender, DoWorkEventArgs e)
@@ -815,9 +815,9 @@ namespace BRIVOTO
             StatusWrapLabel.Visible = false;
         }
 
-        private void OnScanButtonClick(object sender, EventArgs e)
+        private void OnAnalyzeButtonClick(object sender, EventArgs e)
         {
-            if (IsAnalyzing)
+            if (IsCancellingAnalysis)
             {
                 return;
             }
@@ -833,14 +833,14 @@ namespace BRIVOTO
 
                 if (IsCleanupRunning == true)
                 {
-                    StartCleaning(true);
+                    StartAnalysis(true);
                     return;
                 }
-                ShowMessageDialog(StatusLabel, string.Empty);
+                ShowMessageDialog(AnalyzeButton, string.Empty);
             }
         }
 
-        private void OnContextMenuClick(object sender, EventArgs e)
+        private void OnAnalyzeMenuClick(object sender, EventArgs e)
         {
             if (!SettingsStore.GetRegged())
             {
@@ -868,11 +868,11 @@ namespace BRIVOTO
 
                 if (IsCleanupRunning == true)
                 {
-                    StartCleaning(false);
+                    StartAnalysis(false);
                 }
                 else
                 {
-                    ShowMessageDialog(InvertSelectionItem, string.Empty);
+                    ShowMessageDialog(AnalyzeItem, string.Empty);
                 }
 
             }
