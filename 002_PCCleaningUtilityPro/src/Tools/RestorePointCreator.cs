@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// Begins and ends a System Restore point (SRSetRestorePoint in srclient.dll).
 /// </summary>
-public static class DiskSpaceChecker
+public static class RestorePointCreator
 {
     private const int BeginSystemChange = 100;
 
@@ -33,14 +33,14 @@ public static class DiskSpaceChecker
     private static extern bool SRSetRestorePoint(ref RestorePointInfo info, out StateManagerStatus status);
 
     // Begins a restore point; sequence identifies it for the end call.
-    public static void kt(string description, out long sequence)
+    public static void Begin(string description, out long sequence)
     {
         RestorePointInfo info = new RestorePointInfo { EventType = BeginSystemChange, RestorePointType = ApplicationInstall, Description = description };
         sequence = SetRestorePoint(info);
     }
 
     // Ends the restore point begun with this sequence number.
-    public static void kt(long sequence)
+    public static void End(long sequence)
     {
         RestorePointInfo info = new RestorePointInfo { EventType = EndSystemChange, RestorePointType = ApplicationInstall, SequenceNumber = sequence };
         SetRestorePoint(info);

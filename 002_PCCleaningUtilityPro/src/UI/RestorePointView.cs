@@ -529,8 +529,8 @@ public sealed class RestorePointView : UserControl
             _previousPoints = new List<SystemRestore.RestorePoint>(SystemRestore.Enumerate());
             _createButton.yw(true);
             long sequence;
-            DiskSpaceChecker.kt(String.Format(StringTable.ul(1015278010), _description, LabelSetup.LabelName), out sequence);
-            DiskSpaceChecker.kt(sequence);
+            RestorePointCreator.Begin(String.Format(StringTable.ul(1015278010), _description, LabelSetup.LabelName), out sequence);
+            RestorePointCreator.End(sequence);
 
             DateTime started = DateTime.Now;
             List<SystemRestore.RestorePoint> list = new List<SystemRestore.RestorePoint>(SystemRestore.Enumerate());
