@@ -101,7 +101,7 @@ public sealed class RestorePointView : UserControl
             _deleteButton.Text = TextResources.chj();
         }
 
-        OrdinateListView();
+        StyleListView();
     }
 
     public RestorePointView(KryptonWrapLabel label3Text, KryptonWrapLabel label4Text,
@@ -124,7 +124,7 @@ public sealed class RestorePointView : UserControl
         Controls.Add(sysResLabel);
     }
 
-    private void OrdinateListView()
+    private void StyleListView()
     {
         RestorePointList.Font = Themes.ThemeStyles.bqa;
         RestorePointList.ForeColor = Themes.ThemeStyles.bqb;
@@ -268,19 +268,19 @@ public sealed class RestorePointView : UserControl
             {
                 Cursor = Cursors.WaitCursor;
 
-                DisableUi(false);
+                SetUiEnabled(false);
 
                 if (IsSystemRestoreEnabled())
                 {
-                    DeleteXp(false);
+                    SetSystemRestoreEnabled(false);
                     Thread.Sleep(5000);
                 }
 
-                DeleteXp(true);
+                SetSystemRestoreEnabled(true);
             }
             finally
             {
-                DisableUi(true);
+                SetUiEnabled(true);
                 Cursor = Cursors.Default;
             }
         }
@@ -594,20 +594,20 @@ public sealed class RestorePointView : UserControl
         try
         {
             Cursor = Cursors.WaitCursor;
-            DisableUi(false);
-            DeleteXp(_enableCheckBox.Checked);
+            SetUiEnabled(false);
+            SetSystemRestoreEnabled(_enableCheckBox.Checked);
             LoadRestorePoints();
         }
         finally
         {
-            DisableUi(true);
+            SetUiEnabled(true);
             Cursor = Cursors.Default;
         }
 
         UpdateStatus(_enableCheckBox.Checked);
     }
 
-    private void DisableUi(bool state)
+    private void SetUiEnabled(bool state)
     {
         _enableCheckBox.Enabled = state;
         _enableLabel.Enabled = state;
@@ -615,7 +615,7 @@ public sealed class RestorePointView : UserControl
         _deleteButton.Enabled = state;
     }
 
-    private void DeleteXp(bool enable)
+    private void SetSystemRestoreEnabled(bool enable)
     {
         if (enable)
         {
