@@ -209,116 +209,108 @@ public sealed class StatusPanel : UserControl
 	public void RefreshErrorStatus()
 	{
 		this.scanButton.Text = SettingsStore.GetRegged() ? TextResources.ScanButtonText() : TextResources.FreeScanButtonText();
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		DateTime t = DateTime.MinValue;
-		DateTime t2 = DateTime.MinValue;
-		bool flag = false;
-		bool flag2 = false;
-		bool flag3 = File.Exists(Mutual.XmlRegistryErrorsPath) || File.Exists(Mutual.XmlFileErrorsPath);
-		if (flag3)
+		int errorCount = 0;
+		int registryErrors = 0;
+		int fileErrors = 0;
+		DateTime registryScanDate = DateTime.MinValue;
+		DateTime fileScanDate = DateTime.MinValue;
+		bool registryReadFailed = false;
+		bool fileReadFailed = false;
+		if (File.Exists(Mutual.XmlRegistryErrorsPath) || File.Exists(Mutual.XmlFileErrorsPath))
 		{
 			bool flag4 = SettingsStore.GetRegged();
 			if (flag4)
 			{
-				bool flag5 = File.Exists(Mutual.XmlRegistryErrorsPath);
-				if (flag5)
+				if (File.Exists(Mutual.XmlRegistryErrorsPath))
 				{
 					try
 					{
 						DataSet dataSet = Mutual.DecryptFile(Mutual.XmlRegistryErrorsPath);
 						DataTable dataTable = dataSet.Tables[0];
-						num2 = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015255157)]);
-						t = Convert.ToDateTime(dataTable.Rows[0]["DATESCAN"]);
+						registryErrors = Convert.ToInt32(dataTable.Rows[0][StringTable.Get(1015255157)]);
+						registryScanDate = Convert.ToDateTime(dataTable.Rows[0]["DATESCAN"]);
 					}
 					catch (Exception ex)
 					{
-						flag = true;
+						registryReadFailed = true;
 					}
 				}
-				bool flag6 = File.Exists(Mutual.XmlFileErrorsPath);
-				if (flag6)
+				if (File.Exists(Mutual.XmlFileErrorsPath))
 				{
 					try
 					{
 						DataSet dataSet2 = Mutual.DecryptFile(Mutual.XmlFileErrorsPath);
 						DataTable dataTable2 = dataSet2.Tables[0];
-						num3 = Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255922)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255907)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255826)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255814)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255867)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255848)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015256031)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015256014)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015256033)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255963)]);
-						t2 = Convert.ToDateTime(dataTable2.Rows[0]["DATESCAN"]);
+						fileErrors = Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255922)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255907)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255826)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255814)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255867)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255848)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015256031)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015256014)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015256033)]) + Convert.ToInt32(dataTable2.Rows[0][StringTable.Get(1015255963)]);
+						fileScanDate = Convert.ToDateTime(dataTable2.Rows[0]["DATESCAN"]);
 					}
 					catch (Exception ex2)
 					{
-						flag2 = true;
+						fileReadFailed = true;
 					}
 				}
-				bool flag7 = !flag && !flag2;
-				if (flag7)
+				if (!registryReadFailed && !fileReadFailed)
 				{
-					num = num2 + num3;
+					errorCount = registryErrors + fileErrors;
 				}
 				else
 				{
-					bool flag8 = !flag;
-					if (flag8)
+					if (!registryReadFailed)
 					{
-						num = num2;
+						errorCount = registryErrors;
 					}
 					else
 					{
-						bool flag9 = !flag2;
-						if (flag9)
+						if (!fileReadFailed)
 						{
-							num = num3;
+							errorCount = fileErrors;
 						}
 						else
 						{
 							((Control)this.errorCountLabel).Text = TextResources.NoScanDateText();
 							((Control)this.lastScanDateLabel).Text = TextResources.NeverScannedText();
-							this.UpdateStatusDisplay(num);
+							this.UpdateStatusDisplay(errorCount);
 							return;
 						}
 					}
 				}
-				((Control)this.lastScanDateLabel).Text = num.ToString();
+				((Control)this.lastScanDateLabel).Text = errorCount.ToString();
 				((Control)this.errorCountLabel).Text = (DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText();
-				this.UpdateStatusDisplay(num);
+				this.UpdateStatusDisplay(errorCount);
 			}
 			else
 			{
 				bool flag10 = !SettingsStore.GetRegged();
 				if (flag10)
 				{
-					bool flag11 = File.Exists(Mutual.XmlFileErrorsPath);
-					if (flag11)
+					if (File.Exists(Mutual.XmlFileErrorsPath))
 					{
 						try
 						{
 							DataSet dataSet3 = Mutual.DecryptFile(Mutual.XmlFileErrorsPath);
 							DataTable dataTable3 = dataSet3.Tables[0];
-							num3 = Convert.ToInt32(dataTable3.Rows[0][StringTable.Get(1015256014)]) + Convert.ToInt32(dataTable3.Rows[0][StringTable.Get(1015256033)]) + Convert.ToInt32(dataTable3.Rows[0][StringTable.Get(1015255963)]);
-							t2 = Convert.ToDateTime(dataTable3.Rows[0]["DATESCAN"]);
+							fileErrors = Convert.ToInt32(dataTable3.Rows[0][StringTable.Get(1015256014)]) + Convert.ToInt32(dataTable3.Rows[0][StringTable.Get(1015256033)]) + Convert.ToInt32(dataTable3.Rows[0][StringTable.Get(1015255963)]);
+							fileScanDate = Convert.ToDateTime(dataTable3.Rows[0]["DATESCAN"]);
 						}
 						catch (Exception ex3)
 						{
-							flag2 = true;
+							fileReadFailed = true;
 						}
 					}
-					bool flag12 = !flag2;
-					if (flag12)
+					if (!fileReadFailed)
 					{
-						num = num3;
+						errorCount = fileErrors;
 					}
 					else
 					{
 						((Control)this.errorCountLabel).Text = TextResources.NoScanDateText();
 						((Control)this.lastScanDateLabel).Text = TextResources.NeverScannedText();
-						this.UpdateStatusDisplay(num);
+						this.UpdateStatusDisplay(errorCount);
 						return;
 					}
-					((Control)this.lastScanDateLabel).Text = num.ToString();
+					((Control)this.lastScanDateLabel).Text = errorCount.ToString();
 					((Control)this.errorCountLabel).Text = (DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText();
-					this.UpdateStatusDisplay(num);
+					this.UpdateStatusDisplay(errorCount);
 				}
 			}
 		}
@@ -326,7 +318,7 @@ public sealed class StatusPanel : UserControl
 		{
 			((Control)this.errorCountLabel).Text = ((DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText());
 			((Control)this.lastScanDateLabel).Text = TextResources.NeverScannedText();
-			this.UpdateStatusDisplay(num);
+			this.UpdateStatusDisplay(errorCount);
 		}
 	}
 
@@ -344,29 +336,25 @@ public sealed class StatusPanel : UserControl
 			this.statusLabel.Visible = true;
 			this.purchasePanel.Visible = false;
 			this.purchasePanel.SendToBack();
-			bool flag2 = value >= 0 && value < 20;
-			if (flag2)
+			if (value >= 0 && value < 20)
 			{
 				this.SetStatusLevel(0);
 			}
 			else
 			{
-				bool flag3 = value >= 20 && value < 40;
-				if (flag3)
+				if (value >= 20 && value < 40)
 				{
 					this.SetStatusLevel(1);
 				}
 				else
 				{
-					bool flag4 = value >= 40 && value < 60;
-					if (flag4)
+					if (value >= 40 && value < 60)
 					{
 						this.SetStatusLevel(2);
 					}
 					else
 					{
-						bool flag5 = value >= 60;
-						if (flag5)
+						if (value >= 60)
 						{
 							this.SetStatusLevel(3);
 						}
@@ -378,8 +366,7 @@ public sealed class StatusPanel : UserControl
 
 	private void SetStatusLevel(int value)
 	{
-		int num = value;
-		switch (num)
+		switch (value)
 		{
 		case 0:
 			this.statusLabel.BackColor = Color.FromArgb(112, 173, 71);
