@@ -95,16 +95,16 @@ public sealed class ErrorReportView : UserControl
             this.cookieErrorsTable = MainForm.ReadCookieErrors();
             registryLimit = ReadRegistryLimit();
 
-            int _sumLockedFiles2Delete, _sumListed2DeleteFiles0, _sumListed2DeleteFiles1;
-            this.ReadFileErrorLimits(out _sumLockedFiles2Delete, out _sumListed2DeleteFiles0, out _sumListed2DeleteFiles1);
-            this.fileErrorsTotal = _sumLockedFiles2Delete + _sumListed2DeleteFiles0 + _sumListed2DeleteFiles1;
+            int fileGroup1, fileGroup2, fileGroup3;
+            this.ReadFileErrorLimits(out fileGroup1, out fileGroup2, out fileGroup3);
+            this.fileErrorsTotal = fileGroup1 + fileGroup2 + fileGroup3;
 
-            int _regClean, _registryClean, _registryDefrag, _composeETask;
-            this.ReadCookieErrorLimits(out _regClean, out _registryClean, out _registryDefrag, out _composeETask);
-            this.cookieGroup1Limit = _regClean;
-            this.cookieGroup2Limit = _registryClean;
-            this.cookieGroup3Limit = _registryDefrag;
-            this.cookieErrorsTotal = _composeETask;
+            int chromeCookies, firefoxCookies, edgeIeCookies, cookieTotal;
+            this.ReadCookieErrorLimits(out chromeCookies, out firefoxCookies, out edgeIeCookies, out cookieTotal);
+            this.cookieGroup1Limit = chromeCookies;
+            this.cookieGroup2Limit = firefoxCookies;
+            this.cookieGroup3Limit = edgeIeCookies;
+            this.cookieErrorsTotal = cookieTotal;
 
             this.reportTable.Columns.Add(StringTable.ul(1015235061), typeof(Int32));
             this.reportTable.Columns.Add(StringTable.ul(1015235043), typeof(Int32));
@@ -158,15 +158,15 @@ public sealed class ErrorReportView : UserControl
         return value;
     }
 
-    void ReadFileErrorLimits(out int _sumLockedFiles2Delete, out int _sumListed2DeleteFiles0, out int _sumListed2DeleteFiles1)
+    void ReadFileErrorLimits(out int group1, out int group2, out int group3)
     {
         if (File.Exists(Mutual.XmlFileErrorsPath))
         {
             try
             {
-                _sumLockedFiles2Delete = this.ReadFileGroup1Limit();
-                _sumListed2DeleteFiles0 = this.ReadFileGroup2Limit();
-                _sumListed2DeleteFiles1 = this.ReadFileGroup3Limit();
+                group1 = this.ReadFileGroup1Limit();
+                group2 = this.ReadFileGroup2Limit();
+                group3 = this.ReadFileGroup3Limit();
                 return;
             }
             catch (Exception ex)
@@ -176,12 +176,12 @@ public sealed class ErrorReportView : UserControl
             }
         }
 
-        _sumLockedFiles2Delete = 00;
-        _sumListed2DeleteFiles0 = 00;
-        _sumListed2DeleteFiles1 = 00;
+        group1 = 00;
+        group2 = 00;
+        group3 = 00;
     }
 
-    void ReadCookieErrorLimits(out int _sumLockedFiles2Delete, out int _sumListed2DeleteFiles0, out int _sumListed2DeleteFiles1, out int _sumListed2DeleteFiles2)
+    void ReadCookieErrorLimits(out int chrome, out int firefox, out int edgeIe, out int total)
     {
         if (File.Exists(Mutual.XmlFileErrorsPath))
         {
@@ -192,10 +192,10 @@ public sealed class ErrorReportView : UserControl
 
             try
             {
-                _sumLockedFiles2Delete = System.Convert.ToInt32(this.cookieErrorsSummary.Rows[0][StringTable.ul(1015256014)]);
-                _sumListed2DeleteFiles0 = System.Convert.ToInt32(this.cookieErrorsSummary.Rows[0][StringTable.ul(1015256033)]);
-                _sumListed2DeleteFiles1 = System.Convert.ToInt32(this.cookieErrorsSummary.Rows[0][StringTable.ul(1015255963)]);
-                _sumListed2DeleteFiles2 = _sumLockedFiles2Delete + _sumListed2DeleteFiles0 + _sumListed2DeleteFiles1;
+                chrome = System.Convert.ToInt32(this.cookieErrorsSummary.Rows[0][StringTable.ul(1015256014)]);
+                firefox = System.Convert.ToInt32(this.cookieErrorsSummary.Rows[0][StringTable.ul(1015256033)]);
+                edgeIe = System.Convert.ToInt32(this.cookieErrorsSummary.Rows[0][StringTable.ul(1015255963)]);
+                total = chrome + firefox + edgeIe;
                 return;
             }
             catch (Exception ex)
@@ -205,10 +205,10 @@ public sealed class ErrorReportView : UserControl
             }
         }
 
-        _sumLockedFiles2Delete = 00;
-        _sumListed2DeleteFiles0 = 00;
-        _sumListed2DeleteFiles1 = 00;
-        _sumListed2DeleteFiles2 = 00;
+        chrome = 00;
+        firefox = 00;
+        edgeIe = 00;
+        total = 00;
     }
 
     int ReadFileGroup1Limit()
@@ -292,9 +292,7 @@ public sealed class ErrorReportView : UserControl
     /// </summary>
     public DrvoUzor GetRegistryTree()
     {
-        DrvoUzor _registryTree;
-        _registryTree = this.registryTree;
-        return _registryTree;
+        return this.registryTree;
     }
 
     void SetRegistryTree(DrvoUzor _registryTree)
@@ -304,7 +302,7 @@ public sealed class ErrorReportView : UserControl
 
     void OnLoadWorkerDoWork(object sender, DoWorkEventArgs e)
     {
-        int _badMFT = 0;
+        int registryRows = 0;
         int fileRows = 0;
 
         this.reportTable.Rows.Clear();
@@ -319,15 +317,15 @@ public sealed class ErrorReportView : UserControl
                 foreach (Brka _child1 in _child0.Nodes)
                 {
                     i++;
-                    _badMFT += 1;
+                    registryRows += 1;
 
-                    if (_badMFT > 500 || i > registryLimit)
+                    if (registryRows > 500 || i > registryLimit)
                     {
                         break;
                     }
 
                     DataRow _row = reportTable.NewRow();
-                    _row[StringTable.ul(1015235061)] = _badMFT;
+                    _row[StringTable.ul(1015235061)] = registryRows;
                     _row[StringTable.ul(1015235043)] = i2;
                     _row[StringTable.ul(1015279814)] = _child1.Problem;
                     _row[StringTable.ul(1015235055)] = ImageResources.bda();
@@ -336,58 +334,58 @@ public sealed class ErrorReportView : UserControl
                     _row[StringTable.ul(1015234971)] = _child1.Data;
                     reportTable.Rows.Add(_row);
                 }
-                if (_badMFT > 500 || _badMFT > registryLimit)
+                if (registryRows > 500 || registryRows > registryLimit)
                     break;
             }
         }
 
         if (!(fileErrorsTable == null))
         {
-            int sumHidden2Del = 00;
-            int sumFiltered2Del = 00;
-            int haddedFiles2Delete = 00;
+            int fileGroup1Rows = 00;
+            int fileGroup2Rows = 00;
+            int fileGroup3Rows = 00;
 
             foreach (DataRow _dataRow in this.fileErrorsTable.Rows)
             {
 
-                fileRows = sumHidden2Del + sumFiltered2Del + haddedFiles2Delete;
-                int sumRows = _badMFT + fileRows;
+                fileRows = fileGroup1Rows + fileGroup2Rows + fileGroup3Rows;
+                int sumRows = registryRows + fileRows;
 
                 if (sumRows > 500)
                     break;
 
                 object _valueData = null;
                 DataRow _DataRow = reportTable.NewRow();
-                _DataRow[StringTable.ul(1015235061)] = _badMFT;
+                _DataRow[StringTable.ul(1015235061)] = registryRows;
                 _DataRow[StringTable.ul(1015235055)] = ImageResources.bda();
                 _valueData = _dataRow[StringTable.ul(1015280367)];
                 _DataRow[StringTable.ul(1015279828)] = DescribeErrorType(_valueData);
                 _DataRow[StringTable.ul(1015279856)] = _dataRow[StringTable.ul(1015280382)];
 
-                if (_valueData.Equals(StringTable.ul(1015280281)) && !(sumHidden2Del > this.fileGroup1Limit))
+                if (_valueData.Equals(StringTable.ul(1015280281)) && !(fileGroup1Rows > this.fileGroup1Limit))
                 {
-                    sumHidden2Del += 1;
+                    fileGroup1Rows += 1;
                 }
-                if ((_valueData.Equals(StringTable.ul(1015280267)) || _valueData.Equals(StringTable.ul(1015280315))) && !(sumFiltered2Del > this.fileGroup2Limit))
+                if ((_valueData.Equals(StringTable.ul(1015280267)) || _valueData.Equals(StringTable.ul(1015280315))) && !(fileGroup2Rows > this.fileGroup2Limit))
                 {
-                    sumFiltered2Del += 1;
+                    fileGroup2Rows += 1;
                 }
-                if ((_valueData.Equals(StringTable.ul(1015280296)) || _valueData.Equals(StringTable.ul(1015280478)) || _valueData.Equals(StringTable.ul(1015280460)) || _valueData.Equals(StringTable.ul(1015280508))) && !(haddedFiles2Delete > this.fileGroup3Limit))
+                if ((_valueData.Equals(StringTable.ul(1015280296)) || _valueData.Equals(StringTable.ul(1015280478)) || _valueData.Equals(StringTable.ul(1015280460)) || _valueData.Equals(StringTable.ul(1015280508))) && !(fileGroup3Rows > this.fileGroup3Limit))
                 {
-                    haddedFiles2Delete += 1;
+                    fileGroup3Rows += 1;
                 }
-                if (_valueData.Equals(StringTable.ul(1015280281)) && sumHidden2Del > this.fileGroup1Limit)
+                if (_valueData.Equals(StringTable.ul(1015280281)) && fileGroup1Rows > this.fileGroup1Limit)
                 {
                 }
                 else
                 {
-                    if ((_valueData.Equals(StringTable.ul(1015280267)) || _valueData.Equals(StringTable.ul(1015280315))) && sumFiltered2Del > this.fileGroup2Limit)
+                    if ((_valueData.Equals(StringTable.ul(1015280267)) || _valueData.Equals(StringTable.ul(1015280315))) && fileGroup2Rows > this.fileGroup2Limit)
                     {
                         continue;
                     }
                     else
                     {
-                        if ((_valueData.Equals(StringTable.ul(1015280296)) || _valueData.Equals(StringTable.ul(1015280478)) || _valueData.Equals(StringTable.ul(1015280460)) || _valueData.Equals(StringTable.ul(1015280508))) && haddedFiles2Delete > this.fileGroup3Limit)
+                        if ((_valueData.Equals(StringTable.ul(1015280296)) || _valueData.Equals(StringTable.ul(1015280478)) || _valueData.Equals(StringTable.ul(1015280460)) || _valueData.Equals(StringTable.ul(1015280508))) && fileGroup3Rows > this.fileGroup3Limit)
                         {
                             continue;
                         }
@@ -402,49 +400,49 @@ public sealed class ErrorReportView : UserControl
 
         if (!(this.cookieErrorsTable == null))
         {
-            int autorunCount = 00;
-            int runItemCount = 00;
-            int unsafeCount = 00;
+            int chromeRows = 00;
+            int firefoxRows = 00;
+            int edgeIeRows = 00;
 
             foreach (DataRow _datarow2 in this.cookieErrorsTable.Rows)
             {
 
-                int sumHidden2Del = autorunCount + runItemCount + unsafeCount;
-                int totalRows = _badMFT + fileRows + sumHidden2Del;
+                int cookieRows = chromeRows + firefoxRows + edgeIeRows;
+                int totalRows = registryRows + fileRows + cookieRows;
                 if (totalRows > 500)
                     break;
                 object _valueData = null;
                 DataRow _DataRow = reportTable.NewRow();
-                _DataRow[StringTable.ul(1015235061)] = _badMFT;
+                _DataRow[StringTable.ul(1015235061)] = registryRows;
                 _DataRow[StringTable.ul(1015235055)] = ImageResources.bda();
                 _valueData = _datarow2[StringTable.ul(1015280367)];
                 _DataRow[StringTable.ul(1015279828)] = DescribeErrorType(_valueData);
                 _DataRow[StringTable.ul(1015279856)] = _datarow2[StringTable.ul(1015280433)];
 
-                if (_valueData.Equals(StringTable.ul(1015280492)) && !(autorunCount > this.cookieGroup1Limit))
+                if (_valueData.Equals(StringTable.ul(1015280492)) && !(chromeRows > this.cookieGroup1Limit))
                 {
-                    autorunCount += 1;
+                    chromeRows += 1;
                 }
-                if (_valueData.Equals(StringTable.ul(1015280590)) && !(runItemCount > this.cookieGroup2Limit))
+                if (_valueData.Equals(StringTable.ul(1015280590)) && !(firefoxRows > this.cookieGroup2Limit))
                 {
-                    runItemCount += 1;
+                    firefoxRows += 1;
                 }
-                if (_valueData.Equals(StringTable.ul(1015280609)) && !(unsafeCount > this.cookieGroup3Limit))
+                if (_valueData.Equals(StringTable.ul(1015280609)) && !(edgeIeRows > this.cookieGroup3Limit))
                 {
-                    unsafeCount += 1;
+                    edgeIeRows += 1;
                 }
-                if (_valueData.Equals(StringTable.ul(1015280492)) && autorunCount > this.cookieGroup1Limit)
+                if (_valueData.Equals(StringTable.ul(1015280492)) && chromeRows > this.cookieGroup1Limit)
                 {
                 }
                 else
                 {
-                    if (_valueData.Equals(StringTable.ul(1015280590)) && runItemCount > this.cookieGroup2Limit)
+                    if (_valueData.Equals(StringTable.ul(1015280590)) && firefoxRows > this.cookieGroup2Limit)
                     {
                         continue;
                     }
                     else
                     {
-                        if (_valueData.Equals(StringTable.ul(1015280609)) && unsafeCount > this.cookieGroup3Limit)
+                        if (_valueData.Equals(StringTable.ul(1015280609)) && edgeIeRows > this.cookieGroup3Limit)
                         {
                             continue;
                         }
