@@ -36,9 +36,8 @@ public sealed class OptionsPage : UserControl {
         var bright = Color.White;
         SelectAllButton.xk(bright);
         krypton.xk(bright);
-        var myCultureInfo = Setup.Mutual.MyCultureInfo();
-        var text = myCultureInfo;
-        if ((text == StringTable.ul(1015278814)) || (text == StringTable.ul(1015278807)) || (text == StringTable.ul(1015264613)))
+        var culture = Setup.Mutual.MyCultureInfo();
+        if ((culture == StringTable.ul(1015278814)) || (culture == StringTable.ul(1015278807)) || (culture == StringTable.ul(1015264613)))
             ScanButton.Font = new Font(StringTable.ul(1015269184), 8f);
     }
 
@@ -58,18 +57,16 @@ public sealed class OptionsPage : UserControl {
     }
 
     public void LoadOptions() {
-        var @checked = SystemHelpCheckBox;
         var enabled = SettingsStore.GetSystemHelp();
         SettingsStore.SetSystemFonts(enabled);
         SettingsStore.SetVirtualDevices(enabled);
-        @checked.Checked = enabled;
+        SystemHelpCheckBox.Checked = enabled;
         ControlScanCheckBox.Checked = SettingsStore.GetControlScan();
-        var checked1 = SystemSoftCheckBox;
         var enabled1 = SettingsStore.GetSystemSoft();
         SettingsStore.SetUserScan(enabled1);
         SettingsStore.SetInstallationStrings(enabled1);
         SettingsStore.SetHistoryStart(enabled1);
-        checked1.Checked = enabled1;
+        SystemSoftCheckBox.Checked = enabled1;
         RecycleCheckBox.Checked = SettingsStore.GetRecycle();
         TemporaryFilesCheckBox.Checked = SettingsStore.GetTemporaryFiles();
         TemporaryInternetFilesCheckBox.Checked = SettingsStore.GetTemporaryInternetFiles();
