@@ -85,12 +85,12 @@ public sealed class InfoPanel : UserControl
         supportLabel.Visible = supportLink.Visible = !string.IsNullOrEmpty(GetHost().LabelConfig.Support);
     }
 
-    private void NoneMouseDown(object sender, MouseEventArgs e)
+    private void PageMouseDown(object sender, MouseEventArgs e)
     {
         GetHost().OnTitleBarMouseDown(e);
     }
 
-    private void NoneMouseClick(object sender, MouseEventArgs e)
+    private void PageMouseClick(object sender, MouseEventArgs e)
     {
         GetHost().OnTitleBarMouseUp(e);
     }
@@ -432,8 +432,8 @@ public sealed class InfoPanel : UserControl
         Name = "InfoPanel";
         Size = new Size(900, 567);
         Load += PageLoad;
-        MouseClick += NoneMouseClick;
-        MouseDown += NoneMouseDown;
+        MouseClick += PageMouseClick;
+        MouseDown += PageMouseDown;
         ((ISupportInitialize)infoIcon).EndInit();
         ResumeLayout(false);
         PerformLayout();

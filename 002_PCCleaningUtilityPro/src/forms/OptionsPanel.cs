@@ -166,12 +166,12 @@ public sealed class OptionsPanel : UserControl
         _hostWindow = hostWindow;
     }
 
-    private void NoneMouseDown(object sender, MouseEventArgs e)
+    private void PageMouseDown(object sender, MouseEventArgs e)
     {
         GetHostWindow().OnTitleBarMouseDown(e);
     }
 
-    private void NoneMouseClick(object sender, MouseEventArgs e)
+    private void PageMouseClick(object sender, MouseEventArgs e)
     {
         GetHostWindow().OnTitleBarMouseUp(e);
     }
@@ -424,10 +424,10 @@ public sealed class OptionsPanel : UserControl
 
     private void PageLoad(object sender, EventArgs e)
     {
-        FormTemPerfrom();
+        ScaleControls();
     }
 
-    private void FormTemPerfrom()
+    private void ScaleControls()
     {
         var setup = new LabelSetup(Size, null);
         var relativeX = setup.RelativeX;
@@ -915,8 +915,8 @@ public sealed class OptionsPanel : UserControl
         Name = StringTable.ul(1015237005);
         Size = new Size(900, 567);
         Load += PageLoad;
-        MouseClick += NoneMouseClick;
-        MouseDown += NoneMouseDown;
+        MouseClick += PageMouseClick;
+        MouseDown += PageMouseDown;
         ((ISupportInitialize)closeActionComboBox).EndInit();
         ((ISupportInitialize)languageComboBox).EndInit();
         ((ISupportInitialize)BottomIcon).EndInit();
