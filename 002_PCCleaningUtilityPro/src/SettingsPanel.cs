@@ -56,17 +56,17 @@ using Setup;
 
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private MainForm _rp;
+    private MainForm _host;
 
 
        #region Methods
     private MainForm GetMenuController()
     {
-        return _rp;
+        return _host;
     }
-    public void SetMenuController(MainForm tp)
+    public void SetMenuController(MainForm host)
     {
-        _rp = tp;
+        _host = host;
     }    
  
     private void Panel_MouseDown(object sender, MouseEventArgs e)
@@ -99,9 +99,9 @@ using Setup;
     private void refreshExcludeFiles()
     {
       RulesListBox.Items.Clear();
-      string extensionsString = SettingsStore.GetExclusionList();
-      string[] ExtensionsArray = extensionsString.Split(new string[] { SettingsStore.ExclusionSeparator() }, StringSplitOptions.RemoveEmptyEntries);
-      foreach (string stringEntry in ExtensionsArray)
+      string exclusionList = SettingsStore.GetExclusionList();
+      string[] exclusions = exclusionList.Split(new string[] { SettingsStore.ExclusionSeparator() }, StringSplitOptions.RemoveEmptyEntries);
+      foreach (string stringEntry in exclusions)
       {
         KryptonListItem newItem = new KryptonListItem(stringEntry);
         RulesListBox.Items.Add(newItem);
@@ -140,18 +140,18 @@ using Setup;
       else
       {
 
-        string capp = string.Empty;
+        string question = string.Empty;
         if (Setup.Mutual.MyCultureInfo() == "ru-RU" || Setup.Mutual.MyCultureInfo() == "uk-UA")
         {
-          capp = TextResources.RemoveEntryQuestionRu();
+          question = TextResources.RemoveEntryQuestionRu();
         }
         else
         {
-          capp = TextResources.RemoveEntryQuestion();
+          question = TextResources.RemoveEntryQuestion();
         }
 
 
-        choiceDialog = new ChoiceDialog(capp, GetMenuController(), true, false);
+        choiceDialog = new ChoiceDialog(question, GetMenuController(), true, false);
         if (choiceDialog.ShowDialog() != DialogResult.No)
         {
           SettingsStore.RemoveExclusion((RulesListBox.SelectedItem as KryptonListItem).ShortText);
@@ -168,8 +168,8 @@ using Setup;
       if (RulesListBox.Items.Count == 0)
       { return; }
 
-      string FullCapp = string.Format(StringTable.Get(1015269007), TextResources.ClearAllQuestion(), Environment.NewLine, TextResources.ClearAllHint());
-      choiceDialog = new ChoiceDialog(FullCapp, GetMenuController(), true, false);
+      string question = string.Format(StringTable.Get(1015269007), TextResources.ClearAllQuestion(), Environment.NewLine, TextResources.ClearAllHint());
+      choiceDialog = new ChoiceDialog(question, GetMenuController(), true, false);
       if (choiceDialog.ShowDialog() != DialogResult.No)
       {
         SettingsStore.ClearExclusions();
