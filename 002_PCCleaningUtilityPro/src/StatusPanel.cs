@@ -18,9 +18,9 @@ public sealed class StatusPanel : UserControl
 		this.scanButton.Text = SettingsStore.GetRegged() ? TextResources.ScanButtonText() : TextResources.FreeScanButtonText();
 		((Control)this.thankYouLabel).Text = TextResources.ThankYouText();
 		((Control)this.resultCaptionLabel).Text = TextResources.VersionText();
-		((Control)this.lastScanDateLabel).Text = TextResources.NeverText();
+		((Control)this.errorCountLabel).Text = TextResources.NeverText();
 		((Control)this.lastScanCaptionLabel).Text = TextResources.LastScanDateText();
-		((Control)this.errorCountLabel).Text = TextResources.NeverScannedText();
+		((Control)this.lastScanDateLabel).Text = TextResources.NeverScannedText();
 		((Control)this.objectsCaptionLabel).Text = TextResources.ObjectsDiscoveredText();
 		((Control)this.noteLabel).Text = TextResources.ScanNoteText();
 		((Control)this.helpLink).Text = TextResources.LanguageText();
@@ -267,15 +267,15 @@ public sealed class StatusPanel : UserControl
 						}
 						else
 						{
-							((Control)this.errorCountLabel).Text = TextResources.NoScanDateText();
-							((Control)this.lastScanDateLabel).Text = TextResources.NeverScannedText();
+							((Control)this.lastScanDateLabel).Text = TextResources.NoScanDateText();
+							((Control)this.errorCountLabel).Text = TextResources.NeverScannedText();
 							this.UpdateStatusDisplay(errorCount);
 							return;
 						}
 					}
 				}
-				((Control)this.lastScanDateLabel).Text = errorCount.ToString();
-				((Control)this.errorCountLabel).Text = (DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText();
+				((Control)this.errorCountLabel).Text = errorCount.ToString();
+				((Control)this.lastScanDateLabel).Text = (DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText();
 				this.UpdateStatusDisplay(errorCount);
 			}
 			else
@@ -303,21 +303,21 @@ public sealed class StatusPanel : UserControl
 					}
 					else
 					{
-						((Control)this.errorCountLabel).Text = TextResources.NoScanDateText();
-						((Control)this.lastScanDateLabel).Text = TextResources.NeverScannedText();
+						((Control)this.lastScanDateLabel).Text = TextResources.NoScanDateText();
+						((Control)this.errorCountLabel).Text = TextResources.NeverScannedText();
 						this.UpdateStatusDisplay(errorCount);
 						return;
 					}
-					((Control)this.lastScanDateLabel).Text = errorCount.ToString();
-					((Control)this.errorCountLabel).Text = (DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText();
+					((Control)this.errorCountLabel).Text = errorCount.ToString();
+					((Control)this.lastScanDateLabel).Text = (DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText();
 					this.UpdateStatusDisplay(errorCount);
 				}
 			}
 		}
 		else
 		{
-			((Control)this.errorCountLabel).Text = ((DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText());
-			((Control)this.lastScanDateLabel).Text = TextResources.NeverScannedText();
+			((Control)this.lastScanDateLabel).Text = ((DateTime.Compare(SettingsStore.GetLastScan(), DateTime.MinValue) > 0) ? SettingsStore.GetLastScan().ToShortDateString() : TextResources.NoScanDateText());
+			((Control)this.errorCountLabel).Text = TextResources.NeverScannedText();
 			this.UpdateStatusDisplay(errorCount);
 		}
 	}
@@ -597,7 +597,7 @@ public sealed class StatusPanel : UserControl
 	{
 		this.thankYouLabel = new KryptonLabel();
 		this.lastScanCaptionLabel = new KryptonWrapLabel();
-		this.errorCountLabel = new KryptonWrapLabel();
+		this.lastScanDateLabel = new KryptonWrapLabel();
 		this.objectsCaptionLabel = new KryptonWrapLabel();
 		this.noteLabel = new KryptonWrapLabel();
 		this.helpLink = new KryptonLinkLabel();
@@ -613,7 +613,7 @@ public sealed class StatusPanel : UserControl
 		this.notRegisteredLabel = new KryptonWrapLabel();
 		this.resultPicture = new PictureBox();
 		this.resultCaptionLabel = new KryptonWrapLabel();
-		this.lastScanDateLabel = new KryptonLabel();
+		this.errorCountLabel = new KryptonLabel();
 		this.purchasePanel = new TransparentTablePanel();
 		this.fixNowLabel = new KryptonWrapLabel();
 		this.purchaseFlowPanel = new FlowPanel();
@@ -648,17 +648,17 @@ public sealed class StatusPanel : UserControl
 		this.lastScanCaptionLabel.StateCommon.TextColor = Color.Black;
 		((Control)this.lastScanCaptionLabel).Text = "Last Scan Date:";
 		((Label)this.lastScanCaptionLabel).TextAlign = ContentAlignment.MiddleLeft;
-		((Label)this.errorCountLabel).AutoEllipsis = true;
-		((Control)this.errorCountLabel).AutoSize = false;
-		((Control)this.errorCountLabel).Font = new Font("Segoe UI", 13f, FontStyle.Bold, GraphicsUnit.Point, 238);
-		((Control)this.errorCountLabel).ForeColor = Color.Black;
-		((Control)this.errorCountLabel).Location = new Point(406, 248);
-		((Control)this.errorCountLabel).Name = "clc_2t1eefl2";
-		((Control)this.errorCountLabel).Size = new Size(130, 50);
-		this.errorCountLabel.StateCommon.Font = new Font("Segoe UI", 13f, FontStyle.Bold, GraphicsUnit.Point, 238);
-		this.errorCountLabel.StateCommon.TextColor = Color.Black;
-		((Control)this.errorCountLabel).Text = "Never Scanned";
-		((Label)this.errorCountLabel).TextAlign = ContentAlignment.MiddleLeft;
+		((Label)this.lastScanDateLabel).AutoEllipsis = true;
+		((Control)this.lastScanDateLabel).AutoSize = false;
+		((Control)this.lastScanDateLabel).Font = new Font("Segoe UI", 13f, FontStyle.Bold, GraphicsUnit.Point, 238);
+		((Control)this.lastScanDateLabel).ForeColor = Color.Black;
+		((Control)this.lastScanDateLabel).Location = new Point(406, 248);
+		((Control)this.lastScanDateLabel).Name = "clc_2t1eefl2";
+		((Control)this.lastScanDateLabel).Size = new Size(130, 50);
+		this.lastScanDateLabel.StateCommon.Font = new Font("Segoe UI", 13f, FontStyle.Bold, GraphicsUnit.Point, 238);
+		this.lastScanDateLabel.StateCommon.TextColor = Color.Black;
+		((Control)this.lastScanDateLabel).Text = "Never Scanned";
+		((Label)this.lastScanDateLabel).TextAlign = ContentAlignment.MiddleLeft;
 		((Label)this.objectsCaptionLabel).AutoEllipsis = true;
 		((Control)this.objectsCaptionLabel).AutoSize = false;
 		((Control)this.objectsCaptionLabel).Font = new Font("Segoe UI", 11.25f, FontStyle.Regular, GraphicsUnit.Point, 238);
@@ -769,7 +769,7 @@ public sealed class StatusPanel : UserControl
 		this.resultPanel.Controls.Add(this.notRegisteredLabel, 3, 0);
 		this.resultPanel.Controls.Add(this.resultPicture, 0, 0);
 		this.resultPanel.Controls.Add(this.resultCaptionLabel, 1, 0);
-		this.resultPanel.Controls.Add(this.lastScanDateLabel, 2, 0);
+		this.resultPanel.Controls.Add(this.errorCountLabel, 2, 0);
 		this.resultPanel.Location = new Point(261, 307);
 		this.resultPanel.Margin = new Padding(0);
 		this.resultPanel.Name = "clc_2t1aa";
@@ -810,14 +810,14 @@ public sealed class StatusPanel : UserControl
 		this.resultCaptionLabel.StateCommon.TextColor = Color.Black;
 		((Control)this.resultCaptionLabel).Text = "Result:";
 		((Label)this.resultCaptionLabel).TextAlign = ContentAlignment.MiddleLeft;
-		((Control)this.lastScanDateLabel).Location = new Point(90, 0);
-		((Control)this.lastScanDateLabel).Margin = new Padding(0);
-		((Control)this.lastScanDateLabel).Name = "clc_2t90eefl";
-		((Control)this.lastScanDateLabel).Size = new Size(76, 24);
-		this.lastScanDateLabel.StateCommon.ShortText.Color1 = Color.Black;
-		this.lastScanDateLabel.StateCommon.ShortText.Font = new Font("Segoe UI", 11.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-		((Control)this.lastScanDateLabel).TabIndex = 2;
-		this.lastScanDateLabel.Values.Text = TextResources.NeverText();
+		((Control)this.errorCountLabel).Location = new Point(90, 0);
+		((Control)this.errorCountLabel).Margin = new Padding(0);
+		((Control)this.errorCountLabel).Name = "clc_2t90eefl";
+		((Control)this.errorCountLabel).Size = new Size(76, 24);
+		this.errorCountLabel.StateCommon.ShortText.Color1 = Color.Black;
+		this.errorCountLabel.StateCommon.ShortText.Font = new Font("Segoe UI", 11.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+		((Control)this.errorCountLabel).TabIndex = 2;
+		this.errorCountLabel.Values.Text = TextResources.NeverText();
 		this.purchasePanel.BackColor = Color.FromArgb(255, 229, 153);
 		this.purchasePanel.ColumnCount = 1;
 		this.purchasePanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
@@ -918,7 +918,7 @@ public sealed class StatusPanel : UserControl
 		base.Controls.Add(this.noteLabel);
 		base.Controls.Add(this.objectsCaptionLabel);
 		base.Controls.Add(this.calendarPicture);
-		base.Controls.Add(this.errorCountLabel);
+		base.Controls.Add(this.lastScanDateLabel);
 		base.Controls.Add(this.lastScanCaptionLabel);
 		base.Controls.Add(this.thankYouLabel);
 		base.DoubleBuffered = true;
@@ -949,11 +949,11 @@ public sealed class StatusPanel : UserControl
 
 	private KryptonWrapLabel resultCaptionLabel;
 
-	private KryptonLabel lastScanDateLabel;
+	private KryptonLabel errorCountLabel;
 
 	private KryptonWrapLabel lastScanCaptionLabel;
 
-	private KryptonWrapLabel errorCountLabel;
+	private KryptonWrapLabel lastScanDateLabel;
 
 	private PictureBox calendarPicture;
 
