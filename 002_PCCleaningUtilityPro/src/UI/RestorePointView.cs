@@ -151,39 +151,39 @@ public sealed class RestorePointView : UserControl
         if (RestorePointList != null && RestorePointList.CheckedItems.Count == 0)
         {
             string message = TextResources.bsv();
-            _confirmDialog = new ConfirmDialog(message, Credentials, false);
+            _confirmDialog = new ConfirmDialog(message, Host, false);
             _confirmDialog.ShowDialog();
             return;
         }
         else
         {
             selectedItems = RestorePointList.CheckedItems.Count;
-            dialog = new SplashDialog(selectedItems, string.Empty, Credentials.LabelConfig.NeedsRenewal, false, false, true, null);
+            dialog = new SplashDialog(selectedItems, string.Empty, Host.LabelConfig.NeedsRenewal, false, false, true, null);
         }
-        Credentials.ShowWaitDialog();
-        dialog.ShowDialog(Credentials);
+        Host.ShowWaitDialog();
+        dialog.ShowDialog(Host);
         switch (dialog.GetResult())
         {
             case SplashDialog.CloseResult.Close:
             case SplashDialog.CloseResult.VerifyLicence:
-                RegistrationForm f = new RegistrationForm(Credentials.LabelConfig.NeedsRenewal);
-                f.SetModel(Credentials);
-                f.ShowDialog(Credentials);
-                Credentials.HideWaitDialog();
+                RegistrationForm f = new RegistrationForm(Host.LabelConfig.NeedsRenewal);
+                f.SetModel(Host);
+                f.ShowDialog(Host);
+                Host.HideWaitDialog();
                 break;
             case SplashDialog.CloseResult.Quit:
-                RegistrationForm form = new RegistrationForm(Credentials.LabelConfig.NeedsRenewal);
-                form.SetModel(Credentials);
-                form.ShowDialog(Credentials);
-                Credentials.HideWaitDialog();
+                RegistrationForm form = new RegistrationForm(Host.LabelConfig.NeedsRenewal);
+                form.SetModel(Host);
+                form.ShowDialog(Host);
+                Host.HideWaitDialog();
                 break;
             case SplashDialog.CloseResult.Cancel:
-                Credentials.HideWaitDialog();
+                Host.HideWaitDialog();
                 break;
             default:
                 throw new ArgumentOutOfRangeException();
         }
-        Credentials.HideWaitDialog();
+        Host.HideWaitDialog();
     }
 
     public void RefreshRestorePoints()
@@ -191,7 +191,7 @@ public sealed class RestorePointView : UserControl
         LoadRestorePoints();
     }
 
-    private MainForm Credentials
+    private MainForm Host
     {
         get { return this._host; }
     }
@@ -204,28 +204,28 @@ public sealed class RestorePointView : UserControl
     // mouse down on the control
     private void RestorePointView_MouseDown(object sender, MouseEventArgs eargs)
     {
-        Credentials.OnTitleBarMouseDown(eargs);
+        Host.OnTitleBarMouseDown(eargs);
     }
 
     // mouse click on the control
     private void RestorePointView_MouseClick(object sender, MouseEventArgs eargs)
     {
-        Credentials.OnTitleBarMouseUp(eargs);
+        Host.OnTitleBarMouseUp(eargs);
     }
 
     private void HelpLinkLabel_LinkClicked(object sender, EventArgs eargs)
     {
-        Credentials.PaletteContextMenu.Show(HelpLinkLabel);
+        Host.PaletteContextMenu.Show(HelpLinkLabel);
     }
 
     private void LeftTabButton_Click(object sender, EventArgs eargs)
     {
-        Credentials.SwitchPage(ActionKind.OpenHelpFile, null, null, false);
+        Host.SwitchPage(ActionKind.OpenHelpFile, null, null, false);
     }
 
     private void MiddleTabButton_Click(object sender, EventArgs eargs)
     {
-        Credentials.SwitchPage(ActionKind.OpenAddOns, null, null, false);
+        Host.SwitchPage(ActionKind.OpenAddOns, null, null, false);
     }
 
     private void DeleteButton_Click(object sender, EventArgs eargs)
@@ -239,7 +239,7 @@ public sealed class RestorePointView : UserControl
         if (RestorePointList.CheckedItems.Count == 0 && !Setup.Mutual.IsXp)
         {
             string message = TextResources.bsv();
-            _confirmDialog = new ConfirmDialog(message, Credentials, false);
+            _confirmDialog = new ConfirmDialog(message, Host, false);
             _confirmDialog.ShowDialog();
             return;
         }
@@ -249,12 +249,12 @@ public sealed class RestorePointView : UserControl
         if (Setup.Mutual.IsXp)
         {
             vista7SpecifyMessage = string.Format(StringTable.ul(1015269007), TextResources.bsl(), Environment.NewLine, TextResources.bsm());
-            _choiceDialog = new ChoiceDialog(vista7SpecifyMessage, Credentials, true, false);
+            _choiceDialog = new ChoiceDialog(vista7SpecifyMessage, Host, true, false);
         }
         else
         {
             string specifyMessage = string.Format(StringTable.ul(1015269007), TextResources.bsn(), Environment.NewLine, TextResources.bsm());
-            _choiceDialog = new ChoiceDialog(specifyMessage, Credentials, true, false);
+            _choiceDialog = new ChoiceDialog(specifyMessage, Host, true, false);
         }
 
         if (_choiceDialog.ShowDialog() == DialogResult.No)
@@ -305,7 +305,7 @@ public sealed class RestorePointView : UserControl
                     Logger.WriteErrorLog(ex.StackTrace);
                     Cursor = Cursors.Default;
                     string message = TextResources.bso();
-                    _confirmDialog = new ConfirmDialog(message, Credentials, false);
+                    _confirmDialog = new ConfirmDialog(message, Host, false);
                     _confirmDialog.ShowDialog();
                     return;
                 }
@@ -490,7 +490,7 @@ public sealed class RestorePointView : UserControl
                 if (dayOk && hourOk)
                 {
                     string message = TextResources.bsk();
-                    _confirmDialog = new ConfirmDialog(message, Credentials, false);
+                    _confirmDialog = new ConfirmDialog(message, Host, false);
                     _confirmDialog.ShowDialog();
                     return;
                 }
@@ -580,7 +580,7 @@ public sealed class RestorePointView : UserControl
             string specifyMessage = string.Format(StringTable.ul(1015269007), TextResources.bst(),
               Environment.NewLine, TextResources.bsu());
 
-            _choiceDialog = new ChoiceDialog(specifyMessage, Credentials, true, false);
+            _choiceDialog = new ChoiceDialog(specifyMessage, Host, true, false);
 
             if (_choiceDialog.ShowDialog() != DialogResult.Yes)
             {
