@@ -107,8 +107,8 @@ public class ScanJobTests : FixtureFolders
             MainForm form = Ui.ShowMainForm();
             Scan(form);
 
-            Assert.Same(form.HomePage, FrontPage(form));
-            Assert.Equal("29", Text(form.HomePage, "ActionLabelA"));
+            Assert.Same(form.ScanPage, FrontPage(form));
+            Assert.Equal("29", Text(form.ScanPage, "ActionLabelA"));
             Assert.DoesNotContain(StringTable.Get(1015256014), File.ReadAllText(Mutual.XmlFileErrorsPath));
             DataRow summary = MainForm.ReadFileErrors().Rows[0];
             Assert.Equal(new[] { 12, 9, 8 }, new[] { 1015256014, 1015256033, 1015255963 }.Select(id => Convert.ToInt32(summary[StringTable.Get(id)])));
@@ -118,7 +118,7 @@ public class ScanJobTests : FixtureFolders
             form = Ui.ShowMainForm();
             Sql(chrome, string.Format(ChromeRow, 13));
             form.OnScanClick(form, EventArgs.Empty);
-            Assert.Equal("29", Text(form.HomePage, "ActionLabelA"));
+            Assert.Equal("29", Text(form.ScanPage, "ActionLabelA"));
             Assert.Equal(29, Mutual.LoadCookiesIssuesFromFile());
 
             // Free Scan on Home scans again and finds the cookie added since.
@@ -126,7 +126,7 @@ public class ScanJobTests : FixtureFolders
             ((Button)FrontPage(form).Controls.Find("clc_2t2ledbt", true).Single()).PerformClick();
             Assert.True(Ui.PumpUntil(() => Mutual.LoadCookiesIssuesFromFile() == 30));
             Ui.Pump(300);
-            Assert.Equal("30", Text(form.HomePage, "ActionLabelA"));
+            Assert.Equal("30", Text(form.ScanPage, "ActionLabelA"));
             form.Dispose();
         });
     }
@@ -182,7 +182,7 @@ public class ScanJobTests : FixtureFolders
                     asked = true;
                     Press(dialog, StringTable.ul(1015204018));
                 });
-                ((Button)form.HomePage.Controls.Find("FontLabel", true).Single()).PerformClick();
+                ((Button)form.ScanPage.Controls.Find("FontLabel", true).Single()).PerformClick();
 
                 Assert.True(Ui.PumpUntil(() => FrontPage(form) is FixPanel));
                 Assert.True(asked);

@@ -49,8 +49,8 @@ public class SettingsJobTests
         bool read = false;
         Scanner.ScanStartedEventHandler started = s => read = true;
         form.FirefoxCookieScanner.ScanStarted += started;
-        form.HomePage.BeginCleanupScan();
-        Assert.True(Ui.PumpUntil(() => !Field<Thread>(form.HomePage, "ScanThread").IsAlive, 60000));
+        form.ScanPage.BeginCleanupScan();
+        Assert.True(Ui.PumpUntil(() => !Field<Thread>(form.ScanPage, "ScanThread").IsAlive, 60000));
         form.FirefoxCookieScanner.ScanStarted -= started;
         return read;
     }

@@ -102,7 +102,7 @@ public sealed class MainForm : Form
     private BRIVOTO.Startup _startupPage;
     private BRIVOTO.Duplicates _duplicatesPage;
     private BRIVOTO.DeepCleaner _deepCleanerPage;
-    public CleanupPanel HomePage;
+    public CleanupPanel ScanPage;
     private StatusPanel _statusPanel;
     private OptionsPage _optionsPage;
     private SettingsPanel _settingsPanel;
@@ -236,11 +236,11 @@ public sealed class MainForm : Form
                                        CopyInfoLabel(CompNameLabel), CopyInfoLabel(ManufacturerLabel), CopyInfoLabel(ProcessorLabel),
                                        CopyInfoLabel(OsLabel), CopyInfoLabel(MemoryLabel));
         HookMenuLabels(_statusPanel);
-        HomePage = new CleanupPanel(CopyMenuLabel(HomeLabel), CopyMenuLabel(ScanLabel), CopyMenuLabel(DefragLabel),
+        ScanPage = new CleanupPanel(CopyMenuLabel(HomeLabel), CopyMenuLabel(ScanLabel), CopyMenuLabel(DefragLabel),
                                     CopyMenuLabel(BackupLabel), CopyMenuLabel(SettingsLabel), CopyRenewLabel(RenewLabel),
                                     CopyInfoLabel(CompNameLabel), CopyInfoLabel(ManufacturerLabel), CopyInfoLabel(ProcessorLabel),
                                     CopyInfoLabel(OsLabel), CopyInfoLabel(MemoryLabel));
-        HookMenuLabels(HomePage);
+        HookMenuLabels(ScanPage);
         _duplicatesPage = new BRIVOTO.Duplicates(CopyMenuLabel(HomeLabel), CopyMenuLabel(ScanLabel), CopyMenuLabel(DefragLabel),
                                              CopyMenuLabel(BackupLabel), CopyMenuLabel(SettingsLabel), CopyRenewLabel(RenewLabel),
                                              CopyInfoLabel(CompNameLabel), CopyInfoLabel(ManufacturerLabel), CopyInfoLabel(ProcessorLabel),
@@ -282,7 +282,7 @@ public sealed class MainForm : Form
 
         // setup dashboard tabs
         _statusPanel.SetMainForm(this);
-        HomePage.Bind(this);
+        ScanPage.Bind(this);
         _startupPage.SetHost(this);
         _optionsPage.SetHost(this);
         _settingsPanel.SetMenuController(this);
@@ -295,7 +295,7 @@ public sealed class MainForm : Form
         _restorePage.SetHost(this);
 
         _statusPanel.Dock = DockStyle.Fill;
-        HomePage.Dock = DockStyle.Fill;
+        ScanPage.Dock = DockStyle.Fill;
         _startupPage.Dock = DockStyle.Fill;
         _optionsPage.Dock = DockStyle.Fill;
         _settingsPanel.Dock = DockStyle.Fill;
@@ -314,7 +314,7 @@ public sealed class MainForm : Form
         Controls.Add(_settingsPanel);
         Controls.Add(_optionsPage);
         Controls.Add(_statusPanel);
-        Controls.Add(HomePage);
+        Controls.Add(ScanPage);
         Controls.Add(_duplicatesPage);
         Controls.Add(_deepCleanerPage);
         Controls.Add(_restorePage);
@@ -1313,7 +1313,7 @@ public sealed class MainForm : Form
     private void ApplyHelpLinkColors()
     {
         SetLinkColor(_statusPanel.helpLink);
-        SetLinkColor(HomePage.HelpLinkLabel);
+        SetLinkColor(ScanPage.HelpLinkLabel);
         SetLinkColor(_restorePage.HelpLinkLabel);
         SetLinkColor(_optionsPage.HelpLink);
         SetLinkColor(_settingsPanel.websiteLink);
@@ -1353,13 +1353,13 @@ public sealed class MainForm : Form
 
         var firstLabels = new Control[]
         {
-            _statusPanel.headerLabel, HomePage.SizeValueLabel, _restorePage.TitleLabel, _optionsPage.TitleLabel,
+            _statusPanel.headerLabel, ScanPage.SizeValueLabel, _restorePage.TitleLabel, _optionsPage.TitleLabel,
             _settingsPanel.headerLabel, _infoPanel.HeaderLabel, SettingsPage.HeaderLabel, _deepCleanerPage.SummaryLabel,
             _duplicatesPage.lbPhone, _scanPanel.HeaderLabel, _startupPage.HeaderLabel, _fixPanel.HeaderLabel
         };
         var secondLabels = new Control[]
         {
-            _statusPanel.subtitleLabel, HomePage.CountValueLabel, _restorePage.SubtitleLabel, _optionsPage.SubtitleLabel,
+            _statusPanel.subtitleLabel, ScanPage.CountValueLabel, _restorePage.SubtitleLabel, _optionsPage.SubtitleLabel,
             _settingsPanel.subtitleLabel, _infoPanel.SubtitleLabel, SettingsPage.SubtitleLabel, _deepCleanerPage.CountLabel,
             _duplicatesPage.lbToolkitText, _scanPanel.SubtitleLabel, _startupPage.SubtitleLabel, _fixPanel.SubtitleLabel
         };
@@ -1402,8 +1402,8 @@ public sealed class MainForm : Form
         _statusPanel.BackgroundImage = SettingsStore.GetRegged() ? _images.CopiedImage13 : _images.CopiedImage01;
         _statusPanel.BackgroundImageLayout = ImageLayout.Stretch;
 
-        HomePage.BackgroundImage = SettingsStore.GetRegged() ? _images.CopiedImage14 : _images.CopiedImage02;
-        HomePage.BackgroundImageLayout = ImageLayout.Stretch;
+        ScanPage.BackgroundImage = SettingsStore.GetRegged() ? _images.CopiedImage14 : _images.CopiedImage02;
+        ScanPage.BackgroundImageLayout = ImageLayout.Stretch;
 
         _restorePage.BackgroundImage = SettingsStore.GetRegged() ? _images.CopiedImage19 : _images.CopiedImage07;
         _restorePage.BackgroundImageLayout = ImageLayout.Stretch;
@@ -1439,7 +1439,7 @@ public sealed class MainForm : Form
     private void HideRenewLabels()
     {
         _statusPanel.Controls[ctrlNameRenewalWarning].Visible = false;
-        HomePage.Controls[ctrlNameRenewalWarning].Visible = false;
+        ScanPage.Controls[ctrlNameRenewalWarning].Visible = false;
         _restorePage.Controls[ctrlNameRenewalWarning].Visible = false;
         _optionsPage.Controls[ctrlNameRenewalWarning].Visible = false;
         _settingsPanel.Controls[ctrlNameRenewalWarning].Visible = false;
@@ -1456,7 +1456,7 @@ public sealed class MainForm : Form
     {
         var footers = new KryptonLabel[]
         {
-            _statusPanel.footerLabel, HomePage.FooterLabel, _restorePage.CopyrightLabel, _deepCleanerPage.TitleLabel,
+            _statusPanel.footerLabel, ScanPage.FooterLabel, _restorePage.CopyrightLabel, _deepCleanerPage.TitleLabel,
             _duplicatesPage.lbVer, _optionsPage.FooterLabel, _settingsPanel.footerLabel, _infoPanel.FooterLabel,
             SettingsPage.FooterLabel, _scanPanel.FooterLabel, _startupPage.FooterLabel, _fixPanel.FooterLabel
         };
@@ -1493,7 +1493,7 @@ public sealed class MainForm : Form
             _statusPanel.RefreshErrorStatus();
         }
 
-        HomePage.HideDetailControls();
+        ScanPage.HideDetailControls();
     }
 
     public void WriteLogMessage(string message)
@@ -1647,11 +1647,11 @@ public sealed class MainForm : Form
                     return;
                 }
 
-                HomePage.ApplyScanResults(_showScanTrigger, _needsRenewal);
+                ScanPage.ApplyScanResults(_showScanTrigger, _needsRenewal);
                 _showScanTrigger = false;
                 if (!stayBehind)
                 {
-                    HomePage.BringToFront();
+                    ScanPage.BringToFront();
                 }
                 break;
             case ActionKind.Restore:
@@ -1726,7 +1726,7 @@ public sealed class MainForm : Form
                 break;
             case ActionKind.Scan:
             case ActionKind.ScanResults:
-                ColorMenuLabels(HomePage, renewColor);
+                ColorMenuLabels(ScanPage, renewColor);
                 ColorMenuLabels(_scanPanel, renewColor);
                 break;
             case ActionKind.Restore:
@@ -1780,7 +1780,7 @@ public sealed class MainForm : Form
 
     public void ShowScanPage(bool quick)
     {
-        HomePage.SetDetailsEnabled(!quick);
+        ScanPage.SetDetailsEnabled(!quick);
         SwitchPage(ActionKind.Scan, null, null, false);
     }
 
@@ -2067,7 +2067,7 @@ public sealed class MainForm : Form
 
     public void ResetChildState()
     {
-        HomePage.HideResultsPanel();
+        ScanPage.HideResultsPanel();
     }
 
     private void ReadSystemInfo()
