@@ -119,7 +119,7 @@ public sealed class RegistryStartupScanner : AppState
                     }
 
                     foundHandler.Invoke(fileName);
-                    if (!Mutual.FileExists(fileName, dbd(), dbe()))
+                    if (!Mutual.FileExists(fileName, GetExclusionList(), GetScanRemovableMedia()))
                     {
                         suspiciousHandler.Invoke(TextResources.bru(), registryKey.Name,
                             fileName, CleanCategory.System);
@@ -152,7 +152,7 @@ public sealed class RegistryStartupScanner : AppState
                     return;
                 }
 
-                jn().WriteLogLine(StringTable.ul(1015272185) + registryKey.Name);
+                GetHost().WriteLogLine(StringTable.ul(1015272185) + registryKey.Name);
                 ScanRecentValues(registryKey);
 
                 string[] subKeyNames = registryKey.GetSubKeyNames();
@@ -219,9 +219,9 @@ public sealed class RegistryStartupScanner : AppState
                 continue;
             }
 
-            if (!Mutual.FileExists(registryFilePath, dbd(), dbe()) ||
-                !Mutual.ResolveShortcut(registryFilePath, ref targetPath, ref arguments, dbd(),
-                    dbe()))
+            if (!Mutual.FileExists(registryFilePath, GetExclusionList(), GetScanRemovableMedia()) ||
+                !Mutual.ResolveShortcut(registryFilePath, ref targetPath, ref arguments, GetExclusionList(),
+                    GetScanRemovableMedia()))
             {
                 suspiciousHandler.Invoke(TextResources.bru(), rk.ToString(),
                     fileName, CleanCategory.System);

@@ -91,14 +91,12 @@ public sealed class RegistryTreeScanner : AppState
 	{
 		try
 		{
-			RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(StringTable.ul(1015279525));
-			using (registryKey)
+			using (RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(StringTable.ul(1015279525)))
 			{
-				bool flag = registryKey != null;
-				if (flag)
+				if (registryKey != null)
 				{
-					this.jn().WriteLogLine(StringTable.ul(1015278656));
-					this.ScanKey(registryKey);
+					GetHost().WriteLogLine(StringTable.ul(1015278656));
+					ScanKey(registryKey);
 				}
 			}
 		}
@@ -123,29 +121,24 @@ public sealed class RegistryTreeScanner : AppState
 			{
 				for (int i = 0; i < subKeyNames.Length; i++)
 				{
-					string text = subKeyNames[i];
+					string subKeyName = subKeyNames[i];
 					try
 					{
-						bool flag = string.Equals(text, StringTable.ul(1015278623), StringComparison.OrdinalIgnoreCase) || string.Equals(text, StringTable.ul(1015278600), StringComparison.OrdinalIgnoreCase);
-						if (flag)
+						if (string.Equals(subKeyName, StringTable.ul(1015278623), StringComparison.OrdinalIgnoreCase) || string.Equals(subKeyName, StringTable.ul(1015278600), StringComparison.OrdinalIgnoreCase))
 						{
-							RegistryKey registryKey = parentKey.OpenSubKey(text);
-							bool flag2 = registryKey != null;
-							if (flag2)
+							RegistryKey registryKey = parentKey.OpenSubKey(subKeyName);
+							if (registryKey != null)
 							{
-								string text2 = registryKey.ToString();
-								bool flag3 = jl.Count <= 100;
-								if (flag3)
+								string keyPath = registryKey.ToString();
+								if (jl.Count <= 100)
 								{
-									jl.Add(text2);
+									jl.Add(keyPath);
 								}
-								this.keyVisited(text2);
-								string text3 = registryKey.GetValue(string.Empty) as string;
-								bool flag4 = !string.IsNullOrEmpty(text3);
-								if (flag4)
+								keyVisited(keyPath);
+								string fileName = registryKey.GetValue(string.Empty) as string;
+								if (!string.IsNullOrEmpty(fileName))
 								{
-									bool flag5 = !Mutual.FileExists(text3, this.dbd(), this.dbe());
-									if (flag5)
+									if (!Mutual.FileExists(fileName, GetExclusionList(), GetScanRemovableMedia()))
 									{
 										this.suspiciousEntry(TextResources.bru(), registryKey.Name, StringTable.ul(1015278648), CleanCategory.System);
 									}
@@ -154,15 +147,13 @@ public sealed class RegistryTreeScanner : AppState
 						}
 						else
 						{
-							bool flag6 = !string.IsNullOrEmpty(text);
-							if (flag6)
+							if (!string.IsNullOrEmpty(subKeyName))
 							{
-								RegistryKey registryKey2 = parentKey.OpenSubKey(text);
-								bool flag7 = registryKey2 != null;
-								if (flag7)
+								RegistryKey subKey = parentKey.OpenSubKey(subKeyName);
+								if (subKey != null)
 								{
-									this.keyVisited(registryKey2.ToString());
-									this.ScanKey(registryKey2);
+									keyVisited(subKey.ToString());
+									ScanKey(subKey);
 								}
 							}
 						}

@@ -107,23 +107,20 @@ public sealed class StartupValueScanner : AppState
 
 	private void ScanRunKey(RegistryKey key)
 	{
-		bool flag = key == null;
-		if (!flag)
+		if (key != null)
 		{
-			this.jn().WriteLogLine(StringTable.ul(1015279588) + key.Name);
+			GetHost().WriteLogLine(StringTable.ul(1015279588) + key.Name);
 			string[] valueNames = key.GetValueNames();
 			for (int i = 0; i < valueNames.Length; i++)
 			{
 				string text = valueNames[i];
 				string text2 = key.GetValue(text) as string;
-				bool flag2 = jl.Count <= 100;
-				if (flag2)
+				if (jl.Count <= 100)
 				{
 					jl.Add(text2);
 				}
 				this.valueScanned(text2);
-				bool flag3 = !this.TargetExists(text, text2);
-				if (flag3)
+				if (!TargetExists(text, text2))
 				{
 					this.suspiciousValue(TextResources.bru(), key.ToString(), text, CleanCategory.System);
 				}
@@ -133,32 +130,28 @@ public sealed class StartupValueScanner : AppState
 
 	private bool TargetExists(string valueName, string valueData)
 	{
-		bool flag = string.IsNullOrEmpty(valueName) || string.IsNullOrEmpty(valueData);
 		checked
 		{
 			bool result;
-			if (flag)
+			if (string.IsNullOrEmpty(valueName) || string.IsNullOrEmpty(valueData))
 			{
 				result = true;
 			}
 			else
 			{
-				bool flag2 = Mutual.FileExists(valueData, this.dbd(), this.dbe());
-				if (flag2)
+				if (Mutual.FileExists(valueData, GetExclusionList(), GetScanRemovableMedia()))
 				{
 					result = true;
 				}
 				else
 				{
-					bool flag3 = Mutual.FileExists(valueName, this.dbd(), this.dbe());
-					if (flag3)
+					if (Mutual.FileExists(valueName, GetExclusionList(), GetScanRemovableMedia()))
 					{
 						result = true;
 					}
 					else
 					{
-						bool flag4 = (valueData + valueName).IndexOfAny(Path.GetInvalidPathChars()) < 0 && Mutual.FileExists(Path.Combine(valueData, valueName), this.dbd(), this.dbe());
-						if (flag4)
+						if ((valueData + valueName).IndexOfAny(Path.GetInvalidPathChars()) < 0 && Mutual.FileExists(Path.Combine(valueData, valueName), GetExclusionList(), GetScanRemovableMedia()))
 						{
 							result = true;
 						}

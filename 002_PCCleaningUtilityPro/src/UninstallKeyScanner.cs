@@ -93,8 +93,7 @@ public sealed class UninstallKeyScanner : AppState
 		{
 			this.ScanUninstallKey(Registry.LocalMachine.OpenSubKey(StringTable.ul(1015273062)));
 			this.ScanUninstallKey(Registry.CurrentUser.OpenSubKey(StringTable.ul(1015273062)));
-			bool is64BitOS = Mutual.Is64BitOS;
-			if (is64BitOS)
+			if (Mutual.Is64BitOS)
 			{
 				this.ScanUninstallKey(Registry.LocalMachine.OpenSubKey(StringTable.ul(1015272983)));
 				this.ScanUninstallKey(Registry.CurrentUser.OpenSubKey(StringTable.ul(1015272983)));
@@ -114,19 +113,17 @@ public sealed class UninstallKeyScanner : AppState
 
 	private void ScanUninstallKey(RegistryKey key)
 	{
-		bool flag = key == null;
-		if (!flag)
+		if (key != null)
 		{
-			this.jn().WriteLogLine(StringTable.ul(1015268091) + key.Name + StringTable.ul(1015272997));
+			GetHost().WriteLogLine(StringTable.ul(1015268091) + key.Name + StringTable.ul(1015272997));
 			string[] subKeyNames = key.GetSubKeyNames();
 			for (int i = 0; i < subKeyNames.Length; i++)
 			{
 				string text = subKeyNames[i];
-				bool flag2 = text == StringTable.ul(1015273158) || text == StringTable.ul(1015273206) || text == StringTable.ul(1015273191) || text == StringTable.ul(1015273105) || text == StringTable.ul(1015268781) || text == StringTable.ul(1015273090) || text == StringTable.ul(1015273141) || text == string.Format(StringTable.ul(1015273129), LabelSetup.LabelNameNoSpace);
-				if (!flag2)
+				bool isIgnored = text == StringTable.ul(1015273158) || text == StringTable.ul(1015273206) || text == StringTable.ul(1015273191) || text == StringTable.ul(1015273105) || text == StringTable.ul(1015268781) || text == StringTable.ul(1015273090) || text == StringTable.ul(1015273141) || text == string.Format(StringTable.ul(1015273129), LabelSetup.LabelNameNoSpace);
+				if (!isIgnored)
 				{
-					bool flag3 = this.IsEmptyKey(key.OpenSubKey(text, true));
-					if (flag3)
+					if (IsEmptyKey(key.OpenSubKey(text, true)))
 					{
 						this.suspiciousKey(TextResources.bsa(), key.Name + StringTable.ul(1015273311) + text, string.Empty, CleanCategory.System);
 					}
@@ -138,35 +135,31 @@ public sealed class UninstallKeyScanner : AppState
 
 	private bool IsEmptyKey(RegistryKey key)
 	{
-		bool flag = key == null;
 		checked
 		{
 			bool result;
-			if (flag)
+			if (key == null)
 			{
 				result = false;
 			}
 			else
 			{
-				string text = key.ToString();
-				bool flag2 = jl.Count <= 100;
-				if (flag2)
+				string keyPath = key.ToString();
+				if (jl.Count <= 100)
 				{
-					jl.Add(text);
+					jl.Add(keyPath);
 				}
-				this.keyScanned(text);
-				int num = key.ValueCount;
+				keyScanned(keyPath);
+				int valueCount = key.ValueCount;
 				int subKeyCount = key.SubKeyCount;
-				bool flag3 = num == 0;
-				if (flag3)
+				if (valueCount == 0)
 				{
-					bool flag4 = key.GetValue(string.Empty) != null;
-					if (flag4)
+					if (key.GetValue(string.Empty) != null)
 					{
-						num = 1;
+						valueCount = 1;
 					}
 				}
-				result = (num == 0 && subKeyCount == 0);
+				result = (valueCount == 0 && subKeyCount == 0);
 			}
 			return result;
 		}

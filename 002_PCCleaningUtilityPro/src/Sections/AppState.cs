@@ -72,17 +72,17 @@ public abstract class AppState
 		scanRemovable = removable;
 	}
 
-	public MainForm jn()
+	public MainForm GetHost()
 	{
 		return host;
 	}
 
-	public string dbd()
+	public string GetExclusionList()
 	{
 		return exclusionList;
 	}
 
-	public bool dbe()
+	public bool GetScanRemovableMedia()
 	{
 		return scanRemovable;
 	}

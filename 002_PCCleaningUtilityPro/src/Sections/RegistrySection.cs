@@ -32,7 +32,7 @@ public abstract class RegistrySection : AppState
 		{
 			if (key != null)
 			{
-				jn().WriteLogLine(StringTable.ul(1015268091) + key.Name);
+				GetHost().WriteLogLine(StringTable.ul(1015268091) + key.Name);
 				check(key);
 			}
 		}
@@ -65,7 +65,7 @@ public abstract class RegistrySection : AppState
 				jl.Add(path);
 			}
 			itemVisited(path);
-			if (!Mutual.FileExists(path, dbd(), dbe()) && !Mutual.IsOnIgnoreList(key.Name, dbd()))
+			if (!Mutual.FileExists(path, GetExclusionList(), GetScanRemovableMedia()) && !Mutual.IsOnIgnoreList(key.Name, GetExclusionList()))
 			{
 				problemFound(TextResources.bru(), key.Name, valueName, CleanCategory.System);
 			}
