@@ -52,7 +52,7 @@ namespace Setup
 
 public static class SystemInfo
 {
-    public static string bbd()
+    public static string OsDescription()
     {
         return Environment.OSVersion.VersionString + (Environment.Is64BitOperatingSystem ? " 64-bit" : " 32-bit");
     }

@@ -61,7 +61,7 @@ public sealed class ErrorReportForm : Form
         {
             builder.AppendLine(string.Format(StringTable.ul(1015282338), StringTable.ul(1015282498)));
         }
-        builder.AppendLine(string.Format(StringTable.ul(1015282508), SystemInfo.bbd()));
+        builder.AppendLine(string.Format(StringTable.ul(1015282508), SystemInfo.OsDescription()));
         Exception current = exception;
         int level = 0;
         while (current != null)
