@@ -18,31 +18,27 @@ public static partial class NativeRegistry
 
 	public static RegistryKey OpenSubKeyHandle(RegistryKey rk, string subKeyName, bool writable, NativeRegistry.RegistryAccess access)
 	{
-		bool flag = rk == null || NativeRegistry.GetKeyHandle(rk) == IntPtr.Zero;
 		checked
 		{
 			RegistryKey result;
-			if (flag)
+			if (rk == null || GetKeyHandle(rk) == IntPtr.Zero)
 			{
 				result = null;
 			}
 			else
 			{
-				int num = 131097;
-				bool flag2 = writable;
-				if (flag2)
+				int samDesired = 131097;
+				if (writable)
 				{
-					num = 131078;
+					samDesired = 131078;
 				}
-				int num2;
-				int num3 = NativeRegistry.RegOpenKeyEx(NativeRegistry.GetKeyHandle(rk), subKeyName, 0, num | (int)access, out num2);
-				bool flag3 = num3 != 0;
-				if (flag3)
+				int keyHandle;
+				int error = RegOpenKeyEx(GetKeyHandle(rk), subKeyName, 0, samDesired | (int)access, out keyHandle);
+				if (error != 0)
 				{
-					throw new Exception(StringTable.ul(1015272748), new Win32Exception(num3));
+					throw new Exception(StringTable.ul(1015272748), new Win32Exception(error));
 				}
-				RegistryKey registryKey = NativeRegistry.WrapKeyHandle((IntPtr)num2, writable, true);
-				result = registryKey;
+				result = WrapKeyHandle((IntPtr)keyHandle, writable, true);
 			}
 			return result;
 		}
