@@ -28,8 +28,8 @@ public sealed class RegistryStartupScanner : AppState
         do
         {
             comparand = value;
-            StartupEntryHandler value2 = (StartupEntryHandler)Delegate.Combine(comparand, e);
-            value = System.Threading.Interlocked.CompareExchange(ref foundHandler, value2, comparand);
+            StartupEntryHandler combined = (StartupEntryHandler)Delegate.Combine(comparand, e);
+            value = System.Threading.Interlocked.CompareExchange(ref foundHandler, combined, comparand);
         }
         while ((object)value != comparand);
     }
@@ -41,8 +41,8 @@ public sealed class RegistryStartupScanner : AppState
         do
         {
             comparand = value;
-            StartupEntryHandler value2 = (StartupEntryHandler)Delegate.Remove(comparand, e);
-            value = System.Threading.Interlocked.CompareExchange(ref foundHandler, value2, comparand);
+            StartupEntryHandler remaining = (StartupEntryHandler)Delegate.Remove(comparand, e);
+            value = System.Threading.Interlocked.CompareExchange(ref foundHandler, remaining, comparand);
         }
         while ((object)value != comparand);
     }
@@ -54,8 +54,8 @@ public sealed class RegistryStartupScanner : AppState
         do
         {
             comparand = value;
-            SuspiciousEntryHandler value2 = (SuspiciousEntryHandler)Delegate.Combine(comparand, e);
-            value = System.Threading.Interlocked.CompareExchange(ref suspiciousHandler, value2, comparand);
+            SuspiciousEntryHandler combined = (SuspiciousEntryHandler)Delegate.Combine(comparand, e);
+            value = System.Threading.Interlocked.CompareExchange(ref suspiciousHandler, combined, comparand);
         }
         while ((object)value != comparand);
     }
@@ -67,8 +67,8 @@ public sealed class RegistryStartupScanner : AppState
         do
         {
             comparand = value;
-            SuspiciousEntryHandler value2 = (SuspiciousEntryHandler)Delegate.Remove(comparand, e);
-            value = System.Threading.Interlocked.CompareExchange(ref suspiciousHandler, value2, comparand);
+            SuspiciousEntryHandler remaining = (SuspiciousEntryHandler)Delegate.Remove(comparand, e);
+            value = System.Threading.Interlocked.CompareExchange(ref suspiciousHandler, remaining, comparand);
         }
         while ((object)value != comparand);
     }
