@@ -73,14 +73,12 @@ public sealed class RegistryStartupScanner : AppState
         while ((object)value != comparand);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public override string DisplayName()
     {
         string displayName = TextResources.cfk();
         return displayName;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public override string Description()
     {
         string description = StringTable.ul(1015272866);

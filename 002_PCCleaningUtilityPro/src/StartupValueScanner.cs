@@ -3,7 +3,6 @@ using Setup;
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Security;
 
 public sealed class StartupValueScanner : AppState
@@ -74,14 +73,12 @@ public sealed class StartupValueScanner : AppState
 		while (current != previous);
 	}
 
-	[SpecialName]
 	public override string Title()
 	{
 		string text = TextResources.cko();
 		return text;
 	}
 
-	[SpecialName]
 	public override string Description()
 	{
 		string text = StringTable.ul(1015279467);

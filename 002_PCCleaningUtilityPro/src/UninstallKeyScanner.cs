@@ -2,7 +2,6 @@ using Microsoft.Win32;
 using Setup;
 using System;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Security;
 
 public sealed class UninstallKeyScanner : AppState
@@ -73,14 +72,12 @@ public sealed class UninstallKeyScanner : AppState
 		while (current != previous);
 	}
 
-	[SpecialName]
 	public override string Title()
 	{
 		string text = TextResources.brz();
 		return text;
 	}
 
-	[SpecialName]
 	public override string Description()
 	{
 		string text = StringTable.ul(1015273033);
