@@ -49,8 +49,7 @@ public static partial class NativeRegistry
 		Type typeFromHandle = typeof(RegistryKey);
 		FieldInfo field = typeFromHandle.GetField(StringTable.ul(1015272930), BindingFlags.Instance | BindingFlags.NonPublic);
 		SafeHandle safeHandle = (SafeHandle)field.GetValue(rk);
-		IntPtr result = safeHandle.DangerousGetHandle();
-		return result;
+		return safeHandle.DangerousGetHandle();
 	}
 
 	public static RegistryKey WrapKeyHandle(IntPtr handle, bool writable, bool ownsHandle)
@@ -68,19 +67,17 @@ public static partial class NativeRegistry
 			handle,
 			ownsHandle
 		});
-		Type typeFromHandle = typeof(RegistryKey);
 		Type[] array = new Type[]
 		{
 			type,
 			typeof(bool)
 		};
-		ConstructorInfo constructor2 = typeFromHandle.GetConstructor(bindingFlags, null, array, null);
+		ConstructorInfo constructor2 = typeof(RegistryKey).GetConstructor(bindingFlags, null, array, null);
 		object[] parameters = new object[]
 		{
 			safeHandle,
 			writable
 		};
-		RegistryKey result = (RegistryKey)constructor2.Invoke(parameters);
-		return result;
+		return (RegistryKey)constructor2.Invoke(parameters);
 	}
 }
