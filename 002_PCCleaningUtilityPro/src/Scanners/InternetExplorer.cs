@@ -298,7 +298,7 @@ namespace DuplicateScan
                 args.TargetPath = EdgeDatabasePath;
                 args.DestinationPath = EdgeCopyPath;
                 args.Option = Bsm.Args.Options.Copy;
-                args.TargetProcesses = new string[1] { "MicrosoftEdge" };
+                args.TargetProcesses = new[] { "MicrosoftEdge" };
                 Bsm.Basem.CopyLocked(args);
                 copiedAt = File.GetLastWriteTimeUtc(EdgeCopyPath);
             }
