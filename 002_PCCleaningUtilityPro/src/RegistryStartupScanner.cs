@@ -28,8 +28,8 @@ public sealed class RegistryStartupScanner : AppState
         do
         {
             comparand = value;
-            StartupEntryHandler value2 = (StartupEntryHandler)Delegate.Combine(comparand, e);
-            value = System.Threading.Interlocked.CompareExchange(ref foundHandler, value2, comparand);
+            StartupEntryHandler combined = (StartupEntryHandler)Delegate.Combine(comparand, e);
+            value = System.Threading.Interlocked.CompareExchange(ref foundHandler, combined, comparand);
         }
         while ((object)value != comparand);
     }
@@ -41,8 +41,8 @@ public sealed class RegistryStartupScanner : AppState
         do
         {
             comparand = value;
-            StartupEntryHandler value2 = (StartupEntryHandler)Delegate.Remove(comparand, e);
-            value = System.Threading.Interlocked.CompareExchange(ref foundHandler, value2, comparand);
+            StartupEntryHandler remaining = (StartupEntryHandler)Delegate.Remove(comparand, e);
+            value = System.Threading.Interlocked.CompareExchange(ref foundHandler, remaining, comparand);
         }
         while ((object)value != comparand);
     }
@@ -54,8 +54,8 @@ public sealed class RegistryStartupScanner : AppState
         do
         {
             comparand = value;
-            SuspiciousEntryHandler value2 = (SuspiciousEntryHandler)Delegate.Combine(comparand, e);
-            value = System.Threading.Interlocked.CompareExchange(ref suspiciousHandler, value2, comparand);
+            SuspiciousEntryHandler combined = (SuspiciousEntryHandler)Delegate.Combine(comparand, e);
+            value = System.Threading.Interlocked.CompareExchange(ref suspiciousHandler, combined, comparand);
         }
         while ((object)value != comparand);
     }
@@ -67,20 +67,18 @@ public sealed class RegistryStartupScanner : AppState
         do
         {
             comparand = value;
-            SuspiciousEntryHandler value2 = (SuspiciousEntryHandler)Delegate.Remove(comparand, e);
-            value = System.Threading.Interlocked.CompareExchange(ref suspiciousHandler, value2, comparand);
+            SuspiciousEntryHandler remaining = (SuspiciousEntryHandler)Delegate.Remove(comparand, e);
+            value = System.Threading.Interlocked.CompareExchange(ref suspiciousHandler, remaining, comparand);
         }
         while ((object)value != comparand);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public override string DisplayName()
     {
         string displayName = TextResources.cfk();
         return displayName;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public override string Description()
     {
         string description = StringTable.ul(1015272866);
@@ -119,7 +117,7 @@ public sealed class RegistryStartupScanner : AppState
                     }
 
                     foundHandler.Invoke(fileName);
-                    if (!Mutual.FileExists(fileName, dbd(), dbe()))
+                    if (!Mutual.FileExists(fileName, GetExclusionList(), GetScanRemovableMedia()))
                     {
                         suspiciousHandler.Invoke(TextResources.bru(), registryKey.Name,
                             fileName, CleanCategory.System);
@@ -152,7 +150,7 @@ public sealed class RegistryStartupScanner : AppState
                     return;
                 }
 
-                jn().WriteLogLine(StringTable.ul(1015272185) + registryKey.Name);
+                GetHost().WriteLogLine(StringTable.ul(1015272185) + registryKey.Name);
                 ScanRecentValues(registryKey);
 
                 string[] subKeyNames = registryKey.GetSubKeyNames();
@@ -219,9 +217,9 @@ public sealed class RegistryStartupScanner : AppState
                 continue;
             }
 
-            if (!Mutual.FileExists(registryFilePath, dbd(), dbe()) ||
-                !Mutual.ResolveShortcut(registryFilePath, ref targetPath, ref arguments, dbd(),
-                    dbe()))
+            if (!Mutual.FileExists(registryFilePath, GetExclusionList(), GetScanRemovableMedia()) ||
+                !Mutual.ResolveShortcut(registryFilePath, ref targetPath, ref arguments, GetExclusionList(),
+                    GetScanRemovableMedia()))
             {
                 suspiciousHandler.Invoke(TextResources.bru(), rk.ToString(),
                     fileName, CleanCategory.System);
