@@ -120,10 +120,10 @@ public class RegistrationJobTests : IDisposable
             Clipboard.Clear();
         });
 
-        Assert.Equal(TextResources.OfferButtonText(), buyCaption);
+        Assert.Equal(TextResources.RenewText(), buyCaption);
         Assert.Equal(Key.Split('-'), boxes);
         Assert.Contains("POST /key key=" + Key, StandInLog);
-        Assert.Equal(TextResources.cfb(), notice);
+        Assert.Equal(TextResources.KeyNotValidMessage(), notice);
         Assert.False(SettingsStore.GetRegged());
         Assert.NotEqual(Key, Mutual.RegisteredKey);
     }

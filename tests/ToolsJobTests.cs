@@ -163,7 +163,7 @@ public class ToolsJobTests
             Ui.Answer<SplashDialog>(d =>
             {
                 nag = true;
-                d.Controls.OfType<Button>().First(b => b.Text == TextResources.btw()).PerformClick();
+                d.Controls.OfType<Button>().First(b => b.Text == TextResources.LaterText()).PerformClick();
             });
             Click(startup.Controls["_restoreTabButton"]);
             Assert.True(nag);

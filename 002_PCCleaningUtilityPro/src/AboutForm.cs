@@ -77,7 +77,7 @@ public sealed class AboutForm : Form
 		this.featuresHeaderLabel.Text = TextResources.FeaturesHeader();
 		this.leftInfoLabel1.Text = TextResources.LeftInfoLine1();
 		this.leftInfoLabel2.Text = TextResources.LeftInfoLine2();
-		this.systemHeaderLabel.Text = TextResources.SystemHeader();
+		this.systemHeaderLabel.Text = TextResources.SystemCaption();
 		this.modelLabel.Text = this.GetMainForm().LabelConfig.Model;
 		this.osLabel.Text = string.Format(StringTable.Get(1015278010), this.GetMainForm().LabelConfig.NameOs, Mutual.Is64BitOS ? StringTable.Get(1015279776) : StringTable.Get(1015279797));
 		this.rightInfoLabel1.Text = TextResources.RightInfoLine1();
@@ -89,7 +89,7 @@ public sealed class AboutForm : Form
 		long driveSize = Mutual.DriveSize();
 		this.driveSizeLabel.Text = string.Format(StringTable.Get(1015259776), driveSize / 1024L / 1024L / 1024L);
 		this.driveCaptionLabel.Text = TextResources.DriveCaption();
-		this.okButton.Text = TextResources.OkButton();
+		this.okButton.Text = TextResources.OkText();
 		string culture = Mutual.MyCultureInfo();
 		if (culture == StringTable.Get(1015277932))
 		{
@@ -236,10 +236,10 @@ public sealed class AboutForm : Form
 		base.SuspendLayout();
 		this.okButton.BackColor = Color.Transparent;
 		this.okButton.Font = new Font(StringTable.Get(1015269184), 11f, FontStyle.Bold, GraphicsUnit.Point, 204);
-		this.okButton.SetHoverEffect(false);
+		this.okButton.SetDrawFocusRectangle(false);
 		this.okButton.Location = new Point(300, 396);
 		this.okButton.Name = StringTable.Get(1015260096);
-		this.okButton.SetBorderVisible(false);
+		this.okButton.SetDrawBorder(false);
 		this.okButton.Size = new Size(150, 34);
 		this.okButton.TabIndex = 103;
 		this.okButton.SetTextColor(Color.White);

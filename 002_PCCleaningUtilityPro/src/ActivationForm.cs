@@ -38,12 +38,12 @@ public sealed class ActivationForm : Form
 	{
 		this.InitializeComponent();
 		this.StartPosition = FormStartPosition.CenterParent;
-		this.Icon = ImageResources.dgn();
-		this.Text = this.linkLabel.Text = TextResources.cel();
+		this.Icon = ImageResources.AppIcon();
+		this.Text = this.linkLabel.Text = TextResources.MobileAppTitle();
 		this.linkLabel.Cursor = Cursors.Hand;
-		this.messageLabel.Text = TextResources.brq();
-		this.submitButton.Text = TextResources.brr();
-		this.infoLabel.Text = TextResources.brp();
+		this.messageLabel.Text = TextResources.MobileAppPrompt();
+		this.submitButton.Text = TextResources.SendText();
+		this.infoLabel.Text = TextResources.EmailPrivacyNote();
 	}
 
 	public MainForm Context()
@@ -111,7 +111,7 @@ public sealed class ActivationForm : Form
 					bool flag3 = text == StringTable.ul(1015278578);
 					if (flag3)
 					{
-						this.messageLabel.Text = TextResources.brs();
+						this.messageLabel.Text = TextResources.LinkSentMessage();
 						this.emailTextBox.Visible = (this.submitButton.Visible = false);
 						this.closeTimer.Enabled = true;
 						this.closeTimer.Start();
@@ -153,7 +153,7 @@ public sealed class ActivationForm : Form
 		}
 		catch (FormatException)
 		{
-			string text = TextResources.ckk();
+			string text = TextResources.InvalidEmailMessage();
 			this.errorProvider.SetError(this.emailTextBox, text);
 			return false;
 		}
@@ -282,7 +282,7 @@ public sealed class ActivationForm : Form
 		base.AcceptButton = this.submitButton;
 		this.AutoScaleDimensions = new SizeF(6f, 13f);
 		this.AutoScaleMode = AutoScaleMode.Font;
-		this.BackgroundImage = ImageResources.bet();
+		this.BackgroundImage = ImageResources.ActivationBackground();
 		this.BackgroundImageLayout = ImageLayout.Stretch;
 		base.ClientSize = new Size(500, 414);
 		base.Controls.Add(this.emailTextBox);

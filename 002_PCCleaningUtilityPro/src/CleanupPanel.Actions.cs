@@ -180,7 +180,7 @@ public sealed partial class CleanupPanel : UserControl
         bool flag11 = !SettingsStore.GetRegged();
         if (flag11)
         {
-            this.CategoryTitleLabel.Text = TextResources.GetCleanupTitle();
+            this.CategoryTitleLabel.Text = TextResources.FoundHowMany();
             num2 = this.TotalItemCount;
             text = this.FormatSize(num2);
             this.SubtitleLabel.Text = string.Format(StringTable.Get(1015282437), text);
@@ -188,7 +188,7 @@ public sealed partial class CleanupPanel : UserControl
         }
         else
         {
-            this.CategoryTitleLabel.Text = string.Format("{0} {1}", TextResources.GetProblemsFoundText(), string.Format(TextResources.GetProblemsCountFormat(), text));
+            this.CategoryTitleLabel.Text = string.Format("{0} {1}", TextResources.LastScanText(), string.Format(TextResources.GetProblemsCountFormat(), text));
             this.SubtitleLabel.Visible = false;
             this.FontLabel.Enabled = (num2 != 0);
         }
@@ -468,7 +468,7 @@ public sealed partial class CleanupPanel : UserControl
         this.ScannedFileCount = (this.ScannedFolderCount = (this.ErrorCount = (this.SkippedCount = (this.TotalItemCount = 0))));
         this.OverallProgressBar.Visible = true;
         this.OverallProgressBar.Value = 0;
-        this.FontLabel.Text = TextResources.GetScanButtonText();
+        this.FontLabel.Text = TextResources.StopText();
         this.FontLabel.Image = null;
         this.FontLabel.Enabled = true;
         this.FontLabel.TextAlign = ContentAlignment.MiddleCenter;

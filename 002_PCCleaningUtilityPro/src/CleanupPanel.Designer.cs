@@ -207,7 +207,7 @@ public sealed partial class CleanupPanel : UserControl
 		HelpLinkLabel.StateCommon.ShortText.Color1 = Color.White;
 		HelpLinkLabel.StateCommon.ShortText.Color2 = Color.White;
 		HelpLinkLabel.TabIndex = 106;
-		HelpLinkLabel.Values.Text = TextResources.brj();
+		HelpLinkLabel.Values.Text = TextResources.HelpText();
 		HelpLinkLabel.LinkClicked += OnShowSettingsClick;
 		// 
 		// FooterLabel
@@ -218,7 +218,7 @@ public sealed partial class CleanupPanel : UserControl
 		FooterLabel.StateCommon.ShortText.Color1 = Color.White;
 		FooterLabel.StateCommon.ShortText.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
 		FooterLabel.TabIndex = 110;
-		FooterLabel.Values.Text = TextResources.cdz();
+		FooterLabel.Values.Text = TextResources.CopyrightText();
 		// 
 		// CleanWorker
 		// 
@@ -299,7 +299,7 @@ public sealed partial class CleanupPanel : UserControl
 		// BrandPicture
 		// 
 		BrandPicture.BackColor = Color.Transparent;
-		BrandPicture.Image = ImageResources.bec();
+		BrandPicture.Image = ImageResources.HelpIcon();
 		BrandPicture.Location = new Point(813, 538);
 		BrandPicture.Margin = new Padding(0);
 		BrandPicture.Name = "BrandPicture";
@@ -335,7 +335,7 @@ public sealed partial class CleanupPanel : UserControl
 		// IconPictureA
 		// 
 		IconPictureA.BackColor = Color.Transparent;
-		IconPictureA.Image = ImageResources.bey();
+		IconPictureA.Image = ImageResources.CleanupIconA();
 		IconPictureA.Location = new Point(244, 92);
 		IconPictureA.Name = "IconPictureA";
 		IconPictureA.Size = new Size(60, 60);
@@ -346,7 +346,7 @@ public sealed partial class CleanupPanel : UserControl
 		// IconPictureB
 		// 
 		IconPictureB.BackColor = Color.Transparent;
-		IconPictureB.Image = ImageResources.bez();
+		IconPictureB.Image = ImageResources.CleanupIconB();
 		IconPictureB.Location = new Point(244, 164);
 		IconPictureB.Name = "IconPictureB";
 		IconPictureB.Size = new Size(60, 60);
@@ -357,7 +357,7 @@ public sealed partial class CleanupPanel : UserControl
 		// IconPictureC
 		// 
 		IconPictureC.BackColor = Color.Transparent;
-		IconPictureC.Image = ImageResources.bew();
+		IconPictureC.Image = ImageResources.CleanupIconC();
 		IconPictureC.Location = new Point(244, 236);
 		IconPictureC.Name = "IconPictureC";
 		IconPictureC.Size = new Size(60, 60);
@@ -368,7 +368,7 @@ public sealed partial class CleanupPanel : UserControl
 		// IconPictureD
 		// 
 		IconPictureD.BackColor = Color.Transparent;
-		IconPictureD.Image = ImageResources.bex();
+		IconPictureD.Image = ImageResources.CleanupIconD();
 		IconPictureD.Location = new Point(244, 308);
 		IconPictureD.Name = "IconPictureD";
 		IconPictureD.Size = new Size(60, 60);
@@ -424,7 +424,7 @@ public sealed partial class CleanupPanel : UserControl
 		// WarningIcon
 		// 
 		WarningIcon.BackColor = Color.Transparent;
-		WarningIcon.Image = ImageResources.bfa();
+		WarningIcon.Image = ImageResources.CleanupWarningIcon();
 		WarningIcon.Location = new Point(244, 380);
 		WarningIcon.Name = "WarningIcon";
 		WarningIcon.Size = new Size(60, 60);
@@ -570,7 +570,7 @@ public sealed partial class CleanupPanel : UserControl
 		// FooterIcon
 		// 
 		FooterIcon.BackColor = Color.Transparent;
-		FooterIcon.Image = ImageResources.bcq();
+		FooterIcon.Image = ImageResources.StepWarningIcon();
 		FooterIcon.Location = new Point(143, 0);
 		FooterIcon.Margin = new Padding(0);
 		FooterIcon.Name = "FooterIcon";
@@ -658,7 +658,7 @@ public sealed partial class CleanupPanel : UserControl
 		// ResultIcon
 		// 
 		ResultIcon.BackColor = Color.Transparent;
-		ResultIcon.Image = ImageResources.bcq();
+		ResultIcon.Image = ImageResources.StepWarningIcon();
 		ResultIcon.Location = new Point(143, 0);
 		ResultIcon.Margin = new Padding(0);
 		ResultIcon.Name = "ResultIcon";
@@ -746,7 +746,7 @@ public sealed partial class CleanupPanel : UserControl
 		// StepIcon
 		// 
 		StepIcon.BackColor = Color.Transparent;
-		StepIcon.Image = ImageResources.bcq();
+		StepIcon.Image = ImageResources.StepWarningIcon();
 		StepIcon.Location = new Point(143, 0);
 		StepIcon.Margin = new Padding(0);
 		StepIcon.Name = "StepIcon";
@@ -834,7 +834,7 @@ public sealed partial class CleanupPanel : UserControl
 		// HeaderIcon
 		// 
 		HeaderIcon.BackColor = Color.Transparent;
-		HeaderIcon.Image = ImageResources.bcq();
+		HeaderIcon.Image = ImageResources.StepWarningIcon();
 		HeaderIcon.Location = new Point(143, 0);
 		HeaderIcon.Margin = new Padding(0);
 		HeaderIcon.Name = "HeaderIcon";
@@ -1315,7 +1315,7 @@ public sealed partial class CleanupPanel : UserControl
 		FontLabel.FlatStyle = FlatStyle.Flat;
 		FontLabel.Font = new Font("Segoe UI", 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 		FontLabel.ForeColor = Color.White;
-		FontLabel.Image = ImageResources.bct();
+		FontLabel.Image = ImageResources.WarningMark();
 		FontLabel.ImageAlign = ContentAlignment.TopLeft;
 		FontLabel.IncludeBorder = false;
 		FontLabel.Location = new Point(724, 480);
@@ -1332,7 +1332,7 @@ public sealed partial class CleanupPanel : UserControl
 		// CleanupPanel
 		// 
 		AutoScaleMode = AutoScaleMode.None;
-		BackgroundImage = ImageResources.bcf();
+		BackgroundImage = ImageResources.PanelBackground();
 		Controls.Add(FontLabel);
 		Controls.Add(FooterTextLabel);
 		Controls.Add(ProgressPanelF);

@@ -111,7 +111,7 @@ public sealed partial class CleanupPanel : UserControl
             this.TimeLabel.Click -= new EventHandler(this.OnPrimaryButtonClick);
             ((Control)this.SizeLabelC).Visible = false;
             this.TimeLabel.Font = new Font(StringTable.ul(1015268514), 10.25f, FontStyle.Bold | FontStyle.Underline);
-            this.TimeLabel.Text = TextResources.btm();
+            this.TimeLabel.Text = TextResources.FixNowButtonText();
             bool enabled = this.FontLabel.Enabled;
             if (enabled)
             {

@@ -508,7 +508,7 @@ public sealed partial class CleanupPanel : UserControl
             }
             else
             {
-                CategoryTitleLabel.Text = string.Format(StringTable.Get(1015278010), TextResources.SystemAnalyzed(), string.Format(TextResources.FoundWhereInSysCircs(), FormatSize(foundAndCookies)));
+                CategoryTitleLabel.Text = string.Format(StringTable.Get(1015278010), TextResources.SystemAnalyzed(), string.Format(TextResources.ProblemsWereFoundFormat(), FormatSize(foundAndCookies)));
                 int userFloorValue2 = ReadFileErrorsGroupFour();
                 ActionLabelA.Text = FormatSize(userFloorValue2);
                 SubtitleLabel.Visible = false;

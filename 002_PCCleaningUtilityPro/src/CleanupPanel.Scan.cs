@@ -15,7 +15,7 @@ public sealed partial class CleanupPanel : UserControl
 
     private void RunScan(object state)
     {
-        FontLabel.zl(true);
+        FontLabel.SetActive(true);
 
         Thread.Sleep(100);
         try
@@ -33,7 +33,7 @@ public sealed partial class CleanupPanel : UserControl
 
         try
         {
-            GetHost().WriteLogMessage(TextResources.cam() + DateTime.Now.ToString());
+            GetHost().WriteLogMessage(TextResources.ScanStartedText() + DateTime.Now.ToString());
 
             if (!SettingsStore.GetRegged())
             {
@@ -929,20 +929,20 @@ public sealed partial class CleanupPanel : UserControl
     {
         if (showSummary)
         {
-            FontLabel.Text = TextResources.cal().Trim();
+            FontLabel.Text = TextResources.StopText().Trim();
             FontLabel.Image = null;
             FontLabel.TextAlign = ContentAlignment.MiddleCenter;
         }
         else if (SettingsStore.GetRegged())
         {
-            FontLabel.Text = TextResources.btm().Trim();
+            FontLabel.Text = TextResources.FixNowButtonText().Trim();
             FontLabel.Image = null;
             FontLabel.TextAlign = ContentAlignment.MiddleCenter;
         }
         else
         {
-            FontLabel.Text = TextResources.bqv().Trim();
-            FontLabel.Image = ImageResources.bct();
+            FontLabel.Text = TextResources.FixAllNowText().Trim();
+            FontLabel.Image = ImageResources.WarningMark();
             FontLabel.TextAlign = ContentAlignment.MiddleRight;
         }
     }

@@ -181,25 +181,25 @@ public sealed partial class CleanupPanel : UserControl
         BuildLayout();
 
         // Localize control
-        VersionLabel.Text = TextResources.cad();
-        MainTitleLabel.Text = TextResources.cao() + StringTable.ul(1015276013);
-        HeadingLabelB.Text = TextResources.bzu();
-        DescriptionLabelD.Text = TextResources.bzx();
-        DescriptionLabelE.Text = TextResources.bzy();
-        DescriptionLabelF.Text = TextResources.bzt();
-        HeadingLabelA.Text = TextResources.cfx();
-        HeadingLabelC.Text = TextResources.bzw();
-        DescriptionLabelG.Text = TextResources.cab();
-        DescriptionLabelC.Text = TextResources.cae();
-        CategoryNameLabelB.Text = TextResources.caf() + StringTable.ul(1015276013);
-        LinkHintLabel.Text = TextResources.cfy();
-        NoticeLabel.Text = TextResources.chc();
-        SupportLabel.Text = TextResources.bzv();
-        FooterTextLabel.Text = TextResources.cff();
-        SizeLabelA.Text = SizeLabelF.Text = SizeLabelD.Text = SizeLabelH.Text = SizeLabelC.Text = TextResources.can() + StringTable.ul(1015276013);
-        SizeLabelB.Text = SizeLabelE.Text = SizeLabelG.Text = SizeLabelI.Text = TextResources.ceo();
-        CategoryNameLabelA.Text = CategoryNameLabelC.Text = CategoryNameLabelD.Text = TextResources.caa() + StringTable.ul(1015276013);
-        ActionLabelB.Text = TextResources.caf() + StringTable.ul(1015276013);
+        VersionLabel.Text = TextResources.TotalFoundText();
+        MainTitleLabel.Text = TextResources.ProblemsFoundOnPcText() + StringTable.ul(1015276013);
+        HeadingLabelB.Text = TextResources.TemporaryFilesDescription();
+        DescriptionLabelD.Text = TextResources.SystemText();
+        DescriptionLabelE.Text = TextResources.TemporaryFilesText();
+        DescriptionLabelF.Text = TextResources.WindowsLogsAndCachesText();
+        HeadingLabelA.Text = TextResources.SystemDescription();
+        HeadingLabelC.Text = TextResources.WindowsLogsAndCachesDescription();
+        DescriptionLabelG.Text = TextResources.RecycleBinText();
+        DescriptionLabelC.Text = TextResources.RecycleBinDescription();
+        CategoryNameLabelB.Text = TextResources.ItemsFoundText() + StringTable.ul(1015276013);
+        LinkHintLabel.Text = TextResources.ViewAllItemsText();
+        NoticeLabel.Text = TextResources.CookiesText();
+        SupportLabel.Text = TextResources.CookiesDescription();
+        FooterTextLabel.Text = TextResources.RestartAfterCleaningText();
+        SizeLabelA.Text = SizeLabelF.Text = SizeLabelD.Text = SizeLabelH.Text = SizeLabelC.Text = TextResources.StatusText() + StringTable.ul(1015276013);
+        SizeLabelB.Text = SizeLabelE.Text = SizeLabelG.Text = SizeLabelI.Text = TextResources.UnlockText();
+        CategoryNameLabelA.Text = CategoryNameLabelC.Text = CategoryNameLabelD.Text = TextResources.ProblemsFoundText() + StringTable.ul(1015276013);
+        ActionLabelB.Text = TextResources.ItemsFoundText() + StringTable.ul(1015276013);
 
         // Set specific label colors
         SubtitleLabel.StateCommon.TextColor = CategoryTitleLabel.StateCommon.TextColor = StatusTextLabel.StateCommon.TextColor = ColorTranslator.FromHtml(StringTable.ul(1015255688));

@@ -20,12 +20,12 @@ public sealed class ConfirmDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
         this.InitializeComponent();
 
         // Set the form icon
-        this.Icon = ImageResources.dgn();
+        this.Icon = ImageResources.AppIcon();
 
         // Set the message text
         this.kryptonWrapLabel.Text = infoText;
 
-        this.kryptonButton1.Text = TextResources.cav();
+        this.kryptonButton1.Text = TextResources.OkText();
 
         // Hide the dialog box icon
         if (!showIcon)
@@ -83,9 +83,9 @@ public sealed class ConfirmDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
         kryptonButton1.StateCommon.Border.Rounding = 0;
         kryptonButton1.StateCommon.Content.ShortText.Color1 = System.Drawing.Color.White;
         kryptonButton1.StateCommon.Content.ShortText.Font = new System.Drawing.Font(StringTable.ul(1015268514), 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 238);
-        kryptonButton1.StateNormal.Back.Image = (System.Drawing.Image)ImageResources.bdt();
-        kryptonButton1.StatePressed.Back.Image = (System.Drawing.Image)ImageResources.bdu();
-        kryptonButton1.StateTracking.Back.Image = (System.Drawing.Image)ImageResources.bds();
+        kryptonButton1.StateNormal.Back.Image = (System.Drawing.Image)ImageResources.AcceptButtonNormal();
+        kryptonButton1.StatePressed.Back.Image = (System.Drawing.Image)ImageResources.AcceptButtonPressed();
+        kryptonButton1.StateTracking.Back.Image = (System.Drawing.Image)ImageResources.AcceptButtonTracking();
         kryptonButton1.TabIndex = 6;
         kryptonButton1.Values.Text = StringTable.ul(1015260448);
         kryptonButton1.Click += kryptonButton1_Click;
@@ -93,7 +93,7 @@ public sealed class ConfirmDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
         // pictureBox1
         // 
         pictureBox1.BackColor = System.Drawing.Color.Transparent;
-        pictureBox1.Image = (System.Drawing.Image)ImageResources.bft();
+        pictureBox1.Image = (System.Drawing.Image)ImageResources.MessageBoxIcon();
         pictureBox1.Location = new System.Drawing.Point(8, 6);
         pictureBox1.Name = StringTable.ul(1015278291);
         pictureBox1.Size = new System.Drawing.Size(25, 25);
@@ -118,7 +118,7 @@ public sealed class ConfirmDialog : ComponentFactory.Krypton.Toolkit.KryptonForm
         // 
         AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        BackgroundImage = (System.Drawing.Image)ImageResources.bfs();
+        BackgroundImage = (System.Drawing.Image)ImageResources.MessageBoxBackground();
         BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
         ClientSize = new System.Drawing.Size(380, 190);
         Controls.Add(kryptonWrapLabel);

@@ -66,7 +66,7 @@ namespace BRIVOTO
             {
                 if (!(AnalysisWorker.CancellationPending))
                 {
-                    string msg = string.Format(StringTable.ul(1015279749), TextResources.btz(), Environment.NewLine, TextResources.byt());
+                    string msg = string.Format(StringTable.ul(1015279749), TextResources.AnalysisInProgressMessage(), Environment.NewLine, TextResources.StopQuestion());
                     ProgressState = new ChoiceDialog(msg, GetHost(), true, false);
                     if (ProgressState.ShowDialog() != DialogResult.No)
                     {
@@ -121,7 +121,7 @@ namespace BRIVOTO
                 ResultList.Visible = true;
                 DetailList.Visible = false;
 
-                AnalyzeButton.Text = TextResources.btk();
+                AnalyzeButton.Text = TextResources.CancelText();
                 HintLabel.Visible = false;
 
                 SelectAllCheck.Enabled = false;
@@ -370,7 +370,7 @@ namespace BRIVOTO
             bool is_running = CleanWorker.IsBusy;
             if (is_running)
             {
-                string msg = string.Format(StringTable.ul(1015279749), TextResources.byl(), Environment.NewLine, TextResources.byn());
+                string msg = string.Format(StringTable.ul(1015279749), TextResources.CleaningInProgressMessage(), Environment.NewLine, TextResources.StopQuestion());
                 ProgressState = new ChoiceDialog(msg, GetHost(), true, false);
                 if (ProgressState.ShowDialog() != DialogResult.No)
                 {
@@ -419,14 +419,14 @@ namespace BRIVOTO
 
                 if (CleanButton != null && sender == CleanButton && CompletedScanners.Count == 0)
                 {
-                    EmptyText = string.Format(TextResources.byo(), new object[] { });
+                    EmptyText = string.Format(TextResources.NothingSelectedToCleanMessage(), new object[] { });
                     CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
                     CleanOptionsState.ShowDialog();
                 }
                 else if(CompletedScanners.Count > 0 && ResultList.Items.Count == 0)
                 {
 
-                    EmptyText = string.Format(StringTable.ul(1015279749), TextResources.bym(), Environment.NewLine, TextResources.byk());
+                    EmptyText = string.Format(StringTable.ul(1015279749), TextResources.NothingFoundToCleanMessage(), Environment.NewLine, TextResources.ChangeSelectionHint());
                     CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
                     CleanOptionsState.ShowDialog();
                 }
@@ -436,14 +436,14 @@ namespace BRIVOTO
                     {
                         if (CompletedScanners.Any(new Func<Scanner, bool>(DelegateCache.Instance.IsEmptyScan)) && CompletedScanners.Count == 1)
                         {
-                            EmptyText = string.Format(TextResources.bym(), new object[] { });
+                            EmptyText = string.Format(TextResources.NothingFoundToCleanMessage(), new object[] { });
                             CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
                             CleanOptionsState.ShowDialog();
                             return;
                         }
                         else if (sender2.Checked == false && sender != CleanButton)
                         {
-                            EmptyText = string.Format(TextResources.byo(), new object[] { });
+                            EmptyText = string.Format(TextResources.NothingSelectedToCleanMessage(), new object[] { });
                             CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
                             CleanOptionsState.ShowDialog();
                             return;
@@ -472,7 +472,7 @@ namespace BRIVOTO
 
                         if (HeaderPanel != null && NCQ == null)
                         {
-                            EmptyText = string.Format(TextResources.byp(), new object[] { });
+                            EmptyText = string.Format(TextResources.NoItemSelectedInGroupMessage(), new object[] { });
                             CleanOptionsState = new ConfirmDialog(EmptyText, GetHost(), true);
                             CleanOptionsState.ShowDialog();
                             return;
@@ -504,7 +504,7 @@ namespace BRIVOTO
 
                     if (CleanButton != null)
                     {
-                        CleanButton.Text = TextResources.btk();
+                        CleanButton.Text = TextResources.CancelText();
                     }
 
                     ResultList.ItemActivate -= new System.EventHandler(this.OnRefreshRequested);
@@ -518,9 +518,9 @@ namespace BRIVOTO
         {
             if (ProgressHelper != null)
             {
-                ProgressHelper.ih(minimum);
-                ProgressHelper.ij(value);
-                ProgressHelper.ii(maximum);
+                ProgressHelper.SetMinimum(minimum);
+                ProgressHelper.SetValue(value);
+                ProgressHelper.SetMaximum(maximum);
             }
         }
 
@@ -540,7 +540,7 @@ namespace BRIVOTO
             // controls
             ((KryptonContextMenuItemBase)MenuItems).Visible = true;
             AnalyzeButton.Enabled = true;
-            CleanButton.Text = TextResources.bxi();
+            CleanButton.Text = TextResources.CleanText();
 
             ProgressHelper.Visible = false;
             InfoPicture.Visible = false;
@@ -549,14 +549,14 @@ namespace BRIVOTO
             if (IsCancellingCleaning)
             {
                 MruLabel.Visible = true;
-                MruLabel.Text = TextResources.bum();
+                MruLabel.Text = TextResources.CleaningCancelledText();
                 HintLabel.Visible = true;
-                HintLabel.Text = TextResources.buo();
+                HintLabel.Text = TextResources.SomeItemsNotRemovedText();
             }
             else
             {
                 MruLabel.Visible = true;
-                MruLabel.Text = TextResources.bun();
+                MruLabel.Text = TextResources.CleaningCompleteText();
                 HintLabel.Visible = false;
             }
 
@@ -567,18 +567,18 @@ namespace BRIVOTO
             Elapsed = EndTime - StartTime;
             ElapsedText = FormatElapsedTime();
             ThumbLabel.Text = string.Format(StringTable.ul(1015282129), ElapsedText);
-            NetworkLabel.Text = string.Format(TextResources.bul(), GetWipeSize().Dynamic(1));
+            NetworkLabel.Text = string.Format(TextResources.FreedFormat(), GetWipeSize().Dynamic(1));
 
             RecentLabel.Visible = true;
-            RecentLabel.Text = TextResources.bup();
+            RecentLabel.Text = TextResources.CleaningResultsLabel();
 
             RunLabel.Visible = true;
-            RunLabel.Text = string.Format(TextResources.buk(), GetWipeItemCount());
+            RunLabel.Text = string.Format(TextResources.ItemsRemovedFormat(), GetWipeItemCount());
 
             EmptyNoticeLabel.Visible = true;
 
             HintLabel.Visible = true;
-            HintLabel.Text = TextResources.buq();
+            HintLabel.Text = TextResources.RestartToCompleteCleaningText();
             HintLabel.StateCommon.TextColor = Color.DarkOrange;
 
             // Standardize controls
@@ -665,7 +665,7 @@ namespace BRIVOTO
             {
                 ProgressHelper.Invoke(new Action<float, string>(delegate(float ratio, string text)
                 {
-                    ProgressHelper.ij(Convert.ToInt32(perc * 100));
+                    ProgressHelper.SetValue(Convert.ToInt32(perc * 100));
                     ProgressHelper.CommonText = text;
                 }), new object[] { perc, s });
             }
@@ -695,21 +695,21 @@ namespace BRIVOTO
 
         private void AdvanceProgress(object sender, float Perc)
         {
-            ProgressHelper.ij(ProgressHelper.ij() + 1);
+            ProgressHelper.SetValue(ProgressHelper.GetValue() + 1);
         }
 
         private void AdvanceProgressBar(bool deleting)
         {
             if (deleting)
             {
-                ProgressHelper.ij(ProgressHelper.ii());
+                ProgressHelper.SetValue(ProgressHelper.GetMaximum());
             }
             else
             {
-                ProgressHelper.ij(ProgressHelper.ij() + 1);
-                if (ProgressHelper.ij() == ProgressHelper.ii())
+                ProgressHelper.SetValue(ProgressHelper.GetValue() + 1);
+                if (ProgressHelper.GetValue() == ProgressHelper.GetMaximum())
                 {
-                    ProgressHelper.ij(0);
+                    ProgressHelper.SetValue(0);
                 }
             }
         }
@@ -738,7 +738,7 @@ namespace BRIVOTO
             ThumbLabel.Visible = true;
             NetworkLabel.Visible = true;
             FoundItemLabel.Visible = false;
-            AnalyzeButton.Text = TextResources.bvi();
+            AnalyzeButton.Text = TextResources.AnalyzeText();
 
             // Cleanup finished:
             InfoPicture.Visible = false;
@@ -749,26 +749,26 @@ namespace BRIVOTO
             // Now we can refresh
             CleanButton.Enabled = true;
 
-            RecentLabel.Text = TextResources.bvw();
-            RunLabel.Text = TextResources.bww();
+            RecentLabel.Text = TextResources.AnalysisResultsLabel();
+            RunLabel.Text = TextResources.DoubleClickItemHint();
 
             // Stats
             if (IsCancellingAnalysis)
             {
-                MruLabel.Text = TextResources.buh();
+                MruLabel.Text = TextResources.AnalysisCancelledText();
                 HintLabel.Visible = true;
-                HintLabel.Text = TextResources.bui();
+                HintLabel.Text = TextResources.ResultsIncompleteText();
             }
             else
             {
-                MruLabel.Text = TextResources.bvj();
+                MruLabel.Text = TextResources.AnalysisCompleteText();
             }
 
             EndTime = DateTime.Now;
             Elapsed = EndTime - StartTime;
             ElapsedText = FormatElapsedTime();
             ThumbLabel.Text = string.Format(StringTable.ul(1015282129), ElapsedText);
-            NetworkLabel.Text = string.Format(TextResources.bvd(), GetFoundSize().Dynamic(1));
+            NetworkLabel.Text = string.Format(TextResources.CanBeFreedFormat(), GetFoundSize().Dynamic(1));
 
             // Standardize controls
             SelectAllCheck.Enabled = true;

@@ -152,55 +152,55 @@ namespace BRIVOTO
             KryptonCheckBox CheckBoxState = (KryptonCheckBox)sender;
             if (CheckBoxState == IeCacheCheck || CheckBoxState == AdvancedEventLogCheck || CheckBoxState == AppSkypeCheck || CheckBoxState == ChCookieCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.CacheNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.SavedPasswordsNotice);
             }
             if (CheckBoxState == ExplorerThumbCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.ThumbnailNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.EventLogsNotice);
             }
             if (CheckBoxState == ExplorerRunCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.RunHistoryNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.WipeFreeSpaceNotice);
             }
             if (CheckBoxState == IeHistoryCheck || CheckBoxState == AdvancedEnvPathCheck || CheckBoxState == AppMediaPlayerCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.HistoryNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.SavedFormNotice);
             }
             if (CheckBoxState == FfSessionCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.SessionNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.ErrorReportingNotice);
             }
             if (CheckBoxState == FfDownloadHistoryCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.DownloadNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.DnsCacheNotice);
             }
             if (CheckBoxState == FfCookieCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.CookieNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.FontCacheNotice);
             }
             if (CheckBoxState == FfInternetHistoryCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.BrowsingHistoryNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.StartMenuShortcutsNotice);
             }
             if (CheckBoxState == FfInternetCacheCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.InternetCacheNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.DesktopShortcutsNotice);
             }
             if (CheckBoxState == ExplorerMruCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.MruNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.EnvironmentPathNotice);
             }
             if (CheckBoxState == ExplorerRecentCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.RecentDocsNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.IisLogsNotice);
             }
             if (CheckBoxState == AdvancedWipeFreeSpaceCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.FreeSpaceNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.SitePreferencesNotice);
             }
             if (CheckBoxState == AppAcrobatCheck || CheckBoxState == AppReaderCheck)
             {
-                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.ApplicationNotice);
+                EmptyText = string.Format(StringTable.Get(1015251652), CheckBoxState.Text, TextResources.WarningHeader + StringTable.Get(1015251686), System.Environment.NewLine, TextResources.ContinuePrompt, System.Environment.NewLine, TextResources.CompactDatabasesNotice);
             }
             ShowConfirmation(CheckBoxState, EmptyText);
         }

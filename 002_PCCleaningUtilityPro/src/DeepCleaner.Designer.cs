@@ -77,7 +77,7 @@ namespace BRIVOTO
             TitleLabel.StateCommon.ShortText.Font = new Font(StringTable.ul(1015269184), 9.75f, FontStyle.Regular, GraphicsUnit.Point, 238);
             TitleLabel.TabIndex = 20;
             WarningIcon.BackColor = Color.Transparent;
-            WarningIcon.Image = ImageResources.bec();
+            WarningIcon.Image = ImageResources.HelpIcon();
             WarningIcon.Location = new Point(813, 538);
             WarningIcon.Margin = new Padding(0);
             WarningIcon.Name = "WarningIcon";
@@ -90,7 +90,7 @@ namespace BRIVOTO
             HelpLink.StateCommon.ShortText.Color1 = Color.White;
             HelpLink.StateCommon.ShortText.Color2 = Color.White;
             HelpLink.TabIndex = 21;
-            HelpLink.Values.Text = TextResources.brj();
+            HelpLink.Values.Text = TextResources.HelpText();
             HelpLink.LinkClicked += ShowContextMenu;
             SummaryLabel.BackColor = Color.Transparent;
             SummaryLabel.Font = new Font(StringTable.ul(1015269184), 15f, FontStyle.Bold, GraphicsUnit.Point, 238);

@@ -1081,7 +1081,7 @@ namespace BRIVOTO
             {
                 Total_ = Math.Round(Total_, 2);
 
-                Return += Total_.ToString() + @":" + TextResources.GetGradient() + @":";
+                Return += Total_.ToString() + @":" + TextResources.SecondsText() + @":";
             }
 
             string Output = Return;

@@ -13,107 +13,107 @@ namespace BRIVOTO
     {
         private void RefreshLabelTexts()
         {
-            DetailHintLabel.Text = TextResources.bvr();
-            NoteLabel.Text = TextResources.bvq();
-            DetailLabelTwo.Text = TextResources.cgg();
-            DetailLabelOne.Text = TextResources.bxg();
-            AnalyzeButton.Text = TextResources.bvi();
-            CleanButton.Text = TextResources.bxi();
-            StatusWrapLabel.Text = TextResources.bvm();
-            IeLabel.Text = string.Format(StringTable.ul(1015281902), TextResources.bzr(), TextResources.bwj());
-            IePasswordCheck.Text = TextResources.bxu();
-            IeAutocompleteCheck.Text = TextResources.bwe();
-            IeDownloadCheck.Text = TextResources.bvu();
-            IeIndexCheck.Text = TextResources.bxc();
-            IeTypedUrlCheck.Text = TextResources.bwg();
-            IeCookiesCheck.Text = TextResources.bwl();
-            IeHistoryCheck.Text = TextResources.bvl();
-            IeCacheCheck.Text = TextResources.bxl();
-            ExplorerLabel.Text = TextResources.byd();
-            ChSavedFormCheck.Text = TextResources.cfk();
-            ChDownloadCheck.Text = TextResources.bxh();
-            ChSessionCheck.Text = TextResources.bxa();
-            ChDownloadHistoryCheck.Text = TextResources.bxv();
-            ChCookieCheck.Text = TextResources.bwv();
-            SystemLabel.Text = TextResources.bxr();
-            ChInternetHistoryCheck.Text = TextResources.bvz();
-            ChInternetCacheCheck.Text = TextResources.bxt();
-            FfCompactDbCheck.Text = TextResources.bvs();
-            FfSavedPasswordCheck.Text = TextResources.bwm();
-            FfSavedFormCheck.Text = TextResources.bvo();
-            FfSitePrefsCheck.Text = TextResources.bye();
-            FfSessionCheck.Text = TextResources.byb();
-            FfDownloadHistoryCheck.Text = TextResources.bvx();
-            FfCookieCheck.Text = TextResources.bwc();
-            FfInternetHistoryCheck.Text = TextResources.bxq();
-            FfInternetCacheCheck.Text = TextResources.bvv();
-            AdvancedLabel.Text = TextResources.bvh();
-            ExplorerThumbCheck.Text = TextResources.byc();
-            ExplorerMruCheck.Text = TextResources.bwa();
-            ExplorerRunCheck.Text = TextResources.byh();
-            ExplorerRecentCheck.Text = TextResources.bwf();
-            SelectAllItem.Text = TextResources.bvn();
-            ClearSelectionItem.Text = TextResources.bxw();
-            AnalyzeItem.Text = TextResources.bvi();
-            CleanItem.Text = TextResources.bvp();
-            RestoreDefaultsItem.Text = TextResources.bxf();
-            RecentLabel.Text = TextResources.bvw();
-            RunLabel.Text = TextResources.bww();
-            MruLabel.Text = TextResources.bvj();
-            ThumbLabel.Text = TextResources.bvc();
-            NetworkLabel.Text = TextResources.bvd();
-            NameColumn.Text = nameColumn.Text = TextResources.bwu();
-            SizeColumn.Text = sizeColumn.Text = TextResources.bxo();
-            PathColumn.Text = TextResources.bwy();
-            FirefoxLabel.Text = TextResources.bwb();
-            SystemMemoryDumpCheck.Text = TextResources.bwi();
-            SystemClipboardCheck.Text = TextResources.bwk();
-            SystemTempCheck.Text = TextResources.bvu();
-            SystemRecycleCheck.Text = TextResources.bvy();
-            AdvancedIisLogCheck.Text = TextResources.bxm();
-            AdvancedWipeFreeSpaceCheck.Text = TextResources.bxn();
-            AdvancedEnvPathCheck.Text = TextResources.bxj();
-            AdvancedEventLogCheck.Text = TextResources.bxk();
-            AppAcrobatCheck.Text = TextResources.bvt();
-            ChromeLabel.Text = TextResources.bwd();
-            SysFontCacheCheck.Text = TextResources.bwi();
-            SysDnsCheck.Text = TextResources.bwk();
-            SysWinErrorCheck.Text = TextResources.bvu();
-            SysLogCheck.Text = TextResources.bvy();
-            SysChkCheck.Text = TextResources.bxm();
-            AppNotepadCheck.Text = TextResources.bwl();
-            AppMediaPlayerCheck.Text = TextResources.bxj();
-            AppSkypeCheck.Text = TextResources.bxk();
-            AppReaderCheck.Text = TextResources.bvt();
-            ApplicationsLabel.Text = TextResources.bvk();
-            OptionDownloadCheck.Text = TextResources.bvf();
-            OptionHistoryCheck.Text = TextResources.bwx();
-            OptionCookieCheck.Text = TextResources.bxp();
-            OptionCacheCheck.Text = TextResources.byg();
-            UtilitiesLabel.Text = TextResources.bxx();
-            CleanLogOption.Text = TextResources.bve();
-            CleanTempOption.Text = TextResources.bxs();
-            CleanRecycleOption.Text = TextResources.bya();
+            DetailHintLabel.Text = TextResources.DoubleClickItemHint();
+            NoteLabel.Text = TextResources.SelectWhatToCleanHint();
+            DetailLabelTwo.Text = TextResources.SelectAllCheckText();
+            DetailLabelOne.Text = TextResources.RestoreDefaultsText();
+            AnalyzeButton.Text = TextResources.AnalyzeText();
+            CleanButton.Text = TextResources.CleanText();
+            StatusWrapLabel.Text = TextResources.BackText();
+            IeLabel.Text = string.Format(StringTable.ul(1015281902), TextResources.MicrosoftEdgeText(), TextResources.InternetExplorerText());
+            IePasswordCheck.Text = TextResources.TemporaryInternetFilesText();
+            IeAutocompleteCheck.Text = TextResources.HistoryText();
+            IeDownloadCheck.Text = TextResources.CookiesText();
+            IeIndexCheck.Text = TextResources.TypedUrlsText();
+            IeTypedUrlCheck.Text = TextResources.IndexDatFilesText();
+            IeCookiesCheck.Text = TextResources.DownloadedFilesText();
+            IeHistoryCheck.Text = TextResources.AutocompleteFormHistoryText();
+            IeCacheCheck.Text = TextResources.SavedPasswordsText();
+            ExplorerLabel.Text = TextResources.WindowsExplorerText();
+            ChSavedFormCheck.Text = TextResources.RecentDocumentsText();
+            ChDownloadCheck.Text = TextResources.RunHistoryText();
+            ChSessionCheck.Text = TextResources.OtherExplorerMruListsText();
+            ChDownloadHistoryCheck.Text = TextResources.ThumbnailCacheText();
+            ChCookieCheck.Text = TextResources.NetworkPasswordsText();
+            SystemLabel.Text = TextResources.SystemText();
+            ChInternetHistoryCheck.Text = TextResources.RecycleBinText();
+            ChInternetCacheCheck.Text = TextResources.TemporaryFilesText();
+            FfCompactDbCheck.Text = TextResources.ClipboardText();
+            FfSavedPasswordCheck.Text = TextResources.MemoryDumpsText();
+            FfSavedFormCheck.Text = TextResources.ChkdskFileFragmentsText();
+            FfSitePrefsCheck.Text = TextResources.WindowsLogFilesText();
+            FfSessionCheck.Text = TextResources.WindowsErrorReportingText();
+            FfDownloadHistoryCheck.Text = TextResources.DnsCacheText();
+            FfCookieCheck.Text = TextResources.FontCacheText();
+            FfInternetHistoryCheck.Text = TextResources.StartMenuShortcutsText();
+            FfInternetCacheCheck.Text = TextResources.DesktopShortcutsText();
+            AdvancedLabel.Text = TextResources.AdvancedText();
+            ExplorerThumbCheck.Text = TextResources.EventLogsText();
+            ExplorerMruCheck.Text = TextResources.EnvironmentPathText();
+            ExplorerRunCheck.Text = TextResources.WipeFreeSpaceText();
+            ExplorerRecentCheck.Text = TextResources.IisLogFilesText();
+            SelectAllItem.Text = TextResources.CheckAllText();
+            ClearSelectionItem.Text = TextResources.UncheckAllText();
+            AnalyzeItem.Text = TextResources.AnalyzeText();
+            CleanItem.Text = TextResources.CleanText();
+            RestoreDefaultsItem.Text = TextResources.RestoreDefaultsText();
+            RecentLabel.Text = TextResources.AnalysisResultsLabel();
+            RunLabel.Text = TextResources.DoubleClickItemHint();
+            MruLabel.Text = TextResources.AnalysisCompleteText();
+            ThumbLabel.Text = TextResources.ElapsedTimeLabel();
+            NetworkLabel.Text = TextResources.CanBeFreedFormat();
+            NameColumn.Text = nameColumn.Text = TextResources.NameColumnText();
+            SizeColumn.Text = sizeColumn.Text = TextResources.SizeColumnText();
+            PathColumn.Text = TextResources.ItemsColumnText();
+            FirefoxLabel.Text = TextResources.MozillaFirefoxText();
+            SystemMemoryDumpCheck.Text = TextResources.InternetCacheText();
+            SystemClipboardCheck.Text = TextResources.InternetHistoryText();
+            SystemTempCheck.Text = TextResources.CookiesText();
+            SystemRecycleCheck.Text = TextResources.DownloadHistoryText();
+            AdvancedIisLogCheck.Text = TextResources.SessionText();
+            AdvancedWipeFreeSpaceCheck.Text = TextResources.SitePreferencesText();
+            AdvancedEnvPathCheck.Text = TextResources.SavedFormInformationText();
+            AdvancedEventLogCheck.Text = TextResources.SavedPasswordsText();
+            AppAcrobatCheck.Text = TextResources.CompactDatabasesText();
+            ChromeLabel.Text = TextResources.GoogleChromeText();
+            SysFontCacheCheck.Text = TextResources.InternetCacheText();
+            SysDnsCheck.Text = TextResources.InternetHistoryText();
+            SysWinErrorCheck.Text = TextResources.CookiesText();
+            SysLogCheck.Text = TextResources.DownloadHistoryText();
+            SysChkCheck.Text = TextResources.SessionText();
+            AppNotepadCheck.Text = TextResources.DownloadedFilesText();
+            AppMediaPlayerCheck.Text = TextResources.SavedFormInformationText();
+            AppSkypeCheck.Text = TextResources.SavedPasswordsText();
+            AppReaderCheck.Text = TextResources.CompactDatabasesText();
+            ApplicationsLabel.Text = TextResources.ApplicationsText();
+            OptionDownloadCheck.Text = TextResources.AdobeAcrobatReaderText();
+            OptionHistoryCheck.Text = TextResources.NotepadPlusPlusText();
+            OptionCookieCheck.Text = TextResources.SkypeText();
+            OptionCacheCheck.Text = TextResources.WindowsMediaPlayerText();
+            UtilitiesLabel.Text = TextResources.UtilitiesText();
+            CleanLogOption.Text = TextResources.SevenZipText();
+            CleanTempOption.Text = TextResources.TeamViewerText();
+            CleanRecycleOption.Text = TextResources.WindowsDefenderText();
 
             ApplyHeaderStyles();
         }
 
         private void ApplyHeaderStyles()
         {
-            ResultList.Font = Themes.ThemeStyles.bqa;
-            ResultList.ForeColor = Themes.ThemeStyles.bqb;
+            ResultList.Font = Themes.Current.ListFont;
+            ResultList.ForeColor = Themes.Current.ListForeColor;
 
-            DetailList.Font = Themes.ThemeStyles.bqa;
-            DetailList.ForeColor = Themes.ThemeStyles.bqb;
+            DetailList.Font = Themes.Current.ListFont;
+            DetailList.ForeColor = Themes.Current.ListForeColor;
 
             var headerStyle = new HeaderFormatStyle();
             ResultList.HeaderFormatStyle = headerStyle;
-            ResultList.HeaderFormatStyle.Hot.BackColor = Themes.ThemeStyles.bqe;
-            ResultList.HeaderFormatStyle.Pressed.BackColor = Themes.ThemeStyles.bqf;
+            ResultList.HeaderFormatStyle.Hot.BackColor = Themes.Current.HeaderHotBackColor;
+            ResultList.HeaderFormatStyle.Pressed.BackColor = Themes.Current.HeaderPressedBackColor;
 
             DetailList.HeaderFormatStyle = headerStyle;
-            DetailList.HeaderFormatStyle.Hot.BackColor = Themes.ThemeStyles.bqe;
-            DetailList.HeaderFormatStyle.Pressed.BackColor = Themes.ThemeStyles.bqf;
+            DetailList.HeaderFormatStyle.Hot.BackColor = Themes.Current.HeaderHotBackColor;
+            DetailList.HeaderFormatStyle.Pressed.BackColor = Themes.Current.HeaderPressedBackColor;
         }
         private void HandleCheckBoxMouseDown(object sender, MouseEventArgs args)
         {
@@ -204,15 +204,15 @@ namespace BRIVOTO
 
             if (sender == CleanButton || sender == CleanItem)
             {
-                message = string.Format(TextResources.byr());
+                message = string.Format(TextResources.RunAnalyzeFirstMessage());
             }
             else if (sender == AnalyzeButton)
             {
-                message = string.Format(StringTable.ul(1015279749), TextResources.bua(), Environment.NewLine, TextResources.bub());
+                message = string.Format(StringTable.ul(1015279749), TextResources.NothingToAnalyzeMessage(), Environment.NewLine, TextResources.SelectItemOnLeftMessage());
             }
             else if (sender == AnalyzeItem)
             {
-                message = string.Format(StringTable.ul(1015279749), TextResources.bua(), Environment.NewLine, TextResources.bys());
+                message = string.Format(StringTable.ul(1015279749), TextResources.NothingToAnalyzeMessage(), Environment.NewLine, TextResources.SelectThisItemMessage());
             }
 
             CleanOptionsState = new ConfirmDialog(message, GetHost(), true);
@@ -227,55 +227,55 @@ namespace BRIVOTO
         private void ShowCheckedIcons(object sender, EventArgs args)
         {
             if (sender == IeLabel)
-                IeLabel.Image = ImageResources.bdc();
+                IeLabel.Image = ImageResources.StepDoneIcon();
 
             if (sender == ExplorerLabel)
-                ExplorerLabel.Image = ImageResources.bdc();
+                ExplorerLabel.Image = ImageResources.StepDoneIcon();
 
             if (sender == SystemLabel)
-                SystemLabel.Image = ImageResources.bdc();
+                SystemLabel.Image = ImageResources.StepDoneIcon();
 
             if (sender == AdvancedLabel)
-                AdvancedLabel.Image = ImageResources.bdc();
+                AdvancedLabel.Image = ImageResources.StepDoneIcon();
 
             if (sender == FirefoxLabel)
-                FirefoxLabel.Image = ImageResources.bdc();
+                FirefoxLabel.Image = ImageResources.StepDoneIcon();
 
             if (sender == ChromeLabel)
-                ChromeLabel.Image = ImageResources.bdc();
+                ChromeLabel.Image = ImageResources.StepDoneIcon();
 
             if (sender == ApplicationsLabel)
-                ApplicationsLabel.Image = ImageResources.bdc();
+                ApplicationsLabel.Image = ImageResources.StepDoneIcon();
 
             if (sender == UtilitiesLabel)
-                UtilitiesLabel.Image = ImageResources.bdc();
+                UtilitiesLabel.Image = ImageResources.StepDoneIcon();
         }
 
         private void ShowUncheckedIcons(object sender, EventArgs args)
         {
             if (sender == IeLabel)
-                IeLabel.Image = ImageResources.bdd();
+                IeLabel.Image = ImageResources.StepPendingIcon();
 
             if (sender == ExplorerLabel)
-                ExplorerLabel.Image = ImageResources.bdd();
+                ExplorerLabel.Image = ImageResources.StepPendingIcon();
 
             if (sender == SystemLabel)
-                SystemLabel.Image = ImageResources.bdd();
+                SystemLabel.Image = ImageResources.StepPendingIcon();
 
             if (sender == AdvancedLabel)
-                AdvancedLabel.Image = ImageResources.bdd();
+                AdvancedLabel.Image = ImageResources.StepPendingIcon();
 
             if (sender == FirefoxLabel)
-                FirefoxLabel.Image = ImageResources.bdd();
+                FirefoxLabel.Image = ImageResources.StepPendingIcon();
 
             if (sender == ChromeLabel)
-                ChromeLabel.Image = ImageResources.bdd();
+                ChromeLabel.Image = ImageResources.StepPendingIcon();
 
             if (sender == ApplicationsLabel)
-                ApplicationsLabel.Image = ImageResources.bdd();
+                ApplicationsLabel.Image = ImageResources.StepPendingIcon();
 
             if (sender == UtilitiesLabel)
-                UtilitiesLabel.Image = ImageResources.bdd();
+                UtilitiesLabel.Image = ImageResources.StepPendingIcon();
         }
 
         private void ShowMenuOnRightClick(object sender, MouseEventArgs args)

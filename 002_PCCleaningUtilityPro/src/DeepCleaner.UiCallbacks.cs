@@ -27,7 +27,7 @@ namespace BRIVOTO
 		{
 			if (ProgressHelper != null && IsHandleCreated && !IsDisposed)
 			{
-				this.ProgressHelper.ij(this.ProgressHelper.ij() + 1);
+				this.ProgressHelper.SetValue(this.ProgressHelper.GetValue() + 1);
 			}
 		}
 

@@ -148,166 +148,166 @@ namespace BRIVOTO
         private readonly BackgroundWorker DetailWorker = new BackgroundWorker();
 
         private IeTmpInternetFileScanner IeTmpInternetFileItem = new IeTmpInternetFileScanner
-        { Description = string.Format(IeCategoryTemplate + TextResources.bxu()), ImageIndex = 3 };
+        { Description = string.Format(IeCategoryTemplate + TextResources.TemporaryInternetFilesText()), ImageIndex = 3 };
 
         private IeHistoryScanner IeHistoryItem = new IeHistoryScanner
-        { Description = string.Format(IeCategoryTemplate + TextResources.bwe()), ImageIndex = 3 };
+        { Description = string.Format(IeCategoryTemplate + TextResources.HistoryText()), ImageIndex = 3 };
 
         private IeCookieScanner IeCookieItem = new IeCookieScanner
-        { Description = string.Format(IeCategoryTemplate + TextResources.bvu()), ImageIndex = 3 };
+        { Description = string.Format(IeCategoryTemplate + TextResources.CookiesText()), ImageIndex = 3 };
 
         private IeRecentlyTypedUrlScanner IeTypedUrlItem = new IeRecentlyTypedUrlScanner
-        { Description = string.Format(IeCategoryTemplate + TextResources.bxc()), ImageIndex = 3 };
+        { Description = string.Format(IeCategoryTemplate + TextResources.TypedUrlsText()), ImageIndex = 3 };
 
         private IeIndexFilesScanner IeIndexFilesItem = new IeIndexFilesScanner
-        { Description = string.Format(IeCategoryTemplate + TextResources.bwg()), ImageIndex = 3 };
+        { Description = string.Format(IeCategoryTemplate + TextResources.IndexDatFilesText()), ImageIndex = 3 };
 
         private IeDownloadScanner IeDownloadItem = new IeDownloadScanner
-        { Description = string.Format(IeCategoryTemplate + TextResources.bwl()), ImageIndex = 3 };
+        { Description = string.Format(IeCategoryTemplate + TextResources.DownloadedFilesText()), ImageIndex = 3 };
 
         private IeAutocompleteHistoryScanner IeAutocompleteItem = new IeAutocompleteHistoryScanner
-        { Description = string.Format(IeCategoryTemplate + TextResources.bvl()), ImageIndex = 3 };
+        { Description = string.Format(IeCategoryTemplate + TextResources.AutocompleteFormHistoryText()), ImageIndex = 3 };
 
         private IeSavedPasswordScanner IeSavedPasswordItem = new IeSavedPasswordScanner
-        { Description = string.Format(IeCategoryTemplate + TextResources.bxl()), ImageIndex = 3 };
+        { Description = string.Format(IeCategoryTemplate + TextResources.SavedPasswordsText()), ImageIndex = 3 };
 
         private ExplorerRecentScanner ExplorerRecentItem = new ExplorerRecentScanner
-        { Description = string.Format(ExplorerCategoryTemplate + TextResources.cfk()), ImageIndex = 5 };
+        { Description = string.Format(ExplorerCategoryTemplate + TextResources.RecentDocumentsText()), ImageIndex = 5 };
 
         private ExplorerRunScanner ExplorerRunItem = new ExplorerRunScanner
-        { Description = string.Format(ExplorerCategoryTemplate + TextResources.bxh()), ImageIndex = 5 };
+        { Description = string.Format(ExplorerCategoryTemplate + TextResources.RunHistoryText()), ImageIndex = 5 };
 
         private ExplorerMRUScanner ExplorerMruItem = new ExplorerMRUScanner
-        { Description = string.Format(ExplorerCategoryTemplate + TextResources.bxa()), ImageIndex = 5 };
+        { Description = string.Format(ExplorerCategoryTemplate + TextResources.OtherExplorerMruListsText()), ImageIndex = 5 };
         
         private ExplorerThumbCacheScanner ExplorerThumbCacheItem = new ExplorerThumbCacheScanner
-        { Description = string.Format(ExplorerCategoryTemplate + TextResources.bxv()), ImageIndex = 5 };
+        { Description = string.Format(ExplorerCategoryTemplate + TextResources.ThumbnailCacheText()), ImageIndex = 5 };
 
         private ExplorerNetworkCredentialScanner ExplorerCredentialItem = new ExplorerNetworkCredentialScanner
-        { Description = string.Format(ExplorerCategoryTemplate + TextResources.bwv()), ImageIndex = 5 };
+        { Description = string.Format(ExplorerCategoryTemplate + TextResources.NetworkPasswordsText()), ImageIndex = 5 };
         
         private SysRecycleScanner SysRecycleItem = new SysRecycleScanner
-        { Description = string.Format(SystemCategoryTemplate + TextResources.bvz()), ImageIndex = 0 };
+        { Description = string.Format(SystemCategoryTemplate + TextResources.RecycleBinText()), ImageIndex = 0 };
 
         private SysTempScanner SysTempItem = new SysTempScanner
-        { Description = string.Format(SystemCategoryTemplate + TextResources.bzy()), ImageIndex = 0 };
+        { Description = string.Format(SystemCategoryTemplate + TextResources.TemporaryFilesText()), ImageIndex = 0 };
 
         private SysClipboardScanner SysClipboardItem = new SysClipboardScanner
-        { Description = string.Format(SystemCategoryTemplate + TextResources.bvs()), ImageIndex = 0 };
+        { Description = string.Format(SystemCategoryTemplate + TextResources.ClipboardText()), ImageIndex = 0 };
 
         private SysMemoryDumpScanner SysMemoryDumpItem = new SysMemoryDumpScanner
-        { Description = string.Format(SystemCategoryTemplate + TextResources.bwm()), ImageIndex = 0 };
+        { Description = string.Format(SystemCategoryTemplate + TextResources.MemoryDumpsText()), ImageIndex = 0 };
 
         private SysChkScanner SysChkItem = new SysChkScanner
-        { Description = string.Format(SystemCategoryTemplate + TextResources.bvo()), ImageIndex = 0 };
+        { Description = string.Format(SystemCategoryTemplate + TextResources.ChkdskFileFragmentsText()), ImageIndex = 0 };
 
         private SysLogScanner SysLogItem = new SysLogScanner
-        { Description = string.Format(SystemCategoryTemplate + TextResources.bye()), ImageIndex = 0 };
+        { Description = string.Format(SystemCategoryTemplate + TextResources.WindowsLogFilesText()), ImageIndex = 0 };
 
         private SysWinErrorScanner SysWinErrorItem = new SysWinErrorScanner
-        { Description = string.Format(SystemCategoryTemplate + TextResources.byb()), ImageIndex = 0 };
+        { Description = string.Format(SystemCategoryTemplate + TextResources.WindowsErrorReportingText()), ImageIndex = 0 };
 
         private SysDNSScanner SysDnsItem = new SysDNSScanner
-        { Description = string.Format(SystemCategoryTemplate + TextResources.bvx()), ImageIndex = 0 };
+        { Description = string.Format(SystemCategoryTemplate + TextResources.DnsCacheText()), ImageIndex = 0 };
 
         private SysFontCacheScanner SysFontCacheItem = new SysFontCacheScanner
-        { Description = string.Format(SystemCategoryTemplate + TextResources.bwc()), ImageIndex = 0 };
+        { Description = string.Format(SystemCategoryTemplate + TextResources.FontCacheText()), ImageIndex = 0 };
 
         private SysStartMenuShortcutsScanner SysStartMenuItem = new SysStartMenuShortcutsScanner
-        { Description = string.Format(SystemCategoryTemplate + TextResources.bxq()), ImageIndex = 0 };
+        { Description = string.Format(SystemCategoryTemplate + TextResources.StartMenuShortcutsText()), ImageIndex = 0 };
 
         private SysDesktopShortcutsScanner SysDesktopShortcutItem = new SysDesktopShortcutsScanner
-        { Description = string.Format(SystemCategoryTemplate + TextResources.bvv()), ImageIndex = 0 };
+        { Description = string.Format(SystemCategoryTemplate + TextResources.DesktopShortcutsText()), ImageIndex = 0 };
 
         private AdvancedEventLogScanner AdvEventLogItem = new AdvancedEventLogScanner
-        { Description = string.Format(AdvancedCategoryTemplate + TextResources.byc()), ImageIndex = 4 };
+        { Description = string.Format(AdvancedCategoryTemplate + TextResources.EventLogsText()), ImageIndex = 4 };
 
         private AdvancedEnvironmentPathScanner AdvEnvPathItem = new AdvancedEnvironmentPathScanner
-        { Description = string.Format(AdvancedCategoryTemplate + TextResources.bwa()), ImageIndex = 4 };
+        { Description = string.Format(AdvancedCategoryTemplate + TextResources.EnvironmentPathText()), ImageIndex = 4 };
 
         private AdvancedWipeFreeSpace AdvWipeFreeSpaceItem = new AdvancedWipeFreeSpace()
-        { Description = string.Format(AdvancedCategoryTemplate + TextResources.byh()), ImageIndex = 4 };
+        { Description = string.Format(AdvancedCategoryTemplate + TextResources.WipeFreeSpaceText()), ImageIndex = 4 };
 
         private AdvancedIISLogScanner AdvIisLogItem = new AdvancedIISLogScanner
-        { Description = string.Format(AdvancedCategoryTemplate + TextResources.bwf()), ImageIndex = 4 };
+        { Description = string.Format(AdvancedCategoryTemplate + TextResources.IisLogFilesText()), ImageIndex = 4 };
 
         private FfInternetCacheScanner FfCacheItem = new FfInternetCacheScanner
-        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bwi()), ImageIndex = 2 };
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.InternetCacheText()), ImageIndex = 2 };
 
         private FfInternetHistoryScanner FfHistoryItem = new FfInternetHistoryScanner
-        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bwk()), ImageIndex = 2 };
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.InternetHistoryText()), ImageIndex = 2 };
 
         private FfCookieScanner FfCookieItem = new FfCookieScanner
-        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bvu()), ImageIndex = 2 };
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.CookiesText()), ImageIndex = 2 };
 
         private FfDownloadHistoryScanner FfDownloadHistoryItem = new FfDownloadHistoryScanner
-        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bvy()), ImageIndex = 2 };
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.DownloadHistoryText()), ImageIndex = 2 };
 
         private FfSessionScanner FfSessionItem = new FfSessionScanner
-        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bxm()), ImageIndex = 2 };
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.SessionText()), ImageIndex = 2 };
 
         private FfSitePreferenciesScanner FfSitePrefsItem = new FfSitePreferenciesScanner()
-        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bxn()), ImageIndex = 2 };
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.SitePreferencesText()), ImageIndex = 2 };
 
         private FfSavedFormInfoScanner FfSavedFormItem = new FfSavedFormInfoScanner
-        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bxj()), ImageIndex = 2 };
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.SavedFormInformationText()), ImageIndex = 2 };
 
         private FfSavedPasswordScanner FfSavedPasswordItem = new FfSavedPasswordScanner()
-        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bxk()), ImageIndex = 2, Content = true };
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.SavedPasswordsText()), ImageIndex = 2, Content = true };
 
         private FfCompactDatabaseScanner FfCompactDbItem = new FfCompactDatabaseScanner()
-        { Description = string.Format(FirefoxCategoryTemplate + TextResources.bvt()), ImageIndex = 2 };
+        { Description = string.Format(FirefoxCategoryTemplate + TextResources.CompactDatabasesText()), ImageIndex = 2 };
 
         private ChInternetCacheScanner ChCacheItem = new ChInternetCacheScanner()
-        { Description = string.Format(ChromeCategoryTemplate + TextResources.bwi()), ImageIndex = 1 };
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.InternetCacheText()), ImageIndex = 1 };
 
         private ChInternetHistoryScanner ChHistoryItem = new ChInternetHistoryScanner()
-        { Description = string.Format(ChromeCategoryTemplate + TextResources.bwk()), ImageIndex = 1 };
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.InternetHistoryText()), ImageIndex = 1 };
 
         private ChCookieScanner ChCookieItem = new ChCookieScanner()
-        { Description = string.Format(ChromeCategoryTemplate + TextResources.bvu()), ImageIndex = 1 };
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.CookiesText()), ImageIndex = 1 };
 
         private ChDownloadHistoryScanner ChDownloadHistoryItem = new ChDownloadHistoryScanner()
-        { Description = string.Format(ChromeCategoryTemplate + TextResources.bvy()), ImageIndex = 1 };
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.DownloadHistoryText()), ImageIndex = 1 };
 
         private ChSessionScanner ChSessionItem = new ChSessionScanner()
-        { Description = string.Format(ChromeCategoryTemplate + TextResources.bxm()), ImageIndex = 1 };
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.SessionText()), ImageIndex = 1 };
 
         private ChDownloadScanner ChDownloadItem = new ChDownloadScanner()
-        { Description = string.Format(ChromeCategoryTemplate + TextResources.bwl()), ImageIndex = 1 };
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.DownloadedFilesText()), ImageIndex = 1 };
 
         private ChSavedFormDataScanner ChSavedFormItem = new ChSavedFormDataScanner()
-        { Description = string.Format(ChromeCategoryTemplate + TextResources.bxj()), ImageIndex = 1 };
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.SavedFormInformationText()), ImageIndex = 1 };
 
         private ChSavedPasswordsScanner ChSavedPasswordItem = new ChSavedPasswordsScanner()
-        { Description = string.Format(ChromeCategoryTemplate + TextResources.bxk()), ImageIndex = 1 };
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.SavedPasswordsText()), ImageIndex = 1 };
 
         private ChCompactDatabaseScanner ChCompactDbItem = new ChCompactDatabaseScanner()
-        { Description = string.Format(ChromeCategoryTemplate + TextResources.bvt()), ImageIndex = 1 };
+        { Description = string.Format(ChromeCategoryTemplate + TextResources.CompactDatabasesText()), ImageIndex = 1 };
 
         private AppAdobeAcrobatScanner AcrobatItem = new AppAdobeAcrobatScanner()
-        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.bvf()), ImageIndex = 9 };
+        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.AdobeAcrobatReaderText()), ImageIndex = 9 };
 
         private AppAdobeReaderScanner ReaderItem = new AppAdobeReaderScanner()
-        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.bvf()), ImageIndex = 9 };
+        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.AdobeAcrobatReaderText()), ImageIndex = 9 };
 
         private AppNotepadPlusScanner NotepadItem = new AppNotepadPlusScanner()
-        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.bwx()), ImageIndex = 9 };
+        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.NotepadPlusPlusText()), ImageIndex = 9 };
 
         private InternetSkypeScanner SkypeItem = new InternetSkypeScanner()
-        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.bxp()), ImageIndex = 9 };
+        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.SkypeText()), ImageIndex = 9 };
 
         private AppWinMediaPlayerScanner MediaPlayerItem = new AppWinMediaPlayerScanner()
-        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.byg()), ImageIndex = 9 };
+        { Description = string.Format(ApplicationsCategoryTemplate + TextResources.WindowsMediaPlayerText()), ImageIndex = 9 };
 
         private App7zipScanner SevenZipItem = new App7zipScanner()
-        { Description = string.Format(UtilitiesCategoryTemplate + TextResources.bve()), ImageIndex = 7 };
+        { Description = string.Format(UtilitiesCategoryTemplate + TextResources.SevenZipText()), ImageIndex = 7 };
 
         private AppTeamViewerScanner TeamViewerItem = new AppTeamViewerScanner()
-        { Description = string.Format(UtilitiesCategoryTemplate + TextResources.bxs()), ImageIndex = 7 };
+        { Description = string.Format(UtilitiesCategoryTemplate + TextResources.TeamViewerText()), ImageIndex = 7 };
 
         private AppWindowsDefenderScanner DefenderItem = new AppWindowsDefenderScanner()
-        { Description = string.Format(UtilitiesCategoryTemplate + TextResources.bya()), ImageIndex = 7 };
+        { Description = string.Format(UtilitiesCategoryTemplate + TextResources.WindowsDefenderText()), ImageIndex = 7 };
 
         private KryptonCheckBox LastCheckedBox = null;
         private bool IsCancellingAnalysis = false;
@@ -329,7 +329,7 @@ namespace BRIVOTO
             ScanPanel.VerticalScroll.Value = 0;
             ScanPanel.VerticalScroll.Maximum = 100;
 
-            ProgressHelper.ij(0);
+            ProgressHelper.SetValue(0);
 
             CheckPicture.BringToFront();
             ArrowPicture.BringToFront();
@@ -348,14 +348,14 @@ namespace BRIVOTO
 
             SelectAllCheck.Checked = false;
 
-            IeLabel.Image = ImageResources.bdd();
-            ExplorerLabel.Image = ImageResources.bdd();
-            SystemLabel.Image = ImageResources.bdd();
-            AdvancedLabel.Image = ImageResources.bdd();
-            FirefoxLabel.Image = ImageResources.bdd();
-            ChromeLabel.Image = ImageResources.bdd();
-            ApplicationsLabel.Image = ImageResources.bdd();
-            UtilitiesLabel.Image = ImageResources.bdd();
+            IeLabel.Image = ImageResources.StepPendingIcon();
+            ExplorerLabel.Image = ImageResources.StepPendingIcon();
+            SystemLabel.Image = ImageResources.StepPendingIcon();
+            AdvancedLabel.Image = ImageResources.StepPendingIcon();
+            FirefoxLabel.Image = ImageResources.StepPendingIcon();
+            ChromeLabel.Image = ImageResources.StepPendingIcon();
+            ApplicationsLabel.Image = ImageResources.StepPendingIcon();
+            UtilitiesLabel.Image = ImageResources.StepPendingIcon();
 
             IeLabel.StateCommon.TextColor =
                 ExplorerLabel.StateCommon.TextColor =
@@ -366,7 +366,7 @@ namespace BRIVOTO
                 ApplicationsLabel.StateCommon.TextColor =
                 UtilitiesLabel.StateCommon.TextColor = Color.White;
 
-            AnalyzeButton.wg(Color.White);
+            AnalyzeButton.SetTextColor(Color.White);
 
             RecentLabel.StateCommon.TextColor = 
                 RunLabel.StateCommon.TextColor = Color.White;
@@ -429,13 +429,13 @@ namespace BRIVOTO
         }
 
         static string EmptyText = string.Empty;
-        static string IeCategoryTemplate = string.Format(StringTable.ul(1015281911), TextResources.bwj(), TextResources.bzr(), StringTable.ul(1015281894));
-        static string ExplorerCategoryTemplate = string.Format(TextResources.byd() + StringTable.ul(1015281894));
-        static string SystemCategoryTemplate = string.Format(TextResources.bxr() + StringTable.ul(1015281894));
-        static string AdvancedCategoryTemplate = string.Format(TextResources.bvh() + StringTable.ul(1015281894));
-        static string FirefoxCategoryTemplate = string.Format(TextResources.bwb() + StringTable.ul(1015281894));
-        static string ChromeCategoryTemplate = string.Format(TextResources.bwd() + StringTable.ul(1015281894));
-        static string ApplicationsCategoryTemplate = string.Format(TextResources.bvk() + StringTable.ul(1015281894));
-        static string UtilitiesCategoryTemplate = string.Format(TextResources.bxx() + StringTable.ul(1015281894));
+        static string IeCategoryTemplate = string.Format(StringTable.ul(1015281911), TextResources.InternetExplorerText(), TextResources.MicrosoftEdgeText(), StringTable.ul(1015281894));
+        static string ExplorerCategoryTemplate = string.Format(TextResources.WindowsExplorerText() + StringTable.ul(1015281894));
+        static string SystemCategoryTemplate = string.Format(TextResources.SystemText() + StringTable.ul(1015281894));
+        static string AdvancedCategoryTemplate = string.Format(TextResources.AdvancedText() + StringTable.ul(1015281894));
+        static string FirefoxCategoryTemplate = string.Format(TextResources.MozillaFirefoxText() + StringTable.ul(1015281894));
+        static string ChromeCategoryTemplate = string.Format(TextResources.GoogleChromeText() + StringTable.ul(1015281894));
+        static string ApplicationsCategoryTemplate = string.Format(TextResources.ApplicationsText() + StringTable.ul(1015281894));
+        static string UtilitiesCategoryTemplate = string.Format(TextResources.UtilitiesText() + StringTable.ul(1015281894));
     }
 }

@@ -28,10 +28,10 @@ public sealed class ErrorReportForm : Form
     {
         InitializeComponent();
         CollectFingerprint();
-        Icon = ImageResources.dgn();
+        Icon = ImageResources.AppIcon();
         BuildReport(exception);
-        okButton.Text = TextResources.cgj();
-        messageLabel.Text = TextResources.bue();
+        okButton.Text = TextResources.CloseText();
+        messageLabel.Text = TextResources.UnexpectedErrorMessage();
     }
 
     private static void CollectFingerprint()
@@ -166,7 +166,7 @@ public sealed class ErrorReportForm : Form
         okButton.Name = StringTable.ul(1015282592);
         okButton.Size = new Size(75, 23);
         okButton.TabIndex = 2;
-        okButton.Text = TextResources.cgj();
+        okButton.Text = TextResources.CloseText();
         okButton.UseVisualStyleBackColor = true;
         okButton.Click += OkButton_Click;
         detailsTextBox.Location = new Point(12, 60);

@@ -49,16 +49,16 @@ public sealed class ErrorReportView : UserControl
     public ErrorReportView()
     {
         InitializeComponent();
-        saveButton.Text = TextResources.cgk();
-        closeButton.Text = TextResources.cgj();
-        this.optionCheckBox.Text = TextResources.cgg();
-        this.saveFileDialog.Title = TextResources.cge();
-        this.titleLabel.Text = TextResources.cgc();
-        this.colWeightColumn.HeaderText = TextResources.cga();
-        this.problemColumn.HeaderText = TextResources.cgb();
-        this.descriptionColumn.HeaderText = TextResources.cgm();
-        this.keyColumn.HeaderText = TextResources.cgl();
-        this.dataColumn.HeaderText = TextResources.cfz();
+        saveButton.Text = TextResources.SaveText();
+        closeButton.Text = TextResources.CloseText();
+        this.optionCheckBox.Text = TextResources.SelectAllCheckText();
+        this.saveFileDialog.Title = TextResources.SaveScanReportText();
+        this.titleLabel.Text = TextResources.ScanDetailsText();
+        this.colWeightColumn.HeaderText = TextResources.NumberColumnText();
+        this.problemColumn.HeaderText = TextResources.ProblemColumnText();
+        this.descriptionColumn.HeaderText = TextResources.CategoryColumnText();
+        this.keyColumn.HeaderText = TextResources.LocationColumnText();
+        this.dataColumn.HeaderText = TextResources.DataColumnText();
         this.optionCheckBox.Checked = this.optionCheckBox.Visible = this.optionCheckBox.Enabled = false;
         this.saveFileDialog.DefaultExt = StringTable.ul(1015234855);
         this.saveFileDialog.FileName = StringTable.ul(1015234861);
@@ -328,8 +328,8 @@ public sealed class ErrorReportView : UserControl
                     _row[StringTable.ul(1015235061)] = registryRows;
                     _row[StringTable.ul(1015235043)] = i2;
                     _row[StringTable.ul(1015279814)] = _child1.Problem;
-                    _row[StringTable.ul(1015235055)] = ImageResources.bda();
-                    _row[StringTable.ul(1015279828)] = Regex.Replace(TextResources.bzx(), StringTable.ul(1015234944), StringTable.ul(1015281961));
+                    _row[StringTable.ul(1015235055)] = ImageResources.ReportRowIcon();
+                    _row[StringTable.ul(1015279828)] = Regex.Replace(TextResources.SystemText(), StringTable.ul(1015234944), StringTable.ul(1015281961));
                     _row[StringTable.ul(1015279856)] = string.Format(StringTable.ul(1015279434), _child1.baseRegKey, _child1.subRegKey);
                     _row[StringTable.ul(1015234971)] = _child1.Data;
                     reportTable.Rows.Add(_row);
@@ -357,7 +357,7 @@ public sealed class ErrorReportView : UserControl
                 object _valueData = null;
                 DataRow _DataRow = reportTable.NewRow();
                 _DataRow[StringTable.ul(1015235061)] = registryRows;
-                _DataRow[StringTable.ul(1015235055)] = ImageResources.bda();
+                _DataRow[StringTable.ul(1015235055)] = ImageResources.ReportRowIcon();
                 _valueData = _dataRow[StringTable.ul(1015280367)];
                 _DataRow[StringTable.ul(1015279828)] = DescribeErrorType(_valueData);
                 _DataRow[StringTable.ul(1015279856)] = _dataRow[StringTable.ul(1015280382)];
@@ -414,7 +414,7 @@ public sealed class ErrorReportView : UserControl
                 object _valueData = null;
                 DataRow _DataRow = reportTable.NewRow();
                 _DataRow[StringTable.ul(1015235061)] = registryRows;
-                _DataRow[StringTable.ul(1015235055)] = ImageResources.bda();
+                _DataRow[StringTable.ul(1015235055)] = ImageResources.ReportRowIcon();
                 _valueData = _datarow2[StringTable.ul(1015280367)];
                 _DataRow[StringTable.ul(1015279828)] = DescribeErrorType(_valueData);
                 _DataRow[StringTable.ul(1015279856)] = _datarow2[StringTable.ul(1015280433)];
@@ -466,19 +466,19 @@ public sealed class ErrorReportView : UserControl
     {
         if (_Data.Equals(StringTable.ul(1015280281)))
         {
-            return Regex.Replace(TextResources.cab(), StringTable.ul(1015234944), StringTable.ul(1015281961));
+            return Regex.Replace(TextResources.RecycleBinText(), StringTable.ul(1015234944), StringTable.ul(1015281961));
         }
         else
         {
             if (_Data.Equals(StringTable.ul(1015280267)) || _Data.Equals(StringTable.ul(1015280315)))
             {
-                return Regex.Replace(TextResources.bzy(), StringTable.ul(1015234944), StringTable.ul(1015281961));
+                return Regex.Replace(TextResources.TemporaryFilesText(), StringTable.ul(1015234944), StringTable.ul(1015281961));
             }
             else
             {
                 if (_Data.Equals(StringTable.ul(1015280296)) || _Data.Equals(StringTable.ul(1015280478)) || _Data.Equals(StringTable.ul(1015280460)) || _Data.Equals(StringTable.ul(1015280508)))
                 {
-                    return Regex.Replace(TextResources.bzt(), StringTable.ul(1015234944), StringTable.ul(1015281961));
+                    return Regex.Replace(TextResources.WindowsLogsAndCachesText(), StringTable.ul(1015234944), StringTable.ul(1015281961));
                 }
                 else
                 {
@@ -486,8 +486,8 @@ public sealed class ErrorReportView : UserControl
                     {
                         return Regex.Replace(string.Format(
                                 StringTable.ul(1015278010),
-                                TextResources.bwd(),
-                                TextResources.bvu()),
+                                TextResources.GoogleChromeText(),
+                                TextResources.CookiesText()),
                             StringTable.ul(1015234944), StringTable.ul(1015281961));
                     }
                     else
@@ -496,8 +496,8 @@ public sealed class ErrorReportView : UserControl
                         {
                             return Regex.Replace(string.Format(
                                     StringTable.ul(1015278010),
-                                    TextResources.bwb(),
-                                    TextResources.bvu()),
+                                    TextResources.MozillaFirefoxText(),
+                                    TextResources.CookiesText()),
                                 StringTable.ul(1015234944), StringTable.ul(1015281961));
                         }
                         else
@@ -508,9 +508,9 @@ public sealed class ErrorReportView : UserControl
                                     StringTable.ul(1015278010),
                                     string.Format(
                                         StringTable.ul(1015281902),
-                                        TextResources.bzr(),
-                                        TextResources.bwj()),
-                                    TextResources.bvu()), StringTable.ul(1015234944), StringTable.ul(1015281961));
+                                        TextResources.MicrosoftEdgeText(),
+                                        TextResources.InternetExplorerText()),
+                                    TextResources.CookiesText()), StringTable.ul(1015234944), StringTable.ul(1015281961));
                             }
                             else
                             {
@@ -669,15 +669,15 @@ public sealed class ErrorReportView : UserControl
         this.optionCheckBox.StateCommon.ShortText.Color1 = System.Drawing.Color.Black;
         this.optionCheckBox.StateCommon.ShortText.Font = new System.Drawing.Font(StringTable.ul(1015278430), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         this.optionCheckBox.TabIndex = 15;
-        this.optionCheckBox.Text = TextResources.cgg();
-        this.optionCheckBox.Values.Text = TextResources.cgg();
+        this.optionCheckBox.Text = TextResources.SelectAllCheckText();
+        this.optionCheckBox.Values.Text = TextResources.SelectAllCheckText();
         // 
         // saveFileDialog
         // 
         this.saveFileDialog.DefaultExt = StringTable.ul(1015238161);
         this.saveFileDialog.FileName = StringTable.ul(1015234861);
         this.saveFileDialog.Filter = StringTable.ul(1015238175);
-        this.saveFileDialog.Title = TextResources.cge();
+        this.saveFileDialog.Title = TextResources.SaveScanReportText();
         // 
         // titleLabel
         // 
@@ -687,7 +687,7 @@ public sealed class ErrorReportView : UserControl
         this.titleLabel.StateCommon.ShortText.Color1 = System.Drawing.Color.Black;
         this.titleLabel.StateCommon.ShortText.Font = new System.Drawing.Font(StringTable.ul(1015269184), 15F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         this.titleLabel.TabIndex = 50;
-        this.titleLabel.Values.Text = TextResources.cgc();
+        this.titleLabel.Values.Text = TextResources.ScanDetailsText();
         // 
         // loadWorker
         // 
@@ -697,27 +697,27 @@ public sealed class ErrorReportView : UserControl
         // 
         this.closeButton.BackColor = System.Drawing.Color.Transparent;
         this.closeButton.Font = new System.Drawing.Font(StringTable.ul(1015269184), 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-        this.closeButton.xk(false);
+        this.closeButton.IsBackgroundImageEnable = false;
         this.closeButton.Location = new System.Drawing.Point(480, 392);
         this.closeButton.Name = StringTable.ul(1015238201);
-        this.closeButton.xl(false);
+        this.closeButton.IsBackgroundImageSelect = false;
         this.closeButton.Size = new System.Drawing.Size(136, 31);
         this.closeButton.TabIndex = 52;
-        this.closeButton.xk(System.Drawing.Color.White);
-        this.closeButton.xk(new System.EventHandler(this.OnCloseClick));
+        this.closeButton.SetTextColor(System.Drawing.Color.White);
+        this.closeButton.AddClickHandler(new System.EventHandler(this.OnCloseClick));
         // 
         // saveButton
         // 
         this.saveButton.BackColor = System.Drawing.Color.Transparent;
         this.saveButton.Font = new System.Drawing.Font(StringTable.ul(1015269184), 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-        this.saveButton.xk(false);
+        this.saveButton.IsBackgroundImageEnable = false;
         this.saveButton.Location = new System.Drawing.Point(337, 392);
         this.saveButton.Name = StringTable.ul(1015238187);
-        this.saveButton.xl(false);
+        this.saveButton.IsBackgroundImageSelect = false;
         this.saveButton.Size = new System.Drawing.Size(136, 31);
         this.saveButton.TabIndex = 51;
-        this.saveButton.xk(System.Drawing.Color.White);
-        this.saveButton.xk(new System.EventHandler(this.OnSaveClick));
+        this.saveButton.SetTextColor(System.Drawing.Color.White);
+        this.saveButton.AddClickHandler(new System.EventHandler(this.OnSaveClick));
         // 
         // rowWeightColumn
         // 
@@ -730,7 +730,7 @@ public sealed class ErrorReportView : UserControl
         // colWeightColumn
         // 
         this.colWeightColumn.DataPropertyName = StringTable.ul(1015235043);
-        this.colWeightColumn.HeaderText = TextResources.cga();
+        this.colWeightColumn.HeaderText = TextResources.NumberColumnText();
         this.colWeightColumn.Name = StringTable.ul(1015238349);
         this.colWeightColumn.Visible = false;
         this.colWeightColumn.Width = 46;
@@ -747,7 +747,7 @@ public sealed class ErrorReportView : UserControl
         // 
         this.problemColumn.DataPropertyName = StringTable.ul(1015279814);
         this.problemColumn.FillWeight = 50F;
-        this.problemColumn.HeaderText = TextResources.cgb();
+        this.problemColumn.HeaderText = TextResources.ProblemColumnText();
         this.problemColumn.Name = StringTable.ul(1015238376);
         this.problemColumn.Visible = false;
         this.problemColumn.Width = 62;
@@ -774,7 +774,7 @@ public sealed class ErrorReportView : UserControl
         // dataColumn
         // 
         this.dataColumn.DataPropertyName = StringTable.ul(1015234971);
-        this.dataColumn.HeaderText = TextResources.cfz();
+        this.dataColumn.HeaderText = TextResources.DataColumnText();
         this.dataColumn.Name = StringTable.ul(1015238464);
         this.dataColumn.ReadOnly = true;
         this.dataColumn.Width = 60;

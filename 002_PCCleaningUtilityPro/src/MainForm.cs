@@ -150,7 +150,7 @@ public sealed class MainForm : Form
         StartCloseListener();
 
         // Get the icon
-        _trayIcon.Icon = Icon = ImageResources.GetAppIcon();
+        _trayIcon.Icon = Icon = ImageResources.AppIcon();
         SetTrayIconVisible(false);
 
         // Set form icon and texts to original labelname
@@ -265,13 +265,13 @@ public sealed class MainForm : Form
 
         #region Setup GUI
         _optionsPage.ColumnHeader1.Text = _settingsPanel.zeroOptionLabel.Text = _infoPanel.ColumnOneLabel.Text =
-                                         SettingsPage.ColumnOneLabel.Text = TextResources.ColumnOneText();
+                                         SettingsPage.ColumnOneLabel.Text = TextResources.ScanOptionsText();
         _optionsPage.ColumnHeader2.Text = _settingsPanel.oneOptionLabel.Text = _infoPanel.ColumnTwoLabel.Text =
-                                         SettingsPage.ColumnTwoLabel.Text = TextResources.ColumnTwoText();
+                                         SettingsPage.ColumnTwoLabel.Text = TextResources.IgnoreListText();
         _optionsPage.ColumnHeader3.Text = _settingsPanel.twoOptionLabel.Text = _infoPanel.ColumnThreeLabel.Text =
-                                         SettingsPage.ColumnThreeLabel.Text = TextResources.ColumnThreeText();
+                                         SettingsPage.ColumnThreeLabel.Text = TextResources.InformationText();
         _optionsPage.ColumnHeader4.Text = _settingsPanel.threeOptionLabel.Text = _infoPanel.ColumnFourLabel.Text =
-                                         SettingsPage.ColumnFourLabel.Text = TextResources.ColumnFourText();
+                                         SettingsPage.ColumnFourLabel.Text = TextResources.GeneralText();
         #endregion
 
         ApplyBackgrounds();

@@ -59,15 +59,15 @@ public sealed class NewEntryForm : KryptonForm
     {
         targetList = list;
         InitializeComponent();
-        Icon = ImageResources.dgn();
+        Icon = ImageResources.AppIcon();
         typeComboBox.SelectedIndex = 0;
-        okButton.Text = TextResources.cep();
-        cancelButton.Text = TextResources.btk();
-        typeLabel.Text = TextResources.caw();
-        valueLabel.Text = TextResources.cax();
-        cancelButton.Text = TextResources.cat();
-        okButton.Text = TextResources.cav();
-        Text = TextResources.cas();
+        okButton.Text = TextResources.OkText();
+        cancelButton.Text = TextResources.CancelText();
+        typeLabel.Text = TextResources.RegistryHiveLabel();
+        valueLabel.Text = TextResources.RegistryKeyLabel();
+        cancelButton.Text = TextResources.CancelText();
+        okButton.Text = TextResources.OkText();
+        Text = TextResources.AddToIgnoreListText();
         var isEnglish = Mutual.MyCultureInfo() == StringTable.ul(1015260387);
         if (isEnglish)
         {
@@ -75,7 +75,7 @@ public sealed class NewEntryForm : KryptonForm
         }
         else
         {
-            noteLabel.Text = string.Format(TextResources.cau(), LabelSetup.CompanyNameNoSpace);
+            noteLabel.Text = string.Format(TextResources.ExcludeSafeKeysHint(), LabelSetup.CompanyNameNoSpace);
         }
     }
 
@@ -85,7 +85,7 @@ public sealed class NewEntryForm : KryptonForm
         bool exists = ContainsEntry(entry);
         if (exists)
         {
-            KryptonMessageBox.Show(TextResources.car(), LabelSetup.LabelName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            KryptonMessageBox.Show(TextResources.AlreadyIgnoredMessage(), LabelSetup.LabelName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
         else
         {
@@ -138,7 +138,7 @@ public sealed class NewEntryForm : KryptonForm
         this.typeLabel.Size = new Size(88, 20);
         this.typeLabel.StateCommon.ShortText.Color1 = Color.Black;
         this.typeLabel.TabIndex = 0;
-        this.typeLabel.Values.Text = TextResources.caw();
+        this.typeLabel.Values.Text = TextResources.RegistryHiveLabel();
         this.typeComboBox.DropDownWidth = 340;
         this.typeComboBox.Items.AddRange(new object[] { StringTable.ul(1015272386), StringTable.ul(1015272234), StringTable.ul(1015260323), StringTable.ul(1015260507) });
         this.typeComboBox.Location = new Point(12, 51);
@@ -153,7 +153,7 @@ public sealed class NewEntryForm : KryptonForm
         this.valueLabel.Size = new Size(118, 20);
         this.valueLabel.StateCommon.ShortText.Color1 = Color.Black;
         this.valueLabel.TabIndex = 2;
-        this.valueLabel.Values.Text = TextResources.cax();
+        this.valueLabel.Values.Text = TextResources.RegistryKeyLabel();
         this.valueTextBox.Location = new Point(12, 111);
         this.valueTextBox.Name = StringTable.ul(1015260524);
         this.valueTextBox.PaletteMode = PaletteMode.ProfessionalSystem;
@@ -165,7 +165,7 @@ public sealed class NewEntryForm : KryptonForm
         this.noteLabel.Size = new Size(133, 20);
         this.noteLabel.StateCommon.ShortText.Color1 = Color.Black;
         this.noteLabel.TabIndex = 4;
-        this.noteLabel.Values.Text = TextResources.cau();
+        this.noteLabel.Values.Text = TextResources.ExcludeSafeKeysHint();
         this.cancelButton.DialogResult = DialogResult.Cancel;
         this.cancelButton.Location = new Point(246, 178);
         this.cancelButton.Name = StringTable.ul(1015255753);
@@ -228,7 +228,7 @@ public sealed class ExpiryNoticeForm : Form
     public ExpiryNoticeForm(bool expired, string status, double timestamp)
     {
         InitializeComponent();
-        Icon = ImageResources.dgn();
+        Icon = ImageResources.AppIcon();
         bool hasStatus = !string.IsNullOrEmpty(status);
         if (hasStatus)
         {
@@ -236,7 +236,7 @@ public sealed class ExpiryNoticeForm : Form
         }
         else
         {
-            messageLabel.Text = TextResources.cbb();
+            messageLabel.Text = TextResources.KeyNotVerifiedMessage();
         }
     }
 
@@ -246,19 +246,19 @@ public sealed class ExpiryNoticeForm : Form
         string formattedDate = Mutual.ConvertToFormat(date);
         if (status == StringTable.ul(1015260623))
         {
-            messageLabel.Text = string.Format(TextResources.cfa(), formattedDate);
+            messageLabel.Text = string.Format(TextResources.LicenseExpiredMessage(), formattedDate);
         }
         else if (status == StringTable.ul(1015260669))
         {
-            messageLabel.Text = TextResources.cfd();
+            messageLabel.Text = TextResources.KeyBlockedMessage();
         }
         else if (status == StringTable.ul(1015260654) || status == StringTable.ul(1015260547) || status == StringTable.ul(1015260592) || status == StringTable.ul(1015260582))
         {
-            messageLabel.Text = TextResources.cfb();
+            messageLabel.Text = TextResources.KeyNotValidMessage();
         }
         else if (status == StringTable.ul(1015259737) || status == StringTable.ul(1015259725))
         {
-            messageLabel.Text = TextResources.cfc();
+            messageLabel.Text = TextResources.LicenseNotSavedMessage();
         }
     }
 
@@ -298,7 +298,7 @@ public sealed class ExpiryNoticeForm : Form
         this.messageLabel.StateCommon.TextColor = Color.DarkRed;
         this.messageLabel.Text = StringTable.ul(1015259756);
         this.iconPictureBox.BackColor = Color.Transparent;
-        this.iconPictureBox.Image = ImageResources.bdq();
+        this.iconPictureBox.Image = ImageResources.NoticeIcon();
         this.iconPictureBox.Location = new Point(28, 75);
         this.iconPictureBox.Name = StringTable.ul(1015259879);
         this.iconPictureBox.Size = new Size(81, 81);
@@ -307,7 +307,7 @@ public sealed class ExpiryNoticeForm : Form
         this.iconPictureBox.TabStop = false;
         this.AutoScaleDimensions = new SizeF(6f, 13f);
         this.AutoScaleMode = AutoScaleMode.Font;
-        this.BackgroundImage = ImageResources.bcr();
+        this.BackgroundImage = ImageResources.NoticeBackground();
         this.BackgroundImageLayout = ImageLayout.Stretch;
         this.ClientSize = new Size(510, 312);
         this.Controls.Add(iconPictureBox);
@@ -331,30 +331,30 @@ public sealed class ResourceImages
 {
     #region "Public Variables"
 
-    public readonly Image CopiedImage01 = CopyImage(ImageResources.dgl());
-    public readonly Image CopiedImage02 = CopyImage(ImageResources.bcf());
-    public readonly Image CopiedImage03 = CopyImage(ImageResources.bcg());
-    public readonly Image CopiedImage04 = CopyImage(ImageResources.bch());
-    public readonly Image CopiedImage05 = CopyImage(ImageResources.bci());
-    public readonly Image CopiedImage06 = CopyImage(ImageResources.bck());
-    public readonly Image CopiedImage07 = CopyImage(ImageResources.bcl());
-    public readonly Image CopiedImage08 = CopyImage(ImageResources.bcj());
-    public readonly Image CopiedImage09 = CopyImage(ImageResources.bcm());
-    public readonly Image CopiedImage10 = CopyImage(ImageResources.bcn());
-    public readonly Image CopiedImage11 = CopyImage(ImageResources.bco());
-    public readonly Image CopiedImage12 = CopyImage(ImageResources.bcp());
-    public readonly Image CopiedImage13 = CopyImage(ImageResources.dgl());
-    public readonly Image CopiedImage14 = CopyImage(ImageResources.bcf());
-    public readonly Image CopiedImage15 = CopyImage(ImageResources.bcg());
-    public readonly Image CopiedImage16 = CopyImage(ImageResources.bch());
-    public readonly Image CopiedImage17 = CopyImage(ImageResources.bci());
-    public readonly Image CopiedImage18 = CopyImage(ImageResources.bck());
-    public readonly Image CopiedImage19 = CopyImage(ImageResources.bcl());
-    public readonly Image CopiedImage20 = CopyImage(ImageResources.bcj());
-    public readonly Image CopiedImage21 = CopyImage(ImageResources.bcm());
-    public readonly Image CopiedImage22 = CopyImage(ImageResources.bcn());
-    public readonly Image CopiedImage23 = CopyImage(ImageResources.bco());
-    public readonly Image CopiedImage24 = CopyImage(ImageResources.bcp());
+    public readonly Image CopiedImage01 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage02 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage03 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage04 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage05 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage06 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage07 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage08 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage09 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage10 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage11 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage12 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage13 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage14 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage15 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage16 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage17 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage18 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage19 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage20 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage21 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage22 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage23 = CopyImage(ImageResources.PanelBackground());
+    public readonly Image CopiedImage24 = CopyImage(ImageResources.PanelBackground());
 
     #endregion
 

@@ -51,7 +51,7 @@ public static class ProcessHelper
         }
         else
         {
-            System.Windows.Forms.DialogResult result = ShowMessageOnForm(TextResources.ckq(), v);
+            System.Windows.Forms.DialogResult result = ShowMessageOnForm(TextResources.CloseBrowserQuestion(), v);
 
             if (result != System.Windows.Forms.DialogResult.Yes)
             {
@@ -144,7 +144,7 @@ public static class ProcessHelper
         bool hasProcesses = procs.Length > 0;
         if (hasProcesses == true)
         {
-            result = ShowMessageOnForm(string.Format(TextResources.cdr(), browserDisPlayName), v);
+            result = ShowMessageOnForm(string.Format(TextResources.CloseProgramQuestion(), browserDisPlayName), v);
             bool declined = result != System.Windows.Forms.DialogResult.Yes;
             if (declined == true)
             {

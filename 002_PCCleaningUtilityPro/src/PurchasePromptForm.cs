@@ -61,15 +61,15 @@ public sealed class PurchasePromptForm : Form
     {
         this.tag = tag;
         InitializeComponent();
-        Icon = ImageResources.dgn();
-        buyButton.Text = ((!useAlternateCaption) ? TextResources.cca() : TextResources.cfu());
-        laterButton.Text = TextResources.btw();
-        titleLabel.Text = string.Format(TextResources.btt(), Setup.LabelSetup.LabelName);
-        messageLabel.Text = TextResources.bts();
-        featureLabel1.Text = TextResources.btr();
-        featureLabel2.Text = TextResources.btp();
-        featureLabel3.Text = TextResources.btq();
-        highlightLabel.Text = TextResources.bty();
+        Icon = ImageResources.AppIcon();
+        buyButton.Text = ((!useAlternateCaption) ? TextResources.BuyButtonText() : TextResources.RenewText());
+        laterButton.Text = TextResources.LaterText();
+        titleLabel.Text = string.Format(TextResources.ThankYouForUsingFormat(), Setup.LabelSetup.LabelName);
+        messageLabel.Text = TextResources.UpgradeToFullVersionText();
+        featureLabel1.Text = TextResources.FullCleaningFeature();
+        featureLabel2.Text = TextResources.PrivacyProtectionFeature();
+        featureLabel3.Text = TextResources.FreeUpdatesFeature();
+        highlightLabel.Text = TextResources.BuyNowPitch();
         string culture = Setup.Mutual.MyCultureInfo();
         if (culture == StringTable.ul(1015278814) || culture == StringTable.ul(1015278632))
         {
@@ -77,7 +77,7 @@ public sealed class PurchasePromptForm : Form
         }
         if (!canDefer)
         {
-            titleLabel.Text = string.Format(TextResources.btn(), Setup.LabelSetup.LabelName);
+            titleLabel.Text = string.Format(TextResources.TrialEndedFormat(), Setup.LabelSetup.LabelName);
             laterButton.Visible = false;
         }
         SetIsInitialized(false);
@@ -87,7 +87,7 @@ public sealed class PurchasePromptForm : Form
 
     private void ApplyTheme()
     {
-        highlightLabel.StateCommon.TextColor = Themes.fz.bpx;
+        highlightLabel.StateCommon.TextColor = Themes.Current.TitleColor;
     }
 
     private MainForm GetMainForm()
@@ -215,7 +215,7 @@ public sealed class PurchasePromptForm : Form
         messageLabel.Text = StringTable.ul(1015282926);
         messageLabel.TextAlign = ContentAlignment.MiddleCenter;
         logoPictureBox.BackColor = Color.Transparent;
-        logoPictureBox.Image = ImageResources.bdj();
+        logoPictureBox.Image = ImageResources.LogoImage();
         logoPictureBox.Location = new Point(260, 352);
         logoPictureBox.Name = StringTable.ul(1015283019);
         logoPictureBox.Size = new Size(220, 56);
@@ -244,7 +244,7 @@ public sealed class PurchasePromptForm : Form
         featurePanel3.Size = new Size(161, 15);
         featurePanel3.TabIndex = 72;
         featureIcon3.BackColor = Color.Transparent;
-        featureIcon3.Image = ImageResources.bcv();
+        featureIcon3.Image = ImageResources.FeatureCheckIcon();
         featureIcon3.Location = new Point(0, 0);
         featureIcon3.Margin = new Padding(0);
         featureIcon3.Name = StringTable.ul(1015278237);
@@ -273,7 +273,7 @@ public sealed class PurchasePromptForm : Form
         featurePanel2.Size = new Size(212, 15);
         featurePanel2.TabIndex = 72;
         featureIcon2.BackColor = Color.Transparent;
-        featureIcon2.Image = ImageResources.bcv();
+        featureIcon2.Image = ImageResources.FeatureCheckIcon();
         featureIcon2.Location = new Point(0, 0);
         featureIcon2.Margin = new Padding(0);
         featureIcon2.Name = StringTable.ul(1015278259);
@@ -302,7 +302,7 @@ public sealed class PurchasePromptForm : Form
         featurePanel1.Size = new Size(176, 15);
         featurePanel1.TabIndex = 72;
         featureIcon1.BackColor = Color.Transparent;
-        featureIcon1.Image = ImageResources.bcv();
+        featureIcon1.Image = ImageResources.FeatureCheckIcon();
         featureIcon1.Location = new Point(0, 0);
         featureIcon1.Margin = new Padding(0);
         featureIcon1.Name = StringTable.ul(1015278319);
@@ -322,24 +322,24 @@ public sealed class PurchasePromptForm : Form
         featureLabel1.Text = StringTable.ul(1015282301);
         buyButton.BackColor = Color.Transparent;
         buyButton.Font = new Font(StringTable.ul(1015269184), 11f, FontStyle.Bold, GraphicsUnit.Point, 204);
-        buyButton.yw(false);
+        buyButton.SetDrawFocusRectangle(false);
         buyButton.Location = new Point(262, 288);
         buyButton.Name = StringTable.ul(1015282177);
-        buyButton.yx(false);
+        buyButton.SetDrawBorder(false);
         buyButton.Size = new Size(130, 30);
         buyButton.TabIndex = 64;
-        buyButton.yw(Color.White);
-        buyButton.yw(new EventHandler(BuyButton_Click));
+        buyButton.SetTextColor(Color.White);
+        buyButton.AddClickHandler(new EventHandler(BuyButton_Click));
         laterButton.BackColor = Color.Transparent;
         laterButton.Font = new Font(StringTable.ul(1015269184), 11f, FontStyle.Bold, GraphicsUnit.Point, 238);
-        laterButton.wn(false);
+        laterButton.SetDrawFocusRectangle(false);
         laterButton.Location = new Point(108, 288);
         laterButton.Name = StringTable.ul(1015282224);
-        laterButton.wo(false);
+        laterButton.SetDrawBorder(false);
         laterButton.Size = new Size(130, 30);
         laterButton.TabIndex = 63;
-        laterButton.wn(Color.White);
-        laterButton.wn(new EventHandler(LaterButton_Click));
+        laterButton.SetTextColor(Color.White);
+        laterButton.AddClickHandler(new EventHandler(LaterButton_Click));
         featureTable.BackColor = Color.Transparent;
         featureTable.ColumnCount = 3;
         featureTable.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20f));
@@ -366,7 +366,7 @@ public sealed class PurchasePromptForm : Form
         featureList.TabIndex = 76;
         AutoScaleDimensions = new SizeF(6f, 13f);
         AutoScaleMode = AutoScaleMode.Font;
-        BackgroundImage = ImageResources.bdi();
+        BackgroundImage = ImageResources.PromptBackground();
         BackgroundImageLayout = ImageLayout.Stretch;
         ClientSize = new Size(500, 414);
         Controls.Add(featureTable);

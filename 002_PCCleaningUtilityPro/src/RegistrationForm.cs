@@ -47,7 +47,7 @@ public sealed class RegistrationForm : Form
 
 		if (isOffer)
 		{
-			this.buyButton.Text = TextResources.OfferButtonText();
+			this.buyButton.Text = TextResources.RenewText();
 		}
 		else
 		{
@@ -529,10 +529,10 @@ public sealed class RegistrationForm : Form
 		this.clipboardTimer.Tick += new EventHandler(this.OnClipboardTimerTick);
 		this.buyButton.BackColor = Color.Transparent;
 		this.buyButton.Font = new Font(StringTable.Get(1015269184), 13f, FontStyle.Bold, GraphicsUnit.Point, 204);
-		this.buyButton.SetHighlighted(false);
+		this.buyButton.SetDrawFocusRectangle(false);
 		this.buyButton.Location = new Point(258, 249);
 		this.buyButton.Name = StringTable.Get(1015234941);
-		this.buyButton.SetShowBorder(false);
+		this.buyButton.SetDrawBorder(false);
 		this.buyButton.Size = new Size(191, 40);
 		this.buyButton.TabIndex = 16;
 		this.buyButton.SetTextColor(Color.White);

@@ -75,7 +75,7 @@ public sealed class RegistryStartupScanner : AppState
 
     public override string DisplayName()
     {
-        string displayName = TextResources.cfk();
+        string displayName = TextResources.RecentDocumentsText();
         return displayName;
     }
 
@@ -119,7 +119,7 @@ public sealed class RegistryStartupScanner : AppState
                     foundHandler.Invoke(fileName);
                     if (!Mutual.FileExists(fileName, GetExclusionList(), GetScanRemovableMedia()))
                     {
-                        suspiciousHandler.Invoke(TextResources.bru(), registryKey.Name,
+                        suspiciousHandler.Invoke(TextResources.MissingFileReferenceText(), registryKey.Name,
                             fileName, CleanCategory.System);
                     }
                 }
@@ -211,7 +211,7 @@ public sealed class RegistryStartupScanner : AppState
             foundHandler.Invoke(registryFilePath);
             if (string.IsNullOrEmpty(text))
             {
-                suspiciousHandler.Invoke(TextResources.brx(), rk.ToString(), fileName,
+                suspiciousHandler.Invoke(TextResources.InvalidEntryText(), rk.ToString(), fileName,
                     CleanCategory.System);
 
                 continue;
@@ -221,7 +221,7 @@ public sealed class RegistryStartupScanner : AppState
                 !Mutual.ResolveShortcut(registryFilePath, ref targetPath, ref arguments, GetExclusionList(),
                     GetScanRemovableMedia()))
             {
-                suspiciousHandler.Invoke(TextResources.bru(), rk.ToString(),
+                suspiciousHandler.Invoke(TextResources.MissingFileReferenceText(), rk.ToString(),
                     fileName, CleanCategory.System);
             }
         }

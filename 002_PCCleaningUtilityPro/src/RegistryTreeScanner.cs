@@ -74,7 +74,7 @@ public sealed class RegistryTreeScanner : AppState
 
 	public override string Title()
 	{
-		string text = TextResources.ckp();
+		string text = TextResources.SoundEventsText();
 		return text;
 	}
 
@@ -137,7 +137,7 @@ public sealed class RegistryTreeScanner : AppState
 								{
 									if (!Mutual.FileExists(fileName, GetExclusionList(), GetScanRemovableMedia()))
 									{
-										this.suspiciousEntry(TextResources.bru(), registryKey.Name, StringTable.ul(1015278648), CleanCategory.System);
+										this.suspiciousEntry(TextResources.MissingFileReferenceText(), registryKey.Name, StringTable.ul(1015278648), CleanCategory.System);
 									}
 								}
 							}

@@ -97,8 +97,8 @@ public sealed class ScanPanel : UserControl
 
         lblInformation.Text = string.Empty;
 
-        FooterLabel.Text = TextResources.LabelFooter;
-        HelpLink.Text = TextResources.LinkHelp;
+        FooterLabel.Text = TextResources.CopyrightText();
+        HelpLink.Text = TextResources.HelpText();
     }
 
     /// <summary>
@@ -801,7 +801,7 @@ public sealed class ScanPanel : UserControl
         this.FooterLabel.StateCommon.ShortText.Color1 = Color.White;
         this.FooterLabel.StateCommon.ShortText.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
         this.FooterLabel.TabIndex = 110;
-        this.FooterLabel.Values.Text = TextResources.LabelFooter;
+        this.FooterLabel.Values.Text = TextResources.CopyrightText();
         // 
         // pictureBox2
         // 
@@ -827,7 +827,7 @@ public sealed class ScanPanel : UserControl
         this.HelpLink.StateCommon.ShortText.Color1 = Color.White;
         this.HelpLink.StateCommon.ShortText.Color2 = Color.White;
         this.HelpLink.TabIndex = 121;
-        this.HelpLink.Values.Text = TextResources.LinkHelp;
+        this.HelpLink.Values.Text = TextResources.HelpText();
         this.HelpLink.LinkClicked += new EventHandler(this.HelpLink_LinkClicked);
         // 
         // HeaderLabel
@@ -885,7 +885,7 @@ public sealed class ScanPanel : UserControl
         // ScanPanel
         // 
         this.AutoScaleMode = AutoScaleMode.None;
-        this.BackgroundImage = ImageResources.Background;
+        this.BackgroundImage = ImageResources.PanelBackground();
         this.Controls.Add(this.lblWipeFreeSpace);
         this.Controls.Add(this.SubtitleLabel);
         this.Controls.Add(this.HeaderLabel);

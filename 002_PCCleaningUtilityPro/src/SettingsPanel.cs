@@ -20,15 +20,15 @@ using Setup;
        btnRemove.Text = TextResources.RemoveButtonText();
        btnAdd.Text = TextResources.AddButtonText();
        lblIncludeFolders.Text = TextResources.ExclusionsHeaderText();
-       zeroOptionLabel.Text = TextResources.ZeroOptionText();
-       threeOptionLabel.Text = TextResources.ThreeOptionText();
-       twoOptionLabel.Text = TextResources.TwoOptionText();
-       oneOptionLabel.Text = TextResources.OneOptionText();
-       footerLabel.Text = TextResources.FooterText();
+       zeroOptionLabel.Text = TextResources.ScanOptionsText();
+       threeOptionLabel.Text = TextResources.GeneralText();
+       twoOptionLabel.Text = TextResources.InformationText();
+       oneOptionLabel.Text = TextResources.IgnoreListText();
+       footerLabel.Text = TextResources.CopyrightText();
        chkScanRemovable.Text = TextResources.ScanRemovableMediaText();
        chkSkipEmpty.Text    = TextResources.SkipEmptyText();
-       websiteLink.Text     = TextResources.WebsiteLinkText();
-       lbloptions.Text      = TextResources.OptionsTitleText();
+       websiteLink.Text     = TextResources.HelpText();
+       lbloptions.Text      = TextResources.OptionsText();
        btnClearAll.ButtonColor = Color.White;
        btnRemove.ButtonColor = Color.White;
        btnAdd.ButtonColor   = Color.White;
@@ -126,7 +126,7 @@ using Setup;
         string csMess;
         if (Setup.Mutual.MyCultureInfo() == "ru-RU" || Setup.Mutual.MyCultureInfo() == "uk-UA")
         {
-          csMess = TextResources.SelectEntryMessageRu();
+          csMess = TextResources.SelectEntryMessage();
           confirmDialog = new ConfirmDialog(csMess, GetMenuController(), false);
           confirmDialog.ShowDialog();
         }
@@ -143,7 +143,7 @@ using Setup;
         string question = string.Empty;
         if (Setup.Mutual.MyCultureInfo() == "ru-RU" || Setup.Mutual.MyCultureInfo() == "uk-UA")
         {
-          question = TextResources.RemoveEntryQuestionRu();
+          question = TextResources.RemoveEntryQuestion();
         }
         else
         {
@@ -367,7 +367,7 @@ using Setup;
       this.footerLabel.StateCommon.ShortText.Color1 = System.Drawing.Color.White;
       this.footerLabel.StateCommon.ShortText.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
       this.footerLabel.TabIndex = 109;
-      this.footerLabel.Values.Text = TextResources.FooterText();
+      this.footerLabel.Values.Text = TextResources.CopyrightText();
       // 
       // chkScanRemovable
       // 
@@ -437,7 +437,7 @@ using Setup;
       this.websiteLink.StateCommon.ShortText.Color1 = System.Drawing.Color.White;
       this.websiteLink.StateCommon.ShortText.Color2 = System.Drawing.Color.White;
       this.websiteLink.TabIndex = 121;
-      this.websiteLink.Values.Text = TextResources.WebsiteLinkText();
+      this.websiteLink.Values.Text = TextResources.HelpText();
       this.websiteLink.LinkClicked += new EventHandler(this.Clicked_WebsiteLink);
       // 
       // lbloptions

@@ -75,7 +75,7 @@ public sealed class StartupValueScanner : AppState
 
 	public override string Title()
 	{
-		string text = TextResources.cko();
+		string text = TextResources.HelpFilesText();
 		return text;
 	}
 
@@ -119,7 +119,7 @@ public sealed class StartupValueScanner : AppState
 				this.valueScanned(text2);
 				if (!TargetExists(text, text2))
 				{
-					this.suspiciousValue(TextResources.bru(), key.ToString(), text, CleanCategory.System);
+					this.suspiciousValue(TextResources.MissingFileReferenceText(), key.ToString(), text, CleanCategory.System);
 				}
 			}
 		}

@@ -78,8 +78,8 @@ public sealed partial class SystemInfoDialog : Form
 		InitializeComponent();
 		SetHost(mainWindow);
 		this.Owner = GetHost();
-		this.Icon = ImageResources.GetAppIcon();
-		this.label.Text = string.Format(TextResources.FilesCleaned(), numFiles);
+		this.Icon = ImageResources.AppIcon();
+		this.label.Text = string.Format(TextResources.GetProblemsCountFormat(), numFiles);
 		this.label.StateCommon.TextColor = Themes.Current.TitleColor;
 		this.kryptonWrapLabel_Header.Text = TextResources.SystemInfoTitle();
 		this.kryptonWrapLabel_CleanLabel.Text = TextResources.CleanUp();
@@ -87,12 +87,12 @@ public sealed partial class SystemInfoDialog : Form
 		this.modelLabel.Text = GetHost().LabelConfig.Model;
 		this.osLabel.Text = string.Format(StringTable.ul(1015278010), GetHost().LabelConfig.NameOs,
 			Setup.Mutual.Is64BitOS ? StringTable.ul(1015279776) : StringTable.ul(1015279797));
-		this.l_HH2.Text = TextResources.Hours();
-		this.l_WDays2.Text = TextResources.WeekDays();
-		this.l_MDays2.Text = TextResources.MonthDays();
-		this.l_TimeRemaining2.Text = TextResources.TimeRemaining();
-		this.l_PercentageCompletion1.Text = TextResources.Percentage();
-		string specialText = string.Format(TextResources.SpecialText(), Setup.LabelSetup.LabelName);
+		this.l_HH2.Text = TextResources.FreeSpaceText();
+		this.l_WDays2.Text = TextResources.TemporaryFilesText();
+		this.l_MDays2.Text = TextResources.WindowsLogsAndCachesText();
+		this.l_TimeRemaining2.Text = TextResources.RecycleBinText();
+		this.l_PercentageCompletion1.Text = TextResources.SystemText();
+		string specialText = string.Format(TextResources.FullVersionOfferFormat(), Setup.LabelSetup.LabelName);
 		string lefText, midText, rigText;
 		ExtractPartsOfSpecialText(specialText, out lefText, out midText, out rigText);
 		this.kryptonWrapLabel_Message.Text = string.Format(StringTable.ul(1015264953), lefText, midText, Environment.NewLine);
@@ -101,7 +101,7 @@ public sealed partial class SystemInfoDialog : Form
 		this.button_Clean.Text = TextResources.CleanUp();
 		long free = (Setup.Mutual.DriveSize() / 1024 / 1024 / 1024);
 		this.driveSizeLabel.Text = string.Format(StringTable.ul(1015259776), free);
-		this.driveCaptionLabel.Text = TextResources.FreeCapacity();
+		this.driveCaptionLabel.Text = TextResources.DriveCaption();
 		//
 		var currentCulture = Setup.Mutual.MyCultureInfo();
 		if (currentCulture == StringTable.ul(1015255720))

@@ -74,7 +74,7 @@ public sealed class UninstallKeyScanner : AppState
 
 	public override string Title()
 	{
-		string text = TextResources.brz();
+		string text = TextResources.InstalledProgramsText();
 		return text;
 	}
 
@@ -122,7 +122,7 @@ public sealed class UninstallKeyScanner : AppState
 				{
 					if (IsEmptyKey(key.OpenSubKey(text, true)))
 					{
-						this.suspiciousKey(TextResources.bsa(), key.Name + StringTable.ul(1015273311) + text, string.Empty, CleanCategory.System);
+						this.suspiciousKey(TextResources.EmptyUninstallEntryText(), key.Name + StringTable.ul(1015273311) + text, string.Empty, CleanCategory.System);
 					}
 				}
 			}

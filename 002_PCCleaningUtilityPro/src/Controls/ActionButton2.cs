@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 
 public class ActionButton2 : OwnerDrawButton
@@ -24,9 +23,4 @@ public class ActionButton2 : OwnerDrawButton
         get { return ForeColor; }
         set { ForeColor = value; }
     }
-
-    public void xk(bool value) { IsBackgroundImageEnable = value; }
-    public void xl(bool value) { IsBackgroundImageSelect = value; }
-    public void xk(Color color) { ButtonColor = color; }
-    public void xk(EventHandler handler) { AddClickHandler(handler); }
 }

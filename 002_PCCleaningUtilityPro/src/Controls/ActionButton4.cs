@@ -70,5 +70,4 @@ public class ActionButton4 : OwnerDrawButton
     public void SetHoverColor(Color color) { ButtonBackColorOver = color; }
     public void SetBorderSize(int size) { ButtonBorderWidth = size; }
     public void SetBorderRadius(int value) { ButtonRadius = value; }
-    public void zl(bool value) { SetActive(value); }
 }

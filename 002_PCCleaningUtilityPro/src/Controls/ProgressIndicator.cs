@@ -22,29 +22,29 @@ public class ProgressIndicator : Control
         set { commonText = value; Invalidate(); }
     }
 
-    public void ih(int min)
+    public void SetMinimum(int min)
     {
         minimum = min;
         Invalidate();
     }
 
-    public int ii()
+    public int GetMaximum()
     {
         return maximum;
     }
 
-    public void ii(int max)
+    public void SetMaximum(int max)
     {
         maximum = max;
         Invalidate();
     }
 
-    public int ij()
+    public int GetValue()
     {
         return value;
     }
 
-    public void ij(int newValue)
+    public void SetValue(int newValue)
     {
         value = newValue;
         Invalidate();

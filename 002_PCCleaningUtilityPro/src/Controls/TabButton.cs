@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 
 public class TabButton : OwnerDrawButton
@@ -8,7 +7,4 @@ public class TabButton : OwnerDrawButton
         drawBorder = false;
         drawFocus = false;
     }
-
-    public void zz(Color color) { SetTextColor(color); }
-    public void zz(EventHandler handler) { AddClickHandler(handler); }
 }

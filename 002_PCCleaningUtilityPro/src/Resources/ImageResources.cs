@@ -24,9 +24,7 @@ public static class ImageResources
 
     #region "Icons and Sounds"
 
-    public static Icon dgn() { return (Icon)Cached(() => Icon.FromHandle(Fill(32, 32, IconColor, 0).GetHicon())); }
-    public static Icon AppIcon() { return dgn(); }
-    public static Icon GetAppIcon() { return dgn(); }
+    public static Icon AppIcon() { return (Icon)Cached(() => Icon.FromHandle(Fill(32, 32, IconColor, 0).GetHicon())); }
 
     public static Stream ScanCompleteSound()
     {
@@ -62,33 +60,20 @@ public static class ImageResources
 
     #region "Page Backgrounds"
 
-    public static Image dgl() { return Page(); }
-    public static Image bcf() { return Page(); }
-    public static Image bcg() { return Page(); }
-    public static Image bch() { return Page(); }
-    public static Image bci() { return Page(); }
-    public static Image bck() { return Page(); }
-    public static Image bcl() { return Page(); }
-    public static Image bcj() { return Page(); }
-    public static Image bcm() { return Page(); }
-    public static Image bcn() { return Page(); }
-    public static Image bco() { return Page(); }
-    public static Image bcp() { return Page(); }
-    public static Image PanelBackground() { return dgl(); }
-    public static Image Background { get { return bcg(); } }
+    public static Image PanelBackground() { return Page(); }
 
     #endregion
 
     #region "Dialog Backgrounds"
 
     public static Image AboutBackground() { return Blank(750, 450, DialogColor, 30); }
-    public static Image GetBackground() { return Blank(750, 450, DialogColor, 30); }
-    public static Image ReportError() { return Blank(750, 450, DialogColor, 30); }
+    public static Image AbandonedFormBackground() { return Blank(750, 450, DialogColor, 30); }
+    public static Image InfoDialogBackground() { return Blank(750, 450, DialogColor, 30); }
     public static Image RegistrationBackground() { return Dialog(473, 391, new Rectangle(451, 8, 12, 12)); }
-    public static Image bdi() { return Dialog(500, 414, new Rectangle(478, 9, 12, 12)); }
-    public static Image bet() { return Blank(500, 414, DialogColor, 30); }
-    public static Image bcr() { return Dialog(510, 312, new Rectangle(487, 9, 11, 11)); }
-    public static Image bfs() { return Blank(380, 190, DialogColor, 30); }
+    public static Image PromptBackground() { return Dialog(500, 414, new Rectangle(478, 9, 12, 12)); }
+    public static Image ActivationBackground() { return Blank(500, 414, DialogColor, 30); }
+    public static Image NoticeBackground() { return Dialog(510, 312, new Rectangle(487, 9, 11, 11)); }
+    public static Image MessageBoxBackground() { return Blank(380, 190, DialogColor, 30); }
 
     #endregion
 
@@ -98,50 +83,50 @@ public static class ImageResources
     public static Image bfm() { return Blank(16, 16, Color.DarkSeaGreen); }
     public static Image bfn() { return Blank(16, 16, OffColor); }
     public static Image bfo() { return Blank(16, 16, Color.Gainsboro); }
-    public static Image bfb() { return Blank(16, 16, OkColor); }
-    public static Image bfc() { return Blank(16, 16, Color.DarkSeaGreen); }
-    public static Image bfd() { return Blank(16, 16, OffColor); }
-    public static Image bfe() { return Blank(16, 16, Color.Gainsboro); }
+    public static Image EnableCheckBoxOn() { return Blank(16, 16, OkColor); }
+    public static Image EnableCheckBoxOnDisabled() { return Blank(16, 16, Color.DarkSeaGreen); }
+    public static Image EnableCheckBoxOff() { return Blank(16, 16, OffColor); }
+    public static Image EnableCheckBoxOffDisabled() { return Blank(16, 16, Color.Gainsboro); }
     public static Image CheckBoxOn() { return bfl(); }
     public static Image CheckBoxOff() { return bfn(); }
-    public static Image bfp() { return Blank(46, 70, OffColor); }
-    public static Image bfq() { return Blank(46, 70, OkColor); }
-    public static Image bdt() { return Blank(90, 25, OkColor); }
-    public static Image bdu() { return Blank(90, 25, Color.ForestGreen); }
-    public static Image bds() { return Blank(90, 25, Color.LimeGreen); }
-    public static Image ber() { return Blank(90, 25, Color.Gray); }
-    public static Image bes() { return Blank(90, 25, Color.DimGray); }
-    public static Image beq() { return Blank(90, 25, Color.DarkGray); }
+    public static Image SoundButtonOff() { return Blank(46, 70, OffColor); }
+    public static Image SoundButtonOn() { return Blank(46, 70, OkColor); }
+    public static Image AcceptButtonNormal() { return Blank(90, 25, OkColor); }
+    public static Image AcceptButtonPressed() { return Blank(90, 25, Color.ForestGreen); }
+    public static Image AcceptButtonTracking() { return Blank(90, 25, Color.LimeGreen); }
+    public static Image DeclineButtonNormal() { return Blank(90, 25, Color.Gray); }
+    public static Image DeclineButtonPressed() { return Blank(90, 25, Color.DimGray); }
+    public static Image DeclineButtonTracking() { return Blank(90, 25, Color.DarkGray); }
 
     #endregion
 
     #region "Pictures"
 
-    public static Image bct() { return Blank(16, 16, WarnColor); }
+    public static Image WarningMark() { return Blank(16, 16, WarnColor); }
     public static Image GetCleanupImage() { return Blank(16, 16, OkColor); }
     public static Image GetCleanImage() { return Blank(32, 32, OkColor); }
-    public static Image bcq() { return Blank(20, 20, WarnColor); }
-    public static Image bcv() { return Blank(15, 15, OkColor); }
-    public static Image bda() { return Blank(16, 16, IconColor); }
-    public static Image bdc() { return Blank(16, 16, OkColor); }
-    public static Image bdd() { return Blank(16, 16, OffColor); }
-    public static Image bdj() { return Blank(220, 56, IconColor); }
-    public static Image bdq() { return Blank(81, 81, IconColor); }
-    public static Image bec() { return Blank(15, 15, IconColor); }
-    public static Image bed() { return Blank(50, 50, IconColor); }
-    public static Image bee() { return Blank(50, 50, IconColor); }
-    public static Image bef() { return Blank(50, 50, IconColor); }
-    public static Image beg() { return Blank(50, 50, IconColor); }
-    public static Image beh() { return Blank(50, 50, IconColor); }
-    public static Image bew() { return Blank(60, 60, IconColor); }
-    public static Image bex() { return Blank(60, 60, IconColor); }
-    public static Image bey() { return Blank(60, 60, IconColor); }
-    public static Image bez() { return Blank(60, 60, IconColor); }
-    public static Image bfa() { return Blank(60, 60, WarnColor); }
-    public static Image bfg() { return Blank(45, 45, IconColor); }
-    public static Image bfh() { return Blank(45, 45, IconColor); }
-    public static Image bfi() { return Blank(45, 45, IconColor); }
-    public static Image bft() { return Blank(25, 25, IconColor); }
+    public static Image StepWarningIcon() { return Blank(20, 20, WarnColor); }
+    public static Image FeatureCheckIcon() { return Blank(15, 15, OkColor); }
+    public static Image ReportRowIcon() { return Blank(16, 16, IconColor); }
+    public static Image StepDoneIcon() { return Blank(16, 16, OkColor); }
+    public static Image StepPendingIcon() { return Blank(16, 16, OffColor); }
+    public static Image LogoImage() { return Blank(220, 56, IconColor); }
+    public static Image NoticeIcon() { return Blank(81, 81, IconColor); }
+    public static Image HelpIcon() { return Blank(15, 15, IconColor); }
+    public static Image WindowsGroupIcon() { return Blank(50, 50, IconColor); }
+    public static Image RecycleGroupIcon() { return Blank(50, 50, IconColor); }
+    public static Image SystemGroupIcon() { return Blank(50, 50, IconColor); }
+    public static Image TemporaryGroupIcon() { return Blank(50, 50, IconColor); }
+    public static Image CookiesGroupIcon() { return Blank(50, 50, IconColor); }
+    public static Image CleanupIconC() { return Blank(60, 60, IconColor); }
+    public static Image CleanupIconD() { return Blank(60, 60, IconColor); }
+    public static Image CleanupIconA() { return Blank(60, 60, IconColor); }
+    public static Image CleanupIconB() { return Blank(60, 60, IconColor); }
+    public static Image CleanupWarningIcon() { return Blank(60, 60, WarnColor); }
+    public static Image OptionsTopIcon() { return Blank(45, 45, IconColor); }
+    public static Image OptionsMiddleIcon() { return Blank(45, 45, IconColor); }
+    public static Image OptionsBottomIcon() { return Blank(45, 45, IconColor); }
+    public static Image MessageBoxIcon() { return Blank(25, 25, IconColor); }
     public static Image Shredding { get { return Blank(180, 235, IconColor); } }
     public static Image InfoImage() { return Blank(16, 16, IconColor); }
     public static Image CalendarImage() { return Blank(22, 22, IconColor); }

@@ -5,7 +5,7 @@ public static class ResourceLoader
 {
     public static void Preload()
     {
-        ImageResources.dgl();
-        ImageResources.dgn();
+        ImageResources.PanelBackground();
+        ImageResources.AppIcon();
     }
 }

@@ -17,7 +17,7 @@ public sealed class AboutDialog : Form
     public AboutDialog()
     {
         InitializeComponent();
-        Icon = ImageResources.dgn();
+        Icon = ImageResources.AppIcon();
         Text = TextResources.AboutText();
         titleLabel.Text = LabelSetup.LabelName;
         versionLabel.Text = string.Format("Version {0}", Mutual.VersionString);
@@ -82,7 +82,7 @@ public sealed class AboutDialog : Form
         this.licenceLabel.TextAlign = ContentAlignment.MiddleCenter;
         this.AutoScaleDimensions = new SizeF(6f, 13f);
         this.AutoScaleMode = AutoScaleMode.Font;
-        this.BackgroundImage = ImageResources.bcr();
+        this.BackgroundImage = ImageResources.NoticeBackground();
         this.BackgroundImageLayout = ImageLayout.Stretch;
         this.ClientSize = new Size(510, 312);
         this.Controls.Add(licenceLabel);

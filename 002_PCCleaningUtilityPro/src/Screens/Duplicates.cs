@@ -45,15 +45,15 @@ namespace BRIVOTO
         {
             InitializeComponent();
 
-            lbTitle.Text = TextResources.bth();
-            btnStartup.Text = TextResources.cjs();
-            btnDuplicates.Text = TextResources.bth();
-            btnRestore.Text = TextResources.bti();
-            btnDelete.Text = TextResources.byz();
+            lbTitle.Text = TextResources.DuplicateFilesText();
+            btnStartup.Text = TextResources.StartupManagerText();
+            btnDuplicates.Text = TextResources.DuplicateFilesText();
+            btnRestore.Text = TextResources.RestorePointsText();
+            btnDelete.Text = TextResources.DeleteText();
             btnFolder.Text = "Folder...";
             lbFolder.Text = string.Empty;
-            lbVer.Text = TextResources.cdz();
-            lnHelp.Text = TextResources.brj();
+            lbVer.Text = TextResources.CopyrightText();
+            lnHelp.Text = TextResources.HelpText();
         }
 
         public Duplicates(KryptonWrapLabel lbl1, KryptonWrapLabel lbl2, KryptonWrapLabel lbl3, KryptonWrapLabel lbl4,
@@ -239,7 +239,7 @@ namespace BRIVOTO
             }
 
             string message = string.Format(StringTable.ul(1015269007), string.Format("Duplicate files to delete: {0}", records.Count),
-              Environment.NewLine, TextResources.bsm());
+              Environment.NewLine, TextResources.ContinueQuestion());
             if (new ChoiceDialog(message, BaseFrm, true, false).ShowDialog() != DialogResult.Yes)
             {
                 return;
@@ -340,12 +340,12 @@ namespace BRIVOTO
             this.lbVer.StateCommon.ShortText.Color1 = Color.White;
             this.lbVer.StateCommon.ShortText.Font = new Font(StringTable.ul(1015269184), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
             this.lbVer.TabIndex = 108;
-            this.lbVer.Values.Text = TextResources.cdz();
+            this.lbVer.Values.Text = TextResources.CopyrightText();
             //
             // pbHelp
             //
             this.pbHelp.BackColor = Color.Transparent;
-            this.pbHelp.Image = ImageResources.bec();
+            this.pbHelp.Image = ImageResources.HelpIcon();
             this.pbHelp.Location = new Point(813, 538);
             this.pbHelp.Margin = new Padding(0);
             this.pbHelp.Name = StringTable.ul(1015278325);
@@ -367,7 +367,7 @@ namespace BRIVOTO
             this.lnHelp.StateCommon.ShortText.Color1 = Color.White;
             this.lnHelp.StateCommon.ShortText.Color2 = Color.White;
             this.lnHelp.TabIndex = 121;
-            this.lnHelp.Values.Text = TextResources.brj();
+            this.lnHelp.Values.Text = TextResources.HelpText();
             this.lnHelp.LinkClicked += new EventHandler(this.lnHelp_LinkClicked);
             //
             // lbPhone
@@ -407,19 +407,19 @@ namespace BRIVOTO
             //
             this.btnStartup.BackColor = Color.Transparent;
             this.btnStartup.BackgroundImageLayout = ImageLayout.Stretch;
-            this.btnStartup.zz(Color.White);
+            this.btnStartup.SetTextColor(Color.White);
             this.btnStartup.Cursor = Cursors.Hand;
             this.btnStartup.Location = new Point(423, 87);
             this.btnStartup.Name = "btnStartup";
             this.btnStartup.Size = new Size(152, 27);
             this.btnStartup.TabIndex = 157;
-            this.btnStartup.zz(new EventHandler(this.btnStartup_Click));
+            this.btnStartup.AddClickHandler(new EventHandler(this.btnStartup_Click));
             //
             // btnDuplicates
             //
             this.btnDuplicates.BackColor = Color.Transparent;
             this.btnDuplicates.BackgroundImageLayout = ImageLayout.Stretch;
-            this.btnDuplicates.zz(Color.White);
+            this.btnDuplicates.SetTextColor(Color.White);
             this.btnDuplicates.Cursor = Cursors.Hand;
             this.btnDuplicates.Location = new Point(579, 87);
             this.btnDuplicates.Name = "btnDuplicates";
@@ -430,13 +430,13 @@ namespace BRIVOTO
             //
             this.btnRestore.BackColor = Color.Transparent;
             this.btnRestore.BackgroundImageLayout = ImageLayout.Stretch;
-            this.btnRestore.zz(Color.White);
+            this.btnRestore.SetTextColor(Color.White);
             this.btnRestore.Cursor = Cursors.Hand;
             this.btnRestore.Location = new Point(735, 87);
             this.btnRestore.Name = "btnRestore";
             this.btnRestore.Size = new Size(152, 27);
             this.btnRestore.TabIndex = 159;
-            this.btnRestore.zz(new EventHandler(this.btnRestore_Click));
+            this.btnRestore.AddClickHandler(new EventHandler(this.btnRestore_Click));
             //
             // lbFolder
             //
@@ -455,14 +455,14 @@ namespace BRIVOTO
             //
             this.btnFolder.BackColor = Color.Transparent;
             this.btnFolder.Font = new Font(StringTable.ul(1015269184), 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(204)));
-            this.btnFolder.yw(false);
+            this.btnFolder.SetDrawFocusRectangle(false);
             this.btnFolder.Location = new Point(252, 480);
             this.btnFolder.Name = "btnFolder";
-            this.btnFolder.yx(false);
+            this.btnFolder.SetDrawBorder(false);
             this.btnFolder.Size = new Size(124, 30);
             this.btnFolder.TabIndex = 312;
-            this.btnFolder.yw(Color.White);
-            this.btnFolder.yw(new EventHandler(this.btnFolder_Click));
+            this.btnFolder.SetTextColor(Color.White);
+            this.btnFolder.AddClickHandler(new EventHandler(this.btnFolder_Click));
             //
             // lvFiles
             //
@@ -510,14 +510,14 @@ namespace BRIVOTO
             //
             this.btnDelete.BackColor = Color.Transparent;
             this.btnDelete.Font = new Font(StringTable.ul(1015269184), 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(204)));
-            this.btnDelete.yw(false);
+            this.btnDelete.SetDrawFocusRectangle(false);
             this.btnDelete.Location = new Point(751, 480);
             this.btnDelete.Name = "btnDelete";
-            this.btnDelete.yx(false);
+            this.btnDelete.SetDrawBorder(false);
             this.btnDelete.Size = new Size(124, 30);
             this.btnDelete.TabIndex = 129;
-            this.btnDelete.yw(Color.White);
-            this.btnDelete.yw(new EventHandler(this.btnDelete_Click));
+            this.btnDelete.SetTextColor(Color.White);
+            this.btnDelete.AddClickHandler(new EventHandler(this.btnDelete_Click));
             //
             // slimBg
             //
@@ -528,7 +528,7 @@ namespace BRIVOTO
             // Duplicates
             //
             this.AutoScaleMode = AutoScaleMode.None;
-            this.BackgroundImage = ImageResources.bck();
+            this.BackgroundImage = ImageResources.PanelBackground();
             this.Controls.Add(this.lbToolkitText);
             this.Controls.Add(this.btnDelete);
             this.Controls.Add(this.lvFiles);

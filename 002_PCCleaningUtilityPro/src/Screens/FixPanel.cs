@@ -28,10 +28,10 @@ public sealed class FixPanel : UserControl
     {
         InitializeComponent();
 
-        headingLabel.Text = TextResources.bun();
+        headingLabel.Text = TextResources.CleaningCompleteText();
         resultLabel.Text = string.Empty;
-        FooterLabel.Text = TextResources.cdz();
-        HelpLink.Text = TextResources.brj();
+        FooterLabel.Text = TextResources.CopyrightText();
+        HelpLink.Text = TextResources.HelpText();
     }
 
     public FixPanel(KryptonWrapLabel lbl1, KryptonWrapLabel lbl2, KryptonWrapLabel lbl3, KryptonWrapLabel lbl4,
@@ -193,7 +193,7 @@ public sealed class FixPanel : UserControl
         // helpIcon
         // 
         this.helpIcon.BackColor = Color.Transparent;
-        this.helpIcon.Image = ImageResources.bec();
+        this.helpIcon.Image = ImageResources.HelpIcon();
         this.helpIcon.Location = new Point(813, 538);
         this.helpIcon.Margin = new Padding(0);
         this.helpIcon.Name = StringTable.ul(1015278325);
@@ -215,7 +215,7 @@ public sealed class FixPanel : UserControl
         this.HelpLink.StateCommon.ShortText.Color1 = Color.White;
         this.HelpLink.StateCommon.ShortText.Color2 = Color.White;
         this.HelpLink.TabIndex = 121;
-        this.HelpLink.Values.Text = TextResources.brj();
+        this.HelpLink.Values.Text = TextResources.HelpText();
         this.HelpLink.LinkClicked += new EventHandler(this.HelpLink_LinkClicked);
         // 
         // FooterLabel
@@ -226,7 +226,7 @@ public sealed class FixPanel : UserControl
         this.FooterLabel.StateCommon.ShortText.Color1 = Color.White;
         this.FooterLabel.StateCommon.ShortText.Font = new Font(StringTable.ul(1015269184), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
         this.FooterLabel.TabIndex = 110;
-        this.FooterLabel.Values.Text = TextResources.cdz();
+        this.FooterLabel.Values.Text = TextResources.CopyrightText();
         // 
         // HeaderLabel
         // 
@@ -255,7 +255,7 @@ public sealed class FixPanel : UserControl
         // FixPanel
         // 
         this.AutoScaleMode = AutoScaleMode.None;
-        this.BackgroundImage = ImageResources.bch();
+        this.BackgroundImage = ImageResources.PanelBackground();
         this.Controls.Add(this.SubtitleLabel);
         this.Controls.Add(this.HeaderLabel);
         this.Controls.Add(this.helpIcon);

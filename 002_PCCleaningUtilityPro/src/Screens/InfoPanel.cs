@@ -39,9 +39,9 @@ public sealed class InfoPanel : UserControl
     {
         InitializeComponent();
 
-        titleLabel.Text = TextResources.cgn();
-        FooterLabel.Text = TextResources.cdz();
-        HelpLink.Text = TextResources.brj();
+        titleLabel.Text = TextResources.OptionsText();
+        FooterLabel.Text = TextResources.CopyrightText();
+        HelpLink.Text = TextResources.HelpText();
     }
 
     public InfoPanel(KryptonWrapLabel autoclean, KryptonWrapLabel tools, KryptonWrapLabel privacy, KryptonWrapLabel settings, KryptonWrapLabel devices, KryptonWrapLabel background, KryptonWrapLabel taskbar, KryptonWrapLabel desktop, KryptonWrapLabel shortcuts,
@@ -350,12 +350,12 @@ public sealed class InfoPanel : UserControl
         FooterLabel.StateCommon.ShortText.Color1 = Color.White;
         FooterLabel.StateCommon.ShortText.Font = new Font(StringTable.ul(1015269184), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)238);
         FooterLabel.TabIndex = 109;
-        FooterLabel.Values.Text = TextResources.cdz();
+        FooterLabel.Values.Text = TextResources.CopyrightText();
         // 
         // infoIcon
         // 
         infoIcon.BackColor = Color.Transparent;
-        infoIcon.Image = ImageResources.bec();
+        infoIcon.Image = ImageResources.HelpIcon();
         infoIcon.Location = new Point(813, 538);
         infoIcon.Margin = new Padding(0);
         infoIcon.Name = StringTable.ul(1015278325);
@@ -377,7 +377,7 @@ public sealed class InfoPanel : UserControl
         HelpLink.StateCommon.ShortText.Color1 = Color.White;
         HelpLink.StateCommon.ShortText.Color2 = Color.White;
         HelpLink.TabIndex = 121;
-        HelpLink.Values.Text = TextResources.brj();
+        HelpLink.Values.Text = TextResources.HelpText();
         HelpLink.LinkClicked += HelpLinkLinkClicked;
         // 
         // HeaderLabel
@@ -407,7 +407,7 @@ public sealed class InfoPanel : UserControl
         // InfoPanel
         // 
         AutoScaleMode = AutoScaleMode.None;
-        BackgroundImage = ImageResources.bco();
+        BackgroundImage = ImageResources.PanelBackground();
         Controls.Add(SubtitleLabel);
         Controls.Add(HeaderLabel);
         Controls.Add(titleLabel);

@@ -18,7 +18,7 @@ public sealed class LicenseForm : Form
     public LicenseForm(MainForm owner)
     {
         InitializeComponent();
-        Icon = ImageResources.dgn();
+        Icon = ImageResources.AppIcon();
         Text = TextResources.LicenseText();
         titleLabel.Text = TextResources.LicenseText();
         keyCaptionLabel.Text = TextResources.EnterKeyLabel();
@@ -106,7 +106,7 @@ public sealed class LicenseForm : Form
         this.stateLabel.TextAlign = ContentAlignment.MiddleCenter;
         this.AutoScaleDimensions = new SizeF(6f, 13f);
         this.AutoScaleMode = AutoScaleMode.Font;
-        this.BackgroundImage = ImageResources.bcr();
+        this.BackgroundImage = ImageResources.NoticeBackground();
         this.BackgroundImageLayout = ImageLayout.Stretch;
         this.ClientSize = new Size(510, 312);
         this.Controls.Add(stateLabel);

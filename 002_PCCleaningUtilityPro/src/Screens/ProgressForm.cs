@@ -15,7 +15,7 @@ public sealed class ProgressForm : ComponentFactory.Krypton.Toolkit.KryptonForm
     {
         this.InitializeComponent();
 
-        this.Icon = ImageResources.dgn();
+        this.Icon = ImageResources.AppIcon();
         this.messageLabel.Text = string.Format("Please wait while {0} completes the registration...", Setup.LabelSetup.LabelName);
     }
 
@@ -59,7 +59,7 @@ public sealed class ProgressForm : ComponentFactory.Krypton.Toolkit.KryptonForm
         // 
         AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        BackgroundImage = (System.Drawing.Image)ImageResources.bfs();
+        BackgroundImage = (System.Drawing.Image)ImageResources.MessageBoxBackground();
         BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
         ClientSize = new System.Drawing.Size(380, 190);
         ControlBox = false;

@@ -43,13 +43,13 @@ namespace BRIVOTO
         {
             InitializeComponent();
 
-            _headingLabel.Text = TextResources.cjs();
-            _startupTabButton.Text = TextResources.cjs();
-            _duplicatesTabButton.Text = TextResources.bth();
-            _restoreTabButton.Text = TextResources.bti();
-            _removeButton.Text = TextResources.byz();
-            FooterLabel.Text = TextResources.cdz();
-            HelpLink.Text = TextResources.brj();
+            _headingLabel.Text = TextResources.StartupManagerText();
+            _startupTabButton.Text = TextResources.StartupManagerText();
+            _duplicatesTabButton.Text = TextResources.DuplicateFilesText();
+            _restoreTabButton.Text = TextResources.RestorePointsText();
+            _removeButton.Text = TextResources.DeleteText();
+            FooterLabel.Text = TextResources.CopyrightText();
+            HelpLink.Text = TextResources.HelpText();
         }
 
         public Startup(KryptonWrapLabel lbl1, KryptonWrapLabel lbl2, KryptonWrapLabel lbl3, KryptonWrapLabel lbl4,
@@ -138,7 +138,7 @@ namespace BRIVOTO
             }
 
             string message = string.Format(StringTable.ul(1015269007), string.Format("\"{0}\" will no longer start with Windows.", entry.Name),
-              Environment.NewLine, TextResources.bsm());
+              Environment.NewLine, TextResources.ContinueQuestion());
             if (new ChoiceDialog(message, GetHost(), true, false).ShowDialog() != DialogResult.Yes)
             {
                 return;
@@ -250,12 +250,12 @@ namespace BRIVOTO
             this.FooterLabel.StateCommon.ShortText.Color1 = Color.White;
             this.FooterLabel.StateCommon.ShortText.Font = new Font(StringTable.ul(1015269184), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
             this.FooterLabel.TabIndex = 108;
-            this.FooterLabel.Values.Text = TextResources.cdz();
+            this.FooterLabel.Values.Text = TextResources.CopyrightText();
             //
             // _helpIcon
             //
             this._helpIcon.BackColor = Color.Transparent;
-            this._helpIcon.Image = ImageResources.bec();
+            this._helpIcon.Image = ImageResources.HelpIcon();
             this._helpIcon.Location = new Point(813, 538);
             this._helpIcon.Margin = new Padding(0);
             this._helpIcon.Name = StringTable.ul(1015278325);
@@ -277,7 +277,7 @@ namespace BRIVOTO
             this.HelpLink.StateCommon.ShortText.Color1 = Color.White;
             this.HelpLink.StateCommon.ShortText.Color2 = Color.White;
             this.HelpLink.TabIndex = 121;
-            this.HelpLink.Values.Text = TextResources.brj();
+            this.HelpLink.Values.Text = TextResources.HelpText();
             this.HelpLink.LinkClicked += new EventHandler(this.HelpLink_LinkClicked);
             //
             // HeaderLabel
@@ -317,7 +317,7 @@ namespace BRIVOTO
             //
             this._startupTabButton.BackColor = Color.Transparent;
             this._startupTabButton.BackgroundImageLayout = ImageLayout.Stretch;
-            this._startupTabButton.zz(Color.White);
+            this._startupTabButton.SetTextColor(Color.White);
             this._startupTabButton.Cursor = Cursors.Hand;
             this._startupTabButton.Location = new Point(423, 87);
             this._startupTabButton.Name = "_startupTabButton";
@@ -328,25 +328,25 @@ namespace BRIVOTO
             //
             this._duplicatesTabButton.BackColor = Color.Transparent;
             this._duplicatesTabButton.BackgroundImageLayout = ImageLayout.Stretch;
-            this._duplicatesTabButton.zz(Color.White);
+            this._duplicatesTabButton.SetTextColor(Color.White);
             this._duplicatesTabButton.Cursor = Cursors.Hand;
             this._duplicatesTabButton.Location = new Point(579, 87);
             this._duplicatesTabButton.Name = "_duplicatesTabButton";
             this._duplicatesTabButton.Size = new Size(152, 27);
             this._duplicatesTabButton.TabIndex = 158;
-            this._duplicatesTabButton.zz(new EventHandler(this.DuplicatesTabButton_Click));
+            this._duplicatesTabButton.AddClickHandler(new EventHandler(this.DuplicatesTabButton_Click));
             //
             // _restoreTabButton
             //
             this._restoreTabButton.BackColor = Color.Transparent;
             this._restoreTabButton.BackgroundImageLayout = ImageLayout.Stretch;
-            this._restoreTabButton.zz(Color.White);
+            this._restoreTabButton.SetTextColor(Color.White);
             this._restoreTabButton.Cursor = Cursors.Hand;
             this._restoreTabButton.Location = new Point(735, 87);
             this._restoreTabButton.Name = "_restoreTabButton";
             this._restoreTabButton.Size = new Size(152, 27);
             this._restoreTabButton.TabIndex = 159;
-            this._restoreTabButton.zz(new EventHandler(this.RestoreTabButton_Click));
+            this._restoreTabButton.AddClickHandler(new EventHandler(this.RestoreTabButton_Click));
             //
             // _itemList
             //
@@ -393,19 +393,19 @@ namespace BRIVOTO
             //
             this._removeButton.BackColor = Color.Transparent;
             this._removeButton.Font = new Font(StringTable.ul(1015269184), 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(204)));
-            this._removeButton.yw(false);
+            this._removeButton.SetDrawFocusRectangle(false);
             this._removeButton.Location = new Point(751, 480);
             this._removeButton.Name = "_removeButton";
-            this._removeButton.yx(false);
+            this._removeButton.SetDrawBorder(false);
             this._removeButton.Size = new Size(124, 30);
             this._removeButton.TabIndex = 129;
-            this._removeButton.yw(Color.White);
-            this._removeButton.yw(new EventHandler(this.RemoveButton_Click));
+            this._removeButton.SetTextColor(Color.White);
+            this._removeButton.AddClickHandler(new EventHandler(this.RemoveButton_Click));
             //
             // Startup
             //
             this.AutoScaleMode = AutoScaleMode.None;
-            this.BackgroundImage = ImageResources.bcj();
+            this.BackgroundImage = ImageResources.PanelBackground();
             this.Controls.Add(this.SubtitleLabel);
             this.Controls.Add(this._removeButton);
             this.Controls.Add(this._itemList);

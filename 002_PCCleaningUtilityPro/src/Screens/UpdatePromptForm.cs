@@ -17,19 +17,19 @@ public sealed class UpdatePromptForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         this.InitializeComponent();
 
-        this.Icon = ImageResources.dgn();
+        this.Icon = ImageResources.AppIcon();
         this.Text = title;
         this.titleLabel.Text = title;
         this.messageLabel.Text = message;
 
         if (yesNo)
         {
-            this.yesButton.Text = TextResources.ckm();
-            this.noButton.Text = forced ? TextResources.ExitText() : TextResources.ckl();
+            this.yesButton.Text = TextResources.YesText();
+            this.noButton.Text = forced ? TextResources.ExitText() : TextResources.NoText();
         }
         else
         {
-            this.yesButton.Text = TextResources.cav();
+            this.yesButton.Text = TextResources.OkText();
             this.yesButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.yesButton.Location = new System.Drawing.Point(145, 150);
             this.noButton.Visible = false;
@@ -66,9 +66,9 @@ public sealed class UpdatePromptForm : ComponentFactory.Krypton.Toolkit.KryptonF
         noButton.StateCommon.Border.Rounding = 0;
         noButton.StateCommon.Content.ShortText.Color1 = System.Drawing.Color.White;
         noButton.StateCommon.Content.ShortText.Font = new System.Drawing.Font(StringTable.ul(1015268514), 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 238);
-        noButton.StateNormal.Back.Image = (System.Drawing.Image)ImageResources.ber();
-        noButton.StatePressed.Back.Image = (System.Drawing.Image)ImageResources.bes();
-        noButton.StateTracking.Back.Image = (System.Drawing.Image)ImageResources.beq();
+        noButton.StateNormal.Back.Image = (System.Drawing.Image)ImageResources.DeclineButtonNormal();
+        noButton.StatePressed.Back.Image = (System.Drawing.Image)ImageResources.DeclineButtonPressed();
+        noButton.StateTracking.Back.Image = (System.Drawing.Image)ImageResources.DeclineButtonTracking();
         noButton.TabIndex = 7;
         // 
         // yesButton
@@ -84,9 +84,9 @@ public sealed class UpdatePromptForm : ComponentFactory.Krypton.Toolkit.KryptonF
         yesButton.StateCommon.Border.Rounding = 0;
         yesButton.StateCommon.Content.ShortText.Color1 = System.Drawing.Color.White;
         yesButton.StateCommon.Content.ShortText.Font = new System.Drawing.Font(StringTable.ul(1015268514), 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 238);
-        yesButton.StateNormal.Back.Image = (System.Drawing.Image)ImageResources.bdt();
-        yesButton.StatePressed.Back.Image = (System.Drawing.Image)ImageResources.bdu();
-        yesButton.StateTracking.Back.Image = (System.Drawing.Image)ImageResources.bds();
+        yesButton.StateNormal.Back.Image = (System.Drawing.Image)ImageResources.AcceptButtonNormal();
+        yesButton.StatePressed.Back.Image = (System.Drawing.Image)ImageResources.AcceptButtonPressed();
+        yesButton.StateTracking.Back.Image = (System.Drawing.Image)ImageResources.AcceptButtonTracking();
         yesButton.TabIndex = 6;
         // 
         // titleLabel
@@ -117,7 +117,7 @@ public sealed class UpdatePromptForm : ComponentFactory.Krypton.Toolkit.KryptonF
         // 
         AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        BackgroundImage = (System.Drawing.Image)ImageResources.bfs();
+        BackgroundImage = (System.Drawing.Image)ImageResources.MessageBoxBackground();
         BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
         ClientSize = new System.Drawing.Size(380, 190);
         Controls.Add(messageLabel);

@@ -67,7 +67,7 @@ public abstract class RegistrySection : AppState
 			itemVisited(path);
 			if (!Mutual.FileExists(path, GetExclusionList(), GetScanRemovableMedia()) && !Mutual.IsOnIgnoreList(key.Name, GetExclusionList()))
 			{
-				problemFound(TextResources.bru(), key.Name, valueName, CleanCategory.System);
+				problemFound(TextResources.MissingFileReferenceText(), key.Name, valueName, CleanCategory.System);
 			}
 		}
 		catch (Exception ex)

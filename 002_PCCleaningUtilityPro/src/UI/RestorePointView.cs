@@ -61,21 +61,21 @@ public sealed class RestorePointView : UserControl
 
         _headingLabel.ForeColor = Color.FromArgb(130, 160, 186);
 
-        _listHeaderLabel.Text = TextResources.bsf();
-        _leftTabButton.Text = TextResources.cjs();
-        _middleTabButton.Text = TextResources.bth();
-        _currentTabButton.Text = TextResources.bti();
-        _createButton.Text = TextResources.bsb();
-        _statusLabel.Text = TextResources.bsc();
-        _enableLabel.Text = TextResources.bsg();
-        _descriptionLabel.Text = TextResources.bsh();
+        _listHeaderLabel.Text = TextResources.RestorePointsLabel();
+        _leftTabButton.Text = TextResources.StartupManagerText();
+        _middleTabButton.Text = TextResources.DuplicateFilesText();
+        _currentTabButton.Text = TextResources.RestorePointsText();
+        _createButton.Text = TextResources.CreateText();
+        _statusLabel.Text = TextResources.CreatingRestorePointText();
+        _enableLabel.Text = TextResources.EnableSystemRestoreText();
+        _descriptionLabel.Text = TextResources.NewRestorePointDescriptionLabel();
         _descriptionTextBox.Text = string.Empty;
-        _deleteButton.Text = TextResources.byz();
-        _headingLabel.Text = TextResources.ckj();
-        _descriptionColumn.Text = TextResources.bsd();
-        _creationTimeColumn.Text = TextResources.bse();
-        CopyrightLabel.Text = TextResources.cdz();
-        HelpLinkLabel.Text = TextResources.brj();
+        _deleteButton.Text = TextResources.DeleteText();
+        _headingLabel.Text = TextResources.SystemToolsText();
+        _descriptionColumn.Text = TextResources.DescriptionColumnText();
+        _creationTimeColumn.Text = TextResources.CreatedColumnText();
+        CopyrightLabel.Text = TextResources.CopyrightText();
+        HelpLinkLabel.Text = TextResources.HelpText();
 
         string culture = Setup.Mutual.MyCultureInfo();
 
@@ -98,7 +98,7 @@ public sealed class RestorePointView : UserControl
         if (Mutual.IsXp)
         {
             RestorePointList.CheckBoxes = false;
-            _deleteButton.Text = TextResources.chj();
+            _deleteButton.Text = TextResources.DeleteAllText();
         }
 
         StyleListView();
@@ -126,12 +126,12 @@ public sealed class RestorePointView : UserControl
 
     private void StyleListView()
     {
-        RestorePointList.Font = Themes.ThemeStyles.bqa;
-        RestorePointList.ForeColor = Themes.ThemeStyles.bqb;
+        RestorePointList.Font = Themes.Current.ListFont;
+        RestorePointList.ForeColor = Themes.Current.ListForeColor;
         RestorePointList.HeaderFormatStyle = new HeaderFormatStyle
         {
-            Hot = { BackColor = Themes.ThemeStyles.bqe },
-            Pressed = { BackColor = Themes.ThemeStyles.bqf }
+            Hot = { BackColor = Themes.Current.HeaderHotBackColor },
+            Pressed = { BackColor = Themes.Current.HeaderPressedBackColor }
         };
     }
 
@@ -150,7 +150,7 @@ public sealed class RestorePointView : UserControl
 
         if (RestorePointList != null && RestorePointList.CheckedItems.Count == 0)
         {
-            string message = TextResources.bsv();
+            string message = TextResources.SelectRestorePointMessage();
             _confirmDialog = new ConfirmDialog(message, Host, false);
             _confirmDialog.ShowDialog();
             return;
@@ -238,7 +238,7 @@ public sealed class RestorePointView : UserControl
 
         if (RestorePointList.CheckedItems.Count == 0 && !Setup.Mutual.IsXp)
         {
-            string message = TextResources.bsv();
+            string message = TextResources.SelectRestorePointMessage();
             _confirmDialog = new ConfirmDialog(message, Host, false);
             _confirmDialog.ShowDialog();
             return;
@@ -248,12 +248,12 @@ public sealed class RestorePointView : UserControl
 
         if (Setup.Mutual.IsXp)
         {
-            vista7SpecifyMessage = string.Format(StringTable.ul(1015269007), TextResources.bsl(), Environment.NewLine, TextResources.bsm());
+            vista7SpecifyMessage = string.Format(StringTable.ul(1015269007), TextResources.AllRestorePointsDeletedWarning(), Environment.NewLine, TextResources.ContinueQuestion());
             _choiceDialog = new ChoiceDialog(vista7SpecifyMessage, Host, true, false);
         }
         else
         {
-            string specifyMessage = string.Format(StringTable.ul(1015269007), TextResources.bsn(), Environment.NewLine, TextResources.bsm());
+            string specifyMessage = string.Format(StringTable.ul(1015269007), TextResources.SelectedRestorePointsDeletedWarning(), Environment.NewLine, TextResources.ContinueQuestion());
             _choiceDialog = new ChoiceDialog(specifyMessage, Host, true, false);
         }
 
@@ -304,7 +304,7 @@ public sealed class RestorePointView : UserControl
                 {
                     Logger.WriteErrorLog(ex.StackTrace);
                     Cursor = Cursors.Default;
-                    string message = TextResources.bso();
+                    string message = TextResources.RestorePointNotDeletedMessage();
                     _confirmDialog = new ConfirmDialog(message, Host, false);
                     _confirmDialog.ShowDialog();
                     return;
@@ -369,13 +369,13 @@ public sealed class RestorePointView : UserControl
     {
         if (state)
         {
-            _statusLabel.Text = TextResources.bss();
-            _enableLabel.Text = TextResources.bsq();
+            _statusLabel.Text = TextResources.SystemRestoreEnabledMessage();
+            _enableLabel.Text = TextResources.SystemRestoreEnabledTitle();
         }
         else
         {
-            _statusLabel.Text = TextResources.bsr();
-            _enableLabel.Text = TextResources.bsp();
+            _statusLabel.Text = TextResources.SystemRestoreDisabledMessage();
+            _enableLabel.Text = TextResources.SystemRestoreDisabledTitle();
         }
 
         _createButton.Enabled = state;
@@ -489,7 +489,7 @@ public sealed class RestorePointView : UserControl
 
                 if (dayOk && hourOk)
                 {
-                    string message = TextResources.bsk();
+                    string message = TextResources.OneRestorePointPerDayMessage();
                     _confirmDialog = new ConfirmDialog(message, Host, false);
                     _confirmDialog.ShowDialog();
                     return;
@@ -506,12 +506,12 @@ public sealed class RestorePointView : UserControl
 
         if (_descriptionTextBox.Text == string.Empty)
         {
-            _description = TextResources.bsj();
+            _description = TextResources.RestorePointCreatedByText();
         }
 
         _descriptionTextBox.Enabled = false;
         _statusLabel.Visible = true;
-        _statusLabel.Text = TextResources.bsc();
+        _statusLabel.Text = TextResources.CreatingRestorePointText();
         _enableCheckBox.Enabled = false;
         _enableLabel.Enabled = false;
         Cursor = Cursors.WaitCursor;
@@ -527,7 +527,7 @@ public sealed class RestorePointView : UserControl
         try
         {
             _previousPoints = new List<SystemRestore.RestorePoint>(SystemRestore.Enumerate());
-            _createButton.yw(true);
+            _createButton.SetDrawFocusRectangle(true);
             long sequence;
             RestorePointCreator.Begin(String.Format(StringTable.ul(1015278010), _description, LabelSetup.LabelName), out sequence);
             RestorePointCreator.End(sequence);
@@ -550,7 +550,7 @@ public sealed class RestorePointView : UserControl
 
     private void LoadWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs args)
     {
-        _statusLabel.Text = TextResources.bsi();
+        _statusLabel.Text = TextResources.RestorePointCreatedMessage();
         Cursor = Cursors.Default;
 
         _deleteButton.Enabled = true;
@@ -559,7 +559,7 @@ public sealed class RestorePointView : UserControl
         _enableCheckBox.Enabled = true;
         _enableLabel.Enabled = true;
 
-        _createButton.Text = TextResources.bsb();
+        _createButton.Text = TextResources.CreateText();
 
         _descriptionTextBox.Enabled = true;
         _descriptionTextBox.Text = string.Empty;
@@ -577,8 +577,8 @@ public sealed class RestorePointView : UserControl
         if (!_enableCheckBox.Checked && Setup.Mutual.IsXp)
         {
             /* show warning dialog */
-            string specifyMessage = string.Format(StringTable.ul(1015269007), TextResources.bst(),
-              Environment.NewLine, TextResources.bsu());
+            string specifyMessage = string.Format(StringTable.ul(1015269007), TextResources.TurnOffSystemRestoreWarning(),
+              Environment.NewLine, TextResources.ContinueQuestion());
 
             _choiceDialog = new ChoiceDialog(specifyMessage, Host, true, false);
 
@@ -717,12 +717,12 @@ public sealed class RestorePointView : UserControl
         this.CopyrightLabel.StateCommon.ShortText.Color1 = Color.White;
         this.CopyrightLabel.StateCommon.ShortText.Font = new Font("Arial", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
         this.CopyrightLabel.TabIndex = 108;
-        this.CopyrightLabel.Values.Text = TextResources.cdz();
+        this.CopyrightLabel.Values.Text = TextResources.CopyrightText();
         //
         // _helpIcon
         //
         this._helpIcon.BackColor = Color.Transparent;
-        this._helpIcon.Image = ImageResources.bec();
+        this._helpIcon.Image = ImageResources.HelpIcon();
         this._helpIcon.Location = new Point(813, 538);
         this._helpIcon.Margin = new Padding(0);
         this._helpIcon.Name = StringTable.ul(1015278325);
@@ -744,7 +744,7 @@ public sealed class RestorePointView : UserControl
         this.HelpLinkLabel.StateCommon.ShortText.Color1 = Color.White;
         this.HelpLinkLabel.StateCommon.ShortText.Color2 = Color.White;
         this.HelpLinkLabel.TabIndex = 121;
-        this.HelpLinkLabel.Values.Text = TextResources.brj();
+        this.HelpLinkLabel.Values.Text = TextResources.HelpText();
         this.HelpLinkLabel.LinkClicked += new EventHandler(this.HelpLinkLabel_LinkClicked);
         //
         // TitleLabel
@@ -874,14 +874,14 @@ public sealed class RestorePointView : UserControl
         //
         // _enableCheckBox
         //
-        this._enableCheckBox.Images.CheckedDisabled = ImageResources.bfc();
-        this._enableCheckBox.Images.CheckedNormal = ImageResources.bfb();
-        this._enableCheckBox.Images.CheckedPressed = ImageResources.bfb();
-        this._enableCheckBox.Images.CheckedTracking = ImageResources.bfb();
-        this._enableCheckBox.Images.UncheckedDisabled = ImageResources.bfe();
-        this._enableCheckBox.Images.UncheckedNormal = ImageResources.bfd();
-        this._enableCheckBox.Images.UncheckedPressed = ImageResources.bfd();
-        this._enableCheckBox.Images.UncheckedTracking = ImageResources.bfd();
+        this._enableCheckBox.Images.CheckedDisabled = ImageResources.EnableCheckBoxOnDisabled();
+        this._enableCheckBox.Images.CheckedNormal = ImageResources.EnableCheckBoxOn();
+        this._enableCheckBox.Images.CheckedPressed = ImageResources.EnableCheckBoxOn();
+        this._enableCheckBox.Images.CheckedTracking = ImageResources.EnableCheckBoxOn();
+        this._enableCheckBox.Images.UncheckedDisabled = ImageResources.EnableCheckBoxOffDisabled();
+        this._enableCheckBox.Images.UncheckedNormal = ImageResources.EnableCheckBoxOff();
+        this._enableCheckBox.Images.UncheckedPressed = ImageResources.EnableCheckBoxOff();
+        this._enableCheckBox.Images.UncheckedTracking = ImageResources.EnableCheckBoxOff();
         this._enableCheckBox.LabelStyle = LabelStyle.NormalControl;
         this._enableCheckBox.Location = new Point(240, 451);
         this._enableCheckBox.Name = StringTable.ul(1015280734);
@@ -897,20 +897,20 @@ public sealed class RestorePointView : UserControl
         //
         this._createButton.BackColor = Color.Transparent;
         this._createButton.Font = new Font("Arial", 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(204)));
-        this._createButton.yw(false);
+        this._createButton.SetDrawFocusRectangle(false);
         this._createButton.Location = new Point(252, 480);
         this._createButton.Name = StringTable.ul(1015280716);
-        this._createButton.yx(false);
+        this._createButton.SetDrawBorder(false);
         this._createButton.Size = new Size(124, 30);
         this._createButton.TabIndex = 312;
-        this._createButton.yw(Color.White);
-        this._createButton.yw(new EventHandler(this.CreateButton_Click));
+        this._createButton.SetTextColor(Color.White);
+        this._createButton.AddClickHandler(new EventHandler(this.CreateButton_Click));
         //
         // _currentTabButton
         //
         this._currentTabButton.BackColor = Color.Transparent;
         this._currentTabButton.BackgroundImageLayout = ImageLayout.Stretch;
-        this._currentTabButton.zz(Color.White);
+        this._currentTabButton.SetTextColor(Color.White);
         this._currentTabButton.Cursor = Cursors.Hand;
         this._currentTabButton.Location = new Point(735, 87);
         this._currentTabButton.Name = StringTable.ul(1015280744);
@@ -921,38 +921,38 @@ public sealed class RestorePointView : UserControl
         //
         this._middleTabButton.BackColor = Color.Transparent;
         this._middleTabButton.BackgroundImageLayout = ImageLayout.Stretch;
-        this._middleTabButton.zz(Color.White);
+        this._middleTabButton.SetTextColor(Color.White);
         this._middleTabButton.Cursor = Cursors.Hand;
         this._middleTabButton.Location = new Point(579, 87);
         this._middleTabButton.Name = StringTable.ul(1015280641);
         this._middleTabButton.Size = new Size(152, 27);
         this._middleTabButton.TabIndex = 158;
-        this._middleTabButton.zz(new EventHandler(this.MiddleTabButton_Click));
+        this._middleTabButton.AddClickHandler(new EventHandler(this.MiddleTabButton_Click));
         //
         // _leftTabButton
         //
         this._leftTabButton.BackColor = Color.Transparent;
         this._leftTabButton.BackgroundImageLayout = ImageLayout.Stretch;
-        this._leftTabButton.zz(Color.White);
+        this._leftTabButton.SetTextColor(Color.White);
         this._leftTabButton.Cursor = Cursors.Hand;
         this._leftTabButton.Location = new Point(423, 87);
         this._leftTabButton.Name = StringTable.ul(1015280696);
         this._leftTabButton.Size = new Size(152, 27);
         this._leftTabButton.TabIndex = 157;
-        this._leftTabButton.zz(new EventHandler(this.LeftTabButton_Click));
+        this._leftTabButton.AddClickHandler(new EventHandler(this.LeftTabButton_Click));
         //
         // _deleteButton
         //
         this._deleteButton.BackColor = Color.Transparent;
         this._deleteButton.Font = new Font("Arial", 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(204)));
-        this._deleteButton.yw(false);
+        this._deleteButton.SetDrawFocusRectangle(false);
         this._deleteButton.Location = new Point(751, 480);
         this._deleteButton.Name = StringTable.ul(1015280687);
-        this._deleteButton.yx(false);
+        this._deleteButton.SetDrawBorder(false);
         this._deleteButton.Size = new Size(124, 30);
         this._deleteButton.TabIndex = 129;
-        this._deleteButton.yw(Color.White);
-        this._deleteButton.yw(new EventHandler(this.DeleteButton_Click));
+        this._deleteButton.SetTextColor(Color.White);
+        this._deleteButton.AddClickHandler(new EventHandler(this.DeleteButton_Click));
         //
         // _enableLabel
         //
@@ -984,7 +984,7 @@ public sealed class RestorePointView : UserControl
         // RestorePointView
         //
         this.AutoScaleMode = AutoScaleMode.None;
-        this.BackgroundImage = ImageResources.bcl();
+        this.BackgroundImage = ImageResources.PanelBackground();
         this.Controls.Add(this.SubtitleLabel);
         this.Controls.Add(this._enableLabel);
         this.Controls.Add(this._enableCheckBox);

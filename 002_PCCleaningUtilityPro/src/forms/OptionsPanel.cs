@@ -61,43 +61,43 @@ public sealed class OptionsPanel : UserControl
         DiscountCheckBox.Enabled = !SettingsStore.GetRegged();
         DiscountCheckBox.CheckedChanged += CheckBoxDiscountTaskCheckedChanged;
 
-        updateButton.Text = TextResources.btd();
-        saveButton.Text = TextResources.cix();
-        ColumnFourLabel.Text = TextResources.chl();
-        ColumnThreeLabel.Text = TextResources.chp();
-        ColumnTwoLabel.Text = TextResources.cgp();
-        ColumnOneLabel.Text = TextResources.cho();
-        languageLabel.Text = TextResources.chu();
-        generalLabel.Text = TextResources.chv();
-        StartupCheckBox.Text = TextResources.cil();
-        SplashCheckBox.Text = TextResources.cic();
-        DiscountCheckBox.Text = TextResources.bzc();
-        FooterLabel.Text = TextResources.cdz();
-        closeActionLabel.Text = TextResources.cht();
-        InfoLink.Text = TextResources.brj();
-        titleLabel.Text = TextResources.cgn();
+        updateButton.Text = TextResources.CheckUpdatesText();
+        saveButton.Text = TextResources.SaveText();
+        ColumnFourLabel.Text = TextResources.GeneralText();
+        ColumnThreeLabel.Text = TextResources.InformationText();
+        ColumnTwoLabel.Text = TextResources.IgnoreListText();
+        ColumnOneLabel.Text = TextResources.ScanOptionsText();
+        languageLabel.Text = TextResources.LanguageLabelText();
+        generalLabel.Text = TextResources.GeneralText();
+        StartupCheckBox.Text = TextResources.StartWithWindowsText();
+        SplashCheckBox.Text = TextResources.NoReminderPopupsText();
+        DiscountCheckBox.Text = TextResources.NoSpecialOffersText();
+        FooterLabel.Text = TextResources.CopyrightText();
+        closeActionLabel.Text = TextResources.CloseButtonActionText();
+        InfoLink.Text = TextResources.HelpText();
+        titleLabel.Text = TextResources.OptionsText();
 
-        updateButton.xk(Color.White);
+        updateButton.SetTextColor(Color.White);
 
         languageComboBox.Items.AddRange(new object[]
         {
-            TextResources.cie(), TextResources.cih(), TextResources.cis(), TextResources.cii(), TextResources.cim(),
-            TextResources.cib(), TextResources.cid(), TextResources.cig(), TextResources.cit(), TextResources.cik(), TextResources.cij(),
-            TextResources.chx(), TextResources.ciu(), TextResources.civ(), TextResources.cif(), TextResources.cip(), TextResources.cio(), TextResources.cin()
+            TextResources.EnglishText(), TextResources.SpanishText(), TextResources.GermanText(), TextResources.FrenchText(), TextResources.HungarianText(),
+            TextResources.JapaneseText(), TextResources.LithuanianText(), TextResources.DutchText(), TextResources.PolishText(), TextResources.PortugueseText(), TextResources.RomanianText(),
+            TextResources.RussianText(), TextResources.SlovakText(), TextResources.SlovenianText(), TextResources.SwedishText(), TextResources.ChineseSimplifiedText(), TextResources.KoreanText(), TextResources.CzechText()
         });
 
         if (Mutual.VistaAndAbove)
         {
-            languageComboBox.Items.AddRange(new object[] { TextResources.chy(), TextResources.chz() });
+            languageComboBox.Items.AddRange(new object[] { TextResources.ChineseTraditionalText(), TextResources.ItalianText() });
         }
 
         if (Mutual.SevenAndAbove)
         {
-            languageComboBox.Items.AddRange(new object[] { TextResources.ciq(), TextResources.cir() });
+            languageComboBox.Items.AddRange(new object[] { TextResources.GreekText(), TextResources.TurkishText() });
         }
 
-        closeActionComboBox.Items.Add(string.Format(TextResources.chs(), LabelSetup.LabelName));
-        closeActionComboBox.Items.Add(TextResources.chw());
+        closeActionComboBox.Items.Add(string.Format(TextResources.ExitProgramFormat(), LabelSetup.LabelName));
+        closeActionComboBox.Items.Add(TextResources.MinimizeToTrayOptionText());
 
         soundCheckButton.Text = string.Empty;
         try
@@ -585,7 +585,7 @@ public sealed class OptionsPanel : UserControl
         languageLabel.StateCommon.ShortText.Color1 = Color.Black;
         languageLabel.StateCommon.ShortText.Font = new Font(StringTable.ul(1015269184), 8.25f);
         languageLabel.TabIndex = 84;
-        languageLabel.Values.Text = TextResources.chu();
+        languageLabel.Values.Text = TextResources.LanguageLabelText();
         // 
         // generalLabel
         // 
@@ -668,12 +668,12 @@ public sealed class OptionsPanel : UserControl
         soundCheckButton.OverrideFocus.Border.Rounding = 0;
         soundCheckButton.PaletteMode = PaletteMode.ProfessionalSystem;
         soundCheckButton.Size = new Size(46, 70);
-        soundCheckButton.StateCheckedNormal.Back.Image = ImageResources.bfq();
+        soundCheckButton.StateCheckedNormal.Back.Image = ImageResources.SoundButtonOn();
         soundCheckButton.StateCheckedNormal.Border.Color1 = Color.Black;
         soundCheckButton.StateCheckedNormal.Border.Color2 = Color.Black;
         soundCheckButton.StateCheckedNormal.Border.DrawBorders = PaletteDrawBorders.All;
-        soundCheckButton.StateCheckedPressed.Back.Image = ImageResources.bfq();
-        soundCheckButton.StateCheckedTracking.Back.Image = ImageResources.bfq();
+        soundCheckButton.StateCheckedPressed.Back.Image = ImageResources.SoundButtonOn();
+        soundCheckButton.StateCheckedTracking.Back.Image = ImageResources.SoundButtonOn();
         soundCheckButton.StateCheckedTracking.Border.Color1 = Color.Black;
         soundCheckButton.StateCheckedTracking.Border.Color2 = Color.Black;
         soundCheckButton.StateCheckedTracking.Border.Draw = InheritBool.True;
@@ -687,9 +687,9 @@ public sealed class OptionsPanel : UserControl
         soundCheckButton.StateCommon.Border.Draw = InheritBool.True;
         soundCheckButton.StateCommon.Border.DrawBorders = PaletteDrawBorders.All;
         soundCheckButton.StateCommon.Border.Rounding = 0;
-        soundCheckButton.StateNormal.Back.Image = ImageResources.bfp();
-        soundCheckButton.StatePressed.Back.Image = ImageResources.bfp();
-        soundCheckButton.StateTracking.Back.Image = ImageResources.bfp();
+        soundCheckButton.StateNormal.Back.Image = ImageResources.SoundButtonOff();
+        soundCheckButton.StatePressed.Back.Image = ImageResources.SoundButtonOff();
+        soundCheckButton.StateTracking.Back.Image = ImageResources.SoundButtonOff();
         soundCheckButton.StateTracking.Border.Color1 = Color.Black;
         soundCheckButton.StateTracking.Border.Color2 = Color.Black;
         soundCheckButton.StateTracking.Border.Draw = InheritBool.True;
@@ -706,12 +706,12 @@ public sealed class OptionsPanel : UserControl
         FooterLabel.StateCommon.ShortText.Color1 = Color.White;
         FooterLabel.StateCommon.ShortText.Font = new Font(StringTable.ul(1015269184), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)238);
         FooterLabel.TabIndex = 109;
-        FooterLabel.Values.Text = TextResources.cdz();
+        FooterLabel.Values.Text = TextResources.CopyrightText();
         // 
         // BottomIcon
         // 
         BottomIcon.BackColor = Color.Transparent;
-        BottomIcon.Image = ImageResources.bfi();
+        BottomIcon.Image = ImageResources.OptionsBottomIcon();
         BottomIcon.Location = new Point(266, 372);
         BottomIcon.Name = StringTable.ul(1015236985);
         BottomIcon.Size = new Size(45, 45);
@@ -722,7 +722,7 @@ public sealed class OptionsPanel : UserControl
         // MiddleIcon
         // 
         MiddleIcon.BackColor = Color.Transparent;
-        MiddleIcon.Image = ImageResources.bfh();
+        MiddleIcon.Image = ImageResources.OptionsMiddleIcon();
         MiddleIcon.Location = new Point(266, 287);
         MiddleIcon.Name = StringTable.ul(1015236967);
         MiddleIcon.Size = new Size(45, 45);
@@ -733,7 +733,7 @@ public sealed class OptionsPanel : UserControl
         // TopIcon
         // 
         TopIcon.BackColor = Color.Transparent;
-        TopIcon.Image = ImageResources.bfg();
+        TopIcon.Image = ImageResources.OptionsTopIcon();
         TopIcon.Location = new Point(266, 202);
         TopIcon.Name = StringTable.ul(1015236973);
         TopIcon.Size = new Size(45, 45);
@@ -749,12 +749,12 @@ public sealed class OptionsPanel : UserControl
         closeActionLabel.StateCommon.ShortText.Color1 = Color.Black;
         closeActionLabel.StateCommon.ShortText.Font = new Font(StringTable.ul(1015269184), 8.25f);
         closeActionLabel.TabIndex = 110;
-        closeActionLabel.Values.Text = TextResources.cht();
+        closeActionLabel.Values.Text = TextResources.CloseButtonActionText();
         // 
         // infoIcon
         // 
         infoIcon.BackColor = Color.Transparent;
-        infoIcon.Image = ImageResources.bec();
+        infoIcon.Image = ImageResources.HelpIcon();
         infoIcon.Location = new Point(813, 538);
         infoIcon.Margin = new Padding(0);
         infoIcon.Name = StringTable.ul(1015278325);
@@ -776,7 +776,7 @@ public sealed class OptionsPanel : UserControl
         InfoLink.StateCommon.ShortText.Color1 = Color.White;
         InfoLink.StateCommon.ShortText.Color2 = Color.White;
         InfoLink.TabIndex = 121;
-        InfoLink.Values.Text = TextResources.brj();
+        InfoLink.Values.Text = TextResources.HelpText();
         InfoLink.LinkClicked += InfoLinkLinkClicked;
         // 
         // titleLabel
@@ -805,27 +805,27 @@ public sealed class OptionsPanel : UserControl
         // 
         updateButton.BackColor = Color.Transparent;
         updateButton.Font = new Font(StringTable.ul(1015269184), 10f, FontStyle.Bold, GraphicsUnit.Point, (byte)238);
-        updateButton.xk(false);
+        updateButton.IsBackgroundImageEnable = false;
         updateButton.Location = new Point(570, 470);
         updateButton.Name = StringTable.ul(1015236874);
-        updateButton.xl(false);
+        updateButton.IsBackgroundImageSelect = false;
         updateButton.Size = new Size(136, 31);
         updateButton.TabIndex = 124;
-        updateButton.xk(Color.White);
-        updateButton.xk(new EventHandler(UpdateButtonClick));
+        updateButton.SetTextColor(Color.White);
+        updateButton.AddClickHandler(new EventHandler(UpdateButtonClick));
         // 
         // saveButton
         // 
         saveButton.BackColor = Color.Transparent;
         saveButton.Font = new Font(StringTable.ul(1015269184), 10f, FontStyle.Bold, GraphicsUnit.Point, (byte)204);
-        saveButton.wn(false);
+        saveButton.SetDrawFocusRectangle(false);
         saveButton.Location = new Point(725, 470);
         saveButton.Name = StringTable.ul(1015237340);
-        saveButton.wo(false);
+        saveButton.SetDrawBorder(false);
         saveButton.Size = new Size(136, 31);
         saveButton.TabIndex = 123;
-        saveButton.wn(Color.White);
-        saveButton.wn(new EventHandler(SaveButtonClick));
+        saveButton.SetTextColor(Color.White);
+        saveButton.AddClickHandler(new EventHandler(SaveButtonClick));
         // 
         // SplashCheckBox
         // 
@@ -886,7 +886,7 @@ public sealed class OptionsPanel : UserControl
         // OptionsPanel
         // 
         AutoScaleMode = AutoScaleMode.None;
-        BackgroundImage = ImageResources.bcp();
+        BackgroundImage = ImageResources.PanelBackground();
         Controls.Add(DiscountCheckBox);
         Controls.Add(SubtitleLabel);
         Controls.Add(SplashCheckBox);
