@@ -102,9 +102,9 @@ public class RegistrySectionTests : IDisposable
     private void Scan(Type type, string exclusions)
     {
         AppState section = (AppState)Activator.CreateInstance(type);
-        section.jn(host);
-        section.jn(exclusions);
-        section.jn(false);
+        section.SetHost(host);
+        section.SetExclusionList(exclusions);
+        section.SetScanRemovableMedia(false);
         foreach (MethodInfo method in type.GetMethods().Where(m => !m.Name.StartsWith("Remove") && m.GetParameters().Length == 1))
         {
             Type handler = method.GetParameters()[0].ParameterType;

@@ -27,8 +27,8 @@ public sealed partial class CleanupPanel : UserControl
             // ignored
         }
         var tsa = DateTime.Now;
-        const int x = 15;
-        List<string> alSize;
+        const int MinimumGroupSeconds = 15;
+        List<string> scannedPaths;
         Thread.BeginCriticalRegion();
 
         try
@@ -81,8 +81,8 @@ public sealed partial class CleanupPanel : UserControl
                     var firstGroup = SettingsStore.GetVirtualDevices() || SettingsStore.GetSystemFonts() || SettingsStore.GetSystemHelp();
                     if (firstGroup)
                     {
-                        var s = DateTime.Now;
-                        alSize = new List<string>();
+                        var groupStarted = DateTime.Now;
+                        scannedPaths = new List<string>();
 
                         AdvanceProgress(CleanCategory.System);
 
@@ -90,14 +90,14 @@ public sealed partial class CleanupPanel : UserControl
                         {
                             BadRegKeys.SectionCount++;
 
-                            var u = new CacheSection();
-                            u.jn(GetHost());
-                            u.jn(SettingsStore.GetExclusionList());
-                            u.jn(SettingsStore.GetScanRemovableMedia());
-                            u.lf(new CacheSection.ap(SetCurrentItem));
-                            u.lf(new CacheSection.ar(AddRegistryProblem));
-                            Bind(u);
-                            alSize.AddRange(u.jl);
+                            var section = new CacheSection();
+                            section.SetHost(GetHost());
+                            section.SetExclusionList(SettingsStore.GetExclusionList());
+                            section.SetScanRemovableMedia(SettingsStore.GetScanRemovableMedia());
+                            section.AddItemVisited(new CacheSection.ItemVisitedHandler(SetCurrentItem));
+                            section.AddProblemFound(new CacheSection.ProblemFoundHandler(AddRegistryProblem));
+                            RunSection(section);
+                            scannedPaths.AddRange(section.ScannedPaths);
                         }
 
                         AdvanceProgress(CleanCategory.System);
@@ -106,14 +106,14 @@ public sealed partial class CleanupPanel : UserControl
                         {
                             BadRegKeys.SectionCount++;
 
-                            var p = new HistorySection();
-                            p.jn(GetHost());
-                            p.jn(SettingsStore.GetExclusionList());
-                            p.jn(SettingsStore.GetScanRemovableMedia());
-                            p.kx(new HistorySection.am(SetCurrentItem));
-                            p.kx(new HistorySection.ao(AddRegistryProblem));
-                            Bind(p);
-                            alSize.AddRange(p.jl);
+                            var section = new HistorySection();
+                            section.SetHost(GetHost());
+                            section.SetExclusionList(SettingsStore.GetExclusionList());
+                            section.SetScanRemovableMedia(SettingsStore.GetScanRemovableMedia());
+                            section.AddItemVisited(new HistorySection.ItemVisitedHandler(SetCurrentItem));
+                            section.AddProblemFound(new HistorySection.ProblemFoundHandler(AddRegistryProblem));
+                            RunSection(section);
+                            scannedPaths.AddRange(section.ScannedPaths);
                         }
 
                         AdvanceProgress(CleanCategory.System);
@@ -122,30 +122,30 @@ public sealed partial class CleanupPanel : UserControl
                         {
                             BadRegKeys.SectionCount++;
 
-                            var pp = new StartupValueScanner();
-                            pp.jn(GetHost());
-                            pp.jn(SettingsStore.GetExclusionList());
-                            pp.jn(SettingsStore.GetScanRemovableMedia());
-                            pp.AddValueScanned(new StartupValueScanner.ValueScannedHandler(SetCurrentItem));
-                            pp.AddSuspiciousValue(new StartupValueScanner.SuspiciousValueHandler(AddRegistryProblem));
-                            Bind(pp);
-                            alSize.AddRange(pp.jl);
+                            var section = new StartupValueScanner();
+                            section.SetHost(GetHost());
+                            section.SetExclusionList(SettingsStore.GetExclusionList());
+                            section.SetScanRemovableMedia(SettingsStore.GetScanRemovableMedia());
+                            section.AddValueScanned(new StartupValueScanner.ValueScannedHandler(SetCurrentItem));
+                            section.AddSuspiciousValue(new StartupValueScanner.SuspiciousValueHandler(AddRegistryProblem));
+                            RunSection(section);
+                            scannedPaths.AddRange(section.ScannedPaths);
                         }
 
-                        var elapsed = DateTime.Now.Subtract(s);
+                        var elapsed = DateTime.Now.Subtract(groupStarted);
 
-                        var timeLeft = (int)elapsed.TotalSeconds;
+                        var elapsedSeconds = (int)elapsed.TotalSeconds;
 
-                        if (timeLeft < x)
+                        if (elapsedSeconds < MinimumGroupSeconds)
                         {
-                            WaitForCountdown(x - timeLeft, alSize);
+                            WaitForCountdown(MinimumGroupSeconds - elapsedSeconds, scannedPaths);
                         }
                     }
 
                     if (SettingsStore.GetControlScan())
                     {
-                        var s = DateTime.Now;
-                        alSize = new List<string>();
+                        var groupStarted = DateTime.Now;
+                        scannedPaths = new List<string>();
 
                         AdvanceProgress(CleanCategory.System);
 
@@ -153,23 +153,23 @@ public sealed partial class CleanupPanel : UserControl
                         {
                             BadRegKeys.SectionCount++;
 
-                            var p = new DownloadSection();
-                            p.jn(GetHost());
-                            p.jn(SettingsStore.GetExclusionList());
-                            p.jn(SettingsStore.GetScanRemovableMedia());
-                            p.jd(new DownloadSection.gq(SetCurrentItem));
-                            p.jd(new DownloadSection.gr(AddRegistryProblem));
-                            Bind(p);
-                            alSize.AddRange(p.jl);
+                            var section = new DownloadSection();
+                            section.SetHost(GetHost());
+                            section.SetExclusionList(SettingsStore.GetExclusionList());
+                            section.SetScanRemovableMedia(SettingsStore.GetScanRemovableMedia());
+                            section.AddItemVisited(new DownloadSection.ItemVisitedHandler(SetCurrentItem));
+                            section.AddProblemFound(new DownloadSection.ProblemFoundHandler(AddRegistryProblem));
+                            RunSection(section);
+                            scannedPaths.AddRange(section.ScannedPaths);
                         }
 
-                        var elapsed = DateTime.Now.Subtract(s);
+                        var elapsed = DateTime.Now.Subtract(groupStarted);
 
-                        var timeLeft = (int)elapsed.TotalSeconds;
+                        var elapsedSeconds = (int)elapsed.TotalSeconds;
 
-                        if (timeLeft < x)
+                        if (elapsedSeconds < MinimumGroupSeconds)
                         {
-                            WaitForCountdown(x - timeLeft, alSize);
+                            WaitForCountdown(MinimumGroupSeconds - elapsedSeconds, scannedPaths);
                         }
                     }
 
@@ -177,8 +177,8 @@ public sealed partial class CleanupPanel : UserControl
                                      || SettingsStore.GetSystemSoft() || SettingsStore.GetStartupEnt() || SettingsStore.GetMru();
                     if (thirdGroup)
                     {
-                        var s = DateTime.Now;
-                        alSize = new List<string>();
+                        var groupStarted = DateTime.Now;
+                        scannedPaths = new List<string>();
 
                         AdvanceProgress(CleanCategory.System);
 
@@ -186,14 +186,14 @@ public sealed partial class CleanupPanel : UserControl
                         {
                             BadRegKeys.SectionCount++;
 
-                            var p = new TempFilesSection();
-                            p.jn(GetHost());
-                            p.jn(SettingsStore.GetExclusionList());
-                            p.jn(SettingsStore.GetScanRemovableMedia());
-                            p.lb(new TempFilesSection.al(SetCurrentItem));
-                            p.lb(new TempFilesSection.an(AddRegistryProblem));
-                            Bind(p);
-                            alSize.AddRange(p.jl);
+                            var section = new TempFilesSection();
+                            section.SetHost(GetHost());
+                            section.SetExclusionList(SettingsStore.GetExclusionList());
+                            section.SetScanRemovableMedia(SettingsStore.GetScanRemovableMedia());
+                            section.AddItemVisited(new TempFilesSection.ItemVisitedHandler(SetCurrentItem));
+                            section.AddProblemFound(new TempFilesSection.ProblemFoundHandler(AddRegistryProblem));
+                            RunSection(section);
+                            scannedPaths.AddRange(section.ScannedPaths);
                         }
 
                         AdvanceProgress(CleanCategory.System);
@@ -202,14 +202,14 @@ public sealed partial class CleanupPanel : UserControl
                         {
                             BadRegKeys.SectionCount++;
 
-                            var pp = new RegistryStartupScanner();
-                            pp.jn(GetHost());
-                            pp.jn(SettingsStore.GetExclusionList());
-                            pp.jn(SettingsStore.GetScanRemovableMedia());
-                            pp.AddFoundHandler(new RegistryStartupScanner.StartupEntryHandler(SetCurrentItem));
-                            pp.AddSuspiciousHandler(new RegistryStartupScanner.SuspiciousEntryHandler(AddRegistryProblem));
-                            Bind(pp);
-                            alSize.AddRange(pp.jl);
+                            var section = new RegistryStartupScanner();
+                            section.SetHost(GetHost());
+                            section.SetExclusionList(SettingsStore.GetExclusionList());
+                            section.SetScanRemovableMedia(SettingsStore.GetScanRemovableMedia());
+                            section.AddFoundHandler(new RegistryStartupScanner.StartupEntryHandler(SetCurrentItem));
+                            section.AddSuspiciousHandler(new RegistryStartupScanner.SuspiciousEntryHandler(AddRegistryProblem));
+                            RunSection(section);
+                            scannedPaths.AddRange(section.ScannedPaths);
                         }
 
                         AdvanceProgress(CleanCategory.System);
@@ -218,14 +218,14 @@ public sealed partial class CleanupPanel : UserControl
                         {
                             BadRegKeys.SectionCount++;
 
-                            var pp = new RegistryTreeScanner();
-                            pp.jn(GetHost());
-                            pp.jn(SettingsStore.GetExclusionList());
-                            pp.jn(SettingsStore.GetScanRemovableMedia());
-                            pp.AddKeyVisited(new RegistryTreeScanner.KeyVisitedHandler(SetCurrentItem));
-                            pp.AddSuspiciousEntry(new RegistryTreeScanner.SuspiciousEntryHandler(AddRegistryProblem));
-                            Bind(pp);
-                            alSize.AddRange(pp.jl);
+                            var section = new RegistryTreeScanner();
+                            section.SetHost(GetHost());
+                            section.SetExclusionList(SettingsStore.GetExclusionList());
+                            section.SetScanRemovableMedia(SettingsStore.GetScanRemovableMedia());
+                            section.AddKeyVisited(new RegistryTreeScanner.KeyVisitedHandler(SetCurrentItem));
+                            section.AddSuspiciousEntry(new RegistryTreeScanner.SuspiciousEntryHandler(AddRegistryProblem));
+                            RunSection(section);
+                            scannedPaths.AddRange(section.ScannedPaths);
                         }
 
                         AdvanceProgress(CleanCategory.System);
@@ -234,14 +234,14 @@ public sealed partial class CleanupPanel : UserControl
                         {
                             BadRegKeys.SectionCount++;
 
-                            var pp = new UninstallKeyScanner();
-                            pp.jn(GetHost());
-                            pp.jn(SettingsStore.GetExclusionList());
-                            pp.jn(SettingsStore.GetScanRemovableMedia());
-                            pp.AddKeyScanned(new UninstallKeyScanner.KeyScannedHandler(SetCurrentItem));
-                            pp.AddSuspiciousKey(new UninstallKeyScanner.SuspiciousKeyHandler(AddRegistryProblem));
-                            Bind(pp);
-                            alSize.AddRange(pp.jl);
+                            var section = new UninstallKeyScanner();
+                            section.SetHost(GetHost());
+                            section.SetExclusionList(SettingsStore.GetExclusionList());
+                            section.SetScanRemovableMedia(SettingsStore.GetScanRemovableMedia());
+                            section.AddKeyScanned(new UninstallKeyScanner.KeyScannedHandler(SetCurrentItem));
+                            section.AddSuspiciousKey(new UninstallKeyScanner.SuspiciousKeyHandler(AddRegistryProblem));
+                            RunSection(section);
+                            scannedPaths.AddRange(section.ScannedPaths);
                         }
 
                         AdvanceProgress(CleanCategory.System);
@@ -250,14 +250,14 @@ public sealed partial class CleanupPanel : UserControl
                         {
                             BadRegKeys.SectionCount++;
 
-                            var pp = new ThumbnailSection();
-                            pp.jn(GetHost());
-                            pp.jn(SettingsStore.GetExclusionList());
-                            pp.jn(SettingsStore.GetScanRemovableMedia());
-                            pp.za(new ThumbnailSection.cl(SetCurrentItem));
-                            pp.za(new ThumbnailSection.cm(AddRegistryProblem));
-                            Bind(pp);
-                            alSize.AddRange(pp.jl);
+                            var section = new ThumbnailSection();
+                            section.SetHost(GetHost());
+                            section.SetExclusionList(SettingsStore.GetExclusionList());
+                            section.SetScanRemovableMedia(SettingsStore.GetScanRemovableMedia());
+                            section.AddItemVisited(new ThumbnailSection.ItemVisitedHandler(SetCurrentItem));
+                            section.AddProblemFound(new ThumbnailSection.ProblemFoundHandler(AddRegistryProblem));
+                            RunSection(section);
+                            scannedPaths.AddRange(section.ScannedPaths);
                         }
 
                         AdvanceProgress(CleanCategory.System);
@@ -266,23 +266,23 @@ public sealed partial class CleanupPanel : UserControl
                         {
                             BadRegKeys.SectionCount++;
 
-                            var oo = new DumpSection();
-                            oo.jn(GetHost());
-                            oo.jn(SettingsStore.GetExclusionList());
-                            oo.jn(SettingsStore.GetScanRemovableMedia());
-                            oo.ze(new DumpSection.cn(SetCurrentItem));
-                            oo.ze(new DumpSection.co(AddRegistryProblem));
-                            Bind(oo);
-                            alSize.AddRange(oo.jl);
+                            var section = new DumpSection();
+                            section.SetHost(GetHost());
+                            section.SetExclusionList(SettingsStore.GetExclusionList());
+                            section.SetScanRemovableMedia(SettingsStore.GetScanRemovableMedia());
+                            section.AddItemVisited(new DumpSection.ItemVisitedHandler(SetCurrentItem));
+                            section.AddProblemFound(new DumpSection.ProblemFoundHandler(AddRegistryProblem));
+                            RunSection(section);
+                            scannedPaths.AddRange(section.ScannedPaths);
                         }
 
-                        var elapsed = DateTime.Now.Subtract(s);
+                        var elapsed = DateTime.Now.Subtract(groupStarted);
 
-                        var timeLeft = (int)elapsed.TotalSeconds;
+                        var elapsedSeconds = (int)elapsed.TotalSeconds;
 
-                        if (timeLeft < x)
+                        if (elapsedSeconds < MinimumGroupSeconds)
                         {
-                            WaitForCountdown(x - timeLeft, alSize);
+                            WaitForCountdown(MinimumGroupSeconds - elapsedSeconds, scannedPaths);
                         }
                     }
 
@@ -407,15 +407,14 @@ public sealed partial class CleanupPanel : UserControl
         Thread.EndCriticalRegion();
     }
 
-    private void WaitForCountdown(int t, List<string> a)
+    private void WaitForCountdown(int seconds, List<string> items)
     {
         if (CleanWorker.IsBusy)
         {
             return;
         }
 
-        var z = new List<object> {t, a};
-        CleanWorker.RunWorkerAsync(z);
+        CleanWorker.RunWorkerAsync(new List<object> {seconds, items});
 
         while (CleanWorker.IsBusy)
         {
@@ -652,10 +651,9 @@ public sealed partial class CleanupPanel : UserControl
             if (ScanTally16 > 0)
             {
                 ScanBytesTotal = Math.Abs(ScanBytesTotal);
-                var fff = TenthOfLong(ScanBytesTotal);
                 DescriptionLabelA.Text =
                     Setup.Mutual.StrFormatByteSize(
-                        fff);
+                        TenthOfLong(ScanBytesTotal));
             }
             else
             {
@@ -875,7 +873,7 @@ public sealed partial class CleanupPanel : UserControl
             return false;
         }
 
-        ((Node) SharedState.jm).Nodes.Add(new Brka(key, hive, name, v));
+        ((Node) SharedState.SectionNode).Nodes.Add(new Brka(key, hive, name, v));
         BadRegKeys.Problems++;
 
         if (!string.IsNullOrEmpty(v))
@@ -899,12 +897,12 @@ public sealed partial class CleanupPanel : UserControl
         SummaryLabel.Text = s_;
     }
 
-    public void Bind(AppState e)
+    public void RunSection(AppState e)
     {
         SharedState = e;
         GetHost().WriteLogLine(StringTable.ul(1015255490) + e.Description());
 
-        e.jm.SectionName = e.Description();
+        e.SectionNode.SectionName = e.Description();
 
         GetHost().WriteLogLine(e.Description());
 
@@ -917,9 +915,9 @@ public sealed partial class CleanupPanel : UserControl
 
         Thread.Sleep(250);
 
-        if (((Node) e.jm).Nodes.Count > 0)
+        if (((Node) e.SectionNode).Nodes.Count > 0)
         {
-            BadRegKeys.Add(e.jm);
+            BadRegKeys.Add(e.SectionNode);
         }
 
         GetHost().WriteLogLine(StringTable.ul(1015255544) + e.Description());

@@ -111,9 +111,9 @@ public sealed class RegistryStartupScanner : AppState
                         continue;
                     }
 
-                    if (jl.Count <= 100)
+                    if (ScannedPaths.Count <= 100)
                     {
-                        jl.Add(fileName);
+                        ScannedPaths.Add(fileName);
                     }
 
                     foundHandler.Invoke(fileName);
@@ -164,9 +164,9 @@ public sealed class RegistryStartupScanner : AppState
                         continue;
                     }
 
-                    if (jl.Count <= 100)
+                    if (ScannedPaths.Count <= 100)
                     {
-                        jl.Add(registryKey2.Name);
+                        ScannedPaths.Add(registryKey2.Name);
                     }
 
                     ScanRecentValues(registryKey2);
@@ -203,9 +203,9 @@ public sealed class RegistryStartupScanner : AppState
                 Environment.GetFolderPath(Environment.SpecialFolder.Recent),
                 text);
 
-            if (jl.Count <= 100)
+            if (ScannedPaths.Count <= 100)
             {
-                jl.Add(registryFilePath);
+                ScannedPaths.Add(registryFilePath);
             }
 
             foundHandler.Invoke(registryFilePath);

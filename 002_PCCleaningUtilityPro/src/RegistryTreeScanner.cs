@@ -127,9 +127,9 @@ public sealed class RegistryTreeScanner : AppState
 							if (registryKey != null)
 							{
 								string keyPath = registryKey.ToString();
-								if (jl.Count <= 100)
+								if (ScannedPaths.Count <= 100)
 								{
-									jl.Add(keyPath);
+									ScannedPaths.Add(keyPath);
 								}
 								keyVisited(keyPath);
 								string fileName = registryKey.GetValue(string.Empty) as string;

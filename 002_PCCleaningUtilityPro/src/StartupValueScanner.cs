@@ -112,9 +112,9 @@ public sealed class StartupValueScanner : AppState
 			{
 				string text = valueNames[i];
 				string text2 = key.GetValue(text) as string;
-				if (jl.Count <= 100)
+				if (ScannedPaths.Count <= 100)
 				{
-					jl.Add(text2);
+					ScannedPaths.Add(text2);
 				}
 				this.valueScanned(text2);
 				if (!TargetExists(text, text2))

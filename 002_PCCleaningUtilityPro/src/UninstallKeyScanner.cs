@@ -142,9 +142,9 @@ public sealed class UninstallKeyScanner : AppState
 			else
 			{
 				string keyPath = key.ToString();
-				if (jl.Count <= 100)
+				if (ScannedPaths.Count <= 100)
 				{
-					jl.Add(keyPath);
+					ScannedPaths.Add(keyPath);
 				}
 				keyScanned(keyPath);
 				int valueCount = key.ValueCount;

@@ -12,18 +12,18 @@ public abstract class AppState
 
 	private bool scanRemovable;
 
-	public List<string> jl = new List<string>();
+	public List<string> ScannedPaths = new List<string>();
 
-	public Brka jm = new Brka();
+	private Brka sectionNode = new Brka();
 
 	protected AppState()
 	{
-		jm.SectionName = Description();
+		sectionNode.SectionName = Description();
 	}
 
 	public Brka SectionNode
 	{
-		get { return jm; }
+		get { return sectionNode; }
 	}
 
 	public abstract string Description();
@@ -57,17 +57,17 @@ public abstract class AppState
 	{
 	}
 
-	public void jn(MainForm form)
+	public void SetHost(MainForm form)
 	{
 		host = form;
 	}
 
-	public void jn(string exclusions)
+	public void SetExclusionList(string exclusions)
 	{
 		exclusionList = exclusions;
 	}
 
-	public void jn(bool removable)
+	public void SetScanRemovableMedia(bool removable)
 	{
 		scanRemovable = removable;
 	}

@@ -7,16 +7,16 @@ using System;
 /// </summary>
 public sealed class CacheSection : RegistrySection
 {
-	public delegate void ap(string item);
+	public delegate void ItemVisitedHandler(string item);
 
-	public delegate bool ar(string problem, string key, string valueName, CleanCategory category);
+	public delegate bool ProblemFoundHandler(string problem, string key, string valueName, CleanCategory category);
 
-	public void lf(ap handler)
+	public void AddItemVisited(ItemVisitedHandler handler)
 	{
 		itemVisited += handler.Invoke;
 	}
 
-	public void lf(ar handler)
+	public void AddProblemFound(ProblemFoundHandler handler)
 	{
 		problemFound += handler.Invoke;
 	}

@@ -8,16 +8,16 @@ public sealed class DownloadSection : RegistrySection
 {
 	private const string ClassesKey = @"SOFTWARE\Classes\CLSID";
 
-	public delegate void gq(string item);
+	public delegate void ItemVisitedHandler(string item);
 
-	public delegate bool gr(string problem, string key, string valueName, CleanCategory category);
+	public delegate bool ProblemFoundHandler(string problem, string key, string valueName, CleanCategory category);
 
-	public void jd(gq handler)
+	public void AddItemVisited(ItemVisitedHandler handler)
 	{
 		itemVisited += handler.Invoke;
 	}
 
-	public void jd(gr handler)
+	public void AddProblemFound(ProblemFoundHandler handler)
 	{
 		problemFound += handler.Invoke;
 	}

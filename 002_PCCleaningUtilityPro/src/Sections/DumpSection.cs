@@ -5,16 +5,16 @@ using Microsoft.Win32;
 /// </summary>
 public sealed class DumpSection : RegistrySection
 {
-	public delegate void cn(string item);
+	public delegate void ItemVisitedHandler(string item);
 
-	public delegate bool co(string problem, string key, string valueName, CleanCategory category);
+	public delegate bool ProblemFoundHandler(string problem, string key, string valueName, CleanCategory category);
 
-	public void ze(cn handler)
+	public void AddItemVisited(ItemVisitedHandler handler)
 	{
 		itemVisited += handler.Invoke;
 	}
 
-	public void ze(co handler)
+	public void AddProblemFound(ProblemFoundHandler handler)
 	{
 		problemFound += handler.Invoke;
 	}

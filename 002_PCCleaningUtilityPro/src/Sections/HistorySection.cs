@@ -8,16 +8,16 @@ public sealed class HistorySection : RegistrySection
 {
 	private const string FontsKey = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Fonts";
 
-	public delegate void am(string item);
+	public delegate void ItemVisitedHandler(string item);
 
-	public delegate bool ao(string problem, string key, string valueName, CleanCategory category);
+	public delegate bool ProblemFoundHandler(string problem, string key, string valueName, CleanCategory category);
 
-	public void kx(am handler)
+	public void AddItemVisited(ItemVisitedHandler handler)
 	{
 		itemVisited += handler.Invoke;
 	}
 
-	public void kx(ao handler)
+	public void AddProblemFound(ProblemFoundHandler handler)
 	{
 		problemFound += handler.Invoke;
 	}

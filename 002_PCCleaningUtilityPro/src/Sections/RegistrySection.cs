@@ -60,9 +60,9 @@ public abstract class RegistrySection : AppState
 			{
 				path = Path.Combine(folder, path);
 			}
-			if (jl.Count <= 100)
+			if (ScannedPaths.Count <= 100)
 			{
-				jl.Add(path);
+				ScannedPaths.Add(path);
 			}
 			itemVisited(path);
 			if (!Mutual.FileExists(path, GetExclusionList(), GetScanRemovableMedia()) && !Mutual.IsOnIgnoreList(key.Name, GetExclusionList()))

@@ -7,16 +7,16 @@ public sealed class TempFilesSection : RegistrySection
 {
 	private const string AppPathsKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths";
 
-	public delegate void al(string item);
+	public delegate void ItemVisitedHandler(string item);
 
-	public delegate bool an(string problem, string key, string valueName, CleanCategory category);
+	public delegate bool ProblemFoundHandler(string problem, string key, string valueName, CleanCategory category);
 
-	public void lb(al handler)
+	public void AddItemVisited(ItemVisitedHandler handler)
 	{
 		itemVisited += handler.Invoke;
 	}
 
-	public void lb(an handler)
+	public void AddProblemFound(ProblemFoundHandler handler)
 	{
 		problemFound += handler.Invoke;
 	}

@@ -9,16 +9,16 @@ public sealed class ThumbnailSection : RegistrySection
 {
 	private const string RunKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
 
-	public delegate void cl(string item);
+	public delegate void ItemVisitedHandler(string item);
 
-	public delegate bool cm(string problem, string key, string valueName, CleanCategory category);
+	public delegate bool ProblemFoundHandler(string problem, string key, string valueName, CleanCategory category);
 
-	public void za(cl handler)
+	public void AddItemVisited(ItemVisitedHandler handler)
 	{
 		itemVisited += handler.Invoke;
 	}
 
-	public void za(cm handler)
+	public void AddProblemFound(ProblemFoundHandler handler)
 	{
 		problemFound += handler.Invoke;
 	}
