@@ -50,12 +50,12 @@ namespace DuplicateScan {
         /// <summary>
         /// 重写删除方法
         /// </summary>
-        /// <param name="whipeFreeSpace">是否同时擦除剩余空间而无需恢复</param>
+        /// <param name="wipeFreeSpace">是否同时擦除剩余空间而无需恢复</param>
         /// <param name="worker">主线程</param>
         /// <param name="ea">参数</param>
         /// <param name="fromDeepClean">是否来自深度清理</param>
         /// <returns>删除文件个数</returns>
-        public override int DeleteTargets(bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean) {
+        public override int DeleteTargets(bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean) {
             if (Cookies != null) {
                 DeletedCount = InternetExplorer.RemoveCookies(Cookies);
             }

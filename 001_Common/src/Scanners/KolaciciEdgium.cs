@@ -330,7 +330,7 @@ namespace DuplicateScan
 			return true;
 		}
 
-		public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+		public override int DeleteTargets(int howMany, bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
 		{
 			if (worker.CancellationPending || howMany == 0)
 			{

@@ -67,12 +67,12 @@ namespace DuplicateScan
             OnScanStarted(this);
         }
 
-        public virtual int DeleteTargets(bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+        public virtual int DeleteTargets(bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
         {
-            return DeleteTargets(int.MaxValue, whipeFreeSpace, worker, ea, fromDeepClean);
+            return DeleteTargets(int.MaxValue, wipeFreeSpace, worker, ea, fromDeepClean);
         }
 
-        public virtual int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+        public virtual int DeleteTargets(int howMany, bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
         {
             DeletedCount = 0;
             int total = Math.Min(howMany, items.Count);

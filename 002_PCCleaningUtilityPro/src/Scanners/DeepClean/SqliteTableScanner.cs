@@ -48,7 +48,7 @@ namespace DuplicateScan
             }
         }
 
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
         {
             DeletedCount = 0;
             foreach (IGrouping<string, EntryItem> rows in Items.Take(howMany).OfType<EntryItem>().GroupBy(row => row.Source))
