@@ -143,7 +143,7 @@ public class ToolsJobTests
             File.WriteAllText(dump, "dump");
         try
         {
-            Assert.Equal(dumps, new FileScanner2().GetTempFiles().Select(f => f.FileName).Where(f => f.StartsWith(folder)).OrderBy(f => f));
+            Assert.Equal(dumps, new DiskFileScanner().GetTempFiles().Select(f => f.FileName).Where(f => f.StartsWith(folder)).OrderBy(f => f));
         }
         finally
         {

@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Microsoft.Win32.SafeHandles;
 
-public sealed class FileScanner2
+public sealed class DiskFileScanner
 {
     #region public properties
 
@@ -35,7 +35,7 @@ public sealed class FileScanner2
 
     #endregion
 
-    public FileScanner2()
+    public DiskFileScanner()
     {
     }
 

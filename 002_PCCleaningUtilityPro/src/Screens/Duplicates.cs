@@ -122,7 +122,7 @@ namespace BRIVOTO
 
         private void slimBg_DoWork(object sender, DoWorkEventArgs e)
         {
-            FileScanner2 scanner = new FileScanner2();
+            DiskFileScanner scanner = new DiskFileScanner();
             scanner.Scan(0, (string)e.Argument, slimBg, null, null, null);
 
             // the files come sorted by size: files of one size with the same content form a group
@@ -145,7 +145,7 @@ namespace BRIVOTO
 
             DsDuplicates found = new DsDuplicates();
             uint id = 0, parentId = 0;
-            foreach (KeyValuePair<int, FileEntry> item in new FileScanner2.EntryPairs(originals, copies).Items)
+            foreach (KeyValuePair<int, FileEntry> item in new DiskFileScanner.EntryPairs(originals, copies).Items)
             {
                 bool isDuplicate = item.Key == 1;
                 string path = item.Value.FileName;

@@ -1,7 +1,7 @@
 using System.IO;
 
 /// <summary>
-/// A file found by FileScanner2: its full path and size.
+/// A file found by DiskFileScanner: its full path and size.
 /// </summary>
 public sealed class FileEntry
 {

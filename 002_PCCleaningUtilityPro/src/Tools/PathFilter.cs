@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 
 /// <summary>
-/// Which folders FileScanner2 leaves alone and which files it may offer for deletion.
+/// Which folders DiskFileScanner leaves alone and which files it may offer for deletion.
 /// </summary>
 public static class PathFilter
 {
