@@ -481,7 +481,7 @@ partial class SystemInfoDialog
 		//====================================
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-		this.BackgroundImage = ImageResources.AbandonedFormBackground();
+		this.BackgroundImage = ImageResources.SystemInfoDialogBackground();
 		this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 		this.ClientSize = new System.Drawing.Size(750, 450);
 		this.Controls.Add(this.panelTitles);

@@ -67,8 +67,8 @@ public static class ImageResources
     #region "Dialog Backgrounds"
 
     public static Image AboutBackground() { return Blank(750, 450, DialogColor, 30); }
-    public static Image AbandonedFormBackground() { return Blank(750, 450, DialogColor, 30); }
-    public static Image InfoDialogBackground() { return Blank(750, 450, DialogColor, 30); }
+    public static Image SystemInfoDialogBackground() { return Blank(750, 450, DialogColor, 30); }
+    public static Image ErrorReviewDialogBackground() { return Blank(750, 450, DialogColor, 30); }
     public static Image RegistrationBackground() { return Dialog(473, 391, new Rectangle(451, 8, 12, 12)); }
     public static Image PromptBackground() { return Dialog(500, 414, new Rectangle(478, 9, 12, 12)); }
     public static Image ActivationBackground() { return Blank(500, 414, DialogColor, 30); }

@@ -122,7 +122,7 @@ public static class StringTable
         { 1015279856, "BaseKey" },
         { 1015279842, "SubKey" },
         { 1015279853, "ValueName" },
-        // Scanner tags (set in MainForm, compared in TaskMaster)
+        // Scanner tags (set in MainForm, compared in CleanupPanel.Scan.cs)
         { 1015280533, "Recycle Bin" },
         { 1015280519, "System Temporary Files" },
         { 1015280571, "Temporary Internet Files" },
