@@ -109,28 +109,35 @@ namespace DuplicateScan
 							Thread.Sleep(200);
 						}
 					}
-					using (SQLiteConnection sql = SqlHelper.GetSql(tempFileName))
+					try
 					{
-						using (SQLiteCommand command = sql.CreateCommand())
+						using (SQLiteConnection sql = SqlHelper.GetSql(tempFileName))
 						{
-							command.Connection.Open();
-							command.CommandText = "SELECT rowid, host_key, name, value, encrypted_value FROM cookies";
-							using (SQLiteDataReader reader = command.ExecuteReader())
+							using (SQLiteCommand command = sql.CreateCommand())
 							{
-								while (reader.Read())
+								command.Connection.Open();
+								command.CommandText = "SELECT rowid, host_key, name, value, encrypted_value FROM cookies";
+								using (SQLiteDataReader reader = command.ExecuteReader())
 								{
-									long id = reader.GetInt64(0);
-									string host = reader.GetString(1);
-									if (!string.IsNullOrWhiteSpace(host))
+									while (reader.Read())
 									{
-										host = host.TrimStart('.');
+										long id = reader.GetInt64(0);
+										string host = reader.GetString(1);
+										if (!string.IsNullOrWhiteSpace(host))
+										{
+											host = host.TrimStart('.');
+										}
+										string name = reader.GetString(2);
+										CookieItem item = new CookieItem(id, host, name, cookiesPath);
+										cookies.Add(item);
 									}
-									string name = reader.GetString(2);
-									CookieItem item = new CookieItem(id, host, name, cookiesPath);
-									cookies.Add(item);
 								}
 							}
 						}
+					}
+					catch (Exception ex)
+					{
+						Setup.Logger.WriteErrorLog("GetMz: " + cookiesPath + " " + ex.Message);
 					}
 					tempFileName.SilentDelete();
 				}
@@ -406,7 +413,8 @@ namespace DuplicateScan
 			{
 				Setup.Logger.WriteErrorLog(ex.StackTrace);
 			}
-			return howMany;
+			DeletedCount = deleted;
+			return DeletedCount;
 		}
     }
 	public static class Unlock
