@@ -671,6 +671,14 @@ public sealed class ScanPanel : UserControl
 
         SetANewEventHandlingMethods();
 
+        if (e.Error != null)
+        {
+            Logger.WriteErrorLog(e.Error.StackTrace);
+            if (this.GetActions() != null)
+                this.GetActions().SwitchPage(ActionKind.Scan, null, null, false);
+            return;
+        }
+
         bool yes = SettingsStore.GetFirstClean();
         if (yes)
         {

@@ -89,8 +89,11 @@ public sealed class StartupValueScanner : AppState
 	{
 		try
 		{
-			this.ScanRunKey(Registry.LocalMachine.OpenSubKey(StringTable.ul(1015279362)));
-			this.ScanRunKey(Registry.LocalMachine.OpenSubKey(StringTable.ul(1015279407)));
+			using (RegistryKey runKey = Registry.LocalMachine.OpenSubKey(StringTable.ul(1015279362)), runOnceKey = Registry.LocalMachine.OpenSubKey(StringTable.ul(1015279407)))
+			{
+				this.ScanRunKey(runKey);
+				this.ScanRunKey(runOnceKey);
+			}
 		}
 		catch (SecurityException ex)
 		{

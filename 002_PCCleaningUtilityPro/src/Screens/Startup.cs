@@ -133,15 +133,21 @@ namespace BRIVOTO
             StartupEntry entry = _itemList.SelectedObject as StartupEntry;
             if (entry == null)
             {
-                new ConfirmDialog("Please select a startup entry.", GetHost(), false).ShowDialog();
+                using (ConfirmDialog dialog = new ConfirmDialog("Please select a startup entry.", GetHost(), false))
+                {
+                    dialog.ShowDialog();
+                }
                 return;
             }
 
             string message = string.Format(StringTable.ul(1015269007), string.Format("\"{0}\" will no longer start with Windows.", entry.Name),
               Environment.NewLine, TextResources.ContinueQuestion());
-            if (new ChoiceDialog(message, GetHost(), true, false).ShowDialog() != DialogResult.Yes)
+            using (ChoiceDialog choice = new ChoiceDialog(message, GetHost(), true, false))
             {
-                return;
+                if (choice.ShowDialog() != DialogResult.Yes)
+                {
+                    return;
+                }
             }
 
             try
@@ -151,7 +157,10 @@ namespace BRIVOTO
             catch (Exception ex)
             {
                 Logger.WriteErrorLog(ex.StackTrace);
-                new ConfirmDialog("The startup entry could not be removed.", GetHost(), false).ShowDialog();
+                using (ConfirmDialog dialog = new ConfirmDialog("The startup entry could not be removed.", GetHost(), false))
+                {
+                    dialog.ShowDialog();
+                }
             }
             RefreshItems();
         }
