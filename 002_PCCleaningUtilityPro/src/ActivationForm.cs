@@ -87,8 +87,11 @@ public sealed class ActivationForm : Form
 				webRequest.ContentLength = (long)bytes.Length;
 				try
 				{
-					Stream requestStream = webRequest.GetRequestStream();
-					requestStream.Write(bytes, 0, bytes.Length);
+					Stream requestStream;
+					using (requestStream = webRequest.GetRequestStream())
+					{
+						requestStream.Write(bytes, 0, bytes.Length);
+					}
 					string text;
 					using (WebResponse response = webRequest.GetResponse())
 					{

@@ -564,12 +564,14 @@ public sealed partial class CleanupPanel : UserControl
                         }
                         errorDialog.ShowDialog(this.GetHost());
                         ErrorReviewDialog.RenewalDialogResult dialogResult = errorDialog.GetResult();
+                        errorDialog.Dispose();
                         bool flag9 = dialogResult == ErrorReviewDialog.RenewalDialogResult.Renew;
                         if (flag9)
                         {
                             RegistrationForm registrationForm = new RegistrationForm(this.GetHost().LabelConfig.NeedsRenewal);
                             registrationForm.SetModel(this.GetHost());
                             registrationForm.ShowDialog(this);
+                            registrationForm.Dispose();
                             this.GetHost().HideWaitDialog();
                         }
                     }
@@ -584,6 +586,7 @@ public sealed partial class CleanupPanel : UserControl
                         }
                         infoDialog.ShowDialog(this.GetHost());
                         SystemInfoDialog.CloseResult closeReason = infoDialog.GetResult();
+                        infoDialog.Dispose();
                         switch (closeReason)
                         {
                             case SystemInfoDialog.CloseResult.Buy:
@@ -592,6 +595,7 @@ public sealed partial class CleanupPanel : UserControl
                                 RegistrationForm registrationForm2 = new RegistrationForm(this.GetHost().LabelConfig.NeedsRenewal);
                                 registrationForm2.SetModel(this.GetHost());
                                 registrationForm2.ShowDialog(this.GetHost());
+                                registrationForm2.Dispose();
                                 this.GetHost().HideWaitDialog();
                                 break;
                             }
@@ -600,6 +604,7 @@ public sealed partial class CleanupPanel : UserControl
                                 RegistrationForm registrationForm3 = new RegistrationForm(this.GetHost().LabelConfig.NeedsRenewal);
                                 registrationForm3.SetModel(this.GetHost());
                                 registrationForm3.ShowDialog(this.GetHost());
+                                registrationForm3.Dispose();
                                 this.GetHost().HideWaitDialog();
                                 break;
                             }

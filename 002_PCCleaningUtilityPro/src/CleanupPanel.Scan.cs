@@ -894,7 +894,10 @@ public sealed partial class CleanupPanel : UserControl
     {
         InstanceCounter++;
 
-        SummaryLabel.Text = s_;
+        if (IsHandleCreated)
+        {
+            SummaryLabel.BeginInvoke(new MessageHandler(text => SummaryLabel.Text = text), s_);
+        }
     }
 
     public void RunSection(AppState e)

@@ -229,6 +229,7 @@ namespace BRIVOTO
                     e.Images.CheckedPressed = ImageResources.bfo();
                     e.CheckedChanged += new EventHandler(OnItemChecked);
                 }
+                this.ProgressState.Dispose();
             }
             else if (e.Checked is false)
             {
@@ -258,6 +259,7 @@ namespace BRIVOTO
             SelectAllCheck.Checked = false;
             SelectAllCheck.CheckedChanged += new EventHandler(OnSelectAllChanged);
         }
+        private readonly ToolTip TipInfoStyle = new ToolTip();
         private void ShowLabelTooltip(object sender, EventArgs e)
         {
             KryptonCheckBox CheckBoxStyle = sender as KryptonCheckBox;
@@ -267,7 +269,6 @@ namespace BRIVOTO
             int TextRecoded = (int)(Setup.RelativeX * AddContent.Width);
             if (TextRecoded >= TextHeight)
             {
-                ToolTip TipInfoStyle = new ToolTip();
                 TipInfoStyle.AutoPopDelay = 5000;
                 TipInfoStyle.InitialDelay = 650;
                 TipInfoStyle.ReshowDelay = 500;

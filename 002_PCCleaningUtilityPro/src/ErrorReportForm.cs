@@ -115,8 +115,10 @@ public sealed class ErrorReportForm : Form
         request.ContentLength = data.Length;
         try
         {
-            Stream requestStream = request.GetRequestStream();
-            requestStream.Write(data, 0, data.Length);
+            using (Stream requestStream = request.GetRequestStream())
+            {
+                requestStream.Write(data, 0, data.Length);
+            }
             using (WebResponse response = request.GetResponse())
             {
                 using (Stream stream = response.GetResponseStream())

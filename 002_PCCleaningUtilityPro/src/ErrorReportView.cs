@@ -577,6 +577,7 @@ public sealed class ErrorReportView : UserControl
             catch (System.Exception _ex)
             {
                 Setup.Logger.WriteErrorLog(_ex.StackTrace);
+                MessageBox.Show("An unexpected error occurred: " + _ex.Message);
             }
             return;
         }

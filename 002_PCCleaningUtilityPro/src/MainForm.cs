@@ -1081,38 +1081,45 @@ public sealed class MainForm : Form
     {
         try
         {
-            return Image.FromFile(path);
+            return Image.FromStream(new MemoryStream(File.ReadAllBytes(path)));
         }
         catch
         {
             return null;
         }
+        finally
+        {
+            path.SilentDelete();
+        }
     }
 
     private static string DownloadToTempFile(string url)
     {
+        string tempFile = null;
         try
         {
-            var tempFile = Path.GetTempFileName();
+            tempFile = Path.GetTempFileName();
             ServicePointManager.Expect100Continue = true;
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             var request = (HttpWebRequest)WebRequest.Create(url);
-            var response = (HttpWebResponse)request.GetResponse();
-            if ((response.StatusCode == HttpStatusCode.OK ||
-                 response.StatusCode == HttpStatusCode.MovedPermanently ||
-                 response.StatusCode == HttpStatusCode.Found) &&
-                response.ContentType.StartsWith(StringTable.Get(1015279769), StringComparison.OrdinalIgnoreCase))
+            using (var response = (HttpWebResponse)request.GetResponse())
             {
-                using (var input = response.GetResponseStream())
-                using (var output = File.OpenWrite(tempFile))
+                if ((response.StatusCode == HttpStatusCode.OK ||
+                     response.StatusCode == HttpStatusCode.MovedPermanently ||
+                     response.StatusCode == HttpStatusCode.Found) &&
+                    response.ContentType.StartsWith(StringTable.Get(1015279769), StringComparison.OrdinalIgnoreCase))
                 {
-                    var buffer = new byte[4096];
-                    int read;
-                    do
+                    using (var input = response.GetResponseStream())
+                    using (var output = File.OpenWrite(tempFile))
                     {
-                        read = input.Read(buffer, 0, buffer.Length);
-                        output.Write(buffer, 0, read);
-                    } while (read != 0);
+                        var buffer = new byte[4096];
+                        int read;
+                        do
+                        {
+                            read = input.Read(buffer, 0, buffer.Length);
+                            output.Write(buffer, 0, read);
+                        } while (read != 0);
+                    }
                 }
             }
 
@@ -1121,6 +1128,7 @@ public sealed class MainForm : Form
         catch (Exception ex)
         {
             Console.WriteLine(ex.Message);
+            tempFile.SilentDelete();
             return null;
         }
     }
@@ -1840,6 +1848,7 @@ public sealed class MainForm : Form
 
     private void OnTrayDoubleClick(object sender, MouseEventArgs e)
     {
+        SystemEvents.DisplaySettingsChanged -= OnDisplaySettingsChanged;
         SystemEvents.DisplaySettingsChanged += OnDisplaySettingsChanged;
         Show();
         WindowState = FormWindowState.Normal;

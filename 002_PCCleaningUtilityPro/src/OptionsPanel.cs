@@ -133,19 +133,21 @@ public sealed class OptionsPanel : UserControl
 
             const string name = "PCCleanerRun";
 
-            var rk = Registry.CurrentUser.OpenSubKey(pth, true);
-            if (rk == null)
+            using (var rk = Registry.CurrentUser.OpenSubKey(pth, true))
             {
-                return false;
-            }
+                if (rk == null)
+                {
+                    return false;
+                }
 
-            if (rk.GetValue(name) != null)
-            {
-                var discountevent = rk.GetValue(name);
+                if (rk.GetValue(name) != null)
+                {
+                    var discountevent = rk.GetValue(name);
 
-                var value = bool.Parse(discountevent.ToString());
+                    var value = bool.Parse(discountevent.ToString());
 
-                return value;
+                    return value;
+                }
             }
         }
         catch (Exception)

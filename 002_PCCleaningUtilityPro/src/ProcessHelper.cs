@@ -59,10 +59,10 @@ public static class ProcessHelper
             }
             else
             {
-                bool killing = false;
+                bool killing = true;
                 foreach (string item in chromeProcessNames)
                 {
-                    killing = KillProcess(item);
+                    killing = KillProcess(item) && killing;
                 }
                 if (killing == true)
                 {
@@ -125,7 +125,7 @@ public static class ProcessHelper
         {
         }
 
-        return true;
+        return !AreProcessesRunning(processName);
     }
     internal static System.Windows.Forms.DialogResult CloseProcessesWithPrompt(string browserName, string browserDisPlayName, MainForm v)
     {
@@ -196,7 +196,7 @@ public static class ProcessHelper
             }
         }
 
-        return System.Windows.Forms.DialogResult.Yes;
+        return AreProcessesRunning(browserName) ? System.Windows.Forms.DialogResult.None : System.Windows.Forms.DialogResult.Yes;
     }
     public static bool AreProcessesRunning(string processName)
     {

@@ -263,6 +263,7 @@ public sealed class RegistrationForm : Form
 		{
 			ExpiryNoticeForm notice = new ExpiryNoticeForm(false, tuple.Item1, tuple.Item2);
 			notice.ShowDialog();
+			notice.Dispose();
 			return;
 		}
 
@@ -275,11 +276,13 @@ public sealed class RegistrationForm : Form
 			this.progressTimer.Enabled = true;
 			this.progressTimer.Start();
 			this.progressForm.ShowDialog();
+			this.progressForm.Dispose();
 		}
 		else
 		{
 			ExpiryNoticeForm notice2 = new ExpiryNoticeForm(false, StringTable.Get(1015259725), -1.0);
 			notice2.ShowDialog();
+			notice2.Dispose();
 			return;
 		}
 

@@ -157,19 +157,20 @@ public sealed class RegistryStartupScanner : AppState
 
                 foreach (string name in subKeyNames)
                 {
-                    RegistryKey registryKey2 = registryKey.OpenSubKey(name);
-
-                    if (registryKey2 == null)
+                    using (RegistryKey registryKey2 = registryKey.OpenSubKey(name))
                     {
-                        continue;
-                    }
+                        if (registryKey2 == null)
+                        {
+                            continue;
+                        }
 
-                    if (ScannedPaths.Count <= 100)
-                    {
-                        ScannedPaths.Add(registryKey2.Name);
-                    }
+                        if (ScannedPaths.Count <= 100)
+                        {
+                            ScannedPaths.Add(registryKey2.Name);
+                        }
 
-                    ScanRecentValues(registryKey2);
+                        ScanRecentValues(registryKey2);
+                    }
                 }
             }
         }

@@ -123,21 +123,23 @@ public sealed class RegistryTreeScanner : AppState
 					{
 						if (string.Equals(subKeyName, StringTable.ul(1015278623), StringComparison.OrdinalIgnoreCase) || string.Equals(subKeyName, StringTable.ul(1015278600), StringComparison.OrdinalIgnoreCase))
 						{
-							RegistryKey registryKey = parentKey.OpenSubKey(subKeyName);
-							if (registryKey != null)
+							using (RegistryKey registryKey = parentKey.OpenSubKey(subKeyName))
 							{
-								string keyPath = registryKey.ToString();
-								if (ScannedPaths.Count <= 100)
+								if (registryKey != null)
 								{
-									ScannedPaths.Add(keyPath);
-								}
-								keyVisited(keyPath);
-								string fileName = registryKey.GetValue(string.Empty) as string;
-								if (!string.IsNullOrEmpty(fileName))
-								{
-									if (!Mutual.FileExists(fileName, GetExclusionList(), GetScanRemovableMedia()))
+									string keyPath = registryKey.ToString();
+									if (ScannedPaths.Count <= 100)
 									{
-										this.suspiciousEntry(TextResources.MissingFileReferenceText(), registryKey.Name, StringTable.ul(1015278648), CleanCategory.System);
+										ScannedPaths.Add(keyPath);
+									}
+									keyVisited(keyPath);
+									string fileName = registryKey.GetValue(string.Empty) as string;
+									if (!string.IsNullOrEmpty(fileName))
+									{
+										if (!Mutual.FileExists(fileName, GetExclusionList(), GetScanRemovableMedia()))
+										{
+											this.suspiciousEntry(TextResources.MissingFileReferenceText(), registryKey.Name, StringTable.ul(1015278648), CleanCategory.System);
+										}
 									}
 								}
 							}
@@ -146,11 +148,13 @@ public sealed class RegistryTreeScanner : AppState
 						{
 							if (!string.IsNullOrEmpty(subKeyName))
 							{
-								RegistryKey subKey = parentKey.OpenSubKey(subKeyName);
-								if (subKey != null)
+								using (RegistryKey subKey = parentKey.OpenSubKey(subKeyName))
 								{
-									keyVisited(subKey.ToString());
-									ScanKey(subKey);
+									if (subKey != null)
+									{
+										keyVisited(subKey.ToString());
+										ScanKey(subKey);
+									}
 								}
 							}
 						}

@@ -550,7 +550,7 @@ public sealed class RestorePointView : UserControl
 
     private void LoadWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs args)
     {
-        _statusLabel.Text = TextResources.RestorePointCreatedMessage();
+        _statusLabel.Text = args.Result != null ? TextResources.RestorePointCreatedMessage() : "An unexpected error occurred.";
         Cursor = Cursors.Default;
 
         _deleteButton.Enabled = true;
@@ -564,10 +564,13 @@ public sealed class RestorePointView : UserControl
         _descriptionTextBox.Enabled = true;
         _descriptionTextBox.Text = string.Empty;
 
-        RestorePointList.BeginUpdate();
-        RestorePointList.Items.Clear();
-        RestorePointList.AddObjects((SystemRestore.RestorePoint[])args.Result);
-        RestorePointList.EndUpdate();
+        if (args.Result != null)
+        {
+            RestorePointList.BeginUpdate();
+            RestorePointList.Items.Clear();
+            RestorePointList.AddObjects((SystemRestore.RestorePoint[])args.Result);
+            RestorePointList.EndUpdate();
+        }
 
         RestorePointList.Refresh();
     }

@@ -111,6 +111,7 @@ using Setup;
     {
       NewEntryForm addDialog = new NewEntryForm(this.RulesListBox);
       DialogResult dialogresult = addDialog.ShowDialog();
+      addDialog.Dispose();
       if (dialogresult != DialogResult.OK)
         return;
       this.RefreshOptions();
@@ -129,12 +130,14 @@ using Setup;
           csMess = TextResources.SelectEntryMessage();
           confirmDialog = new ConfirmDialog(csMess, GetMenuController(), false);
           confirmDialog.ShowDialog();
+          confirmDialog.Dispose();
         }
         else
         {
           csMess = TextResources.SelectEntryMessage();
           confirmDialog = new ConfirmDialog(csMess, GetMenuController(), false);
           confirmDialog.ShowDialog();
+          confirmDialog.Dispose();
         }
       }
       else
@@ -157,6 +160,7 @@ using Setup;
           SettingsStore.RemoveExclusion((RulesListBox.SelectedItem as KryptonListItem).ShortText);
           this.RefreshOptions();
         }
+        choiceDialog.Dispose();
       }
 
     }
@@ -174,6 +178,7 @@ using Setup;
       {
         SettingsStore.ClearExclusions();
       }
+      choiceDialog.Dispose();
       this.refreshExcludeFiles();
     }
     private void Clicked_ThreeOptionLabel(object sender, MouseEventArgs e)

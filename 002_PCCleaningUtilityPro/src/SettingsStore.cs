@@ -659,7 +659,7 @@ public static class SettingsStore
 	public static long ToUnixSeconds(DateTime timestamp)
 	{
 	  DateTime d = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-	  TimeSpan timeSpan = timestamp - d;
+	  TimeSpan timeSpan = timestamp.ToUniversalTime() - d;
 	  long result = (long)timeSpan.TotalSeconds;
 	  return result;
 	}
