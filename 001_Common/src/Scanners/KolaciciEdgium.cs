@@ -351,14 +351,21 @@ namespace DuplicateScan
 					string path = Path.Combine(profileFolder, "Cookies");
 					if (File.Exists(path))
 					{
-						using (SQLiteConnection sql = SqlHelper.GetSql(path))
+						try
 						{
-							using (SQLiteCommand command = sql.CreateCommand())
+							using (SQLiteConnection sql = SqlHelper.GetSql(path))
 							{
-								command.Connection.Open();
-								command.CommandText = string.Format("DELETE FROM cookies WHERE rowid IN (SELECT rowid FROM cookies ORDER BY RANDOM() LIMIT {0})", howMany - deleted);
-								deleted += command.ExecuteNonQuery();
+								using (SQLiteCommand command = sql.CreateCommand())
+								{
+									command.Connection.Open();
+									command.CommandText = string.Format("DELETE FROM cookies WHERE rowid IN (SELECT rowid FROM cookies ORDER BY RANDOM() LIMIT {0})", howMany - deleted);
+									deleted += command.ExecuteNonQuery();
+								}
 							}
+						}
+						catch (Exception ex)
+						{
+							Setup.Logger.WriteErrorLog(path + " " + ex.Message);
 						}
 						if (deleted >= howMany)
 						{
